@@ -1,0 +1,10 @@
+namespace BrileTor.PhotoBrowser
+{	
+	/// <summary>
+	/// Alarm repeat modes. Once is zero, so it is the default.
+	/// </summary>
+	public enum AlarmTimerMode
+	{
+		Once,WeekDays,EveryDay
+	}
+}

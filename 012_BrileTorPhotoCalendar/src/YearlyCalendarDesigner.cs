@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using System.Windows.Forms.Design;
+using System.Windows.Forms;
+
+namespace BrileTor.PhotoCalendar
+{
+    public class YearlyCalendarDesigner : ControlDesigner
+    {
+        protected override void PreFilterProperties(System.Collections.IDictionary properties)
+
+        {
+            // Dropping the key hides BorderStyle from the designer's property grid;
+            // base.PreFilterProperties isn't called.
+            properties.Remove("BorderStyle");
+        }
+
+    }
+}

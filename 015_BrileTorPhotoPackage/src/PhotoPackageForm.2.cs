@@ -1,0 +1,1057 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using BrileTor;
+using BrileTor.GdiWapper;
+using BrileTor.PhotoBrowser;
+using BrileTor.ApplicationControl.GraphicControl;
+using BrileTor.ApplicationFramework.Documents;
+using BrileTor.ApplicationFramework.Views;
+using BrileTor.GraphicObjects;
+using BrileTor.ApplicationFramework.Applications;
+using BrileTor.PhotoPackage.Serializations;
+using BrileTor.ExtendedInterface;
+using BrileTor.ExtendedInterface.Toolbars;
+using BrileTor.GraphicTools;
+using BrileTor.Collections;
+using Image=System.Drawing.Image;
+
+namespace BrileTor.PhotoPackage
+{
+	public partial class PhotoPackageForm : System.Windows.Forms.Form
+	{
+		
+		#region Windows Form Designer generated code
+
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(PhotoPackageForm));
+			this.labelPageCountStatus = new System.Windows.Forms.Label();
+			this.imageListIcons = new System.Windows.Forms.ImageList(this.components);
+			this.xpButtonSavePackage = new BrileTor.ExtendedInterface.XPButton();
+			this.tabControlPhotoFrame = new System.Windows.Forms.TabControl();
+			this.tabPagePhotoFrame = new System.Windows.Forms.TabPage();
+			this.groupBoxPhotoPackage = new System.Windows.Forms.GroupBox();
+			this.groupBoxPackagePreview = new System.Windows.Forms.GroupBox();
+			this.panelPackage = new System.Windows.Forms.Panel();
+			this.panelPackagePreview = new System.Windows.Forms.Panel();
+			this.label8 = new System.Windows.Forms.Label();
+			this.label7 = new System.Windows.Forms.Label();
+			this.comboBoxPageLayeoutType = new System.Windows.Forms.ComboBox();
+			this.comboBoxPhotoPackage = new System.Windows.Forms.ComboBox();
+			this.groupBox4 = new System.Windows.Forms.GroupBox();
+			this.linkLabelAddFrame = new System.Windows.Forms.LinkLabel();
+			this.linkLabelBackground = new System.Windows.Forms.LinkLabel();
+			this.radioButtonBackground = new System.Windows.Forms.RadioButton();
+			this.radioButtonAddFrame = new System.Windows.Forms.RadioButton();
+			this.groupBoxPrintFormat = new System.Windows.Forms.GroupBox();
+			this.linkLabelPrintSinglePhoto = new System.Windows.Forms.LinkLabel();
+			this.linkLabelCropToMatch = new System.Windows.Forms.LinkLabel();
+			this.checkBoxCropToMatch = new System.Windows.Forms.CheckBox();
+			this.checkBoxSinglePhoto = new System.Windows.Forms.CheckBox();
+			this.groupBox6 = new System.Windows.Forms.GroupBox();
+			this.radioButton5x7 = new System.Windows.Forms.RadioButton();
+			this.radioButton4x6 = new System.Windows.Forms.RadioButton();
+			this.radioButton3_5x5 = new System.Windows.Forms.RadioButton();
+			this.radioButtonCustomeSize = new System.Windows.Forms.RadioButton();
+			this.radioButtonFitOnPage = new System.Windows.Forms.RadioButton();
+			this.radioButton8x10 = new System.Windows.Forms.RadioButton();
+			this.radioButton2_1x2_8 = new System.Windows.Forms.RadioButton();
+			this.groupBox2 = new System.Windows.Forms.GroupBox();
+			this.xpButtonPrinter = new BrileTor.ExtendedInterface.XPButton();
+			this.radioButtonLandscape = new System.Windows.Forms.RadioButton();
+			this.radioButtonPortrait = new System.Windows.Forms.RadioButton();
+			this.nudCopies = new System.Windows.Forms.NumericUpDown();
+			this.label1 = new System.Windows.Forms.Label();
+			this.comboBoxPrinter = new System.Windows.Forms.ComboBox();
+			this.tabPageLayout = new System.Windows.Forms.TabPage();
+			this.groupBoxPackagePrintSettings = new System.Windows.Forms.GroupBox();
+			this.numericUpDownPackageOffset = new System.Windows.Forms.NumericUpDown();
+			this.linkLabelPackageOffset = new System.Windows.Forms.LinkLabel();
+			this.linkLabelPackageCropToFit = new System.Windows.Forms.LinkLabel();
+			this.checkBoxPackagePrintCrop = new System.Windows.Forms.CheckBox();
+			this.groupBoxPaperSize = new System.Windows.Forms.GroupBox();
+			this.comboBoxPaperSize = new System.Windows.Forms.ComboBox();
+			this.groupBoxMargins = new System.Windows.Forms.GroupBox();
+			this.numericUpDownTop = new System.Windows.Forms.NumericUpDown();
+			this.numericUpDownBottom = new System.Windows.Forms.NumericUpDown();
+			this.numericUpDownRight = new System.Windows.Forms.NumericUpDown();
+			this.label6 = new System.Windows.Forms.Label();
+			this.label5 = new System.Windows.Forms.Label();
+			this.label4 = new System.Windows.Forms.Label();
+			this.label3 = new System.Windows.Forms.Label();
+			this.linkLabelPrintBorderless = new System.Windows.Forms.LinkLabel();
+			this.checkBoxBorderless = new System.Windows.Forms.CheckBox();
+			this.numericUpDownLeft = new System.Windows.Forms.NumericUpDown();
+			this.groupBox1 = new System.Windows.Forms.GroupBox();
+			this.photoPreview = new BrileTor.PhotoBrowser.PhotoAlbumBrowser();
+			this.xpButtonAddPackage = new BrileTor.ExtendedInterface.XPButton();
+			this.xpButtonForward = new BrileTor.ExtendedInterface.XPButton();
+			this.xpButtonBackward = new BrileTor.ExtendedInterface.XPButton();
+			this.groupBoxPreview = new System.Windows.Forms.GroupBox();
+			this.panelPreview = new System.Windows.Forms.Panel();
+			this.photoViewerPreview = new PhotoViewer();
+			this.xpButtonCancel = new BrileTor.ExtendedInterface.XPButton();
+			this.saveFileDialogPhoto = new System.Windows.Forms.SaveFileDialog();
+			this.xpButtonSaveCurrent = new BrileTor.ExtendedInterface.XPButton();
+			this.xpButtonPrintPackage = new BrileTor.ExtendedInterface.XPButton();
+			this.toolTips = new System.Windows.Forms.ToolTip(this.components);
+			this.tabControlPhotoFrame.SuspendLayout();
+			this.tabPagePhotoFrame.SuspendLayout();
+			this.groupBoxPhotoPackage.SuspendLayout();
+			this.groupBoxPackagePreview.SuspendLayout();
+			this.panelPackage.SuspendLayout();
+			this.groupBox4.SuspendLayout();
+			this.groupBoxPrintFormat.SuspendLayout();
+			this.groupBox6.SuspendLayout();
+			this.groupBox2.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.nudCopies)).BeginInit();
+			this.tabPageLayout.SuspendLayout();
+			this.groupBoxPackagePrintSettings.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownPackageOffset)).BeginInit();
+			this.groupBoxPaperSize.SuspendLayout();
+			this.groupBoxMargins.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownTop)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownBottom)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownRight)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownLeft)).BeginInit();
+			this.groupBox1.SuspendLayout();
+			this.groupBoxPreview.SuspendLayout();
+			this.panelPreview.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// labelPageCountStatus
+			// 
+			this.labelPageCountStatus.Location = new System.Drawing.Point(296, 528);
+			this.labelPageCountStatus.Name = "labelPageCountStatus";
+			this.labelPageCountStatus.Size = new System.Drawing.Size(80, 23);
+			this.labelPageCountStatus.TabIndex = 22;
+			this.labelPageCountStatus.Text = "Page 2 of 20";
+			this.labelPageCountStatus.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			// 
+			// imageListIcons
+			// 
+			this.imageListIcons.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+			this.imageListIcons.ImageSize = new System.Drawing.Size(16, 16);
+			this.imageListIcons.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListIcons.ImageStream")));
+			this.imageListIcons.TransparentColor = System.Drawing.Color.Transparent;
+			// 
+			// xpButtonSavePackage
+			// 
+			this.xpButtonSavePackage.AdjustImageLocation = new System.Drawing.Point(0, 0);
+			this.xpButtonSavePackage.BtnShape = BrileTor.ExtendedInterface.BtnShape.Rectangle;
+			this.xpButtonSavePackage.BtnState = BrileTor.ExtendedInterface.ControlState.Normal;
+			this.xpButtonSavePackage.BtnStyle = BrileTor.ExtendedInterface.XPStyle.Flat;
+			this.xpButtonSavePackage.Image = ((System.Drawing.Bitmap)(resources.GetObject("xpButtonSavePackage.Image")));
+			this.xpButtonSavePackage.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.xpButtonSavePackage.ImageIndex = 2;
+			this.xpButtonSavePackage.ImageList = this.imageListIcons;
+			this.xpButtonSavePackage.Location = new System.Drawing.Point(744, 576);
+			this.xpButtonSavePackage.Name = "xpButtonSavePackage";
+			this.xpButtonSavePackage.Pressed = false;
+			this.xpButtonSavePackage.Size = new System.Drawing.Size(104, 23);
+			this.xpButtonSavePackage.TabIndex = 18;
+			this.xpButtonSavePackage.Text = "Save Package";
+			this.toolTips.SetToolTip(this.xpButtonSavePackage, "Save package");
+			this.xpButtonSavePackage.Type = BrileTor.ExtendedInterface.ButtonType.Toggle;
+			this.xpButtonSavePackage.Click += new System.EventHandler(this.xpButtonSavePackage_Click);
+			// 
+			// tabControlPhotoFrame
+			// 
+			this.tabControlPhotoFrame.Controls.AddRange(new System.Windows.Forms.Control[] {
+																								this.tabPagePhotoFrame,
+																								this.tabPageLayout});
+			this.tabControlPhotoFrame.Location = new System.Drawing.Point(624, 8);
+			this.tabControlPhotoFrame.Name = "tabControlPhotoFrame";
+			this.tabControlPhotoFrame.SelectedIndex = 0;
+			this.tabControlPhotoFrame.Size = new System.Drawing.Size(336, 488);
+			this.tabControlPhotoFrame.TabIndex = 16;
+			// 
+			// tabPagePhotoFrame
+			// 
+			this.tabPagePhotoFrame.Controls.AddRange(new System.Windows.Forms.Control[] {
+																							this.groupBoxPhotoPackage,
+																							this.groupBox4,
+																							this.groupBoxPrintFormat,
+																							this.groupBox2});
+			this.tabPagePhotoFrame.Location = new System.Drawing.Point(4, 22);
+			this.tabPagePhotoFrame.Name = "tabPagePhotoFrame";
+			this.tabPagePhotoFrame.Size = new System.Drawing.Size(328, 462);
+			this.tabPagePhotoFrame.TabIndex = 0;
+			this.tabPagePhotoFrame.Text = "Frame";
+			// 
+			// groupBoxPhotoPackage
+			// 
+			this.groupBoxPhotoPackage.Controls.AddRange(new System.Windows.Forms.Control[] {
+																								this.groupBoxPackagePreview,
+																								this.label8,
+																								this.label7,
+																								this.comboBoxPageLayeoutType,
+																								this.comboBoxPhotoPackage});
+			this.groupBoxPhotoPackage.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.groupBoxPhotoPackage.Location = new System.Drawing.Point(8, 216);
+			this.groupBoxPhotoPackage.Name = "groupBoxPhotoPackage";
+			this.groupBoxPhotoPackage.Size = new System.Drawing.Size(304, 232);
+			this.groupBoxPhotoPackage.TabIndex = 9;
+			this.groupBoxPhotoPackage.TabStop = false;
+			this.groupBoxPhotoPackage.Text = "Photo Package Format";
+			// 
+			// groupBoxPackagePreview
+			// 
+			this.groupBoxPackagePreview.Controls.AddRange(new System.Windows.Forms.Control[] {
+																								 this.panelPackage});
+			this.groupBoxPackagePreview.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.groupBoxPackagePreview.Location = new System.Drawing.Point(16, 88);
+			this.groupBoxPackagePreview.Name = "groupBoxPackagePreview";
+			this.groupBoxPackagePreview.Size = new System.Drawing.Size(272, 136);
+			this.groupBoxPackagePreview.TabIndex = 5;
+			this.groupBoxPackagePreview.TabStop = false;
+			// 
+			// panelPackage
+			// 
+			this.panelPackage.BackColor = System.Drawing.SystemColors.Control;
+			this.panelPackage.Controls.AddRange(new System.Windows.Forms.Control[] {
+																						this.panelPackagePreview});
+			this.panelPackage.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.panelPackage.Location = new System.Drawing.Point(3, 16);
+			this.panelPackage.Name = "panelPackage";
+			this.panelPackage.Size = new System.Drawing.Size(266, 117);
+			this.panelPackage.TabIndex = 5;
+			// 
+			// panelPackagePreview
+			// 
+			this.panelPackagePreview.BackColor = System.Drawing.Color.LightGray;
+			this.panelPackagePreview.Location = new System.Drawing.Point(80, 24);
+			this.panelPackagePreview.Name = "panelPackagePreview";
+			this.panelPackagePreview.Size = new System.Drawing.Size(96, 88);
+			this.panelPackagePreview.TabIndex = 4;
+			this.panelPackagePreview.Paint += new System.Windows.Forms.PaintEventHandler(this.panelPackagePreview_Paint);
+			// 
+			// label8
+			// 
+			this.label8.Location = new System.Drawing.Point(16, 56);
+			this.label8.Name = "label8";
+			this.label8.Size = new System.Drawing.Size(96, 23);
+			this.label8.TabIndex = 3;
+			this.label8.Text = "Page layeout:";
+			this.label8.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			// 
+			// label7
+			// 
+			this.label7.Location = new System.Drawing.Point(32, 24);
+			this.label7.Name = "label7";
+			this.label7.Size = new System.Drawing.Size(80, 23);
+			this.label7.TabIndex = 2;
+			this.label7.Text = "Package type:";
+			this.label7.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			// 
+			// comboBoxPageLayeoutType
+			// 
+			this.comboBoxPageLayeoutType.Items.AddRange(new object[] {
+																		 "All",
+																		 "Photo Packages",
+																		 "Borderless",
+																		 "Greeting Cards"});
+			this.comboBoxPageLayeoutType.Location = new System.Drawing.Point(136, 24);
+			this.comboBoxPageLayeoutType.Name = "comboBoxPageLayeoutType";
+			this.comboBoxPageLayeoutType.Size = new System.Drawing.Size(152, 21);
+			this.comboBoxPageLayeoutType.TabIndex = 1;
+			this.comboBoxPageLayeoutType.Text = "All";
+			this.comboBoxPageLayeoutType.SelectedIndexChanged += new System.EventHandler(this.comboBoxPageLayeoutType_SelectedIndexChanged);
+			// 
+			// comboBoxPhotoPackage
+			// 
+			this.comboBoxPhotoPackage.Location = new System.Drawing.Point(136, 56);
+			this.comboBoxPhotoPackage.Name = "comboBoxPhotoPackage";
+			this.comboBoxPhotoPackage.Size = new System.Drawing.Size(152, 21);
+			this.comboBoxPhotoPackage.TabIndex = 0;
+			this.comboBoxPhotoPackage.SelectedIndexChanged += new System.EventHandler(this.comboBoxPhotoPackage_SelectedIndexChanged);
+			// 
+			// groupBox4
+			// 
+			this.groupBox4.Controls.AddRange(new System.Windows.Forms.Control[] {
+																					this.linkLabelAddFrame,
+																					this.linkLabelBackground,
+																					this.radioButtonBackground,
+																					this.radioButtonAddFrame});
+			this.groupBox4.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.groupBox4.Location = new System.Drawing.Point(8, 144);
+			this.groupBox4.Name = "groupBox4";
+			this.groupBox4.Size = new System.Drawing.Size(304, 64);
+			this.groupBox4.TabIndex = 8;
+			this.groupBox4.TabStop = false;
+			this.groupBox4.Text = "Add Type";
+			// 
+			// linkLabelAddFrame
+			// 
+			this.linkLabelAddFrame.Location = new System.Drawing.Point(40, 24);
+			this.linkLabelAddFrame.Name = "linkLabelAddFrame";
+			this.linkLabelAddFrame.TabIndex = 9;
+			this.linkLabelAddFrame.TabStop = true;
+			this.linkLabelAddFrame.Text = "Add Photo Frame";
+			this.linkLabelAddFrame.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.linkLabelAddFrame.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelFrame_LinkClicked);
+			// 
+			// linkLabelBackground
+			// 
+			this.linkLabelBackground.Location = new System.Drawing.Point(184, 24);
+			this.linkLabelBackground.Name = "linkLabelBackground";
+			this.linkLabelBackground.Size = new System.Drawing.Size(88, 23);
+			this.linkLabelBackground.TabIndex = 8;
+			this.linkLabelBackground.TabStop = true;
+			this.linkLabelBackground.Text = "Add Background";
+			this.linkLabelBackground.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.linkLabelBackground.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelBackground_LinkClicked);
+			// 
+			// radioButtonBackground
+			// 
+			this.radioButtonBackground.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.radioButtonBackground.Location = new System.Drawing.Point(168, 24);
+			this.radioButtonBackground.Name = "radioButtonBackground";
+			this.radioButtonBackground.Size = new System.Drawing.Size(16, 24);
+			this.radioButtonBackground.TabIndex = 7;
+			// 
+			// radioButtonAddFrame
+			// 
+			this.radioButtonAddFrame.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.radioButtonAddFrame.Location = new System.Drawing.Point(24, 24);
+			this.radioButtonAddFrame.Name = "radioButtonAddFrame";
+			this.radioButtonAddFrame.Size = new System.Drawing.Size(16, 24);
+			this.radioButtonAddFrame.TabIndex = 6;
+			// 
+			// groupBoxPrintFormat
+			// 
+			this.groupBoxPrintFormat.Controls.AddRange(new System.Windows.Forms.Control[] {
+																							 this.linkLabelPrintSinglePhoto,
+																							 this.linkLabelCropToMatch,
+																							 this.checkBoxCropToMatch,
+																							 this.checkBoxSinglePhoto,
+																							 this.groupBox6});
+			this.groupBoxPrintFormat.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.groupBoxPrintFormat.Location = new System.Drawing.Point(8, 224);
+			this.groupBoxPrintFormat.Name = "groupBoxPrintFormat";
+			this.groupBoxPrintFormat.Size = new System.Drawing.Size(304, 224);
+			this.groupBoxPrintFormat.TabIndex = 7;
+			this.groupBoxPrintFormat.TabStop = false;
+			this.groupBoxPrintFormat.Text = "Print Format";
+			// 
+			// linkLabelPrintSinglePhoto
+			// 
+			this.linkLabelPrintSinglePhoto.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.linkLabelPrintSinglePhoto.Location = new System.Drawing.Point(32, 160);
+			this.linkLabelPrintSinglePhoto.Name = "linkLabelPrintSinglePhoto";
+			this.linkLabelPrintSinglePhoto.Size = new System.Drawing.Size(152, 23);
+			this.linkLabelPrintSinglePhoto.TabIndex = 4;
+			this.linkLabelPrintSinglePhoto.TabStop = true;
+			this.linkLabelPrintSinglePhoto.Text = "Print Single Photo Per Page";
+			this.linkLabelPrintSinglePhoto.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			// 
+			// linkLabelCropToMatch
+			// 
+			this.linkLabelCropToMatch.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.linkLabelCropToMatch.Location = new System.Drawing.Point(32, 192);
+			this.linkLabelCropToMatch.Name = "linkLabelCropToMatch";
+			this.linkLabelCropToMatch.TabIndex = 3;
+			this.linkLabelCropToMatch.TabStop = true;
+			this.linkLabelCropToMatch.Text = "Crop to Match";
+			this.linkLabelCropToMatch.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			// 
+			// checkBoxCropToMatch
+			// 
+			this.checkBoxCropToMatch.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.checkBoxCropToMatch.Location = new System.Drawing.Point(8, 192);
+			this.checkBoxCropToMatch.Name = "checkBoxCropToMatch";
+			this.checkBoxCropToMatch.Size = new System.Drawing.Size(16, 24);
+			this.checkBoxCropToMatch.TabIndex = 2;
+			// 
+			// checkBoxSinglePhoto
+			// 
+			this.checkBoxSinglePhoto.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.checkBoxSinglePhoto.Location = new System.Drawing.Point(8, 160);
+			this.checkBoxSinglePhoto.Name = "checkBoxSinglePhoto";
+			this.checkBoxSinglePhoto.Size = new System.Drawing.Size(24, 24);
+			this.checkBoxSinglePhoto.TabIndex = 1;
+			// 
+			// groupBox6
+			// 
+			this.groupBox6.Controls.AddRange(new System.Windows.Forms.Control[] {
+																					this.radioButton5x7,
+																					this.radioButton4x6,
+																					this.radioButton3_5x5,
+																					this.radioButtonCustomeSize,
+																					this.radioButtonFitOnPage,
+																					this.radioButton8x10,
+																					this.radioButton2_1x2_8});
+			this.groupBox6.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.groupBox6.Location = new System.Drawing.Point(8, 24);
+			this.groupBox6.Name = "groupBox6";
+			this.groupBox6.Size = new System.Drawing.Size(288, 128);
+			this.groupBox6.TabIndex = 0;
+			this.groupBox6.TabStop = false;
+			this.groupBox6.Text = "Print Sizes";
+			// 
+			// radioButton5x7
+			// 
+			this.radioButton5x7.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.radioButton5x7.Location = new System.Drawing.Point(160, 16);
+			this.radioButton5x7.Name = "radioButton5x7";
+			this.radioButton5x7.Size = new System.Drawing.Size(80, 24);
+			this.radioButton5x7.TabIndex = 6;
+			this.radioButton5x7.Text = "&5\' x 7\'";
+			// 
+			// radioButton4x6
+			// 
+			this.radioButton4x6.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.radioButton4x6.Location = new System.Drawing.Point(24, 94);
+			this.radioButton4x6.Name = "radioButton4x6";
+			this.radioButton4x6.Size = new System.Drawing.Size(80, 24);
+			this.radioButton4x6.TabIndex = 5;
+			this.radioButton4x6.Text = "&4\' x 6\'";
+			// 
+			// radioButton3_5x5
+			// 
+			this.radioButton3_5x5.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.radioButton3_5x5.Location = new System.Drawing.Point(24, 68);
+			this.radioButton3_5x5.Name = "radioButton3_5x5";
+			this.radioButton3_5x5.Size = new System.Drawing.Size(80, 24);
+			this.radioButton3_5x5.TabIndex = 4;
+			this.radioButton3_5x5.Text = "&3.5\' x 5\'";
+			// 
+			// radioButtonCustomeSize
+			// 
+			this.radioButtonCustomeSize.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.radioButtonCustomeSize.Location = new System.Drawing.Point(160, 68);
+			this.radioButtonCustomeSize.Name = "radioButtonCustomeSize";
+			this.radioButtonCustomeSize.TabIndex = 3;
+			this.radioButtonCustomeSize.Text = "&Custome Size";
+			// 
+			// radioButtonFitOnPage
+			// 
+			this.radioButtonFitOnPage.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.radioButtonFitOnPage.Location = new System.Drawing.Point(24, 16);
+			this.radioButtonFitOnPage.Name = "radioButtonFitOnPage";
+			this.radioButtonFitOnPage.Size = new System.Drawing.Size(96, 24);
+			this.radioButtonFitOnPage.TabIndex = 2;
+			this.radioButtonFitOnPage.Text = "&Best Fit";
+			// 
+			// radioButton8x10
+			// 
+			this.radioButton8x10.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.radioButton8x10.Location = new System.Drawing.Point(160, 42);
+			this.radioButton8x10.Name = "radioButton8x10";
+			this.radioButton8x10.Size = new System.Drawing.Size(80, 24);
+			this.radioButton8x10.TabIndex = 1;
+			this.radioButton8x10.Text = "&8\' x 10\'";
+			// 
+			// radioButton2_1x2_8
+			// 
+			this.radioButton2_1x2_8.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.radioButton2_1x2_8.Location = new System.Drawing.Point(24, 42);
+			this.radioButton2_1x2_8.Name = "radioButton2_1x2_8";
+			this.radioButton2_1x2_8.Size = new System.Drawing.Size(80, 24);
+			this.radioButton2_1x2_8.TabIndex = 0;
+			this.radioButton2_1x2_8.Text = "&2.1\' x 2.8\'";
+			// 
+			// groupBox2
+			// 
+			this.groupBox2.Controls.AddRange(new System.Windows.Forms.Control[] {
+																					this.xpButtonPrinter,
+																					this.radioButtonLandscape,
+																					this.radioButtonPortrait,
+																					this.nudCopies,
+																					this.label1,
+																					this.comboBoxPrinter});
+			this.groupBox2.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.groupBox2.Location = new System.Drawing.Point(8, 8);
+			this.groupBox2.Name = "groupBox2";
+			this.groupBox2.Size = new System.Drawing.Size(304, 128);
+			this.groupBox2.TabIndex = 2;
+			this.groupBox2.TabStop = false;
+			this.groupBox2.Text = "Select Printer";
+			// 
+			// xpButtonPrinter
+			// 
+			this.xpButtonPrinter.AdjustImageLocation = new System.Drawing.Point(0, 0);
+			this.xpButtonPrinter.BtnShape = BrileTor.ExtendedInterface.BtnShape.Rectangle;
+			this.xpButtonPrinter.BtnState = BrileTor.ExtendedInterface.ControlState.Normal;
+			this.xpButtonPrinter.BtnStyle = BrileTor.ExtendedInterface.XPStyle.Flat;
+			this.xpButtonPrinter.Image = ((System.Drawing.Bitmap)(resources.GetObject("xpButtonPrinter.Image")));
+			this.xpButtonPrinter.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.xpButtonPrinter.ImageIndex = 6;
+			this.xpButtonPrinter.ImageList = this.imageListIcons;
+			this.xpButtonPrinter.Location = new System.Drawing.Point(216, 24);
+			this.xpButtonPrinter.Name = "xpButtonPrinter";
+			this.xpButtonPrinter.Pressed = false;
+			this.xpButtonPrinter.Size = new System.Drawing.Size(80, 23);
+			this.xpButtonPrinter.TabIndex = 9;
+			this.xpButtonPrinter.Text = "Printer...";
+			this.toolTips.SetToolTip(this.xpButtonPrinter, "Select printer");
+			this.xpButtonPrinter.Type = BrileTor.ExtendedInterface.ButtonType.Toggle;
+			// 
+			// radioButtonLandscape
+			// 
+			this.radioButtonLandscape.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.radioButtonLandscape.Location = new System.Drawing.Point(168, 96);
+			this.radioButtonLandscape.Name = "radioButtonLandscape";
+			this.radioButtonLandscape.Size = new System.Drawing.Size(88, 24);
+			this.radioButtonLandscape.TabIndex = 5;
+			this.radioButtonLandscape.Text = "Landscape";
+			this.radioButtonLandscape.Click += new System.EventHandler(this.radioButtonLandscape_Click);
+			// 
+			// radioButtonPortrait
+			// 
+			this.radioButtonPortrait.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.radioButtonPortrait.Location = new System.Drawing.Point(24, 96);
+			this.radioButtonPortrait.Name = "radioButtonPortrait";
+			this.radioButtonPortrait.Size = new System.Drawing.Size(72, 24);
+			this.radioButtonPortrait.TabIndex = 4;
+			this.radioButtonPortrait.Text = "Portrait";
+			this.radioButtonPortrait.Click += new System.EventHandler(this.radioButtonPortrait_Click);
+			// 
+			// nudCopies
+			// 
+			this.nudCopies.Location = new System.Drawing.Point(144, 64);
+			this.nudCopies.Name = "nudCopies";
+			this.nudCopies.Size = new System.Drawing.Size(64, 20);
+			this.nudCopies.TabIndex = 3;
+			// 
+			// label1
+			// 
+			this.label1.Location = new System.Drawing.Point(16, 64);
+			this.label1.Name = "label1";
+			this.label1.TabIndex = 2;
+			this.label1.Text = "Number of Copies:";
+			this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			// 
+			// comboBoxPrinter
+			// 
+			this.comboBoxPrinter.Location = new System.Drawing.Point(16, 24);
+			this.comboBoxPrinter.Name = "comboBoxPrinter";
+			this.comboBoxPrinter.Size = new System.Drawing.Size(192, 21);
+			this.comboBoxPrinter.TabIndex = 0;
+			// 
+			// tabPageLayout
+			// 
+			this.tabPageLayout.Controls.AddRange(new System.Windows.Forms.Control[] {
+																						this.groupBoxPackagePrintSettings,
+																						this.groupBoxPaperSize,
+																						this.groupBoxMargins});
+			this.tabPageLayout.Location = new System.Drawing.Point(4, 22);
+			this.tabPageLayout.Name = "tabPageLayout";
+			this.tabPageLayout.Size = new System.Drawing.Size(328, 462);
+			this.tabPageLayout.TabIndex = 1;
+			this.tabPageLayout.Text = "Layerout";
+			this.tabPageLayout.Visible = false;
+			// 
+			// groupBoxPackagePrintSettings
+			// 
+			this.groupBoxPackagePrintSettings.Controls.AddRange(new System.Windows.Forms.Control[] {
+																									   this.numericUpDownPackageOffset,
+																									   this.linkLabelPackageOffset,
+																									   this.linkLabelPackageCropToFit,
+																									   this.checkBoxPackagePrintCrop});
+			this.groupBoxPackagePrintSettings.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.groupBoxPackagePrintSettings.Location = new System.Drawing.Point(8, 272);
+			this.groupBoxPackagePrintSettings.Name = "groupBoxPackagePrintSettings";
+			this.groupBoxPackagePrintSettings.Size = new System.Drawing.Size(304, 104);
+			this.groupBoxPackagePrintSettings.TabIndex = 2;
+			this.groupBoxPackagePrintSettings.TabStop = false;
+			this.groupBoxPackagePrintSettings.Text = "Package Settings";
+			// 
+			// numericUpDownPackageOffset
+			// 
+			this.numericUpDownPackageOffset.DecimalPlaces = 1;
+			this.numericUpDownPackageOffset.Increment = new System.Decimal(new int[] {
+																						 1,
+																						 0,
+																						 0,
+																						 65536});
+			this.numericUpDownPackageOffset.Location = new System.Drawing.Point(160, 64);
+			this.numericUpDownPackageOffset.Maximum = new System.Decimal(new int[] {
+																					   2,
+																					   0,
+																					   0,
+																					   0});
+			this.numericUpDownPackageOffset.Name = "numericUpDownPackageOffset";
+			this.numericUpDownPackageOffset.Size = new System.Drawing.Size(48, 20);
+			this.numericUpDownPackageOffset.TabIndex = 12;
+			this.numericUpDownPackageOffset.Value = new System.Decimal(new int[] {
+																					2,
+																					0,
+																					0,
+																					65536});
+			this.numericUpDownPackageOffset.ValueChanged += new System.EventHandler(this.numericUpDownPackageOffset_ValueChanged);
+			// 
+			// linkLabelPackageOffset
+			// 
+			this.linkLabelPackageOffset.Location = new System.Drawing.Point(16, 64);
+			this.linkLabelPackageOffset.Name = "linkLabelPackageOffset";
+			this.linkLabelPackageOffset.Size = new System.Drawing.Size(120, 23);
+			this.linkLabelPackageOffset.TabIndex = 2;
+			this.linkLabelPackageOffset.TabStop = true;
+			this.linkLabelPackageOffset.Text = "Photo Offset(inches):";
+			this.linkLabelPackageOffset.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.linkLabelPackageOffset.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelPackageOffset_LinkClicked);
+			// 
+			// linkLabelPackageCropToFit
+			// 
+			this.linkLabelPackageCropToFit.Location = new System.Drawing.Point(48, 24);
+			this.linkLabelPackageCropToFit.Name = "linkLabelPackageCropToFit";
+			this.linkLabelPackageCropToFit.TabIndex = 1;
+			this.linkLabelPackageCropToFit.TabStop = true;
+			this.linkLabelPackageCropToFit.Text = "Crop Photo To Fit";
+			this.linkLabelPackageCropToFit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.linkLabelPackageCropToFit.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelPackageCropToFit_LinkClicked);
+			// 
+			// checkBoxPackagePrintCrop
+			// 
+			this.checkBoxPackagePrintCrop.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.checkBoxPackagePrintCrop.Location = new System.Drawing.Point(24, 24);
+			this.checkBoxPackagePrintCrop.Name = "checkBoxPackagePrintCrop";
+			this.checkBoxPackagePrintCrop.Size = new System.Drawing.Size(16, 24);
+			this.checkBoxPackagePrintCrop.TabIndex = 0;
+			this.checkBoxPackagePrintCrop.CheckedChanged += new System.EventHandler(this.checkBoxPackagePrintCrop_CheckedChanged);
+			// 
+			// groupBoxPaperSize
+			// 
+			this.groupBoxPaperSize.Controls.AddRange(new System.Windows.Forms.Control[] {
+																							this.comboBoxPaperSize});
+			this.groupBoxPaperSize.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.groupBoxPaperSize.Location = new System.Drawing.Point(8, 160);
+			this.groupBoxPaperSize.Name = "groupBoxPaperSize";
+			this.groupBoxPaperSize.Size = new System.Drawing.Size(304, 88);
+			this.groupBoxPaperSize.TabIndex = 1;
+			this.groupBoxPaperSize.TabStop = false;
+			this.groupBoxPaperSize.Text = "Photo Size";
+			// 
+			// comboBoxPaperSize
+			// 
+			this.comboBoxPaperSize.Location = new System.Drawing.Point(32, 40);
+			this.comboBoxPaperSize.Name = "comboBoxPaperSize";
+			this.comboBoxPaperSize.Size = new System.Drawing.Size(216, 21);
+			this.comboBoxPaperSize.TabIndex = 0;
+			// 
+			// groupBoxMargins
+			// 
+			this.groupBoxMargins.Controls.AddRange(new System.Windows.Forms.Control[] {
+																						  this.numericUpDownTop,
+																						  this.numericUpDownBottom,
+																						  this.numericUpDownRight,
+																						  this.label6,
+																						  this.label5,
+																						  this.label4,
+																						  this.label3,
+																						  this.linkLabelPrintBorderless,
+																						  this.checkBoxBorderless,
+																						  this.numericUpDownLeft});
+			this.groupBoxMargins.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.groupBoxMargins.Location = new System.Drawing.Point(8, 16);
+			this.groupBoxMargins.Name = "groupBoxMargins";
+			this.groupBoxMargins.Size = new System.Drawing.Size(304, 128);
+			this.groupBoxMargins.TabIndex = 0;
+			this.groupBoxMargins.TabStop = false;
+			this.groupBoxMargins.Text = "Margins (inches)";
+			// 
+			// numericUpDownTop
+			// 
+			this.numericUpDownTop.DecimalPlaces = 1;
+			this.numericUpDownTop.Increment = new System.Decimal(new int[] {
+																			   1,
+																			   0,
+																			   0,
+																			   65536});
+			this.numericUpDownTop.Location = new System.Drawing.Point(80, 88);
+			this.numericUpDownTop.Maximum = new System.Decimal(new int[] {
+																			 10,
+																			 0,
+																			 0,
+																			 0});
+			this.numericUpDownTop.Name = "numericUpDownTop";
+			this.numericUpDownTop.Size = new System.Drawing.Size(48, 20);
+			this.numericUpDownTop.TabIndex = 11;
+			this.numericUpDownTop.Value = new System.Decimal(new int[] {
+																		   5,
+																		   0,
+																		   0,
+																		   65536});
+			// 
+			// numericUpDownBottom
+			// 
+			this.numericUpDownBottom.DecimalPlaces = 1;
+			this.numericUpDownBottom.Increment = new System.Decimal(new int[] {
+																				  1,
+																				  0,
+																				  0,
+																				  65536});
+			this.numericUpDownBottom.Location = new System.Drawing.Point(232, 88);
+			this.numericUpDownBottom.Maximum = new System.Decimal(new int[] {
+																				10,
+																				0,
+																				0,
+																				0});
+			this.numericUpDownBottom.Name = "numericUpDownBottom";
+			this.numericUpDownBottom.Size = new System.Drawing.Size(48, 20);
+			this.numericUpDownBottom.TabIndex = 10;
+			this.numericUpDownBottom.Value = new System.Decimal(new int[] {
+																			  5,
+																			  0,
+																			  0,
+																			  65536});
+			// 
+			// numericUpDownRight
+			// 
+			this.numericUpDownRight.DecimalPlaces = 1;
+			this.numericUpDownRight.Increment = new System.Decimal(new int[] {
+																				 1,
+																				 0,
+																				 0,
+																				 65536});
+			this.numericUpDownRight.Location = new System.Drawing.Point(232, 56);
+			this.numericUpDownRight.Maximum = new System.Decimal(new int[] {
+																			   10,
+																			   0,
+																			   0,
+																			   0});
+			this.numericUpDownRight.Name = "numericUpDownRight";
+			this.numericUpDownRight.Size = new System.Drawing.Size(48, 20);
+			this.numericUpDownRight.TabIndex = 9;
+			this.numericUpDownRight.Value = new System.Decimal(new int[] {
+																			 5,
+																			 0,
+																			 0,
+																			 65536});
+			// 
+			// label6
+			// 
+			this.label6.Location = new System.Drawing.Point(168, 92);
+			this.label6.Name = "label6";
+			this.label6.Size = new System.Drawing.Size(48, 16);
+			this.label6.TabIndex = 8;
+			this.label6.Text = "&Bottom:";
+			this.label6.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			// 
+			// label5
+			// 
+			this.label5.Location = new System.Drawing.Point(16, 92);
+			this.label5.Name = "label5";
+			this.label5.Size = new System.Drawing.Size(48, 16);
+			this.label5.TabIndex = 6;
+			this.label5.Text = "&Top:";
+			this.label5.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			// 
+			// label4
+			// 
+			this.label4.Location = new System.Drawing.Point(168, 60);
+			this.label4.Name = "label4";
+			this.label4.Size = new System.Drawing.Size(48, 16);
+			this.label4.TabIndex = 4;
+			this.label4.Text = "&Right:";
+			this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			// 
+			// label3
+			// 
+			this.label3.Location = new System.Drawing.Point(16, 60);
+			this.label3.Name = "label3";
+			this.label3.Size = new System.Drawing.Size(48, 16);
+			this.label3.TabIndex = 2;
+			this.label3.Text = "&Left:";
+			this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			// 
+			// linkLabelPrintBorderless
+			// 
+			this.linkLabelPrintBorderless.Location = new System.Drawing.Point(32, 24);
+			this.linkLabelPrintBorderless.Name = "linkLabelPrintBorderless";
+			this.linkLabelPrintBorderless.Size = new System.Drawing.Size(100, 24);
+			this.linkLabelPrintBorderless.TabIndex = 1;
+			this.linkLabelPrintBorderless.TabStop = true;
+			this.linkLabelPrintBorderless.Text = "Borderless";
+			this.linkLabelPrintBorderless.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.linkLabelPrintBorderless.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelBorderless_LinkClicked);
+			// 
+			// checkBoxBorderless
+			// 
+			this.checkBoxBorderless.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.checkBoxBorderless.Location = new System.Drawing.Point(16, 24);
+			this.checkBoxBorderless.Name = "checkBoxBorderless";
+			this.checkBoxBorderless.Size = new System.Drawing.Size(16, 24);
+			this.checkBoxBorderless.TabIndex = 0;
+			// 
+			// numericUpDownLeft
+			// 
+			this.numericUpDownLeft.DecimalPlaces = 1;
+			this.numericUpDownLeft.Increment = new System.Decimal(new int[] {
+																				1,
+																				0,
+																				0,
+																				65536});
+			this.numericUpDownLeft.Location = new System.Drawing.Point(80, 56);
+			this.numericUpDownLeft.Maximum = new System.Decimal(new int[] {
+																			  10,
+																			  0,
+																			  0,
+																			  0});
+			this.numericUpDownLeft.Name = "numericUpDownLeft";
+			this.numericUpDownLeft.Size = new System.Drawing.Size(48, 20);
+			this.numericUpDownLeft.TabIndex = 1;
+			this.numericUpDownLeft.Value = new System.Decimal(new int[] {
+																			5,
+																			0,
+																			0,
+																			65536});
+			// 
+			// groupBox1
+			// 
+			this.groupBox1.Controls.AddRange(new System.Windows.Forms.Control[] {
+																					this.photoPreview});
+			this.groupBox1.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.groupBox1.Location = new System.Drawing.Point(8, 8);
+			this.groupBox1.Name = "groupBox1";
+			this.groupBox1.Size = new System.Drawing.Size(104, 488);
+			this.groupBox1.TabIndex = 14;
+			this.groupBox1.TabStop = false;
+			this.groupBox1.Text = "Photos";
+			// 
+			// photoPreview
+			// 
+			this.photoPreview.Album = null;
+			this.photoPreview.BackColor = System.Drawing.Color.Silver;
+			this.photoPreview.ControlPressed = false;
+			this.photoPreview.CurrentIndex = 0;
+			this.photoPreview.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.photoPreview.Document = null;
+			this.photoPreview.FitToPage = false;
+			this.photoPreview.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.photoPreview.Location = new System.Drawing.Point(3, 16);
+			this.photoPreview.Name = "photoPreview";
+			this.photoPreview.PreviewSize = 75;
+			this.photoPreview.ShiftPressed = false;
+			this.photoPreview.Size = new System.Drawing.Size(98, 469);
+			this.photoPreview.TabIndex = 1;
+			this.photoPreview.UsePreview = false;
+			this.photoPreview.AfterMouseDown += new System.Windows.Forms.MouseEventHandler(this.photoPreview_AfterMouseDown);
+			// 
+			// xpButtonAddPackage
+			// 
+			this.xpButtonAddPackage.AdjustImageLocation = new System.Drawing.Point(0, 0);
+			this.xpButtonAddPackage.BtnShape = BrileTor.ExtendedInterface.BtnShape.Rectangle;
+			this.xpButtonAddPackage.BtnState = BrileTor.ExtendedInterface.ControlState.Normal;
+			this.xpButtonAddPackage.BtnStyle = BrileTor.ExtendedInterface.XPStyle.Flat;
+			this.xpButtonAddPackage.Image = ((System.Drawing.Bitmap)(resources.GetObject("xpButtonAddPackage.Image")));
+			this.xpButtonAddPackage.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.xpButtonAddPackage.ImageIndex = 0;
+			this.xpButtonAddPackage.ImageList = this.imageListIcons;
+			this.xpButtonAddPackage.Location = new System.Drawing.Point(616, 528);
+			this.xpButtonAddPackage.Name = "xpButtonAddPackage";
+			this.xpButtonAddPackage.Pressed = false;
+			this.xpButtonAddPackage.Size = new System.Drawing.Size(96, 23);
+			this.xpButtonAddPackage.TabIndex = 17;
+			this.xpButtonAddPackage.Text = "Add Package";
+			this.toolTips.SetToolTip(this.xpButtonAddPackage, "Add to package");
+			this.xpButtonAddPackage.Type = BrileTor.ExtendedInterface.ButtonType.Toggle;
+			this.xpButtonAddPackage.Click += new System.EventHandler(this.xpButtonAddPackage_Click);
+			// 
+			// xpButtonForward
+			// 
+			this.xpButtonForward.AdjustImageLocation = new System.Drawing.Point(0, 0);
+			this.xpButtonForward.BtnShape = BrileTor.ExtendedInterface.BtnShape.Rectangle;
+			this.xpButtonForward.BtnState = BrileTor.ExtendedInterface.ControlState.Normal;
+			this.xpButtonForward.BtnStyle = BrileTor.ExtendedInterface.XPStyle.Flat;
+			this.xpButtonForward.Image = ((System.Drawing.Bitmap)(resources.GetObject("xpButtonForward.Image")));
+			this.xpButtonForward.ImageIndex = 4;
+			this.xpButtonForward.ImageList = this.imageListIcons;
+			this.xpButtonForward.Location = new System.Drawing.Point(392, 528);
+			this.xpButtonForward.Name = "xpButtonForward";
+			this.xpButtonForward.Pressed = false;
+			this.xpButtonForward.Size = new System.Drawing.Size(24, 24);
+			this.xpButtonForward.TabIndex = 21;
+			this.xpButtonForward.Text = "xpButton2";
+			this.toolTips.SetToolTip(this.xpButtonForward, "Next page");
+			this.xpButtonForward.Type = BrileTor.ExtendedInterface.ButtonType.Toggle;
+			this.xpButtonForward.Click += new System.EventHandler(this.xpButtonForward_Click);
+			// 
+			// xpButtonBackward
+			// 
+			this.xpButtonBackward.AdjustImageLocation = new System.Drawing.Point(0, 0);
+			this.xpButtonBackward.BtnShape = BrileTor.ExtendedInterface.BtnShape.Rectangle;
+			this.xpButtonBackward.BtnState = BrileTor.ExtendedInterface.ControlState.Normal;
+			this.xpButtonBackward.BtnStyle = BrileTor.ExtendedInterface.XPStyle.Flat;
+			this.xpButtonBackward.Image = ((System.Drawing.Bitmap)(resources.GetObject("xpButtonBackward.Image")));
+			this.xpButtonBackward.ImageIndex = 3;
+			this.xpButtonBackward.ImageList = this.imageListIcons;
+			this.xpButtonBackward.Location = new System.Drawing.Point(256, 528);
+			this.xpButtonBackward.Name = "xpButtonBackward";
+			this.xpButtonBackward.Pressed = false;
+			this.xpButtonBackward.Size = new System.Drawing.Size(24, 24);
+			this.xpButtonBackward.TabIndex = 20;
+			this.toolTips.SetToolTip(this.xpButtonBackward, "Previous page");
+			this.xpButtonBackward.Type = BrileTor.ExtendedInterface.ButtonType.Toggle;
+			this.xpButtonBackward.Click += new System.EventHandler(this.xpButtonBackward_Click);
+			// 
+			// groupBoxPreview
+			// 
+			this.groupBoxPreview.Controls.AddRange(new System.Windows.Forms.Control[] {
+																						  this.panelPreview});
+			this.groupBoxPreview.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.groupBoxPreview.Location = new System.Drawing.Point(128, 8);
+			this.groupBoxPreview.Name = "groupBoxPreview";
+			this.groupBoxPreview.Size = new System.Drawing.Size(472, 488);
+			this.groupBoxPreview.TabIndex = 15;
+			this.groupBoxPreview.TabStop = false;
+			this.groupBoxPreview.Text = "Preview";
+			// 
+			// panelPreview
+			// 
+			this.panelPreview.BackColor = System.Drawing.Color.WhiteSmoke;
+			this.panelPreview.Controls.AddRange(new System.Windows.Forms.Control[] {
+																						this.photoViewerPreview});
+			this.panelPreview.Location = new System.Drawing.Point(24, 24);
+			this.panelPreview.Name = "panelPreview";
+			this.panelPreview.Size = new System.Drawing.Size(424, 448);
+			this.panelPreview.TabIndex = 0;
+			// 
+			// photoViewerPreview
+			// 
+			this.photoViewerPreview.AllowDrop = true;
+			this.photoViewerPreview.AspectRatio = 1F;
+			this.photoViewerPreview.AutoScroll = true;
+			this.photoViewerPreview.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerPreview.CloneSize")));
+			this.photoViewerPreview.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.photoViewerPreview.DrawingTool = BrileTor.GraphicTools.DrawingTool.Selection;
+			this.photoViewerPreview.KeepAspectRatio = false;
+			this.photoViewerPreview.MouseMode = BrileTor.GraphicObjects.MOUSE_MODE.NORMAL;
+			this.photoViewerPreview.mParent = this.panelPreview;
+			this.photoViewerPreview.Name = "photoViewerPreview";
+			this.photoViewerPreview.ObjectSelected = false;
+			this.photoViewerPreview.Page = null;
+			this.photoViewerPreview.Rotation = 0F;
+			this.photoViewerPreview.SelectionRectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
+			this.photoViewerPreview.ShowGrid = false;
+			this.photoViewerPreview.Size = new System.Drawing.Size(424, 448);
+			this.photoViewerPreview.TabIndex = 1;
+			this.photoViewerPreview.ZoomFactor = 1F;
+			this.photoViewerPreview.DragEnter += new System.Windows.Forms.DragEventHandler(this.photoViewerPreview_DragEnter);
+			this.photoViewerPreview.DragDrop += new System.Windows.Forms.DragEventHandler(this.photoViewerPreview_DragDrop);
+			this.photoViewerPreview.DragOver += new System.Windows.Forms.DragEventHandler(this.photoViewerPreview_DragOver);
+			// 
+			// xpButtonCancel
+			// 
+			this.xpButtonCancel.AdjustImageLocation = new System.Drawing.Point(0, 0);
+			this.xpButtonCancel.BtnShape = BrileTor.ExtendedInterface.BtnShape.Rectangle;
+			this.xpButtonCancel.BtnState = BrileTor.ExtendedInterface.ControlState.Normal;
+			this.xpButtonCancel.BtnStyle = BrileTor.ExtendedInterface.XPStyle.Flat;
+			this.xpButtonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.xpButtonCancel.Image = ((System.Drawing.Bitmap)(resources.GetObject("xpButtonCancel.Image")));
+			this.xpButtonCancel.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.xpButtonCancel.ImageIndex = 1;
+			this.xpButtonCancel.ImageList = this.imageListIcons;
+			this.xpButtonCancel.Location = new System.Drawing.Point(872, 576);
+			this.xpButtonCancel.Name = "xpButtonCancel";
+			this.xpButtonCancel.Pressed = false;
+			this.xpButtonCancel.Size = new System.Drawing.Size(88, 23);
+			this.xpButtonCancel.TabIndex = 19;
+			this.xpButtonCancel.Text = "Cancel";
+			this.toolTips.SetToolTip(this.xpButtonCancel, "Close the dialog");
+			this.xpButtonCancel.Type = BrileTor.ExtendedInterface.ButtonType.Toggle;
+			// 
+			// saveFileDialogPhoto
+			// 
+			this.saveFileDialogPhoto.FileName = "doc1";
+			this.saveFileDialogPhoto.Title = "Save Photo Packages";
+			// 
+			// xpButtonSaveCurrent
+			// 
+			this.xpButtonSaveCurrent.AdjustImageLocation = new System.Drawing.Point(0, 0);
+			this.xpButtonSaveCurrent.BtnShape = BrileTor.ExtendedInterface.BtnShape.Rectangle;
+			this.xpButtonSaveCurrent.BtnState = BrileTor.ExtendedInterface.ControlState.Normal;
+			this.xpButtonSaveCurrent.BtnStyle = BrileTor.ExtendedInterface.XPStyle.Flat;
+			this.xpButtonSaveCurrent.Image = ((System.Drawing.Bitmap)(resources.GetObject("xpButtonSaveCurrent.Image")));
+			this.xpButtonSaveCurrent.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.xpButtonSaveCurrent.ImageIndex = 5;
+			this.xpButtonSaveCurrent.ImageList = this.imageListIcons;
+			this.xpButtonSaveCurrent.Location = new System.Drawing.Point(616, 576);
+			this.xpButtonSaveCurrent.Name = "xpButtonSaveCurrent";
+			this.xpButtonSaveCurrent.Pressed = false;
+			this.xpButtonSaveCurrent.Size = new System.Drawing.Size(104, 23);
+			this.xpButtonSaveCurrent.TabIndex = 23;
+			this.xpButtonSaveCurrent.Text = "Save Current";
+			this.toolTips.SetToolTip(this.xpButtonSaveCurrent, "Save current package");
+			this.xpButtonSaveCurrent.Type = BrileTor.ExtendedInterface.ButtonType.Toggle;
+			this.xpButtonSaveCurrent.Click += new System.EventHandler(this.xpButtonSaveCurrent_Click);
+			// 
+			// xpButtonPrintPackage
+			// 
+			this.xpButtonPrintPackage.AdjustImageLocation = new System.Drawing.Point(0, 0);
+			this.xpButtonPrintPackage.BtnShape = BrileTor.ExtendedInterface.BtnShape.Rectangle;
+			this.xpButtonPrintPackage.BtnState = BrileTor.ExtendedInterface.ControlState.Normal;
+			this.xpButtonPrintPackage.BtnStyle = BrileTor.ExtendedInterface.XPStyle.Flat;
+			this.xpButtonPrintPackage.Image = ((System.Drawing.Bitmap)(resources.GetObject("xpButtonPrintPackage.Image")));
+			this.xpButtonPrintPackage.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.xpButtonPrintPackage.ImageIndex = 6;
+			this.xpButtonPrintPackage.ImageList = this.imageListIcons;
+			this.xpButtonPrintPackage.Location = new System.Drawing.Point(744, 528);
+			this.xpButtonPrintPackage.Name = "xpButtonPrintPackage";
+			this.xpButtonPrintPackage.Pressed = false;
+			this.xpButtonPrintPackage.Size = new System.Drawing.Size(104, 23);
+			this.xpButtonPrintPackage.TabIndex = 24;
+			this.xpButtonPrintPackage.Text = "Print Package";
+			this.toolTips.SetToolTip(this.xpButtonPrintPackage, "Print out package");
+			this.xpButtonPrintPackage.Type = BrileTor.ExtendedInterface.ButtonType.Toggle;
+			// 
+			// PhotoPackageForm
+			// 
+			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			this.ClientSize = new System.Drawing.Size(968, 632);
+			this.Controls.AddRange(new System.Windows.Forms.Control[] {
+																		  this.xpButtonPrintPackage,
+																		  this.xpButtonSaveCurrent,
+																		  this.xpButtonAddPackage,
+																		  this.xpButtonForward,
+																		  this.xpButtonBackward,
+																		  this.groupBoxPreview,
+																		  this.xpButtonCancel,
+																		  this.labelPageCountStatus,
+																		  this.xpButtonSavePackage,
+																		  this.tabControlPhotoFrame,
+																		  this.groupBox1});
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			this.MaximizeBox = false;
+			this.Name = "PhotoPackageForm";
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.Text = "Photo Frame";
+			this.Closed += new System.EventHandler(this.PhotoFrameForm_Closed);
+			this.tabControlPhotoFrame.ResumeLayout(false);
+			this.tabPagePhotoFrame.ResumeLayout(false);
+			this.groupBoxPhotoPackage.ResumeLayout(false);
+			this.groupBoxPackagePreview.ResumeLayout(false);
+			this.panelPackage.ResumeLayout(false);
+			this.groupBox4.ResumeLayout(false);
+			this.groupBoxPrintFormat.ResumeLayout(false);
+			this.groupBox6.ResumeLayout(false);
+			this.groupBox2.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(this.nudCopies)).EndInit();
+			this.tabPageLayout.ResumeLayout(false);
+			this.groupBoxPackagePrintSettings.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownPackageOffset)).EndInit();
+			this.groupBoxPaperSize.ResumeLayout(false);
+			this.groupBoxMargins.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownTop)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownBottom)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownRight)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownLeft)).EndInit();
+			this.groupBox1.ResumeLayout(false);
+			this.groupBoxPreview.ResumeLayout(false);
+			this.panelPreview.ResumeLayout(false);
+			this.ResumeLayout(false);
+
+		}
+		#endregion
+	}
+}
