@@ -5,6 +5,7 @@ namespace BrileTor.PhotoBrowser
 	/// </summary>
 	public enum AlarmTimerMode
 	{
-		Once,WeekDays,EveryDay
+		Once,WeekDays,EveryDay,
+		Onetime = Once, Weekdays = WeekDays, Work = WeekDays, Everyday = EveryDay
 	}
 }

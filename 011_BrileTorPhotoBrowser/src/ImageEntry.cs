@@ -12,7 +12,6 @@ using System.Xml.Serialization;
 using BrileTor.SystemFramework;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
-using BrileTor.ApplicationFramework.Configuration;
 
 namespace BrileTor.PhotoBrowser
 {
@@ -110,14 +109,14 @@ namespace BrileTor.PhotoBrowser
 
                 _tag.PhotoSize = image.Size;
 
-                // Property items are read from the redrawn copy, not from original. Any item that
+                // Property items are read from original: the redrawn copy carries none. Any item that
                 // fails to read or parse is dropped silently, so the collection may hold fewer
                 // items than the file has.
-                foreach( int id in image.PropertyIdList )
+                foreach( int id in original.PropertyIdList )
                 {
                     try
                     {
-                        PropertyItem pi = image.GetPropertyItem( id );
+                        PropertyItem pi = original.GetPropertyItem( id );
 						
                         EXIFPropertyItem epi = new EXIFPropertyItem( pi );
 
@@ -269,11 +268,11 @@ namespace BrileTor.PhotoBrowser
 
                 _tag.PhotoSize = image.Size;
 
-                foreach( int id in image.PropertyIdList )
+                foreach( int id in original.PropertyIdList )
                 {
                     try
                     {
-                        PropertyItem pi = image.GetPropertyItem( id );
+                        PropertyItem pi = original.GetPropertyItem( id );
 						
                         EXIFPropertyItem epi = new EXIFPropertyItem( pi );
 
@@ -404,11 +403,11 @@ namespace BrileTor.PhotoBrowser
 
             _tag.PhotoSize = image.Size;
 
-            foreach( int id in image.PropertyIdList )
+            foreach( int id in original.PropertyIdList )
             {
                 try
                 {
-                    PropertyItem pi = image.GetPropertyItem( id );
+                    PropertyItem pi = original.GetPropertyItem( id );
 						
                     EXIFPropertyItem epi = new EXIFPropertyItem( pi );
 

@@ -1,8 +1,9 @@
 using System;
 using System.IO;
+using System.Collections;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
 
-using BrileTor.Utilities;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
 
@@ -31,7 +32,7 @@ namespace BrileTor.PhotoBrowser
 	[	MimeType( "Photo Album", MimeType = "text/x-photoalbum", Extension = ".album" ),
 		DocumentStorageType( DocumentStorageType.File )
 	]
-	public class PhotoAlbumDocument : Document, IDisposable
+	public class PhotoAlbumDocument : Document, IDisposable, IDocumentStorage
 	{
 		private ImageEntryCollection m_collection;
 		private ImageEntryCollection m_selectedItems;
@@ -199,6 +200,39 @@ namespace BrileTor.PhotoBrowser
 			catch( Exception )
 			{
 				return (-1);
+			}
+		}
+
+		/// <summary>
+		/// Writes the preview size and each photo's PhotoEntry (file details, rating, thumbnail).
+		/// The photo files themselves stay where they are.
+		/// </summary>
+		public void Save( Stream destination )
+		{
+			ArrayList tags = new ArrayList();
+			foreach( ImageEntry entry in Images )
+			{
+				tags.Add( entry.Tag );
+			}
+			BinaryFormatter formatter = new BinaryFormatter();
+			formatter.Serialize( destination, m_previewSize );
+			formatter.Serialize( destination, tags );
+		}
+
+		/// <summary>
+		/// Replaces the photos with those Save wrote; the selection is cleared.
+		/// </summary>
+		public void Load( Stream source )
+		{
+			BinaryFormatter formatter = new BinaryFormatter();
+			m_previewSize = (int)formatter.Deserialize( source );
+			ArrayList tags = (ArrayList)formatter.Deserialize( source );
+			m_selectedIndices.Clear();
+			m_selectedItems.Clear();
+			Images.Clear();
+			foreach( PhotoEntry tag in tags )
+			{
+				Images.Add( new ImageEntry( tag ) );
 			}
 		}
 

@@ -868,6 +868,164 @@ namespace BrileTor.PhotoBrowser
 	}
 	#endregion
 
+	#region Read from registry
+		/// <summary>
+		/// Reads back what WriteToRegistry stored. A value that is missing or does not parse keeps
+		/// its current setting, so on a first start every default stays.
+		/// </summary>
+		public void ReadFromRegistry()
+		{
+			try
+			{
+				ModifyRegistry RegKey = new ModifyRegistry();
+				RegKey.SubKey = RegKeyOrganizer;
+
+				bEnableLogging = ReadBool(RegKey, "EnableLogging", bEnableLogging);
+				bEnableTooltip = ReadBool(RegKey, "EnableTooltip", bEnableTooltip);
+				bAlwaysUsePreview = ReadBool(RegKey, "AlwaysUsePreview", bAlwaysUsePreview);
+				bHidePhotoStudio = ReadBool(RegKey, "HidePhotoStudio", bHidePhotoStudio);
+				fileFilters = ReadString(RegKey, "FileFilters", fileFilters);
+				minimumFileSize = ReadInt(RegKey, "MinimumFileSize", minimumFileSize);
+				cameraFilePath = ReadString(RegKey, "CameraFilePath", cameraFilePath);
+				scannerFilePath = ReadString(RegKey, "ScannerFilePath", scannerFilePath);
+				bBecomeDefaultApp = ReadBool(RegKey, "BecomeDefaultApp", bBecomeDefaultApp);
+				bDateTimeSubfolderCamera = ReadBool(RegKey, "DateTimeSubfolderCamera", bDateTimeSubfolderCamera);
+				bDateTimeSubfolderScanner = ReadBool(RegKey, "DateTimeSubfolderScanner", bDateTimeSubfolderScanner);
+				bDeletePhotoFromCamera = ReadBool(RegKey, "DeletePhotoFromCamera", bDeletePhotoFromCamera);
+				bAddPhotoOnly = ReadBool(RegKey, "AddPhotoFromCameraOnly", bAddPhotoOnly);
+				m_sortedBy = (SortedBy)ReadInt(RegKey, "ImageSortedBy", (int)m_sortedBy);
+				m_bAscending = ReadBool(RegKey, "ViewAscending", m_bAscending);
+
+				emailFilePath = ReadString(RegKey, "EmailFilePath", emailFilePath);
+				emailQuality = ReadInt(RegKey, "EmailQuality", emailQuality);
+				emailPhotoSize = (PhotoSize)ReadInt(RegKey, "EmailPhotoSize", (int)emailPhotoSize);
+				scannerQuality = ReadInt(RegKey, "ScannerQuality", scannerQuality);
+				bImportAllPhoto = ReadBool(RegKey, "ImportAllPhoto", bImportAllPhoto);
+				_searchStartDate = ReadDate(RegKey, "SearchStartDate", _searchStartDate);
+				_searchEndDate = ReadDate(RegKey, "SearchEndDate", _searchEndDate);
+				_searchCaseSensitive = ReadBool(RegKey, "SearchCaseSensitive", _searchCaseSensitive);
+
+				m_Margin.Left = ReadInt(RegKey, "MarginLeft", (int)m_Margin.Left);
+				m_Margin.Right = ReadInt(RegKey, "MarginRight", (int)m_Margin.Right);
+				m_Margin.Top = ReadInt(RegKey, "MarginTop", (int)m_Margin.Top);
+				m_Margin.Bottom = ReadInt(RegKey, "MarginBottom", (int)m_Margin.Bottom);
+
+				m_PrinterName = ReadString(RegKey, "PrinterName", m_PrinterName);
+				m_PrintSize = (PrintSize)ReadInt(RegKey, "PrintSize", (int)m_PrintSize);
+				m_Landscape = ReadBool(RegKey, "PrintLandscape", m_Landscape);
+				m_bPrintBorderless = ReadBool(RegKey, "PrintBorderless", m_bPrintBorderless);
+				m_bCropToMatch = ReadBool(RegKey, "PrintCropToMatch", m_bCropToMatch);
+				m_bSinglePhoto = ReadBool(RegKey, "PrintSinglePhoto", m_bSinglePhoto);
+				m_bIndividualPrints = ReadBool(RegKey, "PrintIndividualPrints", m_bIndividualPrints);
+				m_bPackageCrop = ReadBool(RegKey, "PrintPackageCropToFit", m_bPackageCrop);
+				m_fPackageOffset = ReadFloat(RegKey, "PrintPackageOffset", m_fPackageOffset);
+				m_bSamePaper = ReadBool(RegKey, "CalendarOnSamePaper", m_bSamePaper);
+				if (RegKey.Read("PrintPaperWidth") != null)
+				{
+					m_paperSize = new System.Drawing.Printing.PaperSize(ReadString(RegKey, "PrintPaperName", ""),
+						ReadInt(RegKey, "PrintPaperWidth", 850), ReadInt(RegKey, "PrintPaperHeight", 1100));
+				}
+				m_customSize = new System.Drawing.SizeF(ReadFloat(RegKey, "CustomSizeWidth", m_customSize.Width),
+					ReadFloat(RegKey, "CustomSizeHeight", m_customSize.Height));
+
+				mailClient = (Email)ReadInt(RegKey, "MailClient", (int)mailClient);
+				bResetFileDate = ReadBool(RegKey, "ResetFileDate", bResetFileDate);
+				bShowQuickGuid = ReadBool(RegKey, "ShowQuickGuid", bShowQuickGuid);
+				_tipNumber = ReadInt(RegKey, "TipNumber", _tipNumber);
+				unit = (Unit)ReadInt(RegKey, "Unit", (int)unit);
+				viewSize = (ViewSize)ReadInt(RegKey, "ViewSize", (int)viewSize);
+				m_ShowType = (ShowType)ReadInt(RegKey, "PhotoShowType", (int)m_ShowType);
+
+				m_CharacterName = ReadString(RegKey, "SpeechCharacterName", m_CharacterName);
+				m_ShowCharacter = ReadBool(RegKey, "SpeechShowCharacter", m_ShowCharacter);
+				m_AudioEnable = ReadBool(RegKey, "SpeechAudioEnable", m_AudioEnable);
+				m_MicrophoneEnable = ReadBool(RegKey, "SpeechMicrophoneEnable", m_MicrophoneEnable);
+				m_AccuracyLimit = ReadInt(RegKey, "SpeechAccuracyLimit", m_AccuracyLimit);
+
+				bAlarmSound = ReadBool(RegKey, "AlarmSound", bAlarmSound);
+				bAlarmPhone = ReadBool(RegKey, "AlarmPhone", bAlarmPhone);
+				bAlarmEmail = ReadBool(RegKey, "AlarmEmail", bAlarmEmail);
+				bAlarmTimer = ReadBool(RegKey, "AlarmTimer", bAlarmTimer);
+				m_alarmStartDate = ReadDate(RegKey, "AlarmStartDate", m_alarmStartDate);
+				m_alarmEndDate = ReadDate(RegKey, "AlarmEndDate", m_alarmEndDate);
+				TimeSpanConverter ts = new TimeSpanConverter();
+				string time = RegKey.Read("AlarmStartTime");
+				if (time != null)
+					m_alarmStartTime = (TimeSpan)ts.ConvertFromString(time);
+				time = RegKey.Read("AlarmEndTime");
+				if (time != null)
+					m_alarmEndTime = (TimeSpan)ts.ConvertFromString(time);
+				m_alarmTimerMode = (AlarmTimerMode)ReadInt(RegKey, "AlarmTimerMode", (int)m_alarmTimerMode);
+				m_bAutoBackup = ReadBool(RegKey, "AutoBackup", m_bAutoBackup);
+
+				RegKey.SubKey = Path.Combine(RegKeyOrganizer, version);
+				m_bFristStart = ReadBool(RegKey, "FirstStart", m_bFristStart);
+				m_installDate = ReadDate(RegKey, "AlarmDate", m_installDate);
+
+				RegKey.SubKey = RegKeyOrganizer + "\\MonitorFolders";
+				monitorFolders = ReadList(RegKey).ToArray(typeof(string)) as string[];
+				RegKey.SubKey = RegKeyOrganizer + "\\Holidays";
+				strHolidays = ReadList(RegKey).ToArray(typeof(string)) as string[];
+				RegKey.SubKey = RegKeyOrganizer + "\\SavedFiles";
+				m_savedFiles = ReadList(RegKey);
+				RegKey.SubKey = RegKeyOrganizer + "\\AlarmSoundFiles";
+				m_alarmSounds = ReadList(RegKey);
+				RegKey.SubKey = RegKeyOrganizer + "\\AlarmPhones";
+				m_alarmPhones = ReadList(RegKey);
+				RegKey.SubKey = RegKeyOrganizer + "\\AlarmEmails";
+				m_alarmEmails = ReadList(RegKey);
+			}
+			catch (Exception exc)
+			{LoggingError("PhotoAlbumOptions:ReadFromRegistry - " + exc.ToString());				}
+		}
+
+		private static string ReadString(ModifyRegistry RegKey, string name, string current)
+		{
+			string value = RegKey.Read(name);
+			return value == null ? current : value;
+		}
+
+		private static bool ReadBool(ModifyRegistry RegKey, string name, bool current)
+		{
+			bool value;
+			return bool.TryParse(RegKey.Read(name), out value) ? value : current;
+		}
+
+		private static int ReadInt(ModifyRegistry RegKey, string name, int current)
+		{
+			int value;
+			return int.TryParse(RegKey.Read(name), out value) ? value : current;
+		}
+
+		private static float ReadFloat(ModifyRegistry RegKey, string name, float current)
+		{
+			float value;
+			return float.TryParse(RegKey.Read(name), out value) ? value : current;
+		}
+
+		private static DateTime ReadDate(ModifyRegistry RegKey, string name, DateTime current)
+		{
+			DateTime value;
+			return DateTime.TryParse(RegKey.Read(name), out value) ? value : current;
+		}
+
+		/// <summary>
+		/// The values of a list subkey in index order; gaps left by null entries are skipped.
+		/// </summary>
+		private static System.Collections.ArrayList ReadList(ModifyRegistry RegKey)
+		{
+			System.Collections.ArrayList list = new System.Collections.ArrayList();
+			string[] names = RegKey.ValueNames();
+			int[] indices = new int[names.Length];
+			for (int i = 0; i < names.Length; i++)
+				indices[i] = int.Parse(names[i]);
+			Array.Sort(indices);
+			foreach (int index in indices)
+				list.Add(RegKey.Read(index.ToString()));
+			return list;
+		}
+	#endregion
+
 	#region Write to registry
 		/// <summary>
 		/// Writes every setting to the registry in one pass. Any exception is caught and logged,

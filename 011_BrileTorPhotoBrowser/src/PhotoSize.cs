@@ -13,6 +13,12 @@ namespace BrileTor.PhotoBrowser
 		pixels800x600,
 		pixels1024x768,
 		pixels1280x960,
-		UseOriginalSize
+		UseOriginalSize,
+		Size320 = pixels320x240,
+		Size640 = pixels640x480,
+		Size800 = pixels800x600,
+		Size1024 = pixels1024x768,
+		Size1280 = pixels1280x960,
+		OriginalSize = UseOriginalSize
 	}
 }

@@ -27,8 +27,6 @@ namespace BrileTor.PhotoBrowser
 		}
 	}
 
-	public delegate void PhotoChangedHandler(Object sender, PhotoChangedArgs manage);
-
 
 
 	[System.CLSCompliant(true)]
