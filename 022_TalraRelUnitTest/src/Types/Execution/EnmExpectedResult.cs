@@ -7,6 +7,8 @@ namespace TalraRel.UnitTest.Types.Execution
 	{
 		eFail,
 
-		eSuccess
+		eSuccess,
+
+		ExceptionAndFailure
 	}
 }
