@@ -7,12 +7,10 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 using vbAccelerator.Components.Shell;
-using BrileTor.Acclaim;
 using BrileTor.SystemFramework;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.DialogBoxes;
 using BrileTor.ExtendedInterface;
-using BrileTor.ApplicationFramework.Canvas;
 
 namespace BrileTor.DataCDWriter
 {

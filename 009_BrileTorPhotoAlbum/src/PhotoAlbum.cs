@@ -8,26 +8,14 @@ using System.Security.Permissions;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 using BrileTor.SystemFramework;
-using BrileTor.SystemFramework.Utils;
-using BrileTor.SystemFramework.BusinessObjects;
 using BrileTor.SystemFramework.Logging;
-using BrileTor.SystemFramework.UI;
 using BrileTor.ApplicationFramework;
-using BrileTor.ApplicationFramework.Licensing;
-using BrileTor.ApplicationFramework.BusinessObjects;
-using BrileTor.ApplicationFramework.Fabrics;
-using BrileTor.ApplicationFramework.TaskManagers;
-using BrileTor.ApplicationFramework.Reports;
 using BrileTor.ApplicationFramework.Documents;
-using BrileTor.ApplicationFramework.CategoryFactories;
 using BrileTor.ExtendedInterface;
 using BrileTor.PhotoDialog;
 using BrileTor.PhotoScanner;
 using BrileTor.PhotoBrowser;
-using BrileTor.PhotoBrowser.PhotoControl;
-using BrileTor.PhotoBrowser.PhotoCalendar;
 using BrileTor.PhotoEditor;
-using BrileTor.Base;
 using OpenLicense;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -35,7 +23,6 @@ using GlacialComponents;
 using GlacialComponents.Controls;
 using Eyefinder;
 using System.Net.Sockets;
-using PAWeb;
 
 namespace BrileTor.PhotoAlbum
 {

@@ -3,23 +3,14 @@ namespace BrileTor.PhotoAlbum
 	using System;
 	using System.Collections;
 	using System.Windows.Forms;
-	using BrileTor.GProcess;
 	using BrileTor.ApplicationFramework;
 	using BrileTor.ApplicationFramework.Documents;
 	using BrileTor.ExtendedInterface;
 	using BrileTor.GFilters;
-	using BrileTor.GFilters.RandImages;
 	using BrileTor.PhotoSearch;
 	using BrileTor.PhotoBrowser;
-	using BrileTor.PhotoPrint.DocumentPrint;
 	using BrileTor.PhotoDialog;
 	using BrileTor.PhotoPackage;
-	using BrileTor.PhotoPackage.Dialogs;
-	using BrileTor.PhotoPackage.Creators;
-	using BrileTor.PhotoPackage.Templates;
-	using BrileTor.PhotoTools.ImageBatchView;
-	using BrileTor.Media;
-	using BrileTor.MediaPackage;
 	using Microsoft.Win32;
 	using System.IO;
 	using System.Drawing.Imaging;
@@ -28,23 +19,15 @@ namespace BrileTor.PhotoAlbum
 	using BrileTor.SystemFramework;
 	using Logging = BrileTor.SystemFramework.Logging;
 	using BrileTor.SystemFramework.Logging;
-	using BrileTor.PhotoTools.Watermark;
-	using BrileTor.PhotoTools.ColorEnhance;
-	using BrileTor.PhotoTools.AutoImageFix;
 	using System.ComponentModel.Design;
 	using System.ComponentModel.Design.Serialization;
 	using BrileTor.PhotoPrint;
 	using BrileTor.PhotoMedia;
-	using BrileTor.PhotoMedia.Controls;
-	using BrileTor.PhotoMedia.Media;
-	using BrileTor.BurnMedia;
 	using OpenLicense;
 	using BrileTor.PhotoTwain;
-	using BrileTor.PhotoTools.SpeechVoice;
 	using BrileTor.PhotoAlbum;
 	using BrileTor.PhotoScanner;
 	using BrileTor.PhotoAlbum.Properties;
-	using BrileTor.IO;
 
 
 

@@ -3,7 +3,6 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 using System.Collections;
-using BrileTor.ApplicationFramework.Actions;
 using BrileTor.ApplicationFramework.Documents;
 using OpenLicense;
 using System.Windows.Forms;

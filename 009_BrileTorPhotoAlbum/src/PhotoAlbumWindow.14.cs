@@ -7,32 +7,23 @@ using System.Diagnostics;
 using System.IO;
 
 using BrileTor.SystemFramework;
-using BrileTor.SystemFramework.Data;
-using BrileTor.SystemFramework.JobScheduling;
 using BrileTor.SystemFramework.Logging;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.AsyncUtils;
 using BrileTor.ApplicationFramework.Documents;
-using BrileTor.ApplicationFramework.DropDownControl;
-using BrileTor.ApplicationFramework.SlideShow;
 
 using BrileTor.PhotoBrowser;
 using BrileTor.PhotoCalendar;
 using BrileTor.PhotoDialog;
 using BrileTor.PhotoMedia;
-using BrileTor.PhotoPackage.Order;
 using BrileTor.PhotoProperty;
 using BrileTor.PhotoPrint;
 using BrileTor.PhotoVideo;
 using BrileTor.PhotoTwain;
 
-using ApplicationMessages;
-using CDWriter;
 using MagnifyGlass;
-using TwainInterface;
 using JSG.PhotoPropertiesLibrary;
 using WIA;
-using Photo_Scanner;
 
 using PdnLib;
 

@@ -6,7 +6,6 @@ namespace BrileTor.PhotoAlbum
 	using System.Windows.Forms;
 	using BrileTor.ApplicationFramework;
 	using BrileTor.ApplicationFramework.Documents;
-	using BrileTor.ApplicationFramework.WizardFrame;
 	using BrileTor.ExtendedInterface;
 	using BrileTor.MagnifyGlass;
 	using BrileTor.PhotoBrowser;

@@ -33,7 +33,6 @@ using BrileTor.PhotoPackage;
 using BrileTor.PhotoCalendar;
 using MagnifyGlass;
 using BrileTor.PhotoVideo;
-using OLCS;
 
 namespace BrileTor.PhotoAlbum
 {

@@ -15,52 +15,21 @@ using BrileTor.ApplicationFramework.Documents;
 using BrileTor.PhotoBrowser;
 using BrileTor.PhotoCalendar;
 using BrileTor.PhotoSearch;
-using BrileTor.PhotoSender;
 using BrileTor.PhotoProperty;
-using BrileTor.PhotoNetwork;
-using BrileTor.PhotoSchedule;
-using BrileTor.PhotoImageCtrl;
-using BrileTor.PhotoNavigation;
-using BrileTor.PhotoDM;
-using BrileTor.PhotoWeb;
 using BrileTor.PhotoVideo;  // For Video of Preview itself
 using BrileTor.PhotoMedia;
 using BrileTor.PhotoScanner;
 using BrileTor.PhotoTwain;
-using BrileTor.PhotoContact;
 using BrileTor.PhotoDialog;
 using BrileTor.PhotoPrint;
 using BrileTor.PhotoFilter;
-using BrileTor.PhotoEdit;
-using BrileTor.PhotoJogShuttle;          // For PhotoJogShuttle Appplication
 using BrileTor.PhotoPackage;  
       
 using BrileTor.PhotoAlbum.Properties;
 using BrileTor.PhotoAlbumViewer;
 using BrileTor.MagnifyGlass;
-using BrileTor.PhotoAlbum.Print;
-using BrileTor.PhotoAlbum.StatusFlags;
-using BrileTor.PhotoAlbum.NewPhotoAlbum;
-using BrileTor.SystemFramework.DataStore;
 using BrileTor.SystemFramework.Logging;
-using BrileTor.PhotoAlbum.Details.Data;
-using BrileTor.PhotoAlbum.Viewer.Playing;
-using BrileTor.PhotoAlbum.Menu;
-using BrileTor.PhotoAlbum.Color;
-using BrileTor.PhotoAlbum.Sound;
-using BrileTor.PhotoAlbum.Keycontrol;
-using BrileTor.PhotoAlbum.Filters;
-using BrileTor.PhotoAlbum.Viewer;
-using BrileTor.AppConfig;
-using BrileTor.PhotoAlbum.DataOption;
-using BrileTor.PhotoAlbumToolBar;
-using BrileTor.PhotoAlbumMediaBar;
-using BrileTor.PhotoAlbum.Video;
-using BrileTor.PhotoAlbum.Music;
-using BrileTor.PhotoAlbum.Display;
-using BrileTor.PhotoAlbum.WebContact;
 
-using e_Interface;
 
 namespace BrileTor.PhotoAlbum
 {

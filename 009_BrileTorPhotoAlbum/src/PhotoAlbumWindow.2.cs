@@ -6,24 +6,14 @@ using System.Windows.Forms;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
 using StringTable = BrileTor.ApplicationFramework.StringTable;
-using BrileTor.Licensing;
-using BrileTor.SystemFramework.Diagnostics;
 using BrileTor.SystemFramework.Logging;
 using BrileTor.PhotoViewer;
 using BrileTor.PhotoBrowser;
 using BrileTor.PhotoTwain;
-using BrileTor.PhotoProperties;
-using BrileTor.PhotoPrinting;
-using BrileTor.PhotoPackaging;
 using BrileTor.PhotoScanner;
 using BrileTor.GraphicObjects;
-using BrileTor.SlideShow;
-using BrileTor.Mouse;
-using BrileTor.PhotoAlbum.PhotoMedia;
-using BrileTor.PhotoAlbum.PhotoVideo;
 using BrileTor.FilterManager;
 using BrileTor.PhotoCalendar;
-using VideoEditor;
 
 namespace BrileTor.PhotoAlbum
 {

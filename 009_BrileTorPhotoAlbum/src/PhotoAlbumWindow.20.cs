@@ -16,14 +16,9 @@ using SpeechLib;
 
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
-using BrileTor.PhotoAlbum.Dialogs;
 using BrileTor.ApplicationFramework.Utilities;
-using BrileTor.PhotoAlbum.Utilities;
-using BrileTor.UI.SideBar;
 using BrileTor.SystemFramework.Logging;
-using BrileTor.SystemFramework.Log4NetPlus;
 using BrileTor.PhotoAlbum.Properties;
-using BrileTor.PhotoAlbum.CustomControls;
 using BrileTor.PhotoBrowser;
 using BrileTor.PhotoCalendar;
 using TreeViewExtensions = BrileTor.ApplicationFramework.Utilities.TreeViewExtensions;

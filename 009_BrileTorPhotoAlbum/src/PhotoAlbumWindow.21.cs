@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using BrileTor.ApplicationFramework;
 using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
-using BrileTor.UserInterfaceFramework;
 using BrileTor.PhotoBrowser;
 using BrileTor.PhotoFilter;
 using BrileTor.PhotoMedia;
@@ -14,7 +13,6 @@ using BrileTor.PhotoPrint;
 using BrileTor.PhotoProperty;
 using BrileTor.PhotoDialog;
 
-using DataWritingTool;
 
 namespace BrileTor.PhotoAlbum
 {

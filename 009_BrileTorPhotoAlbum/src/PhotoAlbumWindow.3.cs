@@ -9,23 +9,8 @@ using System.Drawing.Printing;
 using System.Globalization;
 using Microsoft.Win32;
 
-using BrileTor.FoldersHandler;
-using BrileTor.XmlHandler;
-using BrileTor.XmlSegment;
-using BrileTor.VirtualFileSystem;
-using BrileTor.ImageReader;
-using BrileTor.IndexServerHandler;
-using BrileTor.FileSystemHandler;
-using BrileTor.OperationSecurity;
-using BrileTor.CustomizeSettings;
-using BrileTor.DisplaySetting;
-using BrileTor.PackageFile;
-using BrileTor.IndexPhotoHandler;
 using BrileTor.PhotoProperty;
-using BrileTor.CompressFolders;
 using DataCDWriter;
-using BrileTor.CameraWIA;
-using BrileTor.TwainPhotoScanner;
 using FrameWorker =BrileTor.ImageProcessing.ImageFreme;
 using Glow =BrileTor.ImageProcessing.PhotoGlow;
 using Canvas =BrileTor.ImageProcessing.CanvasEffect;
@@ -43,8 +28,6 @@ using OpenLicense;
 
 using BrileTor.PhotoBrowser; //PhotoBrowser.dll
 using BrileTor.PhotoVideo; //PhotoVideo.dll
-using BrileTor.PhotoWallpaperHandler;
-using BrileTor.PhotoCalendarWindow; // PhotoCalendar.dll
 using AlbumPackage =  BrileTor.PhotoPackage;  //PhotoPackage.dll 
 using PhotoPackage = BrileTor.PhotoPackage.PhotoComponentPackage;
 
@@ -52,10 +35,7 @@ using AxAgentObjects; //AxInterop.AgentObjects.dll
 using Agent=AgentObjects; //Interop.AgentObjects.dll  
 using Eyefinder;
 
-using BackupPhotoAlbum;
 
-using SpeechControl;
-using SpeechInterface;
 
 namespace BrileTor.PhotoAlbum
 {

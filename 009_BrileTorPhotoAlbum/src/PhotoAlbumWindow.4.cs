@@ -6,8 +6,6 @@ using System.IO;
 using System.Windows.Forms;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationConfiguration;
-using BrileTor.PhotoViewers;
-using BrileTor.PhotoAlbumUI;
 using BrileTor.PhotoCalendar;
 using BrileTor.PhotoSearch;
 using BrileTor.PhotoProperty;

@@ -15,17 +15,10 @@ namespace BrileTor.PhotoAlbum
 	using BrileTor.ApplicationConfiguration;
 	using BrileTor.ApplicationFramework;
 	using BrileTor.ApplicationFramework.Documents;
-	using BrileTor.ContactFramework;
-	using BrileTor.FilterGraph;
-	using BrileTor.PhotoAlbumPrint;
 	using BrileTor.PhotoBrowser;
-	using BrileTor.PhotoControl;
-	using BrileTor.PhotoControl.Actions;
 	using BrileTor.PhotoDialog;
-	using BrileTor.PhotoShare;
 	using BrileTor.SystemFramework;
 	using BrileTor.SystemFramework.Logging;
-	using BrileTor.SystemFramework.Options;
 
 	public partial class PhotoAlbumWindow: ProgressForm, IMessageFilter
 	{

@@ -8,16 +8,12 @@ using System.IO;
 using BrileTor.ApplicationConfiguration;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
-using BrileTor.ApplicationFramework.Native;
 using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
-using BrileTor.SystemFramework.Utilities;
 using BrileTor.GraphicFilters;
 using BrileTor.GraphicObjects;
-using BrileTor.MediaControl;
 using BrileTor.PhotoAlbumViewer;
 using BrileTor.PhotoBrowser;
-using BrileTor.PhotoDesign;
 using BrileTor.PhotoDialog;
 using BrileTor.PhotoPackage;
 using BrileTor.PhotoPrint;
@@ -29,7 +25,6 @@ using BrileTor.PhotoVideo;
 using BrileTor.DataCDWriter;
 using BrileTor;
 using BrileTor.FilterManager;
-using BrileTor.GraphicFilters.Magnify;
 
 namespace BrileTor.PhotoAlbum
 {

@@ -2,14 +2,10 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using BrileTor.WidgetLibrary;
-using BrileTor.SpeechLibrary;
-using BrileTor.SpeechAgentLibrary;
 using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
-using BrileTor.ApplicationFramework.Application;
 using BrileTor.PhotoCalendar;
 using BrileTor.PhotoProperty;
 using BrileTor.PhotoAlbumViewer;
@@ -22,11 +18,9 @@ using BrileTor.PhotoVideo;
 using BrileTor.PhotoScanner;
 using BrileTor.PhotoTwain;
 using BrileTor.DataCDWriter;
-using BrileTor.LicenseVerifier;
 using BrileTor.FilterManager;
 using BrileTor.MagnifyGlass;
 using BrileTor.EyeFinder;
-using BrileTor.Appconfig;
 using System.Diagnostics;
 using PdnLib;
 

@@ -4,15 +4,8 @@ using System.Windows.Forms;
 using System.Resources;
 
 using BrileTor.ApplicationFramework;
-using BrileTor.ApplicationFramework.Views.PhotoBrowser;
-using BrileTor.ApplicationFramework.Views.PhotoCalendar;
 using BrileTor.ExtendedInterface;
-using BrileTor.ExtendedInterface.Views.PhotoBrowser;
-using BrileTor.ExtendedInterface.Collections;
 using BrileTor.PhotoBrowser;
-using BrileTor.utility;
-using BrileTor.ApplicationFramework.Eyefinder;
-using BrileTor.ApplicationFramework.TaskPanes;
 
 namespace BrileTor.PhotoAlbum
 {

@@ -7,14 +7,9 @@ namespace BrileTor.PhotoAlbum {
     using System.Resources;
 
     using BrileTor.ApplicationFramework;
-    using BrileTor.ApplicationFramework.Integration;
     using BrileTor.ApplicationFramework.Dialogs;
-    using BrileTor.ApplicationFramework.System;
-    using BrileTor.ApplicationFramework.AppConfigure;
-    using BrileTor.ApplicationFramework.UserManagement;
 
     using BrileTor.Utilities;
-    using BrileTor.MediaOnDemand;
 
 
 

@@ -12,29 +12,10 @@ using System.Reflection;
 
 using BrileTor.SystemFramework;
 using BrileTor.GraphicObjects;
-using BrileTor.UserObjects;
-using BrileTor.GraphicsCAD;
-using BrileTor.Processing;
 using BrileTor.Imaging;
-using BrileTor.PhotoCloseUp;
-using BrileTor.Solutions;
 using BrileTor.ApplicationConfiguration;
-using BrileTor.Forms;
-using BrileTor.PhotoProcessing;
 using BrileTor.PhotoBrowser;
-using BrileTor.PhotoSiteCreator;
-using BrileTor.PhotoSiteCreator.AWSDataAccessLayer;
-using BrileTor.DataHandling;
-using BrileTor.DataCollection;
-using BrileTor.ReportManager;
 
-using MegaByte;
-using PagePreview;
-using ExtremeToolbar;
-using PhotoDialog;
-using CalendarCreator;
-using Agent;
-using WorkWithEmbroidery;
 
 
 namespace BrileTor.PhotoAlbumViewer

@@ -5,14 +5,10 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using BrileTor.PhotoDialog;
-using BrileTor.Toolbar;
 
 using BrileTor.SystemFramework;
-using BrileTor.SystemFramework.Tools;
 using BrileTor.SystemFramework.Logging;
 
-using BrileTor.ImageFormatPlugins.PhotoBrowser;
-using BrileTor.ImageFormatPlugins;
 
 using AgentObjects;
 using SpeechLib;

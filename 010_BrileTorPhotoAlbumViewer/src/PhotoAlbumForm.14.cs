@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using SpeechLib;
 using BrileTor.SystemFramework;
-using BrileTor.Windows.Forms;
 
 namespace BrileTor.PhotoAlbumViewer
 {

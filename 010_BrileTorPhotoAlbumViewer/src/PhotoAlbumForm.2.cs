@@ -11,22 +11,15 @@ using System.Resources;
 using GlacialComponents.Controls; 
 using BrileTor.PhotoBrowser;
 using BrileTor.PhotoEditor;
-using BrileTor.PhotoAlbumCore;
-using BrileTor.PhotoAlbumDialogs; 
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
 using BrileTor.ApplicationFramework.Printing;
-using BrileTor.ExtendedControls;
 using BrileTor.ExtendedInterface;
 using BrileTor.ExtendedMenus;
-using BrileTor.ExtendedStatusBar;
-using BrileTor.ImageScanner;
-using BrileTor.MediaCapture;
 using BrileTor.SaveFormStates;
 using BrileTor.SystemFramework;
 using BrileTor.ExtendedPanel;
 using BrileTor.ExtendedSplitter;
-using BrileTor.DigitalCamera;
 
 namespace BrileTor.PhotoAlbumViewer
 {

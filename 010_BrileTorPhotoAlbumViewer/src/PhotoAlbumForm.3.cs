@@ -8,25 +8,10 @@ using Agent = AgentObjects;
 using BrileTor.SystemFramework ;
 using BrileTor.SystemFramework.Logging ;
 using BrileTor.ApplicationFramework ;
-using BrileTor.ApplicationFramework.EffectManager;
-using BrileTor.ApplicationFramework.ArrowManager;
-using BrileTor.ApplicationFramework.LayerManager;
-using BrileTor.ApplicationFramework.FileManager;
-using BrileTor.ApplicationFramework.FileManager.FlashPublish;
-using BrileTor.ApplicationFramework.FileManager.ExporterManager ;
-using BrileTor.ApplicationFramework.FileManager.ModuleManager;
-using BrileTor.ApplicationFramework.CropManager;
-using BrileTor.ApplicationFramework.TemplateManager;
-using BrileTor.ApplicationFramework.AnimationManager;
-using BrileTor.ApplicationFramework.MaskManager;
-using BrileTor.ApplicationFramework.MaskManager.MaskEffect;
-using BrileTor.ApplicationFramework.Measure;
 
 using BrileTor.GraphicObjects;
 
 using BrileTor.Utilities;
-using BrileTor.Utilities.RasterToVector;
-using BrileTor.Utilities.VectorToRaster;
 
 namespace BrileTor.PhotoAlbumViewer
 {

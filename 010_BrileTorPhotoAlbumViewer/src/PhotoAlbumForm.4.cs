@@ -19,11 +19,9 @@ using System.Xml;
 using Microsoft.Win32;
 
 using BrileTor.SystemFramework;
-using BrileTor.SystemFramework.EMail;
 using BrileTor.SystemFramework.Logging;
 using BrileTor.GraphicObjects;
 using BrileTor.ApplicationConfiguration;
-using BrileTor.ApplicationFramework.Layers;
 using BrileTor.ApplicationFramework.Documents;
 using BrileTor.ApplicationFramework.DialogBoxes;
 using BrileTor.PhotoDialog;

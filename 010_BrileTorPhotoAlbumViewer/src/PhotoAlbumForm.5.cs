@@ -7,13 +7,11 @@ using System.Windows.Forms;
 using System.Text;
 using System.Resources;
 
-using BrileTor.UserControls;
 using BrileTor.GraphicObjects;
 using BrileTor.GraphicFilters;
 using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
 using BrileTor.ApplicationConfiguration;
-using BrileTor.ApplicationFramework.UndoRedo;
 using BrileTor.ApplicationFramework.DialogBoxes;
 
 
@@ -22,7 +20,6 @@ using System.Diagnostics;
 using AgentObjects;
 
 
-using Rulers;
 
 namespace BrileTor.PhotoAlbumViewer
 {

@@ -16,17 +16,10 @@ using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.DialogBoxes;
 using BrileTor.ApplicationFramework.Controls;
 using BrileTor.ApplicationFramework.RulerControl;
-using BrileTor.ApplicationFramework.PropertyGridEx;
-using BrileTor.ApplicationFramework.MenuPalette;
 
-using BrileTor.SecurityFramework;
 
-using BrileTor.SettingsFramework;
 using BrileTor.SystemFramework;
-using BrileTor.SystemFramework.FileMenu;
 using BrileTor.SystemFramework.Logging;
-using BrileTor.SystemFramework.Plugins;
-using BrileTor.PhotoAlbumViewer.ShadowReflection;
 
 namespace BrileTor.PhotoAlbumViewer   
 {

@@ -8,14 +8,10 @@ using System.Text;
 using BrileTor.GraphicObjects;
 using BrileTor.GraphicTools;
 using BrileTor.Printing;
-using BrileTor.FileIOFilters;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.DialogBoxes;
-using BrileTor.PhotoAlbumExplorer;
 using BrileTor.SystemFramework;
-using BrileTor.SystemFramework.Xml;
 using BrileTor.SystemFramework.Logging;
-using BrileTor.SystemFramework.Security;
 using BrileTor.PhotoDialog;
 
 using System.Diagnostics;

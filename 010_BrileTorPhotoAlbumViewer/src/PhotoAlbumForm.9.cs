@@ -7,7 +7,6 @@ using BrileTor.ApplicationFramework.Documents;
 using BrileTor.GraphicObjects;
 using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
-using BrileTor.RulerControl;
 using BrileTor.PhotoBrowser;
 using BrileTor.PhotoDialog;
 using BrileTor.ApplicationConfiguration;

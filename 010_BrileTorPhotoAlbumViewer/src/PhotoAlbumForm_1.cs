@@ -4,22 +4,11 @@ using System.Windows.Forms;
 
 using BrileTor.GraphicFilters;
 using BrileTor.GraphicObjects;
-using BrileTor.ImageList;
-using BrileTor.Navigation;
-using BrileTor.Configuration;
-using BrileTor.TemplateManager;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.DialogBoxes;
-using BrileTor.GraphicUserInterface;
-using BrileTor.GraphicUserInterface.ButtonBars;
-using BrileTor.SystemFramework.ProcessUtil;
 using BrileTor.PhotoDialog;
 using BrileTor.SystemFramework;
-using BrileTor.SystemFramework.Imaging;
 using BrileTor.SystemFramework.Logging;
-using BrileTor.ImageSubsystem;
-using BrileTor.UI.LithoAlbum;
-using BrileTor.ScrapBooks;
 
 
 namespace BrileTor.PhotoAlbumViewer

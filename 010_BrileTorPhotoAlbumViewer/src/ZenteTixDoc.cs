@@ -10,7 +10,6 @@ namespace BrileTor.PhotoAlbumViewer
   using BrileTor.ApplicationFramework;
   using BrileTor.ApplicationFramework.Documents;
   using BrileTor.GraphicObjects;
-  using BrileTor.ApplicationFramework.Platform;
   using BrileTor.PhotoBrowser;
 
   // Attach a mime-type attribute to your document class to let the

@@ -6,12 +6,9 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using ZedGraph;
 using BrileTor.ApplicationFramework;
-using BrileTor.Interface;
-using BrileTor.Interface.WinForms;
 using BrileTor.SystemFramework;
 using BrileTor.GraphicObjects;
 using BrileTor.Filters;
-using BrileTor.Drawing;
 
 namespace BrileTor.PhotoDialog
 {

@@ -1,16 +1,8 @@
 using System;
 using System.Windows.Forms;
 using FilterManager;
-using PhotoProperty;
 using BrileTor.ApplicationFramework;
-using BrileTor.ApplicationFramework.UIAssist;
-using BrileTor.BLL.Operations;
 using BrileTor.SystemFramework;
-using BrileTor.ApplicationFramework.Controllers;
-using ImagePro.Filters;
-using BrileTor.ApplicationFramework.Tools;
-using BrileTor.BLL.Service;
-using BrileTor.UIControls.PopControl;
 
 namespace BrileTor.PhotoDialog
 {

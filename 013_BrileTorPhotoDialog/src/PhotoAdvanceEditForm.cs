@@ -11,7 +11,6 @@ namespace BrileTor.PhotoDialog
 	using BrileTor.ExtendedInterface;
 	using BrileTor.ApplicationFramework;
 	using BrileTor.ApplicationFramework.Documents;
-	using BrileTor.ApplicationFramework.Undo;
 	using BrileTor.FilterManager;
 	using BrileTor.PhotoProperty;
 	using TD.Eyefinder;

@@ -6,7 +6,6 @@ using BrileTor.GraphicObjects;
 using BrileTor.FilterManager;
 using BrileTor.SystemFramework;
 using BrileTor.GraphicTools;
-using BrileTor.Fundus;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
 using BrileTor.PhotoValidating;

@@ -5,7 +5,6 @@ using BrileTor.ApplicationFramework;
 using BrileTor.FilterManager;
 using BrileTor.GraphicsFilters;
 using BrileTor.SystemFramework;
-using BrileTor.SystemInterface;
 
 namespace BrileTor.PhotoDialog
 {

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using BrileTor.ApplicationFramework;
-using BrileTor.ApplicationFramework.Properties;
 using BrileTor.ApplicationFramework.Documents;
 using BrileTor.PhotoBrowser;
 using BrileTor.ExtendedInterface;

@@ -9,7 +9,6 @@ namespace BrileTor.PhotoDialog {
 	using BrileTor.PhotoMessageBox;
 	using BrileTor.ApplicationFramework;
 	using BrileTor.ApplicationFramework.Documents;
-	using BrileTor.PrintProcessor;
 	using BrileTor.SystemFramework;
 	using BrileTor.ExtendedInterface;
 	using BrileTor.GraphicObjects;

@@ -7,13 +7,10 @@ using System.Windows.Forms;
 using BrileTor.SystemFramework;
 using BrileTor.ApplicationFramework;
 using BrileTor.GraphicObjects;
-using BrileTor.GraphicObjects.TwoWayScroll;
 using BrileTor.GraphicTools;
 using BrileTor.ApplicationFramework.Documents;
 using BrileTor.ExtendedInterface;
 using BrileTor.PhotoMessageBox;
-using BrileTor.ApplicationFramework.TrimPhoto;
-using FilterManagement;
 
 namespace BrileTor.PhotoDialog
 {

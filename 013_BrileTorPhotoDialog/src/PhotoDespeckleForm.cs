@@ -9,15 +9,11 @@ using WRM.PropertyTree;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
 using BrileTor.ApplicationFramework.Printing;
-using BrileTor.ApplicationFramework.Window;
-using BrileTor.CommonEvents; 
 using BrileTor.FilterManager;
 using BrileTor.GraphicObjects;
 using BrileTor.GraphicTools;
-using BrileTor.MessageDialogs;
 using BrileTor.PhotoMessageBox; 
 using BrileTor.SystemFramework;
-using BrileTor.DebugUtilities; 
 
 namespace BrileTor.PhotoDialog
 {

@@ -5,19 +5,15 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 
-using BrileTor.Controls;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
-using BrileTor.ResourceFramework;
 using BrileTor.SystemFramework;
-using BrileTor.PrintFramework;
 using BrileTor.FilterManager;
 using BrileTor.GraphicObjects;
 using BrileTor.GraphicTools;
 using BrileTor.ExtendedInterface;
 using BrileTor.PhotoMessageBox;
 using BrileTor.PhotoPrint;
-using BrileTor.Eyefinder;
 
 namespace BrileTor.PhotoDialog
 {

@@ -7,8 +7,6 @@ using System.Runtime.InteropServices;
 using BrileTor;
 using BrileTor.ApplicationFramework;
 using BrileTor.ExtendedInterface;
-using BrileTor.FileManager;
-using BrileTor.AppImages;
 using BrileTor.GraphicTools;
 using BrileTor.GraphicObjects;
 

@@ -3,12 +3,9 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using BrileTor.ApplicationFramework;
-using BrileTor.SystemControl;
-using BrileTor.EnterpriseInterface;
 using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
 using BrileTor.GraphicObjects;
-using BrileTor.PhotoLabUI;
 
 namespace BrileTor.PhotoDialog
 {

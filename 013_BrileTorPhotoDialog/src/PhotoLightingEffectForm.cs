@@ -5,11 +5,8 @@ using System.Windows.Forms;
 
 using TD.Eyefinder;
 using BrileTor.ApplicationFramework;
-using BrileTor.ApplicationFramework.HelpUtilities;
 using BrileTor.ApplicationFramework.Documents;
-using BrileTor.ApplicationFramework.PhotoData;
 using BrileTor.ExtendedInterface;
-using BrileTor.ExtendedUtilities;
 using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
 using BrileTor.GraphicObjects;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using BrileTor.Image;
 using BrileTor.Imaging;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;

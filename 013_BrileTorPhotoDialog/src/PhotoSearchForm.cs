@@ -7,10 +7,7 @@ namespace BrileTor.PhotoDialog
 	using BrileTor.PhotoCalendar;
 	using BrileTor.ExtendedInterface;
 	using BrileTor.ApplicationFramework.Documents;
-	using BrileTor.ApplicationFramework.Frames;
 	using BrileTor.ApplicationFramework.Events;
-	using BrileTor.ExtendedInterface.Forms;
-	using BrileTor.ApplicationFramework.Contents;
 	
 	/// <summary>
 	/// Summary description for PhotoSearchForm.

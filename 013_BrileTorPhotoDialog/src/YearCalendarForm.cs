@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using BrileTor.PhotoCalendar;
-using BrileTor.PhotoDialog.Printing;
 
 namespace BrileTor.PhotoDialog
 {

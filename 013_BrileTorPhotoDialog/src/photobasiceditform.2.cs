@@ -9,11 +9,7 @@ using BrileTor.PhotoCalendar;
 using BrileTor.PhotoViewer;
 using BrileTor.GraphicObjects;
 using BrileTor.GraphicTools;
-using BrileTor.PhotoFilters;
-using BrileTor.ErrorProviding;
-using BrileTor.ApplicationInterface;
 using BrileTor.ApplicationFramework;
-using BrileTor.ApplicationInterface.EventArgObject;
 using TD.Eyefinder;
 
 namespace BrileTor.PhotoDialog

@@ -6,17 +6,14 @@ namespace BrileTor.PhotoPackage
     using System.Windows.Forms;
     using System.Drawing.Printing;
     using System.Drawing.Imaging;
-    using BrileTor.UtilityTools;
     using BrileTor.ApplicationFramework.Documents;
     using BrileTor.ApplicationFramework.Dialogs;
     using BrileTor.PhotoBrowser;
     using BrileTor.PhotoAlbumViewer;
     using BrileTor.PhotoPrint;
-    using BrileTor.PhotoPrint.Documents;
     using BrileTor.PhotoCalendar;
     using BrileTor.GraphicObjects;
     using BrileTor.GraphicTools;
-    using BrileTor.PageLayout;
 
     /// <summary>
     /// Photo calendar creation dialog.

@@ -3,15 +3,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.ComponentModel;
-using BrileTor.ApplicationFramework.UIComponent;
 using BrileTor.ExtendedInterface;
-using BrileTor.AppConfigureInfomation;
 using BrileTor.Printing;
 using BrileTor.PhotoBrowser;
 using BrileTor.PhotoCalendar;
 using BrileTor.GraphicObjects;
 using BrileTor.PhotoMessageBox;
-using BrileTor.Common.MessageBoxExLib;
 using BrileTor.SystemFramework;
 
 namespace BrileTor.PhotoPackage

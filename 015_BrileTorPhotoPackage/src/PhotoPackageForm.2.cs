@@ -5,18 +5,11 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using BrileTor;
-using BrileTor.GdiWapper;
 using BrileTor.PhotoBrowser;
-using BrileTor.ApplicationControl.GraphicControl;
 using BrileTor.ApplicationFramework.Documents;
-using BrileTor.ApplicationFramework.Views;
 using BrileTor.GraphicObjects;
-using BrileTor.ApplicationFramework.Applications;
-using BrileTor.PhotoPackage.Serializations;
 using BrileTor.ExtendedInterface;
-using BrileTor.ExtendedInterface.Toolbars;
 using BrileTor.GraphicTools;
-using BrileTor.Collections;
 using Image=System.Drawing.Image;
 
 namespace BrileTor.PhotoPackage

@@ -7,11 +7,6 @@ using System.Windows.Forms;
 using BrileTor.GraphicObjects;
 using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
-using BrileTor.Printers;
-using BrileTor.GraphicObjects.Borders;
-using BrileTor.GraphicObjects.GpObj;
-using BrileTor.DigitalsNet.Photos;
-using BrileTor.MenuProcessing;
 
 namespace BrileTor.PhotoPackage
 {

@@ -6,7 +6,6 @@ namespace BrileTor.PhotoPackage
 	using System.Drawing.Imaging;
 	using System.Windows.Forms;
 
-	using BrileTor.ExternalInterface;
 	using BrileTor.SystemFramework;
 	using BrileTor.SystemFramework.Logging;
 	using BrileTor.GraphicObjects;

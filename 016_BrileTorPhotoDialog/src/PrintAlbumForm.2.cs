@@ -9,11 +9,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using BrileTor.ApplicationFramework;
-using BrileTor.ApplicationFramework.Products;
-using BrileTor.ApplicationFramework.Paths;
-using BrileTor.Graphics.Images;
 using BrileTor.ExtendedInterface;
-using BrileTor.ExtendedInterface.Resources;
 using BrileTor.PhotoBrowser;
 using BrileTor.PhotoCalendar;
 		

@@ -8,7 +8,6 @@ using System.Drawing.Printing;
 
 using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
-using BrileTor.Framework.Notification;
 using BrileTor.ExtendedInterface;
 using BrileTor.GraphicObjects;
 using BrileTor.PhotoBrowser;

@@ -3,8 +3,6 @@ namespace BrileTor.PhotoDialog
     using System;
     using System.Drawing;
     using System.Windows.Forms;
-    using PhotoBrowser.Control;
-    using PhotoPrint.Dialog;
     using System.Drawing.Drawing2D;
     using Microsoft.Win32;
     using BrileTor.SystemFramework;

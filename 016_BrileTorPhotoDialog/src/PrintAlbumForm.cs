@@ -11,9 +11,7 @@ using BrileTor.ApplicationFramework.Documents;
 using BrileTor.ExtendedInterface;
 using BrileTor.GraphicObjects;
 using BrileTor.PhotoBrowser;
-using BrileTor.PhotoDisplay;
 using BrileTor.PhotoMessageBox;
-using BrileTor.ApplicationFramework.Profile;
 using BrileTor.PhotoCalendar;
 
 namespace BrileTor.PhotoDialog

@@ -8,16 +8,9 @@ using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 
 using System.Windows.Forms.VisualStyles;
-using BrileTor.SingleClient.API;
 using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
-using BrileTor.GlobalObject;
-using BrileTor.Win2KPhotoBrowser;
 using BrileTor.PhotoBrowser;
-using BrileTor.PhotoValidate;
-using BrileTor.InterfaceProvider;
-using BrileTor.PhotoMailBox;
-using BrileTor.UserFramework;
 
 namespace BrileTor.PhotoDialog
 {

@@ -8,8 +8,6 @@ using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
 using BrileTor.GraphicObjects;
 using BrileTor.PhotoBrowser;
-using BrileTor.PhotoValidator;
-using BrileTor.GUI.Framework;
 
 namespace BrileTor.PhotoDialog
 {

@@ -12,7 +12,6 @@ namespace BrileTor.PhotoDialog
 	using BrileTor.SystemFramework;
 	using BrileTor.SystemFramework.Logging;
 	using BrileTor.GraphicObjects;
-	using BrileTor.GraphicObjects.URender;
 
 	/// <summary>
 	/// Summary description for PrintCalendarForm.

@@ -5,14 +5,11 @@ using System.Drawing.Printing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using BrileTor.SystemFramework;
-using BrileTor.Resources;
-using BrileTor.CommonVariables;
 using BrileTor.PhotoMessageBox;
 using BrileTor.ApplicationConfiguration;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.DialogBoxes;
 using BrileTor.ApplicationFramework.Documents;
-using BrileTor.ApplicationFramework.Serialization;
 using BrileTor.PhotoValidating;
 using BrileTor.PhotoBrowser;
 

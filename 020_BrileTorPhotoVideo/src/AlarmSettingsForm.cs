@@ -11,7 +11,6 @@ using BrileTor.ExtendedInterface;
 using NValidation;
 using BrileTor.PhotoBrowser;
 using BrileTor.TimePicker;
-using BrileTor.SharpFrame;
 
 namespace BrileTor.PhotoVideo
 {

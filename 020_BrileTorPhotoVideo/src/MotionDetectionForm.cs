@@ -2,7 +2,6 @@ using System;
 using BrileTor.SystemFramework;
 using BrileTor.PhotoMedia;
 using BrileTor.PhotoBrowser;
-using BrileTor.PhotoMotion;
 using BrileTor.PhotoTAPI;
 using BrileTor.ApplicationFramework.DialogBoxes;
 using BrileTor.ExtendedInterface;
