@@ -823,6 +823,45 @@ namespace BrileTor.GraphicObjects
 		}
 		#endregion 
 
+		#region [Crop Image]
+
+		/// <summary>
+		/// Cuts the bitmap down to the part under rect, given in page coordinates and clipped to
+		/// the image. scale returns the bitmap pixels per page unit, so a point p of the page
+		/// lies at (p - rect.Location) * scale in the cropped bitmap. With bSetPosition the
+		/// image's Position becomes the cropped area, so it stays where it was on the page.
+		/// </summary>
+		public void Crop(Rectangle rect, bool bSetPosition, ref float scale)
+		{
+			try
+			{
+				RectangleF area = RectangleF.Intersect(rect, this.Position);
+				if (area.IsEmpty || this.m_Bitmap == null)
+					return;
+
+				scale = this.m_Bitmap.Width / this.Position.Width;
+				Rectangle src = Rectangle.Round(new RectangleF(
+					(area.X - this.X) * scale, (area.Y - this.Y) * scale,
+					area.Width * scale, area.Height * scale));
+				src.Intersect(new Rectangle(0, 0, this.m_Bitmap.Width, this.m_Bitmap.Height));
+				if (src.Width <= 0 || src.Height <= 0)
+					return;
+
+				Bitmap cropped = this.m_Bitmap.Clone(src, this.m_Bitmap.PixelFormat);
+				this.m_Bitmap.Dispose();
+				this.m_Bitmap = cropped;
+				if (this.m_CurrentBitmap != null)
+					this.m_CurrentBitmap.Dispose();
+				this.m_CurrentBitmap = (Bitmap) cropped.Clone();
+
+				if (bSetPosition)
+					this.Position = area;
+				this.IsDirty = true;
+			}
+			catch (Exception excErr) {LoggingError("GraphicImage:Crop - " + excErr.ToString());}
+		}
+		#endregion
+
 		#region [Resize Image]
 
 		/// <summary>

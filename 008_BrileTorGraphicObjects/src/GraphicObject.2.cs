@@ -12,6 +12,7 @@ using System.Drawing.Imaging;
 namespace BrileTor.GraphicObjects
 {
 	#region Graphic Region
+	[Serializable()]
 	public class GraphicRegion : GraphicObject
 	{
 		private PointF [] pathPoints = null;

@@ -46,6 +46,23 @@ namespace BrileTor.GraphicObjects
 		{
 		}
 		/// <summary>
+		/// Reads back the keys that GetObjectData writes.
+		/// </summary>
+		public GraphicObject(SerializationInfo info, StreamingContext ctxt)
+		{
+			m_Position = (RectangleF)info.GetValue("Position", typeof(RectangleF));
+			m_bIsVisible = info.GetBoolean("IsVisible");
+			m_AutoSize = info.GetBoolean("AutoSize");
+			m_Rotation = info.GetSingle("Rotation");
+			m_LineWidth = info.GetSingle("LineWidth");
+			m_BoundingBoxColor = (Color)info.GetValue("BoundingBoxColor", typeof(Color));
+			m_BoundingBoxDashStyle = (DashStyle)info.GetValue("BoundingBoxDashStyle", typeof(DashStyle));
+			m_BoundingBoxLineWidth = info.GetSingle("BoundingBoxLineWidth");
+			m_Caption = info.GetString("Caption");
+			m_IIndex = (IMAGE_INDEX)info.GetValue("IIndex", typeof(IMAGE_INDEX));
+			m_bDrawSelection = info.GetBoolean("DrawingSelectionMarker");
+		}
+		/// <summary>
 		/// location of the graphic object
 		/// </summary>
 		[Category("Position"),
@@ -684,6 +701,48 @@ namespace BrileTor.GraphicObjects
 				// A null array is caught here, and the caller gets RectangleF.Empty.
 				return System.Drawing.RectangleF.Empty; 
 			}
+		}
+
+		/// <summary>
+		/// Scale factors for dragging the given border by (deltaX, deltaY), and the opposite
+		/// corner or edge that stays fixed. A zero width or height keeps a scale of 1.
+		/// </summary>
+		protected void CalcScaleFactors(float deltaX, float deltaY, RESIZE_BORDER enRBorder,
+			out float xScale, out float yScale, out PointF fixedPt)
+		{
+			RectangleF r = Position;
+			float dw = 0, dh = 0;
+			fixedPt = r.Location;
+			switch (enRBorder)
+			{
+				case RESIZE_BORDER.RB_TOPLEFT:
+					dw = -deltaX; dh = -deltaY; fixedPt = new PointF(r.Right, r.Bottom); break;
+				case RESIZE_BORDER.RB_TOPCENTER:
+					dh = -deltaY; fixedPt = new PointF(r.X, r.Bottom); break;
+				case RESIZE_BORDER.RB_TOPRIGHT:
+					dw = deltaX; dh = -deltaY; fixedPt = new PointF(r.X, r.Bottom); break;
+				case RESIZE_BORDER.RB_RIGHTCENTER:
+					dw = deltaX; break;
+				case RESIZE_BORDER.RB_BOTTOMRIGHT:
+					dw = deltaX; dh = deltaY; break;
+				case RESIZE_BORDER.RB_BOTTOMCENTER:
+					dh = deltaY; break;
+				case RESIZE_BORDER.RB_BOTTOMLEFT:
+					dw = -deltaX; dh = deltaY; fixedPt = new PointF(r.Right, r.Y); break;
+				case RESIZE_BORDER.RB_LEFTCENTER:
+					dw = -deltaX; fixedPt = new PointF(r.Right, r.Y); break;
+			}
+			xScale = (r.Width != 0) ? (r.Width + dw) / r.Width : 1.0f;
+			yScale = (r.Height != 0) ? (r.Height + dh) / r.Height : 1.0f;
+		}
+		/// <summary>
+		/// The four corners of rect, clockwise from the top left.
+		/// </summary>
+		protected PointF[] RectangleToPointArray(RectangleF rect)
+		{
+			return new PointF[] {
+				new PointF(rect.Left, rect.Top), new PointF(rect.Right, rect.Top),
+				new PointF(rect.Right, rect.Bottom), new PointF(rect.Left, rect.Bottom) };
 		}
 
         public virtual void GetObjectData(SerializationInfo info,StreamingContext ctxt)

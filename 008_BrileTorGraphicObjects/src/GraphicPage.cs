@@ -6,7 +6,6 @@ using System.Collections;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using System.ComponentModel;
-using BrileTor.Security;
 
 namespace BrileTor.GraphicObjects
 {

@@ -15,6 +15,18 @@ namespace BrileTor.GraphicObjects
 		FIRST,
 		BEFORE,
 		AFTER,
+		Add = END,
+		End = END,
+		Top = END,
+		Start = FIRST,
+		Bottom = FIRST,
+		Before = BEFORE,
+		BeforePage = BEFORE,
+		After = AFTER,
+		AfterPage = AFTER,
+		AtPage,
+		StartNew,
+		Overwrite,
 	}
 
 	/// <summary>
@@ -40,7 +52,16 @@ namespace BrileTor.GraphicObjects
 		[Description("LinearGradientFill")]LinearGradientFill, 
 		[Description("TextureFill")]TextureFill, 
 		[Description("PathGradientFill")]PathGradientFill, 
-
+		Solid = SolidFill,
+		SolidColor = SolidFill,
+		Hatch = HatchFill,
+		LinearGradient = LinearGradientFill,
+		RadialGradient = PathGradientFill,
+		Texture = TextureFill,
+		None = TransparentFill,
+		Hollow = TransparentFill,
+		Transparent = TransparentFill,
+		NotFilled = TransparentFill,
 	}
 
 	/// <summary>
@@ -54,12 +75,22 @@ namespace BrileTor.GraphicObjects
 		[Description("LinearGradientLine")]LinearGradientLine, 
 		[Description("TextureLine")]TextureLine, 
 		[Description("PathGradientLine")]PathGradientLine, 
+		Solid = SolidLine,
+		Hatch = HatchLine,
+		Hatched = HatchLine,
+		LinearGradient = LinearGradientLine,
+		Gradient = LinearGradientLine,
+		RadialGradient = PathGradientLine,
+		PathGradient = PathGradientLine,
+		Texture = TextureLine,
 	}
 
 	public enum StretchMode
 	{
 		[Description("STRETCH")] STRETCH,
-		[Description("ACTUAL")] ACTUAL
+		[Description("ACTUAL")] ACTUAL,
+		Stretched = STRETCH,
+		Fit = 2
 	}
 
 	/// <summary>
@@ -72,7 +103,18 @@ namespace BrileTor.GraphicObjects
 		[Description("FRAME")] FRAME,
 		[Description("MASK")] MASK,
 		[Description("FILL")] FILL,
-		[Description("MARKUP")] MARKUP
+		[Description("MARKUP")] MARKUP,
+		Normal = RASTER,
+		Image = RASTER,
+		Picture = RASTER,
+		Vector = VECTOR,
+		Frame = FRAME,
+		Mask = MASK,
+		Fill = FILL,
+		Solid = FILL,
+		Markup = MARKUP,
+		SelectionMask,
+		Soft
 	}
 
 	public enum SaveMode
@@ -82,6 +124,13 @@ namespace BrileTor.GraphicObjects
 		SaveImageRasterize,
 		SaveTiff,
 		SaveTiffRasterize,
-		SaveAlbum
+		SaveAlbum,
+		Failed = SaveNone,
+		Picture = SaveImage,
+		AlbumAsPicture = SaveImageRasterize,
+		AlbumSquare = SaveAlbum,
+		AlbumNoneSquare,
+		ImageSequence,
+		FrameSequence
 	}
 }

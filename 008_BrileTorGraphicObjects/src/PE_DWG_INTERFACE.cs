@@ -37,6 +37,19 @@ namespace BrileTor.GraphicObjects
 		MM_OBJ_CROP	= 5,		//	자르기
 		MM_OBJ_ZOOM	= 6,		//	확대
 		MM_OBJ_CLONE = 7,
+		MM_PAN = 8,
+		None = MM_NONE, NONE = MM_NONE, Normal = MM_NONE, NORMAL = MM_NONE, Default = MM_NONE,
+		DEFAULT = MM_NONE, POINTER = MM_NONE, PREVIEW_MODE = MM_NONE, STATIC_MOUSE_MODE = MM_NONE,
+		InteractMode = MM_NONE, MouseNone = MM_NONE, MOUSE_NONE = MM_NONE, NULL_MODE = MM_NONE,
+		DO_NOTHING = MM_NONE, MOUSE_MODE_UP = MM_NONE,
+		DRAW = MM_DRAWING, MOUSE_DRAWING = MM_DRAWING,
+		Select = MM_OBJ_MOVE, SELECT = MM_OBJ_MOVE, SelectMode = MM_OBJ_MOVE, Selection = MM_OBJ_MOVE,
+		SELECTION_MOUSE_MODE = MM_OBJ_MOVE, MOUSE_SELECTION = MM_OBJ_MOVE, rubber_band_select = MM_OBJ_MOVE,
+		MM_OBJECT = MM_OBJ_MOVE, OBJECT = MM_OBJ_MOVE, MOVE = MM_OBJ_MOVE, MOVEOBJECT = MM_OBJ_MOVE,
+		MOVE_RESIZE = MM_OBJ_MOVE, Sizing = MM_OBJ_MOVE, TRANSFORM = MM_OBJ_MOVE,
+		MOUSE_MODIFY_OBJECT = MM_OBJ_MOVE, EDIT_MODE = MM_OBJ_MOVE, ArrowSingle = MM_OBJ_MOVE,
+		CROP = MM_OBJ_CROP, MOUSE_MODE_DOWN = MM_OBJ_CLONE,
+		Hand = MM_PAN, SCROLL = MM_PAN,
 	}
 
 	/// <summary>
@@ -131,6 +144,10 @@ namespace BrileTor.GraphicObjects
 		XPM = 22,
 		MOVIE = 23,
 		AUDIO = 24,
-		MIDI = 25
+		MIDI = 25,
+		Bmp = BMP, Jpeg = JPG_JPEG, Png = PNG, Gif = GIF, Tiff = TIF_TIFF, Exif = EXIF, Album = ALBUM,
+		Wmf = EMF_WMF, Lco = ICO, Pcd = PCD, Psd = PSD, Cut = CUT, Iff = IFF_LBM, Koa = KOA, Mng = MNG,
+		Pbm = PBM, Pcx = PCX, Pgm = PGM, Ras = RAS, Tga = TGA, WBmp = WBMP, XBmp = XBM, XPmp = XPM,
+		Video = MOVIE, Audio = AUDIO, Midi = MIDI
 	}	
 }
