@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
-using BrileTor.WindowsControls;
 
 namespace BrileTor.PhotoCalendar
 {

@@ -1,0 +1,9 @@
+namespace BrileTor.PhotoCalendar
+{
+	/// <summary>
+	/// Designer of PhotoCalendar: the same as the month calendar's, hiding BorderStyle.
+	/// </summary>
+	public class PhotoCalendarDesigner : MonthlyCalendarDesigner
+	{
+	}
+}
