@@ -93,7 +93,6 @@ namespace BrileTor.ExtendedSplitter
 			if (e.Button == MouseButtons.Left && GripRectangle.Contains(e.X, e.Y))
 			{
 				ToggleState();
-				OnClick(EventArgs.Empty);
 				return;
 			}
 			if (!IsCollapsed)

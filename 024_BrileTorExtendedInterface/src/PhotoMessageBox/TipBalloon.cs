@@ -41,9 +41,9 @@ namespace BrileTor.PhotoMessageBox
 		}
 
 		/// <summary>Points the tail at pt, a point in parent's client area.</summary>
-		public void setBalloonPosition(Form parent, Point pt)
+		public void setBalloonPosition(Control parent, Point pt)
 		{
-			Owner = parent;
+			Owner = parent.FindForm();
 			target = parent.PointToScreen(pt);
 			Place();
 		}
