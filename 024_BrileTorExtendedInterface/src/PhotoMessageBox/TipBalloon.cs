@@ -33,7 +33,6 @@ namespace BrileTor.PhotoMessageBox
 			set
 			{
 				message = value == null ? "" : value;
-				Text = message;
 				Size ts = TextRenderer.MeasureText(message, Font, new Size(MaxTextWidth, 0), TextFormatFlags.WordBreak);
 				ClientSize = new Size(ts.Width + 2 * Pad, ts.Height + 2 * Pad + TailHeight);
 				Place();
