@@ -77,6 +77,18 @@ namespace BrileTor.GraphicFilters
 		{
 		}
 
+		/// <summary>
+		/// Puts every channel back to the identity mapping and selects the value channel.
+		/// </summary>
+		public void Reset()
+		{
+			for (HistogramChannel c = HistogramChannel.HISTOGRAM_VALUE; c <= HistogramChannel.HISTOGRAM_ALPHA; c++)
+			{
+				Levels_Channel_Reset(c);
+			}
+			channel = HistogramChannel.HISTOGRAM_VALUE;
+		}
+
 		void Levels_Channel_Reset(HistogramChannel channel)
 		{
 			gamma[(int) channel] = 1.0;
@@ -339,6 +351,13 @@ namespace BrileTor.GraphicFilters
 				gamma[hchan] = new_gamma;
 			}
 		}
+	}
+
+	/// <summary>
+	/// The levels settings under the name the edit forms give them.
+	/// </summary>
+	public class LevelParam : Levels
+	{
 	}
 
 	public class Lighting 

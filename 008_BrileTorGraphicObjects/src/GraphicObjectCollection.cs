@@ -24,6 +24,11 @@ namespace BrileTor.GraphicObjects
 			List.Remove(value);
 		}
 
+		public int IndexOf(GraphicObject value)
+		{
+			return List.IndexOf(value);
+		}
+
 		public bool Contains(GraphicObject value)
 		{
 			return List.Contains(value);
