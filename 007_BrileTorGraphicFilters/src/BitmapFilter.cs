@@ -382,13 +382,11 @@ namespace BrileTor.GraphicFilters
 		/// </summary>
 		public static bool Flip(Bitmap b, bool bHorz, bool bVert)
 		{
-			if (bHorz && bVert)
-				b.RotateFlip(RotateFlipType.RotateNoneFlipXY);
-			else if (bHorz)
-				b.RotateFlip(RotateFlipType.RotateNoneFlipX);
-			else if (bVert)
-				b.RotateFlip(RotateFlipType.RotateNoneFlipY);
-			return true;
+			int w = b.Width, h = b.Height;
+			return Displace(b, delegate(int x, int y)
+			{
+				return new PointF(bHorz ? w - 1 - x : x, bVert ? h - 1 - y : y);
+			}, false);
 		}
 
 		/// <summary>

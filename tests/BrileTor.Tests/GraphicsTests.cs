@@ -1,0 +1,184 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+using BrileTor.GraphicFilters;
+using BrileTor.GraphicObjects;
+using Xunit;
+
+namespace BrileTor.Tests
+{
+    public class GraphicsTests
+    {
+        static T RoundTrip<T>(T value)
+        {
+            var formatter = new BinaryFormatter();
+            using (var stream = new MemoryStream())
+            {
+                formatter.Serialize(stream, value);
+                stream.Position = 0;
+                return (T)formatter.Deserialize(stream);
+            }
+        }
+
+        static Bitmap Solid(int w, int h, Color color)
+        {
+            var b = new Bitmap(w, h, PixelFormat.Format32bppArgb);
+            using (Graphics g = Graphics.FromImage(b))
+                g.Clear(color);
+            return b;
+        }
+
+        [Fact]
+        public void PageObjectsAreAddedSelectedMovedDeletedAndReadBack()
+        {
+            var page = new GraphicPage(new RectangleF(0, 0, 200, 100));
+            var layer = new GraphicLayer();
+            page.AddLayer(layer);
+            var keep = new GraphicRectangle(new RectangleF(10, 10, 30, 20));
+            var gone = new GraphicEllipse(new RectangleF(100, 50, 40, 30));
+            layer.AddObject(keep);
+            layer.AddObject(gone);
+
+            GraphicObject hit = layer.HitTest(new PointF(120, 60));
+            Assert.Same(gone, hit);
+            hit.IsActive = true;
+            page.SelectedObjects.Add(hit);
+
+            keep.Move(5, 5);
+            page.DeleteSelection();
+            Assert.Equal(1, layer.ObjectCount);
+            Assert.Equal(0, page.SelectedObjectsCount);
+
+            GraphicPage back = RoundTrip(page);
+            Assert.Equal(page.Position, back.Position);
+            Assert.Equal(1, back.LayerCount);
+            GraphicObject read = back.GetLayerAt(0).GetObjectAt(0);
+            Assert.IsType<GraphicRectangle>(read);
+            Assert.Equal(new RectangleF(15, 15, 30, 20), read.Position);
+
+            using (Bitmap bmp = back.Rasterize(200, 100, PixelFormat.Format32bppArgb))
+            {
+                Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(15, 25).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(120, 60).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void GrayScaleInvertAndFlipGiveTheirPixels()
+        {
+            using (Bitmap b = Solid(4, 2, Color.FromArgb(200, 10, 50)))
+            {
+                b.SetPixel(0, 0, Color.FromArgb(10, 100, 250));
+                Assert.True(BitmapFilter.Invert(b));
+                Assert.Equal(Color.FromArgb(245, 155, 5), b.GetPixel(0, 0));
+
+                Assert.True(BitmapFilter.Flip(b, true, false));
+                Assert.Equal(Color.FromArgb(245, 155, 5), b.GetPixel(3, 0));
+                Assert.Equal(Color.FromArgb(55, 245, 205), b.GetPixel(0, 0));
+
+                Assert.True(BitmapFilter.GrayScale(b));
+                Color c = b.GetPixel(3, 0);
+                Assert.True(c.R == c.G && c.G == c.B);
+                Assert.Equal(165, c.R);
+            }
+        }
+
+        [Fact]
+        public void DraggingTheTopLeftHandleScalesAboutTheBottomRightCorner()
+        {
+            var rect = new GraphicRectangle(new RectangleF(10, 10, 100, 50));
+            rect.Resize(20, 10, RESIZE_BORDER.RB_TOPLEFT);
+            Assert.Equal(new RectangleF(30, 20, 80, 40), rect.Position);
+
+            var page = new GraphicPage();
+            page.SelectedBoundBox = new Rectangle(10, 10, 100, 50);
+            int border = 0;
+            Assert.Equal(Cursors.SizeNWSE, page.CursorCheck(new PointF(110, 60), ref border, MOUSE_MODE.MM_OBJ_MOVE));
+            Assert.Equal((int)RESIZE_BORDER.RB_BOTTOMRIGHT, border);
+            page.CursorCheck(new PointF(60, 35), ref border, MOUSE_MODE.Select);
+            Assert.Equal((int)RESIZE_BORDER.RB_NONE, border);
+        }
+
+        [Fact]
+        public void CropImageCutsThePageToTheShapes()
+        {
+            var page = new GraphicPage(new PointF(0, 0), new SizeF(100, 80));
+            var image = new GraphicImage(Solid(100, 80, Color.Red));
+            var imageLayer = new GraphicLayer();
+            imageLayer.AddObject(image);
+            page.AddLayer(imageLayer);
+            var shapes = new GraphicLayer();
+            shapes.AddObject(new GraphicRectangle(new RectangleF(20, 10, 30, 40)));
+            page.AddLayer(shapes);
+
+            GraphicPage cropped = page.CropImage();
+            Assert.Equal(new SizeF(30, 40), cropped.Size);
+            Bitmap bmp = ((GraphicImage)cropped.GetLayerAt(0).GetObjectAt(0)).Bitmap;
+            Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(15, 20).ToArgb());
+        }
+
+        [Fact]
+        public void ImageCropOfAScaledImageReturnsItsScale()
+        {
+            var image = new GraphicImage(Solid(200, 100, Color.Blue));
+            image.Position = new RectangleF(0, 0, 100, 50);
+            float scale = 1;
+            image.Crop(new Rectangle(50, 0, 100, 100), true, ref scale);
+            Assert.Equal(2f, scale);
+            Assert.Equal(new Size(100, 100), image.Bitmap.Size);
+            Assert.Equal(new RectangleF(50, 0, 50, 50), image.Position);
+        }
+
+        [Fact]
+        public void ClipboardDataCarriesCopiesOfTheSelectedObjects()
+        {
+            var list = new System.Collections.ArrayList();
+            list.Add(new GraphicRectangle(new RectangleF(1, 2, 3, 4)));
+            GraphicData back = RoundTrip(new GraphicData(list));
+            Assert.Equal(1, back.ObjectList.Count);
+            Assert.Equal(new RectangleF(1, 2, 3, 4), ((GraphicObject)back.ObjectList[0]).Position);
+        }
+
+        [Fact]
+        public void HistogramCountsAndLevelsMapInputsToOutputs()
+        {
+            using (Bitmap b = Solid(4, 1, Color.FromArgb(200, 10, 50)))
+            {
+                b.SetPixel(0, 0, Color.FromArgb(0, 0, 255));
+                var hist = new Histogram(b, 4);
+                hist.Calculate();
+                Assert.Equal(3, hist.values[(int)HistogramChannel.HISTOGRAM_RED, 200]);
+                Assert.Equal(4, hist.GetCount(HistogramChannel.HISTOGRAM_VALUE, 200, 255));
+            }
+
+            var levels = new LevelParam();
+            levels.low_input[1] = 10;
+            levels.high_input[1] = 210;
+            levels.CalculateTransfers();
+            Assert.Equal(128, levels.input[1, 110]);
+            Assert.Equal(0, levels.input[1, 5]);
+            levels.Reset();
+            Assert.Equal(255, levels.high_input[1]);
+        }
+
+        [Fact]
+        public void FlattenBlendsALayerByItsOpacityAtItsOffset()
+        {
+            var image = new LayeredImage(4, 4);
+            image.Layers.Add().Clear(Color.White);
+            Layer top = image.Layers.Add(2, 2);
+            top.Clear(Color.Black);
+            top.OffsetX = 2;
+            top.Opacity = 0.5;
+            using (FastBitmap flat = image.Flatten())
+            {
+                Assert.Equal(Color.White.ToArgb(), flat.GetPixel(1, 1).ToArgb());
+                Color mid = flat.GetPixel(3, 1);
+                Assert.Equal(128, mid.R);
+                Assert.Equal(Color.White.ToArgb(), flat.GetPixel(3, 3).ToArgb());
+            }
+        }
+    }
+}
