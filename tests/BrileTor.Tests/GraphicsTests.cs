@@ -180,5 +180,41 @@ namespace BrileTor.Tests
                 Assert.Equal(Color.White.ToArgb(), flat.GetPixel(3, 3).ToArgb());
             }
         }
+            [Fact]
+        public void LevelFiltersMoveChannelsAndRefuseOutOfRangeArguments()
+        {
+            using (Bitmap b = Solid(3, 3, Color.FromArgb(100, 100, 100)))
+            {
+                Assert.True(BitmapFilter.Brightness(b, 50));
+                Assert.Equal(150, b.GetPixel(1, 1).R);
+                Assert.True(BitmapFilter.Contrast(b, 100));
+                Assert.Equal(218, b.GetPixel(1, 1).G);
+                Assert.False(BitmapFilter.Gamma(b, 0, 1, 1));
+                Assert.True(BitmapFilter.Color(b, -18, 0, 37));
+                Assert.Equal(Color.FromArgb(200, 218, 255), b.GetPixel(1, 1));
+                using (Bitmap mono = BitmapFilter.Monochrome(b, 0.5f))
+                    Assert.Equal(Color.White.ToArgb(), mono.GetPixel(0, 0).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void BlurKeepsFlatAreasAndEdgeDetectionFindsOnlyTheStep()
+        {
+            using (Bitmap b = Solid(8, 8, Color.Black))
+            using (Graphics g = Graphics.FromImage(b))
+            {
+                g.FillRectangle(Brushes.White, 4, 0, 4, 8);
+                Bitmap edges = (Bitmap)b.Clone();
+                Assert.True(BitmapFilter.EdgeDetectConvolution(edges, 1, 50));
+                Assert.Equal(0, edges.GetPixel(1, 4).R);
+                Assert.Equal(255, edges.GetPixel(4, 4).R);
+                Assert.False(BitmapFilter.EdgeDetectConvolution(edges, 9, 50));
+
+                BitmapFilter.GaussianBlur(b, 4);
+                Assert.Equal(0, b.GetPixel(1, 4).R);
+                Assert.Equal(255, b.GetPixel(6, 4).R);
+                Assert.Equal(255 * 4 / 16, b.GetPixel(3, 4).R);
+            }
+        }
     }
 }
