@@ -80,8 +80,8 @@ namespace BrileTor.GraphicObjects
 		Hatched = HatchLine,
 		LinearGradient = LinearGradientLine,
 		Gradient = LinearGradientLine,
-		RadialGradient = PathGradientLine,
 		PathGradient = PathGradientLine,
+		RadialGradient = 6,
 		Texture = TextureLine,
 	}
 

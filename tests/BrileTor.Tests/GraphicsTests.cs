@@ -102,6 +102,16 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void ATurnedShapeIsHitWhereItTurnedTo()
+        {
+            var rect = new GraphicRectangle(new RectangleF(0, 0, 100, 10));
+            Assert.False(rect.HitTest(new PointF(50, 40)));
+            rect.Rotation = 90;
+            Assert.True(rect.HitTest(new PointF(50, 40)));
+            Assert.False(rect.HitTest(new PointF(90, 5)));
+        }
+
+        [Fact]
         public void CropImageCutsThePageToTheShapes()
         {
             var page = new GraphicPage(new PointF(0, 0), new SizeF(100, 80));
