@@ -616,6 +616,9 @@ namespace BrileTor.SystemFramework.Logging {
 					timestampBuffer[bufferCount] = timestamp;
 					messageBuffer[bufferCount] = _message;
 					bufferCount++;
+					if (bufferCount == bufferSize) {
+						flushingThread.Awaken();
+					}
 					Monitor.Exit(monitor);
 				} else {
 					// Once bufferCount reaches MaximumBufferSize, further events are dropped
@@ -807,6 +810,9 @@ namespace BrileTor.SystemFramework.Logging {
 					timestampBuffer[bufferCount] = timestamp;
 					messageBuffer[bufferCount] = _message;
 					bufferCount++;
+					if (bufferCount == bufferSize) {
+						flushingThread.Awaken();
+					}
 					Monitor.Exit(monitor);
 				} else {
 					if (bufferCount >= maximumBufferSize) {
@@ -1027,6 +1033,9 @@ namespace BrileTor.SystemFramework.Logging {
 					messageBuffer[bufferCount] = _message;
 					dataBuffer[bufferCount] = _data;
 					bufferCount++;
+					if (bufferCount == bufferSize) {
+						flushingThread.Awaken();
+					}
 					Monitor.Exit(monitor);
 				} else {
 					if (bufferCount >= maximumBufferSize) {
@@ -1203,6 +1212,9 @@ namespace BrileTor.SystemFramework.Logging {
 					messageBuffer[bufferCount] = _message;
 					dataBuffer[bufferCount] = _data;
 					bufferCount++;
+					if (bufferCount == bufferSize) {
+						flushingThread.Awaken();
+					}
 					Monitor.Exit(monitor);
 				} else {
 					if (bufferCount >= maximumBufferSize) {
@@ -1423,6 +1435,9 @@ namespace BrileTor.SystemFramework.Logging {
 					timestampBuffer[bufferCount] = timestamp;
 					dataBuffer[bufferCount] = _data;
 					bufferCount++;
+					if (bufferCount == bufferSize) {
+						flushingThread.Awaken();
+					}
 					Monitor.Exit(monitor);
 				} else {
 					if (bufferCount >= maximumBufferSize) {
@@ -1596,6 +1611,9 @@ namespace BrileTor.SystemFramework.Logging {
 					timestampBuffer[bufferCount] = timestamp;
 					dataBuffer[bufferCount] = _data;
 					bufferCount++;
+					if (bufferCount == bufferSize) {
+						flushingThread.Awaken();
+					}
 					Monitor.Exit(monitor);
 				} else {
 					if (bufferCount >= maximumBufferSize) {
@@ -1911,6 +1929,9 @@ namespace BrileTor.SystemFramework.Logging {
 					codeBuffer[bufferCount] = _code;
 					idBuffer[bufferCount] = _id;
 					bufferCount++;
+					if (bufferCount == bufferSize) {
+						flushingThread.Awaken();
+					}
 					Monitor.Exit(monitor);
 				} else {
 					if (bufferCount >= maximumBufferSize) {
