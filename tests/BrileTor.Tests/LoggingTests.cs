@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -168,6 +169,37 @@ namespace BrileTor.Tests
                             rows.Add(reader.GetString(0) + "|" + reader.GetString(1) + "|" + reader.GetString(2).Length);
                 }
                 Assert.Equal(new[] { "Exception|can't open 'a.jpg'); DROP TABLE Log; --|23", "Debug|second|23" }, rows);
+            }
+        }
+    
+        [Fact]
+        public void WindowsEventLoggerWritesToTheEventLogUnderItsSource()
+        {
+            // Mono keeps the event log in files under the folder MONO_EVENTLOG_TYPE names.
+            string store = Path.Combine(Path.GetTempPath(), "BrileTorEventLog" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + store);
+            try
+            {
+                WindowsEventLogger logger = Logger.CreateWindowsEventLogger("BrileTorTests");
+                logger.Open();
+                logger.Log(Level.Exception, "print failed");
+                logger.Log(Level.Info, "printed");
+                logger.Close();
+
+                using (EventLog log = new EventLog("Application"))
+                {
+                    EventLogEntry[] entries = new EventLogEntry[log.Entries.Count];
+                    log.Entries.CopyTo(entries, 0);
+                    Assert.Equal(2, entries.Length);
+                    Assert.Equal("BrileTorTests", entries[0].Source);
+                    Assert.Equal(EventLogEntryType.Error, entries[0].EntryType);
+                    Assert.EndsWith("print failed\r\n", entries[0].Message);
+                    Assert.Equal(EventLogEntryType.Information, entries[1].EntryType);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", null);
             }
         }
     }
