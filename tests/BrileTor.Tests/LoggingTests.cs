@@ -31,17 +31,23 @@ namespace BrileTor.Tests
             fileLogger.BufferSize = 1000;
             fileLogger.Level = Level.Exception;
             fileLogger.Open();
+            // Forms and calendar controls keep their own loggers open on the same file at once.
+            Logger other = Logger.CreateFileLogger(path, "{msg}\r");
+            other.Open();
             fileLogger.Log(Level.Debug, "entering Save");
             fileLogger.Log(Level.Exception, "disk full");
+            other.Log(Level.Exception, "from another form");
+            other.Close();
             fileLogger.Close();
 
             string[] lines = File.ReadAllText(path).TrimStart('\uFEFF').Split(new[] { '\r' }, StringSplitOptions.RemoveEmptyEntries);
-            Assert.Single(lines);
-            Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d{3}[+-]\d\d:\d\d  \[E\]  disk full $", lines[0]);
+            Assert.Equal(2, lines.Length);
+            Assert.Equal("from another form", lines[0]);
+            Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d{3}[+-]\d\d:\d\d  \[E\]  disk full $", lines[1]);
         }
 
         [Fact]
-        public void ConsoleAndStreamLoggersWriteTheFormattedEvents()
+        public void ConsoleStreamAndTraceLoggersWriteTheFormattedEvents()
         {
             TextWriter console = Console.Out;
             StringWriter captured = new StringWriter();
@@ -66,6 +72,16 @@ namespace BrileTor.Tests
             streamLogger.Close();
             Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d{3}  plain\r\n$", Text(stream));
             Assert.True(stream.CanWrite);
+
+            StringWriter traced = new StringWriter();
+            TextWriterTraceListener listener = new TextWriterTraceListener(traced);
+            Trace.Listeners.Add(listener);
+            TraceLogger traceLogger = Logger.CreateTraceLogger();
+            traceLogger.Open();
+            traceLogger.Log("traced");
+            traceLogger.Close();
+            Trace.Listeners.Remove(listener);
+            Assert.EndsWith("  traced\r\n", traced.ToString());
         }
 
         [Fact]

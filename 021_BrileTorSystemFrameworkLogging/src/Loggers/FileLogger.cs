@@ -1,16 +1,17 @@
 using System;
 using System.IO;
+using System.Text;
+using BrileTor.SystemFramework.Logging.Exceptions;
 using BrileTor.SystemFramework.Logging.EventFormatters;
 
 namespace BrileTor.SystemFramework.Logging.Loggers
 {
 	/// <summary>
-	/// Appends formatted events to a text file, opened on Open and closed on Close.
+	/// Appends formatted events to a text file (its folder is made on Open if missing).
 	/// </summary>
 	public sealed class FileLogger : Logger
 	{
 		private readonly string filePath;
-		private StreamWriter writer;
 
 		/// <summary>Events are written as "timestamp  message data" lines.</summary>
 		public FileLogger(string _filePath)
@@ -43,21 +44,38 @@ namespace BrileTor.SystemFramework.Logging.Loggers
 			if (folder.Length > 0 && !Directory.Exists(folder)) {
 				Directory.CreateDirectory(folder);
 			}
-			writer = new StreamWriter(filePath, true, m_encoding);
-		}
-
-		protected override void ReleaseResources()
-		{
-			if (writer != null) {
-				writer.Close();
-				writer = null;
-			}
 		}
 
 		protected override void Write(Event _event)
 		{
-			writer.Write(m_eventFormatter.Format(_event));
-			writer.Flush();
+			Append(m_eventFormatter.Format(_event));
+		}
+
+		/// <summary>A flushed buffer is appended in one go.</summary>
+		protected override void Write(Event[] events, int length)
+		{
+			StringBuilder sb = new StringBuilder();
+			for (int i = 0; i < length; i++) {
+				sb.Append(m_eventFormatter.Format(events[i]));
+			}
+			try {
+				Append(sb.ToString());
+			} catch (Exception e) {
+				Event[] failed = new Event[length];
+				Array.Copy(events, failed, length);
+				throw LoggerException.CreateBatchException(this, failed, e);
+			}
+		}
+
+		// The file is opened only while writing and shared, since the program keeps several
+		// loggers open on the same log file at once.
+		private void Append(string text)
+		{
+			using (FileStream stream = new FileStream(filePath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite)) {
+				StreamWriter writer = new StreamWriter(stream, m_encoding);
+				writer.Write(text);
+				writer.Flush();
+			}
 		}
 	}
 }
