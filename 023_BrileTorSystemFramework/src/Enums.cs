@@ -36,8 +36,9 @@ namespace BrileTor.SystemFramework
 	public enum Unit
 	{
 		Inch = 0,
-		Millimeter = 1,
-		Inches = Inch,
+		Centermeter = 1,
+		Millimeter = 2,
+		Inches = Inch, Inche = Inch,
 		mm = Millimeter
 	}
 

@@ -25,7 +25,11 @@ namespace BrileTor.SystemFramework
 		/// </summary>
 		public static int ConvertToPixels(float value, Unit unit, float dpi)
 		{
-			double inches = (unit == Unit.Millimeter) ? value / 25.4 : value;
+			double inches = value;
+			if (unit == Unit.Millimeter)
+				inches = value / 25.4;
+			else if (unit == Unit.Centermeter)
+				inches = value / 2.54;
 			return (int)Math.Round(inches * dpi);
 		}
 		#endregion
