@@ -221,6 +221,7 @@ namespace BrileTor.ApplicationConfiguration
 			}
 		}
 
+		[XmlIgnore]
 		[
 		Category("Document Settings"),
 		Description("Windows default font"),
@@ -474,7 +475,7 @@ namespace BrileTor.ApplicationConfiguration
 
 		#region Fill graphic object configuration
 		[
-		DefaultValue(FillStyle.Solid),
+		DefaultValue(FillStyle.SolidFill),
 		Category("Fill Settings"),
 		Description("Drawing Settings - Fill Style")
 		]
@@ -627,6 +628,7 @@ namespace BrileTor.ApplicationConfiguration
 			set{ m_FillSurroundColor = value; }
 		}
 
+		[XmlIgnore]
 		[
 		Category("Fill Settings"),
 		Description("Drawing Settings - Fill Texture"),
@@ -653,7 +655,7 @@ namespace BrileTor.ApplicationConfiguration
 		[
 		Category("Line Settings"),
 		Description("Drawing Settings - Line Style"),
-		DefaultValue(LineStyle.Solid)
+		DefaultValue(LineStyle.SolidLine)
 		]
 		public LineStyle LineStyle
 		{
@@ -877,6 +879,7 @@ namespace BrileTor.ApplicationConfiguration
 			set{ m_PenAlignment = value; }
 		}
 
+		[XmlIgnore]
 		[
 		Category("Line Settings"),
 		Description("Drawing Settings - Line Texture"),
@@ -900,6 +903,7 @@ namespace BrileTor.ApplicationConfiguration
 			set{ m_TextStyle = value; }
 		}
 
+		[XmlIgnore]
 		[
 		Category("Text Settings"),
 		Description("Drawing Settings - Font")
@@ -1045,6 +1049,7 @@ namespace BrileTor.ApplicationConfiguration
 			set{ m_VerticalText = value; }
 		}
 
+		[XmlIgnore]
 		[
 		Category("Text Settings"),
 		Description("Drawing Settings - Text Texture"),

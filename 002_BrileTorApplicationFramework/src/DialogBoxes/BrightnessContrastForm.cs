@@ -89,6 +89,11 @@ namespace BrileTor.ApplicationFramework.DialogBoxes {
 		private HScrollBar hScrollBarBrightness;
 		private HScrollBar hScrollBarZoom ;
 		protected Bitmap m_PreviewImage ;
+		public BrightnessContrastForm() {
+			InitializeComponent();
+			OK.DialogResult = DialogResult.OK;
+			Cancel.DialogResult = DialogResult.Cancel;
+		}
 		protected override void Dispose(bool disposing) {
 			if (disposing) {
 				if (components != null) {

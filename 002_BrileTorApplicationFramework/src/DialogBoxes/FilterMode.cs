@@ -30,5 +30,8 @@ namespace BrileTor.ApplicationFramework.DialogBoxes
 		Water,
 		Pixelate,
 		PixelateGrid,
+		Threshold = Monochrome,
+		RGB = Gamma,
+		EdgeDetectEnhance = EdgeEnhance,
 	}
 }

@@ -172,6 +172,28 @@ namespace BrileTor.ApplicationFramework.DialogBoxes
 		private System.Drawing.Bitmap m_Bitmap;
 		private System.Drawing.PointF m_Resolution;
         #endregion
+		#region Constructor
+		/// <summary>
+		/// bitmap is the picture the frame goes around. The 20 frames and 20 edges are read from
+		/// Data\Frames\Frame0.png..Frame19.png and Edge0.png..Edge19.png under the startup folder; a
+		/// missing picture leaves its panel blank.
+		/// </summary>
+		public FrameEffectsForm(Bitmap bitmap, SizeF size)
+		{
+			InitializeComponent();
+			m_Bitmap = bitmap;
+			m_Size = size;
+			textureNames = new string[40];
+			textureBitmaps = new Bitmap[40];
+			for (int i = 0; i < 40; i++)
+			{
+				textureNames[i] = Path.Combine(Application.StartupPath,
+					(i < 20 ? @"Data\Frames\Frame" : @"Data\Frames\Edge") + (i % 20) + ".png");
+				textureBitmaps[i] = InitiliazeTextures(textureNames[i]);
+			}
+		}
+		#endregion
+
 		#region Dispose
 		/// <summary>
 		/// Clean up any resources being used.
@@ -1195,6 +1217,5 @@ namespace BrileTor.ApplicationFramework.DialogBoxes
 		}
 
 	}
-	public delegate void FrameEffectEventHandler(object sender, FrameEffectEventArgs e);
 
 }

@@ -40,6 +40,22 @@ namespace BrileTor.ApplicationFramework.DialogBoxes
 		FilterMode	filterMode;
 
 		/// <summary>
+		/// The slider starts at 50 and runs 0..100 for every mode.
+		/// </summary>
+		public MonochromeForm( FilterMode mode )
+		{
+			InitializeComponent( );
+			filterMode = mode;
+			OK.DialogResult = DialogResult.OK;
+			Cancel.DialogResult = DialogResult.Cancel;
+			if ( mode != FilterMode.Monochrome )
+			{
+				Text = mode.ToString( );
+				labelValue.Text = "Value:";
+			}
+		}
+
+		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
 		protected override void Dispose( bool disposing )

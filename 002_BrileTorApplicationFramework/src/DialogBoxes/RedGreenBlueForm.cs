@@ -55,6 +55,12 @@ namespace BrileTor.ApplicationFramework.DialogBoxes {
 
         #endregion Private Members
 
+        public RedGreenBlueForm() {
+            InitializeComponent();
+            OK.DialogResult = DialogResult.OK;
+            Cancel.DialogResult = DialogResult.Cancel;
+        }
+
         protected override void Dispose( bool disposing ) {
             if ( disposing && components != null ) {
                 components.Dispose();

@@ -41,6 +41,34 @@ namespace BrileTor.ApplicationFramework.Documents
 		/// The document's contents were reverted
 		/// </summary>
 		Reverted,
+
+		/// <summary>
+		/// The photo was copied (same as Duplicated)
+		/// </summary>
+		Copy = Duplicated,
+
+		/// <summary>
+		/// The photo's contents were modified (same as Edited)
+		/// </summary>
+		ModifiedPhoto = Edited,
+	}
+
+	/// <summary>
+	/// Describes a change of a Document; Hint is whatever the changing code passes (may be null).
+	/// </summary>
+	public class DocumentChangedEventArgs : EventArgs
+	{
+		private object m_hint;
+
+		public DocumentChangedEventArgs(object hint)
+		{
+			m_hint = hint;
+		}
+
+		public object Hint
+		{
+			get { return m_hint; }
+		}
 	}
 
 	/// <summary>

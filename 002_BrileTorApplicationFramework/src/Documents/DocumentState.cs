@@ -22,6 +22,9 @@ namespace BrileTor.ApplicationFramework.Documents
 		/// </summary>
 		ReadOnly		= 8,
 
-		
+		/// <summary>
+		/// The document has changes that must be saved before it is closed
+		/// </summary>
+		RequiresSave	= 16,
 	}
 }
