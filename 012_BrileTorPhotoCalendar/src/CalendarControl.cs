@@ -41,6 +41,7 @@ namespace BrileTor.PhotoCalendar
 
             this.startDate = DateTime.Now;
             this.LoadGridControl();
+            this.SetCalendarBody();
         }
 
         protected override void Dispose( bool disposing )
@@ -95,7 +96,7 @@ namespace BrileTor.PhotoCalendar
         }
 
         /// <summary>
-        /// Builds 6 rows and 4 columns that users cannot resize, then tints the day rows. Each call
+        /// Builds 7 rows and 7 columns that users cannot resize, then tints the day rows. Each call
         /// appends more rows and columns. Errors are logged and swallowed, so construction still
         /// completes.
         /// </summary>
@@ -115,27 +116,27 @@ namespace BrileTor.PhotoCalendar
                     COL_WIDTH = 14;
                 }
                 this.gridControl.LockUpdates = true;
-                for(int i = 0; i < 6; i++)
+                for(int i = 0; i < 7; i++)
                 {
                     this.gridControl.AddRow();
                 }
-                for(int i = 0; i < 4; i++)
+                for(int i = 0; i < 7; i++)
                 {
                     this.gridControl.AddColumn();
                 }
-                for(int i = 0; i < 6; i++)
+                for(int i = 0; i < 7; i++)
                 {
                     this.gridControl.GetRow(i).CanResize = false;
                 }
-                for(int i = 0; i < 4; i++)
+                for(int i = 0; i < 7; i++)
                 {
                     this.gridControl.GetColumn(i).CanResize = false;
                 }
                 // Runs only after rows and columns exist, because ResizeCalendarCells does nothing
                 // on an empty grid.
                 this.ResizeCalendarCells();
-                // Each day row restarts at 255 and drops 10 per column, so columns 0 to 3 get 245,
-                // 235, 225 and 215. The clamp at 0 only matters from column index 25 on.
+                // Each day row restarts at 255 and drops 10 per column, so columns 0 to 6 get 245
+                // down to 185. The clamp at 0 only matters from column index 25 on.
                 int ascii = 255;
                 int step = 10;
                 for(int i = 1; i < this.gridControl.rowList.Count; i++)

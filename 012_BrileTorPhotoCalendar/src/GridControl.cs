@@ -117,7 +117,10 @@ namespace BrileTor.PhotoCalendar
 			return GetRow(row).Cells[column];
 		}
 
-		/// <summary>Sets the scrolling area to the sum of the row heights and column widths.</summary>
+		/// <summary>
+		/// Sets the scrolling area to the sum of the row heights and column widths. Painting calls
+		/// it too, as callers resize rows and columns after the grid itself was resized.
+		/// </summary>
 		public void AdjustScrollbars()
 		{
 			int width = 0, height = 0;
@@ -129,7 +132,10 @@ namespace BrileTor.PhotoCalendar
 			{
 				height += row.Size;
 			}
-			AutoScrollMinSize = new Size(width, height);
+			if (AutoScrollMinSize != new Size(width, height))
+			{
+				AutoScrollMinSize = new Size(width, height);
+			}
 		}
 
 		public void InvalidateCell(Cell cell, bool invalidateChildren)
@@ -253,6 +259,7 @@ namespace BrileTor.PhotoCalendar
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
+			AdjustScrollbars();
 			Graphics g = e.Graphics;
 			g.Clear(BackColor);
 			if (image != null)
