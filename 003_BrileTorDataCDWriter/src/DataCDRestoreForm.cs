@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 using vbAccelerator.Components.Shell;
+using BrileTor.Acclaim;
 using BrileTor.SystemFramework;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.DialogBoxes;

@@ -8,7 +8,6 @@ using System.Drawing.Drawing2D;
 using System.ComponentModel;
 
 using BrileTor.ExtendedInterface;
-using NValidation;
 using BrileTor.PhotoBrowser;
 using BrileTor.TimePicker;
 

@@ -17,7 +17,6 @@ using BrileTor.SystemFramework;
 using DirectX.Capture;
 using DShowNET;
 
-using NValidation;
 
 #endregion Using Directives
 

@@ -3,6 +3,7 @@ using BrileTor.SystemFramework;
 using BrileTor.PhotoMedia;
 using BrileTor.PhotoBrowser;
 using BrileTor.PhotoTAPI;
+using BrileTor.PhotoMotion;
 using BrileTor.ApplicationFramework.DialogBoxes;
 using BrileTor.ExtendedInterface;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -118,9 +119,10 @@ namespace BrileTor.PhotoVideo
 		private TAPIWrapper phoneWrapper = null;
 		private bool bPhoneDialed = false;
 
-		[DllImport("TAPIWrapper.dll")]public static extern int LineOpen(int mode, string fileName);
-		[DllImport("TAPIWrapper.dll")]public static extern int MakeCall(string szAddress);
-		[DllImport("TAPIWrapper.dll")]public static extern int LineClose();
+		// The native TAPIWrapper.dll is the Windows twin of 018's TAPIWrapper: its three calls go to phoneWrapper.
+		public int LineOpen(int mode, string fileName) { phoneWrapper.SetMode(mode == 1); phoneWrapper.FileName = fileName; return 0; }
+		public int MakeCall(string szAddress) { return phoneWrapper.MakeCall(szAddress) ? 0 : -1; }
+		public int LineClose() { if (phoneWrapper.m_bConnected) phoneWrapper.Disconnect(); return 0; }
 		public string FrameFileName;
 		public Bitmap FrameBitmap;
 		public string FrameCaption;

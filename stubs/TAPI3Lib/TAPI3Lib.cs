@@ -120,8 +120,13 @@ namespace TAPI3Lib
 
 		internal void Raise(TAPI_EVENT tapiEvent, object target)
 		{
+			// TAPI calls its event sink through COM, which turns a handler's exception into a
+			// failed HRESULT that TAPI ignores; the call goes on.
 			if ((eventFilter & (int)tapiEvent) != 0 && Event != null)
-				Event(tapiEvent, target);
+			{
+				try { Event(tapiEvent, target); }
+				catch (Exception) { }
+			}
 		}
 	}
 
