@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Threading;
 using BrileTor.GraphicFilters;
+using BrileTor.SystemFramework;
 
 namespace BrileTor.PhotoVideo
 {

@@ -227,24 +227,24 @@ namespace BrileTor.PhotoVideo
 
 		private void MotionReportForm_Load(object sender, System.EventArgs e)
 		{
-			zedGraphControlLevel.GraphPane.XAxis.IsShowGrid = true;
-			zedGraphControlLevel.GraphPane.YAxis.IsShowGrid = true;
+			zedGraphControlLevel.GraphPane.XAxis.MajorGrid.IsVisible = true;
+			zedGraphControlLevel.GraphPane.YAxis.MajorGrid.IsVisible = true;
 
 			zedGraphControlLevel.GraphPane.Y2Axis.IsVisible = true;
 			zedGraphControlLevel.GraphPane.XAxis.IsVisible = true;
 			zedGraphControlLevel.GraphPane.YAxis.IsVisible = true;
-			zedGraphControlLevel.GraphPane.IsShowTitle = true;
-			zedGraphControlLevel.GraphPane.Title = "Motion Report";
-			zedGraphControlLevel.GraphPane.XAxis.IsShowTitle = true;
-			zedGraphControlLevel.GraphPane.YAxis.IsShowTitle = true;
+			zedGraphControlLevel.GraphPane.Title.IsVisible = true;
+			zedGraphControlLevel.GraphPane.Title.Text = "Motion Report";
+			zedGraphControlLevel.GraphPane.XAxis.Title.IsVisible = true;
+			zedGraphControlLevel.GraphPane.YAxis.Title.IsVisible = true;
 
-			zedGraphControlLevel.GraphPane.XAxis.Min = 0;
-			zedGraphControlLevel.GraphPane.XAxis.Max = 100;
-			zedGraphControlLevel.GraphPane.YAxis.Min = 0;
-			zedGraphControlLevel.GraphPane.YAxis.Max = 100;
+			zedGraphControlLevel.GraphPane.XAxis.Scale.Min = 0;
+			zedGraphControlLevel.GraphPane.XAxis.Scale.Max = 100;
+			zedGraphControlLevel.GraphPane.YAxis.Scale.Min = 0;
+			zedGraphControlLevel.GraphPane.YAxis.Scale.Max = 100;
 
-			zedGraphControlLevel.GraphPane.XAxis.Title = "Time";
-			zedGraphControlLevel.GraphPane.YAxis.Title = "Percentage of Motion Detected";
+			zedGraphControlLevel.GraphPane.XAxis.Title.Text = "Time";
+			zedGraphControlLevel.GraphPane.YAxis.Title.Text = "Percentage of Motion Detected";
 
 			SetChartPaneSize();
 
@@ -255,7 +255,7 @@ namespace BrileTor.PhotoVideo
 		{
 			// X values are the sample indices 0..Count-1, so the axis ends at Count rather than at
 			// a time value.
-			zedGraphControlLevel.GraphPane.XAxis.Max = reportList.Count;
+			zedGraphControlLevel.GraphPane.XAxis.Scale.Max = reportList.Count;
 
 			Color aColor = Color.DarkGray;
 			DateTime firstDate = DateTime.Now;
@@ -309,7 +309,7 @@ namespace BrileTor.PhotoVideo
 		private void SetChartPaneSize()
 		{
 			System.Drawing.Rectangle ChartPanelBounds = zedGraphControlLevel.ClientRectangle;
-			zedGraphControlLevel.GraphPane.PaneRect = ChartPanelBounds;
+			zedGraphControlLevel.GraphPane.Rect = ChartPanelBounds;
 		}
 
 		private void CaculateReportValues(double[] values)
