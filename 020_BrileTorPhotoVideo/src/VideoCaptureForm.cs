@@ -124,6 +124,12 @@ namespace BrileTor.PhotoVideo
         private int duration = 0;
         #endregion
 
+        public VideoCaptureForm()
+        {
+            InitializeComponent();
+            filters = new DirectX.Capture.Filters();
+        }
+
         #region Component Designer generated code
         protected override void Dispose(bool disposing)
         {
