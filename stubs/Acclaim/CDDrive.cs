@@ -1,11 +1,10 @@
 // Stand-in for the CD drive reader CDDrive (BrileTor.Acclaim, a CD-ROM access library over the Win32
 // device API) as 003 DataCDRestoreForm calls it. No CD drive can be had here, so there is one drive,
-// R, whose disc is the folder CD-R beside the program (Application.StartupPath), the folder the
-// ImapiWrapper stand-in burns into. A disc is "in" while that folder holds anything. No media change
+// R, whose disc is the folder the form's path "R:" names under Mono (R: in the current directory),
+// the folder the ImapiWrapper stand-in burns into. A disc is "in" while that folder holds anything. No media change
 // is ever noticed, so CDInserted and CDRemoved are never raised.
 using System;
 using System.IO;
-using System.Windows.Forms;
 
 namespace BrileTor.Acclaim
 {
@@ -18,7 +17,7 @@ namespace BrileTor.Acclaim
 
 		private static string DiscFolder
 		{
-			get { return Path.Combine(Application.StartupPath, "CD-R"); }
+			get { return Path.GetFullPath("R:"); }
 		}
 
 		public static char[] GetCDDriveLetters()

@@ -3,8 +3,9 @@
 // VideoCaptureForm and WebCamForm call it. No camera can be had here, so the stand-in camera films a
 // scene that changes over time (a ball moving across a sky, and the clock): its frames are shown in
 // the PreviewWindow, handed over by GrapImg, and recorded between Start and Stop into an AVI file
-// (Motion-JPEG with the MJPEG compressor chosen, else uncompressed). The stand-in microphone records
-// no sound, so the file has no audio stream.
+// (Motion-JPEG with the MJPEG compressor chosen, else uncompressed; with no Filename set, Start runs
+// the stream for GrapImg without recording). The stand-in microphone records no sound, so the file
+// has no audio stream.
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -37,6 +38,7 @@ namespace DirectX.Capture
 		private Timer timer = new Timer();
 		private Bitmap frame;
 		private AviWriter writer;
+		private bool running;
 		private DateTime started = DateTime.Now;
 
 		public Capture(Filter videoDevice, Filter audioDevice)
@@ -61,8 +63,8 @@ namespace DirectX.Capture
 		public SourceCollection AudioSources { get { return audioDevice == null ? new SourceCollection() : audioSources; } }
 		public Source AudioSource { get { return audioSource; } set { audioSource = value; } }
 		public PropertyPageCollection PropertyPages { get { return propertyPages; } }
-		public bool Stopped { get { return writer == null; } }
-		public bool Capturing { get { return writer != null; } }
+		public bool Stopped { get { return !running; } }
+		public bool Capturing { get { return running; } }
 		public bool Cued { get { return false; } }
 
 		public Size FrameSize
@@ -99,7 +101,7 @@ namespace DirectX.Capture
 		public string Filename
 		{
 			get { return filename; }
-			set { CheckStopped(); filename = value; }
+			set { CheckStopped(); filename = value == null ? "" : value; }
 		}
 
 		/// <summary>The control the live video is shown in; null for none.</summary>
@@ -131,14 +133,14 @@ namespace DirectX.Capture
 				previewWindow.Invalidate();
 		}
 
-		/// <summary>Starts recording into Filename.</summary>
+		/// <summary>Starts the stream, recording into Filename when one is set.</summary>
 		public void Start()
 		{
-			if (writer != null)
+			if (running)
 				return;
-			if (filename == null || filename.Length == 0)
-				throw new InvalidOperationException("No file name to capture to.");
-			writer = new AviWriter(filename, frameSize, videoCompressor != null && videoCompressor.Name == MjpegCompressor);
+			if (filename.Length > 0)
+				writer = new AviWriter(filename, frameSize, videoCompressor != null && videoCompressor.Name == MjpegCompressor);
+			running = true;
 			NextFrame();
 			UpdateTimer();
 		}
@@ -146,9 +148,11 @@ namespace DirectX.Capture
 		/// <summary>Ends the recording, closes the file and raises CaptureComplete.</summary>
 		public void Stop()
 		{
-			if (writer == null)
+			if (!running)
 				return;
-			writer.Close();
+			running = false;
+			if (writer != null)
+				writer.Close();
 			writer = null;
 			UpdateTimer();
 			if (CaptureComplete != null)
@@ -178,13 +182,13 @@ namespace DirectX.Capture
 
 		private void CheckStopped()
 		{
-			if (writer != null)
+			if (running)
 				throw new InvalidOperationException("The setting can't be changed while capturing.");
 		}
 
 		private void UpdateTimer()
 		{
-			timer.Enabled = videoDevice != null && (previewWindow != null || writer != null);
+			timer.Enabled = videoDevice != null && (previewWindow != null || running);
 		}
 
 		private void timer_Tick(object sender, EventArgs e)

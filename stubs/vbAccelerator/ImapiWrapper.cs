@@ -1,14 +1,14 @@
 // Stand-in for vbAccelerator's ImapiWrapper (vbAccelerator.Components.ImapiWrapper), the .NET wrapper
 // of Windows XP's IMAPI v1 CD burning COM objects, as 003 DataCDCreatorForm calls it. No CD burner can
-// be had here, so DiscMaster offers one stand-in recorder whose "disc" is a folder, CD-R beside the
-// program (Application.StartupPath): RecordDisc copies what was added through the JolietDiscMaster
-// into that folder and reports progress through the same events IMAPI raises.
+// be had here, so DiscMaster offers one stand-in recorder, drive R:, whose "disc" is the folder that
+// the path "R:" names under Mono (a folder R: in the current directory, where the CDDrive stand-in
+// reads it back): RecordDisc copies what was added through the JolietDiscMaster into that folder and
+// reports progress through the same events IMAPI raises.
 // The form's DataCDCreator (not part of this library) is to add files with
 // JolietDiscMaster.RootStorage / AddData and burn with DiscMaster.RecordDisc.
 using System;
 using System.Collections;
 using System.IO;
-using System.Windows.Forms;
 
 namespace vbAccelerator.Components.ImapiWrapper
 {
@@ -66,7 +66,7 @@ namespace vbAccelerator.Components.ImapiWrapper
 
 		internal string Folder
 		{
-			get { return Path.Combine(Application.StartupPath, "CD-R"); }
+			get { return Path.GetFullPath(DriveLetter); }
 		}
 
 		public string DriveLetter { get { return "R:"; } }

@@ -1,0 +1,160 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BrileTor.AviFile;
+using BrileTor.PhotoBrowser;
+using BrileTor.PhotoMedia;
+using BrileTor.PhotoMotion;
+using BrileTor.PhotoTAPI;
+using BrileTor.PhotoVideo;
+using Xunit;
+
+namespace BrileTor.Tests
+{
+    public class MediaTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        internal static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, Any).Invoke(target, args);
+        }
+
+        internal static object Get(object target, string field)
+        {
+            return target.GetType().GetField(field, Any).GetValue(target);
+        }
+
+        internal static void Set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, Any).SetValue(target, value);
+        }
+
+        /// Lets the timers of the stand-in camera tick for about that long.
+        internal static void Pump(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        static Bitmap Frame(Color left, Color right)
+        {
+            Bitmap b = new Bitmap(40, 30);
+            using (Graphics g = Graphics.FromImage(b))
+            {
+                g.FillRectangle(new SolidBrush(left), 0, 0, 20, 30);
+                g.FillRectangle(new SolidBrush(right), 20, 0, 20, 30);
+            }
+            return b;
+        }
+
+        [Fact]
+        public void WebCamRecordsAClipIntoTheAlbumFolder()
+        {
+            using (WebCamForm form = new WebCamForm(new PhotoAlbumOptions()))
+            {
+                Call(form, "WebCamForm_Load", form, EventArgs.Empty);
+                string file = form.FileName;
+                Assert.Contains(Path.Combine("Data", "videos"), file.Replace('\\', Path.DirectorySeparatorChar));
+                Call(form, "xpButtonRecord_Click", form, EventArgs.Empty);
+                Pump(500);
+                Call(form, "xpButtonStop_Click", form, EventArgs.Empty);
+
+                AviManager avi = new AviManager(file, true);
+                Assert.True(avi.GetVideoStream().CountFrames >= 2);
+                avi.Close();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void MotionDetectorMarksAndMeasuresTheChangedPart()
+        {
+            MotionDetector detector = new MotionDetector();
+            Bitmap previous = Frame(Color.Black, Color.Black);
+            Bitmap current = Frame(Color.Black, Color.Black);
+            detector.ProcessFrame(ref current, null);
+            Assert.Equal(0.0, detector.CalculatePercentage());
+
+            current = Frame(Color.Black, Color.White);
+            detector.ProcessFrame(ref current, previous);
+            Assert.Equal(0.5, detector.CalculatePercentage());
+            Assert.Equal(Color.FromArgb(255, 0, 0), current.GetPixel(30, 10));
+            Assert.Equal(Color.FromArgb(0, 0, 0), current.GetPixel(10, 10));
+        }
+
+        [Fact]
+        public void ThirdMotionFrameRaisesSoundPhoneAndSnapshot()
+        {
+            PhotoAlbumOptions opts = new PhotoAlbumOptions();
+            opts.AlarmSound = true;
+            opts.AlarmPhone = true;
+            opts.AlarmSoundList.Clear();
+            opts.AlarmSoundList.Add(Path.Combine(Path.GetTempPath(), "alarm.wav"));
+            opts.AlarmPhoneList.Clear();
+            opts.AlarmPhoneList.Add("5551234");
+            using (MotionDetectionForm form = new MotionDetectionForm(opts))
+            {
+                Call(form, "MotionDetectionForm_Load", form, EventArgs.Empty);
+                string folder = ((Label)Get(form, "labelMotionDirectory")).Text;
+
+                Call(form, "CaptureDone", Frame(Color.Black, Color.Black));
+                for (int i = 0; i < 2; i++)
+                {
+                    Call(form, "CaptureDone", Frame(i % 2 == 0 ? Color.White : Color.Black, Color.Black));
+                    Assert.False((bool)Get(form, "bSoundIsOn"));
+                }
+                Assert.Equal("50", ((Label)Get(form, "labelPercentage")).Text);
+                Call(form, "CaptureDone", Frame(Color.White, Color.Black));
+
+                Assert.True((bool)Get(form, "bSoundIsOn"));
+                Assert.True((bool)Get(form, "bPhoneDialed"));
+                Assert.True(((TAPIWrapper)Get(form, "phoneWrapper")).m_bConnected);
+                // The snapshot is handed to the document manager to be saved as a JPEG in the folder.
+                Assert.StartsWith(folder, form.FrameFileName);
+                Assert.EndsWith(".JPG", form.FrameFileName);
+                Assert.Equal(new Size(40, 30), form.FrameBitmap.Size);
+                Call(form, "LineClose");
+            }
+        }
+
+        [Fact]
+        public void AviFormStepsThroughFramesAndWrapsAtTheEnd()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "aviform-test.avi");
+            DirectX.Capture.Filters filters = new DirectX.Capture.Filters();
+            DirectX.Capture.Capture capture = new DirectX.Capture.Capture(filters.VideoInputDevices[0], null);
+            capture.Filename = file;
+            capture.Start();
+            Pump(400);
+            capture.Stop();
+            capture.Dispose();
+
+            using (AVIForm form = new AVIForm())
+            {
+                AviManager avi = new AviManager(file, true);
+                int frames = avi.GetVideoStream().CountFrames;
+                Assert.True(frames >= 2);
+                Set(form, "aviManager", avi);
+                Set(form, "maximumFrame", frames - 1);
+                ToolBarButton next = (ToolBarButton)Get(form, "toolBarButtonNext");
+                Call(form, "toolBarAvi_ButtonClick", form, new ToolBarButtonClickEventArgs(next));
+                Assert.Equal(1, (int)Get(form, "currentFrame"));
+                Assert.NotNull(((PictureBox)Get(form, "pictureBoxAvi")).Image);
+
+                Set(form, "currentFrame", frames - 1);
+                Call(form, "toolBarAvi_ButtonClick", form, new ToolBarButtonClickEventArgs(next));
+                Assert.Equal(0, (int)Get(form, "currentFrame"));
+                avi.Close();
+            }
+            File.Delete(file);
+        }
+    }
+}
