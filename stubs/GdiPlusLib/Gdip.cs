@@ -4,6 +4,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Runtime.InteropServices;
 
 namespace BrileTor.GdiPlusLib
@@ -33,9 +34,12 @@ namespace BrileTor.GdiPlusLib
 						Marshal.Copy(row, 0, new IntPtr(data.Scan0.ToInt64() + (long)y * data.Stride), Math.Min(stride, data.Stride));
 					}
 					bitmap.UnlockBits(data);
+					// Saved through a FileStream, so Mono's MONO_IOMAP maps the caller's backslash paths.
+					using (FileStream file = File.Create(fileName))
+					{
 					if (ext == ".TIF")
 					{
-						bitmap.Save(fileName, ImageFormat.Tiff);
+						bitmap.Save(file, ImageFormat.Tiff);
 						return true;
 					}
 					ImageCodecInfo jpeg = null;
@@ -44,8 +48,9 @@ namespace BrileTor.GdiPlusLib
 							jpeg = codec;
 					EncoderParameters parameters = new EncoderParameters(1);
 					parameters.Param[0] = new EncoderParameter(Encoder.Quality, (long)quality);
-					bitmap.Save(fileName, jpeg, parameters);
+					bitmap.Save(file, jpeg, parameters);
 					return true;
+					}
 				}
 			}
 			catch (Exception)

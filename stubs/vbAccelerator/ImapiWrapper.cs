@@ -216,14 +216,12 @@ namespace vbAccelerator.Components.ImapiWrapper
 				if (EraseComplete != null)
 					EraseComplete(this, new CompletionStatusEventArgs(0));
 			}
-			if (TrackProgress != null)
-				TrackProgress(this, new ProgressEventArgs(0, 1));
+			Progress(TrackProgress, 0, 1);
 			int done = 0;
 			bool completed = Write(joliet.staged, recorder.Folder, simulate, ref done, total);
 			if (completed)
 			{
-				if (TrackProgress != null)
-					TrackProgress(this, new ProgressEventArgs(1, 1));
+				Progress(TrackProgress, 1, 1);
 				if (ClosingDisc != null)
 					ClosingDisc(this, new EstimatedTimeOperationEventArgs(1));
 				joliet.staged = null;
@@ -246,15 +244,22 @@ namespace vbAccelerator.Components.ImapiWrapper
 				if (!simulate)
 					File.Copy((string)file.Value, Path.Combine(folder, (string)file.Key), true);
 				done++;
-				if (AddProgress != null)
-					AddProgress(this, new ProgressEventArgs(done, total));
-				if (BlockProgress != null)
-					BlockProgress(this, new ProgressEventArgs(done, total));
+				Progress(AddProgress, done, total);
+				Progress(BlockProgress, done, total);
 			}
 			foreach (DictionaryEntry sub in storage.folders)
 				if (!Write((JolietDiscMasterStorage)sub.Value, Path.Combine(folder, (string)sub.Key), simulate, ref done, total))
 					return false;
 			return true;
+		}
+
+		// IMAPI ignores what its progress notifications return, so a failing handler doesn't stop the burn.
+		private void Progress(ProgressEventHandler handler, int completed, int total)
+		{
+			if (handler == null)
+				return;
+			try { handler(this, new ProgressEventArgs(completed, total)); }
+			catch (Exception) { }
 		}
 
 		public void Dispose() { }

@@ -18,23 +18,23 @@ namespace BrileTor.Tests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        internal static object Call(object target, string method, params object[] args)
+        static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, Any).Invoke(target, args);
         }
 
-        internal static object Get(object target, string field)
+        static object Get(object target, string field)
         {
             return target.GetType().GetField(field, Any).GetValue(target);
         }
 
-        internal static void Set(object target, string field, object value)
+        static void Set(object target, string field, object value)
         {
             target.GetType().GetField(field, Any).SetValue(target, value);
         }
 
         /// Lets the timers of the stand-in camera tick for about that long.
-        internal static void Pump(int milliseconds)
+        static void Pump(int milliseconds)
         {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
             while (DateTime.Now < end)

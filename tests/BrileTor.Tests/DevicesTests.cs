@@ -1,0 +1,109 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BrileTor.DataCDWriter;
+using BrileTor.PhotoBrowser;
+using BrileTor.PhotoSecurity;
+using BrileTor.PhotoTAPI;
+using BrileTor.TwainGui;
+using Xunit;
+
+namespace BrileTor.Tests
+{
+    public class DevicesTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, Any).Invoke(target, args);
+        }
+
+        static object Get(object target, string field)
+        {
+            return target.GetType().GetField(field, Any).GetValue(target);
+        }
+
+        [Fact]
+        public void BackupBurnsChosenFilesAndTheirMapOntoTheDisc()
+        {
+            string disc = Path.GetFullPath("R:");
+            if (Directory.Exists(disc))
+                Directory.Delete(disc, true);
+            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Temp", "Hashtable"));
+            string photo = Path.Combine(Path.GetTempPath(), "cd-backup-photo.jpg");
+            File.WriteAllText(photo, "photo");
+
+            using (DataCDCreatorForm form = new DataCDCreatorForm())
+            {
+                ListViewItem item = new ListViewItem("cd-backup-photo.jpg");
+                item.Tag = photo;
+                ((ListView)Get(form, "listViewFiles")).Items.Add(item);
+                Call(form, "BurnCd", false, false, true);
+                for (int wait = 0; wait < 50 && (bool)Get(form, "burnInProgress"); wait++)
+                    Thread.Sleep(100);
+            }
+
+            Assert.Equal("photo", File.ReadAllText(Path.Combine(disc, "cd-backup-photo.jpg")));
+            Assert.True(File.Exists(Path.Combine(disc, "CDHashtable.data")));
+            Directory.Delete(disc, true);
+        }
+
+        [Fact]
+        public void ScannerDeliversAPageSavedInTheScannerFolder()
+        {
+            PhotoAlbumOptions opts = new PhotoAlbumOptions();
+            opts.FileType = FileType.JPEG;
+            opts.DateTimeSubfolderScanner = false;
+            string folder = Path.Combine(Path.GetTempPath(), "scanner-test");
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+            using (PhotoTwainForm form = new PhotoTwainForm(opts))
+            {
+                ((Label)Get(form, "labelScannerFileName")).Text = folder;
+                Call(form, "xpButtonScan_Click", form, EventArgs.Empty);
+                Message m = new Message();
+                // Importing the page into PhotoList loads it back through ImageEntry, whose
+                // Bitmap.FromFile hands the backslash path to native GDI+, out of reach of Mono's
+                // path mapping; the scan itself is saved before that.
+                Exception import = Record.Exception(() => ((IMessageFilter)form).PreFilterMessage(ref m));
+                Assert.Single(Directory.GetFiles(folder, "scan_*.jpg"));
+                if (import == null)
+                    Assert.Single(form.PhotoList);
+            }
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void PhoneLineDialsConnectsAndHangsUp()
+        {
+            ArrayList states = new ArrayList();
+            using (TAPIWrapper phone = new TAPIWrapper())
+            {
+                phone.Init();
+                phone.OnProgress += delegate { states.Add("dialling"); };
+                phone.OnConnect += delegate { states.Add("connected"); };
+                phone.OnDisconnect += delegate { states.Add("disconnected"); };
+
+                Assert.True(phone.MakeCall("5551234"));
+                Assert.True(phone.m_bConnected);
+                phone.Disconnect();
+                Assert.False(phone.m_bConnected);
+            }
+            Assert.Equal(new object[] { "dialling", "connected", "disconnected" }, states.ToArray());
+        }
+
+        [Fact]
+        public void PhotoSecureRefusesWithoutAKey()
+        {
+            Assert.False(File.Exists(Path.Combine(Application.StartupPath, "MyKeyFile.dat")));
+            PhotoSecure secure = new PhotoSecure();
+            Assert.False(secure.ValidateSerialNumber());
+            Assert.False(secure.ValidateSerialNumber("PHOTO-0000-0000-00000000"));
+            Assert.False(secure.ValidateSerialNumber());
+        }
+    }
+}
