@@ -1,14 +1,14 @@
 // Stand-in for vbAccelerator's ImapiWrapper (vbAccelerator.Components.ImapiWrapper), the .NET wrapper
 // of Windows XP's IMAPI v1 CD burning COM objects, as 003 DataCDCreatorForm calls it. No CD burner can
-// be had here, so DiscMaster offers one stand-in recorder whose "disc" is a folder, CD-R beside the
-// program (Application.StartupPath): RecordDisc copies what was added through the JolietDiscMaster
-// into that folder and reports progress through the same events IMAPI raises.
+// be had here, so DiscMaster offers one stand-in recorder, drive R:, whose "disc" is the folder that
+// the path "R:" names under Mono (a folder R: in the current directory, where the CDDrive stand-in
+// reads it back): RecordDisc copies what was added through the JolietDiscMaster into that folder and
+// reports progress through the same events IMAPI raises.
 // The form's DataCDCreator (not part of this library) is to add files with
 // JolietDiscMaster.RootStorage / AddData and burn with DiscMaster.RecordDisc.
 using System;
 using System.Collections;
 using System.IO;
-using System.Windows.Forms;
 
 namespace vbAccelerator.Components.ImapiWrapper
 {
@@ -66,7 +66,7 @@ namespace vbAccelerator.Components.ImapiWrapper
 
 		internal string Folder
 		{
-			get { return Path.Combine(Application.StartupPath, "CD-R"); }
+			get { return Path.GetFullPath(DriveLetter); }
 		}
 
 		public string DriveLetter { get { return "R:"; } }
@@ -216,14 +216,12 @@ namespace vbAccelerator.Components.ImapiWrapper
 				if (EraseComplete != null)
 					EraseComplete(this, new CompletionStatusEventArgs(0));
 			}
-			if (TrackProgress != null)
-				TrackProgress(this, new ProgressEventArgs(0, 1));
+			Progress(TrackProgress, 0, 1);
 			int done = 0;
 			bool completed = Write(joliet.staged, recorder.Folder, simulate, ref done, total);
 			if (completed)
 			{
-				if (TrackProgress != null)
-					TrackProgress(this, new ProgressEventArgs(1, 1));
+				Progress(TrackProgress, 1, 1);
 				if (ClosingDisc != null)
 					ClosingDisc(this, new EstimatedTimeOperationEventArgs(1));
 				joliet.staged = null;
@@ -246,15 +244,22 @@ namespace vbAccelerator.Components.ImapiWrapper
 				if (!simulate)
 					File.Copy((string)file.Value, Path.Combine(folder, (string)file.Key), true);
 				done++;
-				if (AddProgress != null)
-					AddProgress(this, new ProgressEventArgs(done, total));
-				if (BlockProgress != null)
-					BlockProgress(this, new ProgressEventArgs(done, total));
+				Progress(AddProgress, done, total);
+				Progress(BlockProgress, done, total);
 			}
 			foreach (DictionaryEntry sub in storage.folders)
 				if (!Write((JolietDiscMasterStorage)sub.Value, Path.Combine(folder, (string)sub.Key), simulate, ref done, total))
 					return false;
 			return true;
+		}
+
+		// IMAPI ignores what its progress notifications return, so a failing handler doesn't stop the burn.
+		private void Progress(ProgressEventHandler handler, int completed, int total)
+		{
+			if (handler == null)
+				return;
+			try { handler(this, new ProgressEventArgs(completed, total)); }
+			catch (Exception) { }
 		}
 
 		public void Dispose() { }
