@@ -133,7 +133,7 @@ namespace BrileTor.Tests
             DirectX.Capture.Capture capture = new DirectX.Capture.Capture(filters.VideoInputDevices[0], null);
             capture.Filename = file;
             capture.Start();
-            Pump(400);
+            Pump(1000);
             capture.Stop();
             capture.Dispose();
 
