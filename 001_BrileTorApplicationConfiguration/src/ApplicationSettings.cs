@@ -51,7 +51,7 @@ namespace BrileTor.ApplicationConfiguration
 		// Add-on: Grid settings
 		private bool m_ShowGridLines;
 		private Color m_GridLineColor;
-		private float m_GridSize;
+		private float m_GridSize = 1;	// one grid unit; GridSize rejects 0, so a saved 0 could not be read back
 		private Unit m_GridUnit;
 
 		// Add-on: Ruler settings
@@ -97,7 +97,7 @@ namespace BrileTor.ApplicationConfiguration
 		private Color m_LineCenterColor;
 		private Color m_LineSurroundColor;
 
-		private float m_LineWidth;
+		private float m_LineWidth = 1;	// LineWidth rejects 0 too
 		private Color m_LineColor;
 		private LineCap m_StartCap;
 		private LineCap m_EndCap;
