@@ -351,6 +351,51 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void PropertyGridListsTheObjectsAndShowsTheFirst()
+        {
+            GraphicRectangle first = new GraphicRectangle(new RectangleF(0, 0, 10, 10));
+            GraphicRectangle second = new GraphicRectangle(new RectangleF(5, 5, 20, 20));
+            using (PropertyGridForm form = new PropertyGridForm(new ArrayList(new[] { first, second })))
+            {
+                ListView list = (ListView)Find(form, "listViewObjects");
+                PropertyGrid grid = (PropertyGrid)Find(form, "propertyGridObject");
+                Assert.Equal(2, list.Items.Count);
+                Assert.Same(first, grid.SelectedObject);
+                Assert.Same(second, list.Items[1].Tag);
+            }
+        }
+
+        [Fact]
+        public void TextInputTakesTheSettingsColourAndReturnsTheText()
+        {
+            ApplicationSettings settings = new ApplicationSettings();
+            settings.TextColor = Color.Navy;
+            using (TextInputForm form = new TextInputForm(settings))
+            {
+                RichTextBox box = (RichTextBox)Find(form, "richTextBox");
+                Assert.Equal(Color.Navy, box.ForeColor);
+                box.Text = "Happy birthday";
+                Assert.Equal("Happy birthday", form.GetText());
+            }
+        }
+
+        [Fact]
+        public void FrameEffectsPreviewReportsNoFrameWhenTheArtIsMissing()
+        {
+            using (FrameEffectsForm form = new FrameEffectsForm(Sample(), new SizeF(8, 8)))
+            {
+                bool raised = false;
+                GraphicObject chosen = new GraphicRectangle(RectangleF.Empty);
+                form.ObjectChanged += delegate (object s, FrameEffectEventArgs e) { raised = true; chosen = e.graphicObject; };
+                form.Show();
+                Pump(() => raised);
+                Assert.True(raised);
+                Assert.Null(chosen);
+                Assert.Null(form.GraphicImage);
+            }
+        }
+
+        [Fact]
         public void CodeTimerReportListsTimedFunctions()
         {
             CodeTime.Start("LoadAlbum");
