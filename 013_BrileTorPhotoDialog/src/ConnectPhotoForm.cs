@@ -10,7 +10,6 @@ using System.Threading;
 using BrileTor.ApplicationFramework;
 using BrileTor.ExtendedInterface;
 using BrileTor.SystemFramework;
-using BrileTor.ApplicationFramework.Controls;
 using BrileTor.ApplicationFramework.Documents;
 using BrileTor.PhotoBrowser;
 using BrileTor.ApplicationFramework.DialogBoxes;

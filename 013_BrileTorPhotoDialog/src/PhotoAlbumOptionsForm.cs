@@ -11,7 +11,6 @@ using BrileTor.ApplicationFramework;
 using BrileTor.PhotoBrowser;
 using BrileTor.PhotoDialog;
 using BrileTor.GraphicObjects;
-using BrileTor.ApplicationFramework.Utilities;
 using BrileTor.TimePicker;
 using BrileTor.PhotoMessageBox;
 

@@ -16,7 +16,6 @@ using Raccoom.Windows.Forms;
 
 namespace BrileTor.PhotoDialog
 {
-	public delegate void  AddPhotoHandler(object sender, AddPhotoEventArgs e);
 	/// <summary>
 	/// Summary description for PhotoBrowserForm.
 	/// </summary>

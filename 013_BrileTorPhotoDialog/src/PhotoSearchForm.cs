@@ -7,7 +7,6 @@ namespace BrileTor.PhotoDialog
 	using BrileTor.PhotoCalendar;
 	using BrileTor.ExtendedInterface;
 	using BrileTor.ApplicationFramework.Documents;
-	using BrileTor.ApplicationFramework.Events;
 	
 	/// <summary>
 	/// Summary description for PhotoSearchForm.

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using BrileTor.PhotoCalendar;
+using BrileTor.PhotoDialog.Printing;
 
 namespace BrileTor.PhotoDialog
 {
