@@ -347,6 +347,16 @@ namespace BrileTor.PhotoDialog
 				LoggingError("PhotoSearchForm:InitializeSearchControls - " + err.ToString());
 			}
 		}
+		// Puts the year typed in yearText into date, keeping month and day (29 Feb becomes 28 Feb
+		// in other years). Text that is not a year yet, as while typing, leaves date as it is.
+		private void SetSearchYear(ref DateTime date, string yearText)
+		{
+			int year;
+			if (!int.TryParse(yearText, out year) || year < 1 || year > 9999)
+				return;
+			int day = Math.Min(date.Day, DateTime.DaysInMonth(year, date.Month));
+			date = new DateTime(year, date.Month, day, date.Hour, date.Minute, date.Second);
+		}
 		private void SearchTreeView(TreeNode node, string searchText, DateTime start, DateTime end, bool bCaseSensitive)
 		{
 			try
