@@ -33,7 +33,7 @@ namespace BrileTor.PhotoDialog
       InitializeComponent();
       options = settings;
       checkBoxShowTips.Checked = options.ShowQuickGuid;
-      path = Application.StartupPath + @"\data\tips";
+      path = Application.StartupPath + @"\Data\tips";
       string [] files = Directory.GetFiles(path);
       numberTips = files.Length;
       SetTipFile();
