@@ -1,0 +1,90 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using BrileTor.ApplicationFramework.Documents;
+using BrileTor.PhotoBrowser;
+using BrileTor.PhotoDialog;
+using Xunit;
+
+namespace BrileTor.Tests
+{
+    public class PhotoDialogTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "PhotoDialogTests" + Guid.NewGuid().ToString("N"));
+
+        public PhotoDialogTests() { Directory.CreateDirectory(dir); }
+
+        public void Dispose() { try { Directory.Delete(dir, true); } catch { } }
+
+        string MakeJpeg(string name, Color color)
+        {
+            string file = Path.Combine(dir, name);
+            using (var bmp = new Bitmap(64, 48))
+            {
+                using (var g = Graphics.FromImage(bmp)) g.Clear(color);
+                bmp.Save(file, ImageFormat.Jpeg);
+            }
+            return file;
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        [Fact]
+        public void ChangeRatingFormReturnsTheChosenRating()
+        {
+            using (var form = new ChangeRatingForm(3, 2))
+            {
+                Assert.Equal(2, form.Rating);
+                ((NumericUpDown)Field(form, "numericUpDownRating")).Value = 5;
+                Assert.Equal(5, form.Rating);
+            }
+        }
+
+        [Fact]
+        public void ChangeFileNameFormRenamesTheFile()
+        {
+            string file = MakeJpeg("IMG_01.jpg", Color.Red);
+            var entry = new ImageEntry(new PhotoEntry { FileName = file });
+            using (var form = new ChangeFileNameForm(entry))
+            {
+                ((TextBox)Field(form, "textBoxNewFilename")).Text = "Beach";
+                Call(form, "xpButtonOk_Click", form, EventArgs.Empty);
+            }
+            Assert.False(File.Exists(file));
+            Assert.True(File.Exists(Path.Combine(dir, "Beach.jpg")));
+            Assert.Equal(Path.Combine(dir, "Beach.jpg"), entry.Tag.FileName.Replace('\\', '/'));
+        }
+
+        [Fact]
+        public void BatchRenameFormNumbersTheFilesInTheSameFolder()
+        {
+            var images = new PhotoAlbumDocument().Images;
+            for (int i = 0; i < 3; i++)
+                images.Add(new ImageEntry(MakeJpeg("p" + i + ".jpg", Color.Blue)));
+            using (var form = new BatchRenameForm(images))
+            {
+                ((RadioButton)Field(form, "radioButtonSameFolder")).Checked = true;
+                ((ComboBox)Field(form, "comboBoxDocumentName")).Text = "Trip";
+                ((ComboBox)Field(form, "comboBoxIncrement")).SelectedIndex = 1; // two digits
+                Assert.Equal("Trip 01.JPG", ((Label)Field(form, "labelExample")).Text);
+                Call(form, "xpButtonOk_Click", form, EventArgs.Empty);
+            }
+            string[] names = Array.ConvertAll(Directory.GetFiles(dir), Path.GetFileName);
+            Array.Sort(names, StringComparer.Ordinal);
+            Assert.Equal(new[] { "Trip 01.jpg", "Trip 02.jpg", "Trip 03.jpg" }, names);
+            Assert.EndsWith("Trip 03.jpg", images[2].Tag.FileName);
+        }
+    }
+}
