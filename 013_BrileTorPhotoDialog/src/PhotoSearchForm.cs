@@ -385,7 +385,7 @@ namespace BrileTor.PhotoDialog
 						}
 						if(photoFileName.IndexOf(strSearch) >= 0)
 						{
-							System.IO.FileInfo file = new System.IO.FileInfo(photoFileName);
+							System.IO.FileInfo file = new System.IO.FileInfo(photo.FileName);
 							// Both bounds are inclusive and are compared with the time of day
 							// included.
 							if(file.CreationTime >= start && file.CreationTime <= end)

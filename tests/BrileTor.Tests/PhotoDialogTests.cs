@@ -86,5 +86,48 @@ namespace BrileTor.Tests
             Assert.Equal(new[] { "Trip 01.jpg", "Trip 02.jpg", "Trip 03.jpg" }, names);
             Assert.EndsWith("Trip 03.jpg", images[2].Tag.FileName);
         }
+
+        [Fact]
+        public void PhotoSearchFormFindsPhotosByTextWithinTheDates()
+        {
+            var root = new TreeNode();
+            var folder = root.Nodes.Add("2005");
+            foreach (string name in new[] { "Beach 1.jpg", "beach 2.jpg", "Home.jpg" })
+                folder.Nodes.Add(new TreeNode(name) { ImageIndex = 12, Tag = new PhotoEntry { FileName = MakeJpeg(name, Color.Green) } });
+            var options = new PhotoAlbumOptions { SearchStartDate = new DateTime(2000, 1, 1), SearchEndDate = DateTime.Now.AddDays(1) };
+            using (var form = new PhotoSearchForm(root, options))
+            {
+                ((TextBox)Field(form, "textBoxFromYear")).Text = "2001";
+                Assert.Equal(new DateTime(2001, 1, 1), options.SearchStartDate);
+                ((TextBox)Field(form, "textBoxSearchText")).Text = "BEACH";
+                Call(form, "buttonSearch_Click", form, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal(2, form.TreeNodeFound.Count);
+
+                // a range that ends before the files were made finds nothing
+                form.TreeNodeFound.Clear();
+                Call(form, "SearchTreeView", root, "Beach", new DateTime(2001, 1, 1), new DateTime(2002, 1, 1), false);
+                Assert.Empty(form.TreeNodeFound);
+            }
+        }
+
+        [Fact]
+        public void TipOftheDayFormShowsATipAndTheNextOne()
+        {
+            // the form reads Data/tips beside the program; under the test host that is its own folder
+            string tips = Path.Combine(Application.StartupPath, "Data", "tips");
+            Directory.CreateDirectory(tips);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "tips")))
+                File.Copy(file, Path.Combine(tips, Path.GetFileName(file)), true);
+            var options = new PhotoAlbumOptions { TipNumber = 1 };
+            using (var form = new TipOftheDayForm(options))
+            {
+                var text = (RichTextBox)Field(form, "richTextBoxTip");
+                Assert.Equal(File.ReadAllText(Path.Combine(tips, "1.txt")).Trim(), text.Text.Trim());
+                Call(form, "xpButtonNextTip_Click", form, EventArgs.Empty);
+                Assert.Equal(2, options.TipNumber);
+                Assert.Equal(File.ReadAllText(Path.Combine(tips, "2.txt")).Trim(), text.Text.Trim());
+            }
+        }
     }
 }
