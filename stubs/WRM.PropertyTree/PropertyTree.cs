@@ -10,10 +10,13 @@ using System.Windows.Forms;
 namespace WRM.Windows.Forms
 {
 	/// <summary>A page of the tree: a panel named by its Text.</summary>
-	public class PropertyPane : Panel
+	public class PropertyPane : Panel, System.ComponentModel.ISupportInitialize
 	{
 		public int ImageIndex = -1;
 		public int SelectedImageIndex = -1;
+
+		public void BeginInit() { }
+		public void EndInit() { }
 	}
 
 	/// <summary>The tree node of a pane.</summary>
@@ -57,8 +60,11 @@ namespace WRM.Windows.Forms
 		}
 	}
 
-	public class PropertyTree : Control
+	public class PropertyTree : Control, System.ComponentModel.ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
+
 		private TreeView treeView = new TreeView();
 		private Splitter splitter = new Splitter();
 		private Panel content = new Panel();

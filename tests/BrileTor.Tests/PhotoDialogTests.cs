@@ -129,5 +129,70 @@ namespace BrileTor.Tests
                 Assert.Equal(File.ReadAllText(Path.Combine(tips, "2.txt")).Trim(), text.Text.Trim());
             }
         }
+
+        [Fact]
+        public void AboutFormShowsTheProductAndVersion()
+        {
+            using (var form = new AboutForm())
+            {
+                Assert.Equal("About PhotoStudio", form.Text);
+                Assert.Equal("Version 2.1.0.1089", ((Label)Field(form, "lblApplicationVersion")).Text);
+            }
+        }
+
+        [Fact]
+        public void PhotoFullScreenFormFillsTheScreenWithThePhoto()
+        {
+            using (var photo = new Bitmap(40, 20))
+            {
+                using (var g = Graphics.FromImage(photo)) g.Clear(Color.Red);
+                using (var form = new PhotoFullScreenForm(photo, 0))
+                {
+                    form.Size = new Size(200, 100);
+                    Call(form, "PhotoFullScreenForm_Load", form, EventArgs.Empty);
+                    Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
+                    Assert.Equal(FormWindowState.Maximized, form.WindowState);
+                    using (var screen = new Bitmap(200, 100))
+                    {
+                        using (var g = Graphics.FromImage(screen))
+                            Call(form, "PhotoFullScreenForm_Paint", form, new PaintEventArgs(g, new Rectangle(0, 0, 200, 100)));
+                        Assert.Equal(Color.Red.ToArgb(), screen.GetPixel(100, 50).ToArgb());
+                    }
+                    Call(form, "PhotoFullScreenForm_KeyUp", form, new KeyEventArgs(Keys.Escape));
+                }
+            }
+        }
+
+        [Fact]
+        public void PreferencesAreSavedToTheRegistryAndCancelReadsThemBack()
+        {
+            var options = new PhotoAlbumOptions();
+            options.ReadFromRegistry();
+            int saved = options.EmailQuality;
+            try
+            {
+                using (var form = new PhotoAlbumOptionsForm(options))
+                {
+                    ((TrackBar)Field(form, "trackBarEmailQuality")).Value = saved == 60 ? 70 : 60;
+                    Call(form, "Ok_Click", form, EventArgs.Empty);
+                }
+                var back = new PhotoAlbumOptions();
+                back.ReadFromRegistry();
+                Assert.Equal(saved == 60 ? 70 : 60, back.EmailQuality);
+
+                using (var form = new PhotoAlbumOptionsForm(back))
+                {
+                    ((TrackBar)Field(form, "trackBarEmailQuality")).Value = 90;
+                    Assert.Equal(90, back.EmailQuality);
+                    Call(form, "Cancel_Click", form, EventArgs.Empty);
+                }
+                Assert.Equal(saved == 60 ? 70 : 60, back.EmailQuality);
+            }
+            finally
+            {
+                options.EmailQuality = saved;
+                options.WriteToRegistry();
+            }
+        }
     }
 }
