@@ -31,7 +31,9 @@ namespace BrileTor.SystemFramework
 							jpeg = codec;
 					EncoderParameters parms = new EncoderParameters(1);
 					parms.Param[0] = new EncoderParameter(Encoder.Quality, (long)quality);
-					resized.Save(fileName, jpeg, parms);
+					// Through a file stream, so the program's backslash paths also work under Mono.
+					using (System.IO.FileStream stream = System.IO.File.Create(fileName))
+						resized.Save(stream, jpeg, parms);
 				}
 				return true;
 			}

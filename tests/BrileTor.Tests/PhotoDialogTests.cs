@@ -194,5 +194,47 @@ namespace BrileTor.Tests
                 options.WriteToRegistry();
             }
         }
+
+        [Fact]
+        public void PhotosAreAttachedAsResizedJpegsAndMailedToTheCheckedContacts()
+        {
+            var doc = new PhotoAlbumDocument();
+            doc.Images.Add(new ImageEntry(MakeJpeg("beach.jpg", Color.Yellow)));
+            doc.Images.Add(new ImageEntry(MakeJpeg("home.jpg", Color.Gray)));
+            var ann = new Contact { FirstName = "Ann", LastName = "Lee" };
+            ann.EmailAddresses.Add(new EmailAddress("ann@mail.example"));
+            var contacts = new PhotoContactCollection();
+            contacts.Add(ann);
+            var options = new PhotoAlbumOptions { EmailFilePath = Path.Combine(dir, "out"), EmailPhotoSize = PhotoSize.Size320 };
+            string[] attaches;
+            string to;
+            using (var form = new AttachEmailForm(doc, options, contacts))
+            {
+                Call(form, "AttachEmailForm_Load", form, EventArgs.Empty);
+                var build = form.GetType().GetMethod("BuildAttchments", BindingFlags.NonPublic | BindingFlags.Instance);
+                attaches = (string[])build.Invoke(form, null);
+                to = (string)form.GetType().GetMethod("BuildAddressString", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+            }
+            Assert.Equal(2, attaches.Length);
+            using (var jpeg = new Bitmap(attaches[0].Replace('\\', '/')))
+                Assert.Equal(new Size(320, 240), jpeg.Size);
+            Assert.Equal("ann@mail.example;", to);
+
+            string outbox = Path.Combine(Application.StartupPath, "Outbox");
+            int before = Directory.Exists(outbox) ? Directory.GetFiles(outbox).Length : 0;
+            using (var send = new SendEmailForm(attaches, to))
+            {
+                Call(send, "SendEmailForm_Load", send, EventArgs.Empty);
+                ((TextBox)Field(send, "textBoxSubject")).Text = "Holiday";
+                Call(send, "xpButtonSend_Click", send, EventArgs.Empty);
+            }
+            string[] mails = Directory.GetFiles(outbox, "*.eml");
+            Assert.Equal(before + 1, mails.Length);
+            Array.Sort(mails, StringComparer.Ordinal);
+            string mail = File.ReadAllText(mails[mails.Length - 1]);
+            Assert.Contains("To: ann@mail.example", mail);
+            Assert.Contains("filename=\"beach.jpg\"", mail);
+            Assert.Contains("filename=\"home.jpg\"", mail);
+        }
     }
 }
