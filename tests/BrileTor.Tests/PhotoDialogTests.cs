@@ -236,5 +236,50 @@ namespace BrileTor.Tests
             Assert.Contains("filename=\"beach.jpg\"", mail);
             Assert.Contains("filename=\"home.jpg\"", mail);
         }
+
+        static void Type(Form form, string box, string text)
+        {
+            ((TextBoxBase)Field(form, box)).Text = text;
+        }
+
+        [Fact]
+        public void ContactsAreAddedEditedAndChosenForAGroup()
+        {
+            Contact ann;
+            using (var form = new NewContactForm(true))
+            {
+                Type(form, "textBoxFirstName", "Ann");
+                Type(form, "textBoxLastName", "Lee");
+                Type(form, "textBoxHomeAddress", "1 Main St");
+                Type(form, "textBoxHomeCity", "Springfield");
+                Type(form, "textBoxHomePhone", "555-0100");
+                Type(form, "textBoxHomeEmailAddress", "ann@mail.example");
+                Call(form, "xpButtonAddEmail_Click", form, EventArgs.Empty);
+                Call(form, "xpButtonAdd_Click", form, EventArgs.Empty);
+                ann = (Contact)form.PhotoContact;
+            }
+            Assert.Equal("Ann", ann.FirstName);
+            Assert.Equal("ann@mail.example", ((EmailAddress)ann.EmailAddresses[0]).Address);
+
+            using (var form = new NewContactForm(ann, true))
+            {
+                Assert.Equal("Springfield", ((TextBox)Field(form, "textBoxHomeCity")).Text);
+                Type(form, "textBoxHomeCity", "Shelbyville");
+                Call(form, "xpButtonAdd_Click", form, EventArgs.Empty);
+            }
+            Assert.Equal("Shelbyville", ann.City);
+
+            var bob = new Contact { FirstName = "Bob", LastName = "Ray" };
+            var contacts = new PhotoContactCollection();
+            contacts.Add(bob);
+            contacts.Add(ann);
+            using (var form = new SelectMemberForm(contacts, new Group()))
+            {
+                Type(form, "textBoxName", "lee");
+                Call(form, "xpButtonAdd_Click", form, EventArgs.Empty);
+                Assert.Equal(1, form.Members.Count);
+                Assert.Same(ann, form.Members[0]);
+            }
+        }
     }
 }
