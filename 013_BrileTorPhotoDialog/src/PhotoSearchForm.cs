@@ -7,7 +7,6 @@ namespace BrileTor.PhotoDialog
 	using BrileTor.PhotoCalendar;
 	using BrileTor.ExtendedInterface;
 	using BrileTor.ApplicationFramework.Documents;
-	using BrileTor.ApplicationFramework.Events;
 	
 	/// <summary>
 	/// Summary description for PhotoSearchForm.
@@ -348,6 +347,16 @@ namespace BrileTor.PhotoDialog
 				LoggingError("PhotoSearchForm:InitializeSearchControls - " + err.ToString());
 			}
 		}
+		// Puts the year typed in yearText into date, keeping month and day (29 Feb becomes 28 Feb
+		// in other years). Text that is not a year yet, as while typing, leaves date as it is.
+		private void SetSearchYear(ref DateTime date, string yearText)
+		{
+			int year;
+			if (!int.TryParse(yearText, out year) || year < 1 || year > 9999)
+				return;
+			int day = Math.Min(date.Day, DateTime.DaysInMonth(year, date.Month));
+			date = new DateTime(year, date.Month, day, date.Hour, date.Minute, date.Second);
+		}
 		private void SearchTreeView(TreeNode node, string searchText, DateTime start, DateTime end, bool bCaseSensitive)
 		{
 			try
@@ -376,7 +385,7 @@ namespace BrileTor.PhotoDialog
 						}
 						if(photoFileName.IndexOf(strSearch) >= 0)
 						{
-							System.IO.FileInfo file = new System.IO.FileInfo(photoFileName);
+							System.IO.FileInfo file = new System.IO.FileInfo(photo.FileName);
 							// Both bounds are inclusive and are compared with the time of day
 							// included.
 							if(file.CreationTime >= start && file.CreationTime <= end)
