@@ -20,7 +20,7 @@ namespace BrileTor.PhotoDialog
 	/// <summary>
 	/// Summary description for PrintAlbumForm.
 	/// </summary>
-	public partial class PrintAlbumForm : System.Windows.Forms.Form
+	public partial class PrintDialogForm : System.Windows.Forms.Form
 	{
 		/// <summary>
 		/// Button icons index into this list: 0 is Print and Printer, 1 Cancel, 2 Page Setup, 3
@@ -133,7 +133,7 @@ namespace BrileTor.PhotoDialog
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(PrintAlbumForm));
+			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(PrintDialogForm));
 			this.imageListIcons = new System.Windows.Forms.ImageList(this.components);
 			this.printDialog = new System.Windows.Forms.PrintDialog();
 			this.xpButtonBackward = new BrileTor.ExtendedInterface.XPButton();

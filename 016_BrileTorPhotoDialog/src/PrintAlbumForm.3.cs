@@ -11,12 +11,11 @@ using BrileTor.SystemFramework.Logging;
 using BrileTor.ExtendedInterface;
 using BrileTor.GraphicObjects;
 using BrileTor.PhotoBrowser;
-using BrileTor.PhotoPrint;
 using BrileTor.ApplicationFramework.Documents;
 
 namespace BrileTor.PhotoDialog
 {
-    public partial class PrintAlbumForm : Form
+    public partial class PrintDialogForm : Form
     {
 		public void UpdatePageCountStatus()
 		{

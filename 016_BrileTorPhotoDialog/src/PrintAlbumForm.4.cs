@@ -11,7 +11,7 @@ namespace BrileTor.PhotoDialog
   /// <summary>
   /// Summary description for PrintAlbumForm.
   /// </summary>
-  public partial class PrintAlbumForm : System.Windows.Forms.Form
+  public partial class PrintDialogForm : System.Windows.Forms.Form
   {
     #region Print Packages
     /// <summary>

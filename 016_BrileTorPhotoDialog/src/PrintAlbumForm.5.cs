@@ -9,7 +9,7 @@ using BrileTor.SystemFramework.Logging;
 namespace BrileTor.PhotoDialog
 {
 	#region PrintAlbumForm
-	public partial class PrintAlbumForm : System.Windows.Forms.Form
+	public partial class PrintDialogForm : System.Windows.Forms.Form
 	{
 		#region Properties
 		//Print Multiple Picture Package

@@ -12,7 +12,7 @@ using BrileTor.SystemFramework.Logging;
 
 namespace BrileTor.PhotoDialog
 {
-	public partial class PrintAlbumForm : System.Windows.Forms.Form
+	public partial class PrintDialogForm : System.Windows.Forms.Form
 	{
         #region PrintPackage1_4x6_5_25x35_2_16x2in
         /// <summary>

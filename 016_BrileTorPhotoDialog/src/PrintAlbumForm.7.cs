@@ -13,7 +13,7 @@ namespace BrileTor.PhotoDialog
     using System.Windows.Forms;
     using System.Runtime.CompilerServices;
 
-    public partial class PrintAlbumForm : System.Windows.Forms.Form
+    public partial class PrintDialogForm : System.Windows.Forms.Form
     {
         /// <summary>
         /// Draws three 3x5-inch copies and three 2x3-inch copies of one photo. When bToPrinter is

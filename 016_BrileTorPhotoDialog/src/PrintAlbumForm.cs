@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 
-using BrileTor.Security;
 using BrileTor.SystemFramework.Logging;
 using BrileTor.ApplicationConfiguration;
 using BrileTor.ApplicationFramework.Documents;
@@ -20,7 +19,7 @@ namespace BrileTor.PhotoDialog
 	/// Summary description for PrintAlbumForm.
 	/// </summary>
 	[CLSCompliant(true)]
-	public partial class PrintAlbumForm : Form
+	public partial class PrintDialogForm : Form
 	{
         private const float margin = 0.5f;
         private const float previewPenWidth = 0.1f;
@@ -41,75 +40,6 @@ namespace BrileTor.PhotoDialog
         /// </summary>
         private const int PHYSICALOFFSETY = 113;
 
-        private System.Windows.Forms.ImageList imageListIcons ;
-        private System.Windows.Forms.PrintDialog printDialog;
-        private BrileTor.ExtendedInterface.XPButton xpButtonBackward;
-		private System.Windows.Forms.PageSetupDialog pageSetupDialog;
-        private System.Windows.Forms.GroupBox groupBoxPreview;
-        private System.Windows.Forms.Panel panelPreview;
-		private BrileTor.ExtendedInterface.XPButton xpButtonPrint;
-        private System.Windows.Forms.Label labelPageCountStatus;
-		private System.Drawing.Printing.PrintDocument printDocument;
-		private System.Windows.Forms.TabControl tabControlPrintDialog;
-		private System.Windows.Forms.TabPage tabPagePrinter;
-		private System.Windows.Forms.GroupBox groupBoxPrintFormat;
-        private System.Windows.Forms.LinkLabel linkLabelCropToMatch;
-        private System.Windows.Forms.CheckBox checkBoxCropToMatch;
-        private System.Windows.Forms.GroupBox groupBox6;
-        private System.Windows.Forms.RadioButton radioButton8x10;
-        private System.Windows.Forms.RadioButton radioButton4x6borderless;
-        private System.Windows.Forms.RadioButton radioButtonFitOnPage;
-        private System.Windows.Forms.RadioButton radioButton8x10Broderless;
-        private System.Windows.Forms.RadioButton radioButton4_6;
-        private System.Windows.Forms.GroupBox groupBoxPhotoPackage;
-        private System.Windows.Forms.GroupBox groupBoxPackagePreview;
-        private System.Windows.Forms.Panel panelPackage;
-        private System.Windows.Forms.Panel panelPackagePreview;
-        private System.Windows.Forms.Label label8;
-        private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.ComboBox comboBoxPageLayeoutType;
-        private System.Windows.Forms.ComboBox comboBoxPhotoPackage;
-        private System.Windows.Forms.GroupBox groupBox4;
-        private System.Windows.Forms.LinkLabel linkLabelIndividualPhoto;
-        private System.Windows.Forms.LinkLabel linkLabelPhotoPackage;
-        private System.Windows.Forms.RadioButton radioButtonPhotoPackage;
-        private System.Windows.Forms.RadioButton radioButtonIndividualPhoto;
-		private System.Windows.Forms.GroupBox groupBox2;
-		private System.Windows.Forms.Label label2;
-		private System.Windows.Forms.ComboBox comboBoxPaperSize;
-		private BrileTor.ExtendedInterface.XPButton xpButtonPrinter;
-		private System.Windows.Forms.RadioButton radioButtonLandscape;
-		private System.Windows.Forms.RadioButton radioButtonPortrait;
-		private System.Windows.Forms.ComboBox comboBoxPrinter;
-		private System.Windows.Forms.TabPage tabPageLayout;
-		private System.Windows.Forms.GroupBox groupBoxPackagePrintSettings;
-		private System.Windows.Forms.NumericUpDown numericUpDownPackageOffset;
-		private System.Windows.Forms.LinkLabel linkLabelPackageOffset;
-        private System.Windows.Forms.LinkLabel linkLabelPackageCropToFit;
-		private System.Windows.Forms.CheckBox checkBoxPackagePrintCrop;
-		private System.Windows.Forms.GroupBox groupBoxPaperSize;
-		private System.Windows.Forms.ComboBox comboBoxResolutions;
-		private System.Windows.Forms.Label label9;
-		private System.Windows.Forms.NumericUpDown nudCopies;
-		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.GroupBox groupBoxMargins;
-		private System.Windows.Forms.NumericUpDown numericUpDownTop;
-		private System.Windows.Forms.NumericUpDown numericUpDownBottom;
-		private System.Windows.Forms.NumericUpDown numericUpDownRight;
-		private System.Windows.Forms.Label label6;
-		private System.Windows.Forms.Label label5;
-		private System.Windows.Forms.Label label4;
-		private System.Windows.Forms.Label label3;
-		private System.Windows.Forms.NumericUpDown numericUpDownLeft;
-		private System.Windows.Forms.GroupBox groupBox1;
-		private BrileTor.PhotoBrowser.PhotoAlbumBrowser photoPreview;
-        private BrileTor.ExtendedInterface.XPButton xpButtonPageSetup;
-        private BrileTor.ExtendedInterface.XPButton xpButtonCancel;
-		private BrileTor.ExtendedInterface.XPButton xpButtonForward;
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components;
 
         // It true,landscape,portrait.
         private bool bLanscape;
@@ -142,7 +72,7 @@ namespace BrileTor.PhotoDialog
         private int endPage = 0;
 
         #region Main
-        public PrintAlbumForm(PhotoAlbumDocument doc, GraphicPageCollection pages,PhotoAlbumOptions settings)
+        public PrintDialogForm(PhotoAlbumDocument doc, GraphicPageCollection pages,PhotoAlbumOptions settings)
 		{
 			InitializeComponent();
             // Custom painting with double buffering avoids flicker while the preview is drawn, and

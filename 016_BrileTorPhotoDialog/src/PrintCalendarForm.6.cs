@@ -8,8 +8,6 @@ using BrileTor.SystemFramework.Logging;
 using Level = BrileTor.SystemFramework.Logging.Level;
 using System.Drawing.Drawing2D;
 using System.Diagnostics;
-using ApparelSettingDTO = BrileTor.ProductServices.ApparelSettingsDTO;
-using ApparelSettings = BrileTor.ProductServices.ApparelSettings;
 using Utils = BrileTor.SystemFramework.Utils;
 using Unit = BrileTor.SystemFramework.Unit;
 

@@ -16,7 +16,6 @@ namespace BrileTor.PhotoDialog
 	/// <summary>
 	/// Summary description for PrintCalendarForm.
 	/// </summary>
-	[CLSCompliant(true)]
 
 	public partial class PrintCalendarForm : System.Windows.Forms.Form
 	{
