@@ -12,6 +12,7 @@ using BrileTor.ExtendedInterface;
 using BrileTor.GraphicObjects;
 using BrileTor.PhotoBrowser;
 using BrileTor.ApplicationFramework.Documents;
+using Unit = BrileTor.SystemFramework.Unit;
 
 namespace BrileTor.PhotoDialog
 {
@@ -71,6 +72,27 @@ namespace BrileTor.PhotoDialog
 		public Size PaperSize
 		{
 			get { return m_paperSize; }
+		}
+
+		/// <summary>
+		/// Sizes the preview panel to the proportions of the chosen paper, turned for landscape,
+		/// as large as fits and centred in the preview box.
+		/// </summary>
+		private void AdjustPreviewPanel()
+		{
+			if (options.PaperSize == null)
+				return;
+			float w = options.PaperSize.Width;
+			float h = options.PaperSize.Height;
+			if (bLanscape)
+			{
+				float t = w; w = h; h = t;
+			}
+			Rectangle area = Rectangle.Inflate(groupBoxPreview.DisplayRectangle, -8, -8);
+			float scale = Math.Min(area.Width / w, area.Height / h);
+			Size size = new Size((int)(w * scale), (int)(h * scale));
+			panelPreview.Bounds = new Rectangle(area.X + (area.Width - size.Width) / 2, area.Y + (area.Height - size.Height) / 2, size.Width, size.Height);
+			panelPreview.Invalidate();
 		}
 
 		/// <summary>

@@ -12,6 +12,7 @@ namespace BrileTor.PhotoDialog
     using System.Drawing.Printing;
     using System.Windows.Forms;
     using System.Runtime.CompilerServices;
+    using Unit = BrileTor.SystemFramework.Unit;
 
     public partial class PrintDialogForm : System.Windows.Forms.Form
     {
@@ -540,7 +541,7 @@ namespace BrileTor.PhotoDialog
                 // IsPrinting is raised only while Draw runs and is lowered afterwards. If Draw
                 // throws, the flag is left set, because only the catch follows.
                 page.IsPrinting = true;
-                page.Draw(g);
+                page.Draw(g, destRect);
                 page.IsPrinting = false;
             }
             catch (System.Exception ex)

@@ -72,6 +72,13 @@ namespace BrileTor.PhotoDialog
         private int endPage = 0;
 
         #region Main
+        /// <summary>
+        /// Prints the album's photos (PhotoAlbumWindow's Print Photos); no album pages.
+        /// </summary>
+        public PrintDialogForm(PhotoAlbumDocument doc, PhotoAlbumOptions settings) : this(doc, new GraphicPageCollection(), settings)
+        {
+        }
+
         public PrintDialogForm(PhotoAlbumDocument doc, GraphicPageCollection pages,PhotoAlbumOptions settings)
 		{
 			InitializeComponent();

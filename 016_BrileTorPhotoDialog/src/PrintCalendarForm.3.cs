@@ -8,6 +8,7 @@ using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
 using BrileTor.GraphicObjects;
 using BrileTor.PhotoBrowser;
+using Unit = BrileTor.SystemFramework.Unit;
 
 namespace BrileTor.PhotoDialog
 {
@@ -79,6 +80,27 @@ namespace BrileTor.PhotoDialog
 		#endregion
 
         #region Private Methods
+
+		/// <summary>
+		/// Sizes the preview panel to the proportions of the chosen paper, turned for landscape,
+		/// as large as fits and centred in the preview box.
+		/// </summary>
+		private void AdjustPreviewPanel()
+		{
+			if (options.PaperSize == null)
+				return;
+			float w = options.PaperSize.Width;
+			float h = options.PaperSize.Height;
+			if (bLanscape)
+			{
+				float t = w; w = h; h = t;
+			}
+			Rectangle area = Rectangle.Inflate(groupBoxPreview.DisplayRectangle, -8, -8);
+			float scale = Math.Min(area.Width / w, area.Height / h);
+			Size size = new Size((int)(w * scale), (int)(h * scale));
+			panelPreview.Bounds = new Rectangle(area.X + (area.Width - size.Width) / 2, area.Y + (area.Height - size.Height) / 2, size.Width, size.Height);
+			panelPreview.Invalidate();
+		}
 
         /// <summary>
         /// The combo box index must match the order in which PaperSizes enumerates.

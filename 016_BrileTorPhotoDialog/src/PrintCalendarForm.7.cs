@@ -8,6 +8,7 @@ using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
 using BrileTor.GraphicObjects;
 using BrileTor.PhotoBrowser;
+using Unit = BrileTor.SystemFramework.Unit;
 
 namespace BrileTor.PhotoDialog
 {

@@ -13,6 +13,7 @@ using BrileTor.SystemFramework.Logging;
 using BrileTor.GraphicObjects;
 
 #endregion
+using Unit = BrileTor.SystemFramework.Unit;
 
 namespace BrileTor.PhotoDialog
 {

@@ -12,6 +12,7 @@ using BrileTor.ApplicationFramework.DialogBoxes;
 using BrileTor.ApplicationFramework.Documents;
 using BrileTor.PhotoValidating;
 using BrileTor.PhotoBrowser;
+using Unit = BrileTor.SystemFramework.Unit;
 
 namespace BrileTor.PhotoDialog
 {

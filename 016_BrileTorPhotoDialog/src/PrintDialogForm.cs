@@ -7,6 +7,8 @@ using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
 using BrileTor.ExtendedInterface;
 using BrileTor.PhotoBrowser;
+using BrileTor.GraphicObjects;
+using Unit = BrileTor.SystemFramework.Unit;
 
 namespace BrileTor.PhotoDialog
 {
@@ -19,6 +21,18 @@ namespace BrileTor.PhotoDialog
         #endregion
 
         #region Getters & Setters
+
+		/// <summary>
+		/// A page holding the photo alone, the way the page layouts print a page.
+		/// </summary>
+		private GraphicPage PhotoPage(Bitmap b)
+		{
+			GraphicPage page = new GraphicPage(new RectangleF(new PointF(0, 0), new SizeF(b.Width, b.Height)));
+			GraphicLayer layer = new GraphicLayer();
+			layer.AddObject(new GraphicImage(b));
+			page.AddLayer(layer);
+			return page;
+		}
 
 		/// <summary>
 		/// Print the image to the printer device
@@ -38,7 +52,7 @@ namespace BrileTor.PhotoDialog
                         case PrintSize.FourBySix:
                         case PrintSize.EightByTen:
                             // print best fit page, no rotation
-                            PrintBestFitPage(g, b, g.DpiX, g.DpiY, Bounds, false);
+                            PrintBestFitPage(g, PhotoPage(b), g.DpiX, g.DpiY, Bounds, false);
                             break;
                         case PrintSize.FourBySixBorderless:
                         case PrintSize.EightByTenBorderless:
@@ -46,7 +60,7 @@ namespace BrileTor.PhotoDialog
                         // rotation. Any other print size draws nothing.
                         case PrintSize.PackageFourAtFourBySix:
                             // print best fit page, rotation
-                            PrintBestFitPage(g, b, g.DpiX, g.DpiY, Bounds, true);
+                            PrintBestFitPage(g, PhotoPage(b), g.DpiX, g.DpiY, Bounds, true);
                             break;
 					}
 				}
@@ -147,13 +161,13 @@ namespace BrileTor.PhotoDialog
 						case PrintSize.FourBySix:
 						case PrintSize.EightByTen:
 							// print best fit page, no rotation
-							r_Bitmap = PrintBestFitPage( g, b, g.DpiX, g.DpiY, false );
+							r_Bitmap = PrintBestFitPage( g, PhotoPage(b), g.DpiX, g.DpiY, false );
 							break;
 						case PrintSize.FourBySixBorderless:
 						case PrintSize.EightByTenBorderless:
 						case PrintSize.PackageFourAtFourBySix:
 							// print best fit page, rotation
-							r_Bitmap = PrintBestFitPage( g, b, g.DpiX, g.DpiY, true );
+							r_Bitmap = PrintBestFitPage( g, PhotoPage(b), g.DpiX, g.DpiY, true );
 							break;
 					}
 				}
