@@ -7,10 +7,9 @@ namespace BrileTor.PhotoPackage
     using System.Drawing.Printing;
     using System.Drawing.Imaging;
     using BrileTor.ApplicationFramework.Documents;
-    using BrileTor.ApplicationFramework.Dialogs;
     using BrileTor.PhotoBrowser;
     using BrileTor.PhotoAlbumViewer;
-    using BrileTor.PhotoPrint;
+    using BrileTor.PhotoDialog;
     using BrileTor.PhotoCalendar;
     using BrileTor.GraphicObjects;
     using BrileTor.GraphicTools;

@@ -8,6 +8,7 @@ using BrileTor.PhotoBrowser;
 using BrileTor.ExtendedInterface;
 using BrileTor.PhotoMessageBox;
 using CustomGraphicObjects = BrileTor.GraphicObjects;
+using Unit = BrileTor.SystemFramework.Unit;
 
 
 namespace BrileTor.PhotoPackage

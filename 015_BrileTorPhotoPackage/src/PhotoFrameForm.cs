@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.ComponentModel;
 using BrileTor.ExtendedInterface;
-using BrileTor.Printing;
+using BrileTor.PhotoDialog;
 using BrileTor.PhotoBrowser;
 using BrileTor.PhotoCalendar;
 using BrileTor.GraphicObjects;

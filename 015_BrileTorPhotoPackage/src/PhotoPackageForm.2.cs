@@ -10,6 +10,7 @@ using BrileTor.ApplicationFramework.Documents;
 using BrileTor.GraphicObjects;
 using BrileTor.ExtendedInterface;
 using BrileTor.GraphicTools;
+using BrileTor.PhotoDialog;
 using Image=System.Drawing.Image;
 
 namespace BrileTor.PhotoPackage

@@ -4,13 +4,13 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
-using BrileTor.ApplicationFramework.Printing;
 using BrileTor.GraphicObjects;
 using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
 using BrileTor.PhotoBrowser;
 using BrileTor.ExtendedInterface;
 using BrileTor.PhotoMessageBox;
+using Unit = BrileTor.SystemFramework.Unit;
 
 namespace BrileTor.PhotoPackage
 {

@@ -11,6 +11,7 @@ using BrileTor.PhotoBrowser;
 using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
 using System.Diagnostics;
+using Unit = BrileTor.SystemFramework.Unit;
 
 #endregion
 

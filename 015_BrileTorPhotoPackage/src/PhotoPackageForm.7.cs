@@ -691,6 +691,76 @@ namespace BrileTor.PhotoPackage
 			}
 			return ret;
 		}
+
+		/**********************************************
+		Borderless, two 8.5x5.5in. halves of the sheet (side by side when landscape)
+		**********************************************/
+		private Bitmap PrintPackage_Borderless_2(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+		{
+			return PrintPackage_Borderless(gDest, page, PaperSize, bNewObj, 1, 2, 8.5f, 5.5f);
+		}
+
+		/**********************************************
+		Borderless, four 4.25x5.5in. quarters of the sheet
+		**********************************************/
+		private Bitmap PrintPackage_Borderless_4(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+		{
+			return PrintPackage_Borderless(gDest, page, PaperSize, bNewObj, 2, 2, 4.25f, 5.5f);
+		}
+
+		/// <summary>
+		/// Fills the sheet with columns x rows cells of w x h inches (turned for landscape), each
+		/// cropped to fit, as Borderless_1 does for the whole sheet.
+		/// </summary>
+		private Bitmap PrintPackage_Borderless(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj, int columns, int rows, float w, float h)
+		{
+			Graphics g = null;
+			Bitmap ret = null;
+			bool bTmpCrop = options.PackageCropToFit;
+			try
+			{
+				int iNoObjects = 0;
+				if (bLanscape)
+				{
+					int t = columns; columns = rows; rows = t;
+					float f = w; w = h; h = f;
+				}
+				int iWidth = Utils.ConvertToPixels(w, Unit.Inch, gDest.DpiX);
+				int iHeight = Utils.ConvertToPixels(h, Unit.Inch, gDest.DpiY);
+
+				if (page == null)
+				{
+					ret = new Bitmap(PaperSize.Width, PaperSize.Height);
+					g = Graphics.FromImage(ret);
+					g.SmoothingMode = SmoothingMode.AntiAlias;
+					g.Clear(Color.White);
+				}
+
+				options.PackageCropToFit = true;
+				for (int row = 0; row < rows; row++)
+				{
+					for (int col = 0; col < columns; col++)
+					{
+						Rectangle rectSize = new Rectangle(new Point(col * iWidth, row * iHeight), new Size(iWidth, iHeight));
+						RenderObjects(g, page, rectSize, iNoObjects++, bNewObj);
+					}
+				}
+			}
+			catch(Exception ex)
+			{
+				fileLogger.Log(Level.Debug,"PhotoFrameForm:PrintPackage_Borderless - "+ex.ToString());
+				fileLogger.Log(Level.Exception,"PhotoFrameForm:PrintPackage_Borderless - Error");
+			}
+			finally
+			{
+				if (g != null)
+				{
+					g.Dispose();
+				}
+				options.PackageCropToFit = bTmpCrop;
+			}
+			return ret;
+		}
 		#endregion
 	}
 }

@@ -6,14 +6,12 @@ using System.Drawing.Imaging;
 using System.ComponentModel;
 using System.Windows.Forms;
 using BrileTor.ApplicationFramework;
-using BrileTor.ApplicationFramework.Commands;
 using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
 using BrileTor.ExtendedInterface;
-using BrileTor.Utility;
 using BrileTor.GraphicObjects;
 using BrileTor.PhotoBrowser;
-using BrileTor.PhotoPrint;
+using BrileTor.PhotoDialog;
 using BrileTor.PhotoCalendar;
 using BrileTor.PhotoAlbumViewer;
 
