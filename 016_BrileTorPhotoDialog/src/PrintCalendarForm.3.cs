@@ -82,24 +82,35 @@ namespace BrileTor.PhotoDialog
         #region Private Methods
 
 		/// <summary>
-		/// Sizes the preview panel to the proportions of the chosen paper, turned for landscape,
-		/// as large as fits and centred in the preview box.
+		/// Both preview panels are scaled to the paper's aspect ratio and centered in their
+		/// containers, as PhotoPackageForm does.
 		/// </summary>
 		private void AdjustPreviewPanel()
 		{
-			if (options.PaperSize == null)
-				return;
-			float w = options.PaperSize.Width;
-			float h = options.PaperSize.Height;
-			if (bLanscape)
+			Graphics g = panelPreview.CreateGraphics();
+			try
 			{
-				float t = w; w = h; h = t;
+				SizeF paperSize = CalcPaperSize(g);
+				float ratio = Math.Min((float)(this.groupBoxPreview.Width / paperSize.Width),
+					(float)(this.groupBoxPreview.Height / paperSize.Height));
+				RectangleF rc = new RectangleF(0, 0, paperSize.Width*ratio, paperSize.Height*ratio);
+				rc.X = (this.groupBoxPreview.Width - rc.Width) / 2;
+				rc.Y = (this.groupBoxPreview.Height - rc.Height) / 2;
+				rc.Inflate(-10, -10);
+				this.panelPreview.Location = Point.Truncate(rc.Location);
+				this.panelPreview.Size = Size.Truncate(rc.Size);
+				this.groupBoxPreview.Invalidate(true);
 			}
-			Rectangle area = Rectangle.Inflate(groupBoxPreview.DisplayRectangle, -8, -8);
-			float scale = Math.Min(area.Width / w, area.Height / h);
-			Size size = new Size((int)(w * scale), (int)(h * scale));
-			panelPreview.Bounds = new Rectangle(area.X + (area.Width - size.Width) / 2, area.Y + (area.Height - size.Height) / 2, size.Width, size.Height);
-			panelPreview.Invalidate();
+			catch (System.Exception exp)
+			{
+				fileLogger.Log(Level.Debug, "PrintCalendarForm:AdjustPreviewPanel - " + exp.ToString());
+				fileLogger.Log(Level.Exception, "PrintCalendarForm:AdjustPreviewPanel - Error");
+			}
+			finally
+			{
+				if (g != null)
+					g.Dispose();
+			}
 		}
 
         /// <summary>
