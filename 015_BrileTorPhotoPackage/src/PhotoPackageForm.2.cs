@@ -489,6 +489,7 @@ namespace BrileTor.PhotoPackage
 			this.xpButtonPrinter.Text = "Printer...";
 			this.toolTips.SetToolTip(this.xpButtonPrinter, "Select printer");
 			this.xpButtonPrinter.Type = BrileTor.ExtendedInterface.ButtonType.Toggle;
+			this.xpButtonPrinter.Click += new System.EventHandler(this.xpButtonPrinter_Click);
 			// 
 			// radioButtonLandscape
 			// 
@@ -998,6 +999,7 @@ namespace BrileTor.PhotoPackage
 			this.xpButtonPrintPackage.Text = "Print Package";
 			this.toolTips.SetToolTip(this.xpButtonPrintPackage, "Print out package");
 			this.xpButtonPrintPackage.Type = BrileTor.ExtendedInterface.ButtonType.Toggle;
+			this.xpButtonPrintPackage.Click += new System.EventHandler(this.xpButtonPrintPackage_Click);
 			// 
 			// PhotoPackageForm
 			// 
