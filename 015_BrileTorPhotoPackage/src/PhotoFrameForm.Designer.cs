@@ -763,7 +763,7 @@ namespace BrileTor.PhotoPackage
       this.photoViewerPreview.AllowDrop = true;
       this.photoViewerPreview.AspectRatio = 1F;
       this.photoViewerPreview.AutoScroll = true;
-      this.photoViewerPreview.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerPreview.CloneSize")));
+      this.photoViewerPreview.CloneSize = new System.Drawing.SizeF(45F, 45F);
       this.photoViewerPreview.Dock = System.Windows.Forms.DockStyle.Fill;
       this.photoViewerPreview.DrawingTool = BrileTor.GraphicTools.DrawingTool.Pointer;
       this.photoViewerPreview.KeepAspectRatio = false;
