@@ -1000,6 +1000,7 @@ namespace BrileTor.PhotoDialog
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Print Photos";
 			this.Closed += new System.EventHandler(this.PrintDialogForm_Closed);
+			this.Load += new System.EventHandler(this.PrintDialogForm_Load);
 			this.groupBoxPreview.ResumeLayout(false);
 			this.tabControlPrintDialog.ResumeLayout(false);
 			this.tabPagePrinter.ResumeLayout(false);
