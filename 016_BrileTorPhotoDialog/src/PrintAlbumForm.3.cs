@@ -11,12 +11,12 @@ using BrileTor.SystemFramework.Logging;
 using BrileTor.ExtendedInterface;
 using BrileTor.GraphicObjects;
 using BrileTor.PhotoBrowser;
-using BrileTor.PhotoPrint;
 using BrileTor.ApplicationFramework.Documents;
+using Unit = BrileTor.SystemFramework.Unit;
 
 namespace BrileTor.PhotoDialog
 {
-    public partial class PrintAlbumForm : Form
+    public partial class PrintDialogForm : Form
     {
 		public void UpdatePageCountStatus()
 		{
@@ -72,6 +72,47 @@ namespace BrileTor.PhotoDialog
 		public Size PaperSize
 		{
 			get { return m_paperSize; }
+		}
+
+		/// <summary>
+		/// Both preview panels are scaled to the paper's aspect ratio and centered in their
+		/// containers, as PhotoPackageForm does.
+		/// </summary>
+		private void AdjustPreviewPanel()
+		{
+			Graphics g = panelPreview.CreateGraphics();
+			try
+			{
+				SizeF paperSize = CalcPaperSize(g);
+				float ratio = Math.Min((float)(this.groupBoxPreview.Width / paperSize.Width),
+					(float)(this.groupBoxPreview.Height / paperSize.Height));
+				RectangleF rc = new RectangleF(0, 0, paperSize.Width*ratio, paperSize.Height*ratio);
+				rc.X = (this.groupBoxPreview.Width - rc.Width) / 2;
+				rc.Y = (this.groupBoxPreview.Height - rc.Height) / 2;
+				rc.Inflate(-10, -10);
+				this.panelPreview.Location = Point.Truncate(rc.Location);
+				this.panelPreview.Size = Size.Truncate(rc.Size);
+				this.groupBoxPreview.Invalidate(true);
+
+				ratio = Math.Min((float)(this.panelPackage.Width / paperSize.Width),
+					(float)(this.panelPackage.Height / paperSize.Height));
+				rc = new RectangleF(0, 0, paperSize.Width*ratio, paperSize.Height*ratio);
+				rc.X = (this.panelPackage.Width - rc.Width) / 2;
+				rc.Y = (this.panelPackage.Height - rc.Height) / 2;
+				this.panelPackagePreview.Location = Point.Truncate(rc.Location);
+				this.panelPackagePreview.Size = Size.Truncate(rc.Size);
+				this.groupBoxPackagePreview.Invalidate(true);
+			}
+			catch (System.Exception exp)
+			{
+				fileLogger.Log(Level.Debug, "PrintDialogForm:AdjustPreviewPanel - " + exp.ToString());
+				fileLogger.Log(Level.Exception, "PrintDialogForm:AdjustPreviewPanel - Error");
+			}
+			finally
+			{
+				if (g != null)
+					g.Dispose();
+			}
 		}
 
 		/// <summary>

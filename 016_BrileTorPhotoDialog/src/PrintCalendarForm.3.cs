@@ -8,6 +8,7 @@ using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
 using BrileTor.GraphicObjects;
 using BrileTor.PhotoBrowser;
+using Unit = BrileTor.SystemFramework.Unit;
 
 namespace BrileTor.PhotoDialog
 {
@@ -79,6 +80,38 @@ namespace BrileTor.PhotoDialog
 		#endregion
 
         #region Private Methods
+
+		/// <summary>
+		/// Both preview panels are scaled to the paper's aspect ratio and centered in their
+		/// containers, as PhotoPackageForm does.
+		/// </summary>
+		private void AdjustPreviewPanel()
+		{
+			Graphics g = panelPreview.CreateGraphics();
+			try
+			{
+				SizeF paperSize = CalcPaperSize(g);
+				float ratio = Math.Min((float)(this.groupBoxPreview.Width / paperSize.Width),
+					(float)(this.groupBoxPreview.Height / paperSize.Height));
+				RectangleF rc = new RectangleF(0, 0, paperSize.Width*ratio, paperSize.Height*ratio);
+				rc.X = (this.groupBoxPreview.Width - rc.Width) / 2;
+				rc.Y = (this.groupBoxPreview.Height - rc.Height) / 2;
+				rc.Inflate(-10, -10);
+				this.panelPreview.Location = Point.Truncate(rc.Location);
+				this.panelPreview.Size = Size.Truncate(rc.Size);
+				this.groupBoxPreview.Invalidate(true);
+			}
+			catch (System.Exception exp)
+			{
+				fileLogger.Log(Level.Debug, "PrintCalendarForm:AdjustPreviewPanel - " + exp.ToString());
+				fileLogger.Log(Level.Exception, "PrintCalendarForm:AdjustPreviewPanel - Error");
+			}
+			finally
+			{
+				if (g != null)
+					g.Dispose();
+			}
+		}
 
         /// <summary>
         /// The combo box index must match the order in which PaperSizes enumerates.

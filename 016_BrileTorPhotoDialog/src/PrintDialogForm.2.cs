@@ -12,6 +12,7 @@ using BrileTor.ApplicationFramework.DialogBoxes;
 using BrileTor.ApplicationFramework.Documents;
 using BrileTor.PhotoValidating;
 using BrileTor.PhotoBrowser;
+using Unit = BrileTor.SystemFramework.Unit;
 
 namespace BrileTor.PhotoDialog
 {
@@ -23,120 +24,6 @@ namespace BrileTor.PhotoDialog
 	{
 		#region Draw Image Functions
 
-		private Bitmap PrintOn8x10Paper(Graphics g, Image b, float dipX, float dipY, bool bBorderless)
-		{
-			Matrix m = new Matrix();
-			Graphics tempG = null;
-			Bitmap tempBitmap = null;
-
-			try
-			{
-				if (b == null)
-					return null;
-
-				bool bCropToMatch = this.checkBoxCropToMatch.Checked;
-
-				bool bRotateFlip = false;
-
-				// Margins are turned into device pixels. Left and right use the horizontal dpi,
-				// and top and bottom use the vertical dpi, because printers may differ per axis.
-				int hMargin = MarginLeft(dipX,dipY);
-				int hMarginRight = MarginRight(dipX,dipY);
-				int vMargin = MarginTop(dipX,dipY);
-				int vMarginBottom = MarginBottom(dipX,dipY);
-
-
-				Size paperSize = CalcPaperSize(g);
-    			tempBitmap = new Bitmap(paperSize.Width, paperSize.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-				
-				//Need to draw images on the transition bitmap since we cannot draw on printer's graphic directly
-				tempG = Graphics.FromImage(tempBitmap); 
-				tempG.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-				tempG.InterpolationMode= System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-
-				// The photo is rotated when its orientation does not match the paper orientation.
-				// A square photo takes the portrait branch.
-				if (b.Width > b.Height)
-				{
-					if (this.bLanscape == false)
-						bRotateFlip = true;
-				}
-				else
-				{
-					if (this.bLanscape == true)
-						bRotateFlip = true;
-				}
-
-				RectangleF r = new RectangleF(new PointF(0, 0), paperSize);
-				if (!bBorderless)
-				{
-					//The margin is defined as the gap between photo and border. When printing with no border,
-					//we should exclude the tolerance that is inhernet in the borderless printing
-					//For example, some borderless printers may cut 1/8 off in each direction of the photo
-					//margin = margin+tolerance 
-					r = new RectangleF(new PointF(hMargin,vMargin), new SizeF(r.Width-hMargin-hMarginRight, r.Height-vMargin-vMarginBottom));
-					// Drawing is shifted so the origin sits at the top-left margin. The rotation
-					// below is appended after this shift.
-					m.Translate(hMargin,vMargin); 
-				}
-				
-				if(bRotateFlip)
-				{
-					// The rotation pivots on the centre of the margin-reduced area, so the rotated
-					// photo stays centred on the printable region.
-					PointF center = new PointF(r.X+r.Width/2, r.Y+r.Height/2);
-					m.RotateAt(90, center, MatrixOrder.Append);
-				}
-
-				SizeF photoSize = (SizeF)b.Size;
-				float factor = 1;
-				// Cropping takes the larger scale so the photo covers r completely and any excess
-				// is cut off at the edges. Fitting takes the smaller scale so the whole photo
-				// stays visible. When rotating, the photo's width and height swap roles. For
-				// example, with r at 800x1000 and a 1200x900 photo that is not rotated, fit gives
-				// 0.667 and a 800x600 image, while crop gives 1.111 and a 1333x1000 image.
-				if (bCropToMatch)
-				{
-					if (bRotateFlip)
-						factor = Math.Max(r.Width/photoSize.Height, r.Height/photoSize.Width);
-					else
-						factor = Math.Max(r.Width/photoSize.Width, r.Height/photoSize.Height);
-				}
-				else
-				{
-					if (bRotateFlip)
-						factor = Math.Min(r.Width/photoSize.Height, r.Height/photoSize.Width);
-					else
-						factor = Math.Min(r.Width/photoSize.Width, r.Height/photoSize.Height);
-				}
-
-				RectangleF DestinationRect = new RectangleF(0,0,photoSize.Width*factor,photoSize.Height*factor);
-				// The image is centred within r. When cropping, these offsets go negative, so the
-				// overflow is split evenly on both sides.
-				DestinationRect.X = (r.Width - DestinationRect.Width)/2;
-				DestinationRect.Y = (r.Height - DestinationRect.Height)/2;
-
-				// The transform is only set when there is a margin shift or a rotation, which
-				// leaves the Graphics untouched in the plain borderless, unrotated case.
-				if(!m.IsIdentity)
-					g.Transform= m;
-
-				g.DrawImage(b,DestinationRect);
-			}
-			catch(Exception ex)
-			{
-				this.LoggingError("PrintDialogForm:PrintOn8x10Paper" + " - " + ex.ToString());
-			}
-			finally
-			{
-				m.Dispose();
-				if(tempG != null)
-					tempG.Dispose();
-			}
-			// The caller owns the returned bitmap and must dispose it. The result is null when b
-			// is null or when an exception happens before the bitmap is allocated.
-			return tempBitmap;
-		}
 
 		/// <summary>
 		/// Force the preview update
