@@ -80,14 +80,33 @@ namespace SpeechLib
 		public string GetDescription(int Locale) { return description; }
 	}
 
+	public class ISpeechObjectTokens
+	{
+		private ArrayList tokens;
+		internal ISpeechObjectTokens(ArrayList tokens) { this.tokens = tokens; }
+		public int Count { get { return tokens.Count; } }
+		public ISpeechObjectToken Item(int Index) { return (ISpeechObjectToken)tokens[Index]; }
+	}
+
 	public class ISpeechRecognizer
 	{
 		private SpSharedRecoContext context;
 		private ISpeechObjectToken profile = new ISpeechObjectToken("Default speech profile");
+		private ArrayList profiles = new ArrayList();
 
-		internal ISpeechRecognizer(SpSharedRecoContext context) { this.context = context; }
+		internal ISpeechRecognizer(SpSharedRecoContext context)
+		{
+			this.context = context;
+			profiles.Add(profile);
+		}
 
-		public ISpeechObjectToken Profile { get { return profile; } }
+		/// <summary>The user profile in use; this recognizer has only its default one.</summary>
+		public ISpeechObjectToken Profile { get { return profile; } set { profile = value; } }
+
+		public ISpeechObjectTokens GetProfiles(string RequiredAttributes, string OptionalAttributes)
+		{
+			return new ISpeechObjectTokens(profiles);
+		}
 
 		/// <summary>The engine's training and profile dialogs; this recognizer has none.</summary>
 		public bool IsUISupported(string TypeOfUI, ref object ExtraData)
