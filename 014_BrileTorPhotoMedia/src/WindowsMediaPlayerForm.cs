@@ -11,6 +11,11 @@ namespace BrileTor.PhotoMedia
 	{
 		private AxWMPLib.AxWindowsMediaPlayer axWindowsMediaPlayer;
 
+		/// <summary>Plays the album entry's audio or video file.</summary>
+		public WindowsMediaPlayerForm(BrileTor.ApplicationFramework.Documents.PhotoEntry entry) : this(entry.FileName)
+		{
+		}
+
 		public WindowsMediaPlayerForm(string fileName)
 		{
 			this.axWindowsMediaPlayer = new AxWMPLib.AxWindowsMediaPlayer();

@@ -34,6 +34,32 @@ namespace BrileTor.PhotoDialog
 			this.Controls.Add(printPreview);
 		}
 
+		/// <summary>
+		/// A contact sheet of photos the user picks: "Add Photos..." adds them and redraws the sheets.
+		/// </summary>
+		public ContactSheetForm(PhotoAlbumOptions options) : this(new PhotoAlbumDocument(), options)
+		{
+			Button buttonAdd = new Button();
+			buttonAdd.Text = "Add Photos...";
+			buttonAdd.Dock = DockStyle.Top;
+			buttonAdd.Click += delegate
+			{
+				OpenFileDialog dialog = new OpenFileDialog();
+				dialog.Multiselect = true;
+				dialog.Filter = BrileTor.SystemFramework.Utils.GetImageFilterString();
+				if (dialog.ShowDialog(this) == DialogResult.OK)
+					AddPhotos(dialog.FileNames);
+			};
+			this.Controls.Add(buttonAdd);
+		}
+
+		public void AddPhotos(string[] fileNames)
+		{
+			foreach (string fileName in fileNames)
+				document.Images.Add(new ImageEntry(fileName));
+			printPreview.InvalidatePreview();
+		}
+
 		public PrintDocument Document
 		{
 			get { return printDocument; }
