@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
 using BrileTor.GraphicObjects;
@@ -739,9 +740,9 @@ namespace BrileTor.PhotoDialog
 			this.photoViewerAfter.Size = new System.Drawing.Size(466, 522);
 			this.photoViewerAfter.TabIndex = 1;
 			this.photoViewerAfter.ZoomFactor = 1F;
-			this.photoViewerAfter.SelectedObjectChanged += new BrileTor.PhotoDialog.SelectChangedHandler(this.photoViewerAfter_SelectedObjectChanged);
-			this.photoViewerAfter.ObjectSizeChanged += new BrileTor.PhotoDialog.ResizedEventHandler(this.photoViewerAfter_ObjectSizeChanged);
-			this.photoViewerAfter.ObjectPositionChanged += new BrileTor.PhotoDialog.MovedEventHandler(this.photoViewerAfter_ObjectPositionChanged);
+			this.photoViewerAfter.SelectedObjectChanged += new BrileTor.SelectChangedHandler(this.photoViewerAfter_SelectedObjectChanged);
+			this.photoViewerAfter.ObjectSizeChanged += new BrileTor.ResizedEventHandler(this.photoViewerAfter_ObjectSizeChanged);
+			this.photoViewerAfter.ObjectPositionChanged += new BrileTor.MovedEventHandler(this.photoViewerAfter_ObjectPositionChanged);
 			// 
 			// tabPageBefore
 			// 
@@ -840,9 +841,9 @@ namespace BrileTor.PhotoDialog
 			this.photoViewerBAAfter.Size = new System.Drawing.Size(246, 503);
 			this.photoViewerBAAfter.TabIndex = 1;
 			this.photoViewerBAAfter.ZoomFactor = 1F;
-			this.photoViewerBAAfter.SelectedObjectChanged += new BrileTor.PhotoDialog.SelectChangedHandler(this.photoViewerBAAfter_SelectedObjectChanged);
-			this.photoViewerBAAfter.ObjectSizeChanged += new BrileTor.PhotoDialog.ResizedEventHandler(this.photoViewerBAAfter_ObjectSizeChanged);
-			this.photoViewerBAAfter.ObjectPositionChanged += new BrileTor.PhotoDialog.MovedEventHandler(this.photoViewerBAAfter_ObjectPositionChanged);
+			this.photoViewerBAAfter.SelectedObjectChanged += new BrileTor.SelectChangedHandler(this.photoViewerBAAfter_SelectedObjectChanged);
+			this.photoViewerBAAfter.ObjectSizeChanged += new BrileTor.ResizedEventHandler(this.photoViewerBAAfter_ObjectSizeChanged);
+			this.photoViewerBAAfter.ObjectPositionChanged += new BrileTor.MovedEventHandler(this.photoViewerBAAfter_ObjectPositionChanged);
 			// 
 			// splitterBeforeAfter
 			// 
@@ -1696,7 +1697,7 @@ namespace BrileTor.PhotoDialog
 				if (yAxisvalues[i] > maxValue)
 					maxValue = yAxisvalues[i];
 			}
-			zedGraphControlLevel.GraphPane.YAxis.Max = maxValue;
+			zedGraphControlLevel.GraphPane.YAxis.Scale.Max = maxValue;
 			switch (comboBoxChannel.SelectedIndex)
 			{
 				case 1:
@@ -1734,7 +1735,7 @@ namespace BrileTor.PhotoDialog
 		private void SetChartPaneSize()
 		{
 			Rectangle rect = zedGraphControlLevel.ClientRectangle;
-			zedGraphControlLevel.GraphPane.PaneRect = rect;
+			zedGraphControlLevel.GraphPane.Rect = rect;
 		}
 
 		/// <summary>
@@ -2233,17 +2234,17 @@ namespace BrileTor.PhotoDialog
 		/// </summary>
 		private void PhotoEditForm_Load(object sender, System.EventArgs e)
 		{
-			this.zedGraphControlLevel.GraphPane.XAxis.IsShowGrid = false;
-			this.zedGraphControlLevel.GraphPane.YAxis.IsShowGrid = false;
+			this.zedGraphControlLevel.GraphPane.XAxis.MajorGrid.IsVisible = false;
+			this.zedGraphControlLevel.GraphPane.YAxis.MajorGrid.IsVisible = false;
 			this.zedGraphControlLevel.GraphPane.Y2Axis.IsVisible = false;
 			this.zedGraphControlLevel.GraphPane.XAxis.IsVisible = false;
 			this.zedGraphControlLevel.GraphPane.YAxis.IsVisible = false;
-			this.zedGraphControlLevel.GraphPane.IsShowTitle = false;
-			this.zedGraphControlLevel.GraphPane.XAxis.IsShowTitle = false;
-			this.zedGraphControlLevel.GraphPane.YAxis.IsShowTitle = false;
-			this.zedGraphControlLevel.GraphPane.XAxis.Min = 0;
-			this.zedGraphControlLevel.GraphPane.XAxis.Max = 255;
-			this.zedGraphControlLevel.GraphPane.YAxis.Min = 0;
+			this.zedGraphControlLevel.GraphPane.Title.IsVisible = false;
+			this.zedGraphControlLevel.GraphPane.XAxis.Title.IsVisible = false;
+			this.zedGraphControlLevel.GraphPane.YAxis.Title.IsVisible = false;
+			this.zedGraphControlLevel.GraphPane.XAxis.Scale.Min = 0;
+			this.zedGraphControlLevel.GraphPane.XAxis.Scale.Max = 255;
+			this.zedGraphControlLevel.GraphPane.YAxis.Scale.Min = 0;
 			SetChartPaneSize();
 			CreateHistogramCurve();
 			CheckUndoRedoStatus();
@@ -2614,7 +2615,7 @@ namespace BrileTor.PhotoDialog
 		/// mode, so the two views stay in step. Crop and Remove are enabled only once something is
 		/// selected.
 		/// </summary>
-		private void photoViewerBAAfter_SelectedObjectChanged(object sender, BrileTor.PhotoDialog.SelectChangedArgs e)
+		private void photoViewerBAAfter_SelectedObjectChanged(object sender, BrileTor.SelectChangedArgs e)
 		{
 			if (e.Selected)
 			{
@@ -2629,7 +2630,7 @@ namespace BrileTor.PhotoDialog
 			}
 		}
 
-		private void photoViewerAfter_SelectedObjectChanged(object sender, BrileTor.PhotoDialog.SelectChangedArgs e)
+		private void photoViewerAfter_SelectedObjectChanged(object sender, BrileTor.SelectChangedArgs e)
 		{
 			if (e.Selected)
 			{
@@ -2648,25 +2649,25 @@ namespace BrileTor.PhotoDialog
 		/// After a shape moves or resizes in one viewer, the other viewer's selection box is
 		/// rebuilt, because both show the same page.
 		/// </summary>
-		private void photoViewerAfter_ObjectPositionChanged(object sender, BrileTor.PhotoDialog.MovedEventArgs e)
+		private void photoViewerAfter_ObjectPositionChanged(object sender, BrileTor.MovedEventArgs e)
 		{
 			photoViewerBAAfter.ResetSelectionBoundBox();
 			this.photoViewerBAAfter.Invalidate(true);
 		}
 
-		private void photoViewerAfter_ObjectSizeChanged(object sender, BrileTor.PhotoDialog.ResizedEventArgs e)
+		private void photoViewerAfter_ObjectSizeChanged(object sender, BrileTor.ResizedEventArgs e)
 		{
 			photoViewerBAAfter.ResetSelectionBoundBox();
 			this.photoViewerBAAfter.Invalidate(true);
 		}
 
-		private void photoViewerBAAfter_ObjectPositionChanged(object sender, BrileTor.PhotoDialog.MovedEventArgs e)
+		private void photoViewerBAAfter_ObjectPositionChanged(object sender, BrileTor.MovedEventArgs e)
 		{
 			photoViewerAfter.ResetSelectionBoundBox();
 			this.photoViewerAfter.Invalidate(true);
 		}
 
-		private void photoViewerBAAfter_ObjectSizeChanged(object sender, BrileTor.PhotoDialog.ResizedEventArgs e)
+		private void photoViewerBAAfter_ObjectSizeChanged(object sender, BrileTor.ResizedEventArgs e)
 		{
 			photoViewerAfter.ResetSelectionBoundBox();
 			this.photoViewerAfter.Invalidate(true);

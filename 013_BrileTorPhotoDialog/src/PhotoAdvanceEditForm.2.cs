@@ -8,7 +8,6 @@ using ZedGraph;
 using BrileTor.ApplicationFramework;
 using BrileTor.SystemFramework;
 using BrileTor.GraphicObjects;
-using BrileTor.Filters;
 
 namespace BrileTor.PhotoDialog
 {

@@ -5,14 +5,11 @@ using System.Windows.Forms;
 using System.IO;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
-using BrileTor.ApplicationFramework.Dialogs; 
 using BrileTor.FilterManager;
 using BrileTor.SystemFramework;
-using BrileTor.EyeFinder;
 using BrileTor.PhotoBrowser;
 using BrileTor.GraphicObjects;
 using BrileTor.GraphicTools;
-using BrileTor.Filters;
 using BrileTor.PhotoValidating;
 using BrileTor.PhotoMessageBox;
 

@@ -12,7 +12,6 @@ namespace BrileTor.PhotoDialog
 	using BrileTor.ApplicationFramework;
 	using BrileTor.ApplicationFramework.Documents;
 	using BrileTor.FilterManager;
-	using BrileTor.PhotoProperty;
 	using TD.Eyefinder;
 
 	#endregion

@@ -723,9 +723,9 @@ namespace BrileTor.PhotoDialog
 			this.photoViewerAfter.Size = new System.Drawing.Size(511, 558);
 			this.photoViewerAfter.TabIndex = 1;
 			this.photoViewerAfter.ZoomFactor = 1F;
-			this.photoViewerAfter.SelectedObjectChanged += new BrileTor.PhotoDialog.SelectChangedHandler(this.photoViewerAfter_SelectedObjectChanged);
-			this.photoViewerAfter.ObjectSizeChanged += new BrileTor.PhotoDialog.ResizedEventHandler(this.photoViewerAfter_ObjectSizeChanged);
-			this.photoViewerAfter.ObjectPositionChanged += new BrileTor.PhotoDialog.MovedEventHandler(this.photoViewerAfter_ObjectPositionChanged);
+			this.photoViewerAfter.SelectedObjectChanged += new BrileTor.SelectChangedHandler(this.photoViewerAfter_SelectedObjectChanged);
+			this.photoViewerAfter.ObjectSizeChanged += new BrileTor.ResizedEventHandler(this.photoViewerAfter_ObjectSizeChanged);
+			this.photoViewerAfter.ObjectPositionChanged += new BrileTor.MovedEventHandler(this.photoViewerAfter_ObjectPositionChanged);
 			// 
 			// tabPageBefore
 			// 
@@ -819,9 +819,9 @@ namespace BrileTor.PhotoDialog
 			this.photoViewerBAAfter.Size = new System.Drawing.Size(291, 539);
 			this.photoViewerBAAfter.TabIndex = 1;
 			this.photoViewerBAAfter.ZoomFactor = 1F;
-			this.photoViewerBAAfter.SelectedObjectChanged += new BrileTor.PhotoDialog.SelectChangedHandler(this.photoViewerBAAfter_SelectedObjectChanged);
-			this.photoViewerBAAfter.ObjectSizeChanged += new BrileTor.PhotoDialog.ResizedEventHandler(this.photoViewerBAAfter_ObjectSizeChanged);
-			this.photoViewerBAAfter.ObjectPositionChanged += new BrileTor.PhotoDialog.MovedEventHandler(this.photoViewerBAAfter_ObjectPositionChanged);
+			this.photoViewerBAAfter.SelectedObjectChanged += new BrileTor.SelectChangedHandler(this.photoViewerBAAfter_SelectedObjectChanged);
+			this.photoViewerBAAfter.ObjectSizeChanged += new BrileTor.ResizedEventHandler(this.photoViewerBAAfter_ObjectSizeChanged);
+			this.photoViewerBAAfter.ObjectPositionChanged += new BrileTor.MovedEventHandler(this.photoViewerBAAfter_ObjectPositionChanged);
 			// 
 			// splitterBeforeAfter
 			// 

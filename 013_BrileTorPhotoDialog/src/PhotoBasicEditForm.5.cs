@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using BrileTor.ApplicationFramework;
 using BrileTor.FilterManager;
-using BrileTor.GraphicsFilters;
 using BrileTor.SystemFramework;
 
 namespace BrileTor.PhotoDialog

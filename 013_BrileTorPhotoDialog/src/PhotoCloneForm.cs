@@ -9,7 +9,6 @@ namespace BrileTor.PhotoDialog
 	using BrileTor.GraphicObjects;
 	using BrileTor.ApplicationFramework;
 	using BrileTor.ApplicationFramework.Documents;
-	using BrileTor.ApplicationFramework.Commands;
 	using BrileTor.ExtendedInterface;
 	using BrileTor.GraphicTools;
 	using BrileTor.FilterManager;

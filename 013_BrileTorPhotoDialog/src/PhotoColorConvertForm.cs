@@ -671,8 +671,8 @@ namespace BrileTor.PhotoDialog
 			this.photoViewerAfter.TabIndex = 1;
 			this.photoViewerAfter.ZoomFactor = 1F;
 			this.photoViewerAfter.SelectedObjectChanged += new SelectChangedHandler(photoViewerAfter_SelectedObjectChanged);
-			this.photoViewerAfter.ObjectSizeChanged += new BrileTor.PhotoDialog.ResizedEventHandler(this.photoViewerAfter_ObjectSizeChanged);
-			this.photoViewerAfter.ObjectPositionChanged += new BrileTor.PhotoDialog.MovedEventHandler(this.photoViewerAfter_ObjectPositionChanged);
+			this.photoViewerAfter.ObjectSizeChanged += new BrileTor.ResizedEventHandler(this.photoViewerAfter_ObjectSizeChanged);
+			this.photoViewerAfter.ObjectPositionChanged += new BrileTor.MovedEventHandler(this.photoViewerAfter_ObjectPositionChanged);
 			// 
 			// tabPageBefore
 			// 
@@ -767,8 +767,8 @@ namespace BrileTor.PhotoDialog
 			this.photoViewerBAAfter.TabIndex = 1;
 			this.photoViewerBAAfter.ZoomFactor = 1F;
 			this.photoViewerBAAfter.SelectedObjectChanged += new SelectChangedHandler(photoViewerBAAfter_SelectedObjectChanged);
-			this.photoViewerBAAfter.ObjectSizeChanged += new BrileTor.PhotoDialog.ResizedEventHandler(this.photoViewerBAAfter_ObjectSizeChanged);
-			this.photoViewerBAAfter.ObjectPositionChanged += new BrileTor.PhotoDialog.MovedEventHandler(this.photoViewerBAAfter_ObjectPositionChanged);
+			this.photoViewerBAAfter.ObjectSizeChanged += new BrileTor.ResizedEventHandler(this.photoViewerBAAfter_ObjectSizeChanged);
+			this.photoViewerBAAfter.ObjectPositionChanged += new BrileTor.MovedEventHandler(this.photoViewerBAAfter_ObjectPositionChanged);
 			// 
 			// splitterBeforeAfter
 			// 

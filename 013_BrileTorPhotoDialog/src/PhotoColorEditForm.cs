@@ -249,7 +249,7 @@ namespace BrileTor.PhotoDialog
 				}
 			}
 
-			zedGraphControlLevel.GraphPane.YAxis.Max = yMax;
+			zedGraphControlLevel.GraphPane.YAxis.Scale.Max = yMax;
 
 			switch (comboBoxChannel.SelectedIndex)
 			{
@@ -302,7 +302,7 @@ namespace BrileTor.PhotoDialog
 		private void SetChartPaneSize()
 		{
 			System.Drawing.Rectangle bounds = zedGraphControlLevel.ClientRectangle;
-			zedGraphControlLevel.GraphPane.PaneRect = bounds;
+			zedGraphControlLevel.GraphPane.Rect = bounds;
 		}
 
 		/// <summary>
@@ -2132,18 +2132,18 @@ namespace BrileTor.PhotoDialog
 		private void PhotoEditForm_Load(object sender, System.EventArgs e)
 		{
 			
-			zedGraphControlLevel.GraphPane.XAxis.IsShowGrid = false;
-			zedGraphControlLevel.GraphPane.YAxis.IsShowGrid = false;
+			zedGraphControlLevel.GraphPane.XAxis.MajorGrid.IsVisible = false;
+			zedGraphControlLevel.GraphPane.YAxis.MajorGrid.IsVisible = false;
 			zedGraphControlLevel.GraphPane.Y2Axis.IsVisible = false;
 			zedGraphControlLevel.GraphPane.XAxis.IsVisible = false;
 			zedGraphControlLevel.GraphPane.YAxis.IsVisible = false;
-			zedGraphControlLevel.GraphPane.IsShowTitle = false;
-			zedGraphControlLevel.GraphPane.XAxis.IsShowTitle = false;
-			zedGraphControlLevel.GraphPane.YAxis.IsShowTitle = false;
+			zedGraphControlLevel.GraphPane.Title.IsVisible = false;
+			zedGraphControlLevel.GraphPane.XAxis.Title.IsVisible = false;
+			zedGraphControlLevel.GraphPane.YAxis.Title.IsVisible = false;
 
-			zedGraphControlLevel.GraphPane.XAxis.Min = 0.0;
-			zedGraphControlLevel.GraphPane.XAxis.Max = 255.0;
-			zedGraphControlLevel.GraphPane.YAxis.Min = 0.0;
+			zedGraphControlLevel.GraphPane.XAxis.Scale.Min = 0.0;
+			zedGraphControlLevel.GraphPane.XAxis.Scale.Max = 255.0;
+			zedGraphControlLevel.GraphPane.YAxis.Scale.Min = 0.0;
 
 			SetChartPaneSize();
 

@@ -4,11 +4,9 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 
-using WRM.PropertyTree;
 
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
-using BrileTor.ApplicationFramework.Printing;
 using BrileTor.FilterManager;
 using BrileTor.GraphicObjects;
 using BrileTor.GraphicTools;
@@ -658,9 +656,9 @@ namespace BrileTor.PhotoDialog
             this.photoViewerAfter.Size = new System.Drawing.Size(511, 558);
             this.photoViewerAfter.TabIndex = 1;
             this.photoViewerAfter.ZoomFactor = 1F;
-            this.photoViewerAfter.SelectedObjectChanged += new BrileTor.GraphicTools.SelectChangedHandler(this.photoViewerAfter_SelectedObjectChanged);
-            this.photoViewerAfter.ObjectSizeChanged += new BrileTor.GraphicTools.ResizedEventHandler(this.photoViewerAfter_ObjectSizeChanged);
-            this.photoViewerAfter.ObjectPositionChanged += new BrileTor.GraphicTools.MovedEventHandler(this.photoViewerAfter_ObjectPositionChanged);
+            this.photoViewerAfter.SelectedObjectChanged += new BrileTor.SelectChangedHandler(this.photoViewerAfter_SelectedObjectChanged);
+            this.photoViewerAfter.ObjectSizeChanged += new BrileTor.ResizedEventHandler(this.photoViewerAfter_ObjectSizeChanged);
+            this.photoViewerAfter.ObjectPositionChanged += new BrileTor.MovedEventHandler(this.photoViewerAfter_ObjectPositionChanged);
             this.photoViewerAfter.MouseMove += new System.Windows.Forms.MouseEventHandler(this.photoViewerAfter_MouseMove);
             // 
             // tabPageBefore
@@ -755,9 +753,9 @@ namespace BrileTor.PhotoDialog
             this.photoViewerBAAfter.Size = new System.Drawing.Size(291, 539);
             this.photoViewerBAAfter.TabIndex = 1;
             this.photoViewerBAAfter.ZoomFactor = 1F;
-            this.photoViewerBAAfter.SelectedObjectChanged += new BrileTor.GraphicTools.SelectChangedHandler(this.photoViewerBAAfter_SelectedObjectChanged);
-            this.photoViewerBAAfter.ObjectSizeChanged += new BrileTor.GraphicTools.ResizedEventHandler(this.photoViewerBAAfter_ObjectSizeChanged);
-            this.photoViewerBAAfter.ObjectPositionChanged += new BrileTor.GraphicTools.MovedEventHandler(this.photoViewerBAAfter_ObjectPositionChanged);
+            this.photoViewerBAAfter.SelectedObjectChanged += new BrileTor.SelectChangedHandler(this.photoViewerBAAfter_SelectedObjectChanged);
+            this.photoViewerBAAfter.ObjectSizeChanged += new BrileTor.ResizedEventHandler(this.photoViewerBAAfter_ObjectSizeChanged);
+            this.photoViewerBAAfter.ObjectPositionChanged += new BrileTor.MovedEventHandler(this.photoViewerBAAfter_ObjectPositionChanged);
             this.photoViewerBAAfter.MouseMove += new System.Windows.Forms.MouseEventHandler(this.photoViewerBAAfter_MouseMove);
             // 
             // splitterBeforeAfter

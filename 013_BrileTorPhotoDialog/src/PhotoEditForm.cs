@@ -13,7 +13,6 @@ using BrileTor.GraphicObjects;
 using BrileTor.GraphicTools;
 using BrileTor.ExtendedInterface;
 using BrileTor.PhotoMessageBox;
-using BrileTor.PhotoPrint;
 
 namespace BrileTor.PhotoDialog
 {

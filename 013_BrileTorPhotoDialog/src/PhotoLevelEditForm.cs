@@ -1274,7 +1274,7 @@ namespace BrileTor.PhotoDialog
 				}
 			}
 			// set axis range
-			this.zedGraphControlLevel.GraphPane.YAxis.Max = maxHistValue;
+			this.zedGraphControlLevel.GraphPane.YAxis.Scale.Max = maxHistValue;
 			// set color for histogram curve
 			switch(this.comboBoxChannel.SelectedIndex)
 			{
@@ -1319,7 +1319,7 @@ namespace BrileTor.PhotoDialog
 		private void SetChartPaneSize()
 		{
 			Rectangle size = zedGraphControlLevel.ClientRectangle;
-			this.zedGraphControlLevel.GraphPane.PaneRect = size;
+			this.zedGraphControlLevel.GraphPane.Rect = size;
 		}
 		/// <summary>
 		/// Maps the input track bar's middle marker to a gamma value. The range is (max - min) / 2
@@ -1818,17 +1818,17 @@ namespace BrileTor.PhotoDialog
 
 		private void PhotoEditForm_Load(object sender, System.EventArgs e)
 		{			
-			this.zedGraphControlLevel.GraphPane.XAxis.IsShowGrid = false;
-			this.zedGraphControlLevel.GraphPane.YAxis.IsShowGrid = false;
+			this.zedGraphControlLevel.GraphPane.XAxis.MajorGrid.IsVisible = false;
+			this.zedGraphControlLevel.GraphPane.YAxis.MajorGrid.IsVisible = false;
 			this.zedGraphControlLevel.GraphPane.Y2Axis.IsVisible = false;
 			this.zedGraphControlLevel.GraphPane.XAxis.IsVisible = false;
 			this.zedGraphControlLevel.GraphPane.YAxis.IsVisible = false;
-			this.zedGraphControlLevel.GraphPane.IsShowTitle = false;
-			this.zedGraphControlLevel.GraphPane.XAxis.IsShowTitle = false;
-			this.zedGraphControlLevel.GraphPane.YAxis.IsShowTitle = false;
-			this.zedGraphControlLevel.GraphPane.XAxis.Min = 0.0;
-			this.zedGraphControlLevel.GraphPane.XAxis.Max = 255;
-			this.zedGraphControlLevel.GraphPane.YAxis.Min = 0.0;
+			this.zedGraphControlLevel.GraphPane.Title.IsVisible = false;
+			this.zedGraphControlLevel.GraphPane.XAxis.Title.IsVisible = false;
+			this.zedGraphControlLevel.GraphPane.YAxis.Title.IsVisible = false;
+			this.zedGraphControlLevel.GraphPane.XAxis.Scale.Min = 0.0;
+			this.zedGraphControlLevel.GraphPane.XAxis.Scale.Max = 255;
+			this.zedGraphControlLevel.GraphPane.YAxis.Scale.Min = 0.0;
 			SetChartPaneSize();
 			CreateHistogramCurve();
 			CheckUndoRedoStatus();

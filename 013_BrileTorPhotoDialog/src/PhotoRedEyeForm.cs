@@ -4,7 +4,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using BrileTor.Imaging;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
 
@@ -63,12 +62,12 @@ namespace BrileTor.PhotoDialog
         private System.Windows.Forms.ColorDialog colorDialogPhotoEdit;
 
         private System.Windows.Forms.ComboBox comboBoxZoom;
-        private BrileTor.Image.PhotoViewer photoViewerOriginal;
-        private BrileTor.Image.PhotoViewer photoViewerBefore;
-        private BrileTor.Image.PhotoViewer photoViewerAfter;
+        private BrileTor.PhotoDialog.PhotoViewer photoViewerOriginal;
+        private BrileTor.PhotoDialog.PhotoViewer photoViewerBefore;
+        private BrileTor.PhotoDialog.PhotoViewer photoViewerAfter;
 
-        private BrileTor.Image.PhotoViewer photoViewerBABefore;
-        private BrileTor.Image.PhotoViewer photoViewerBAAfter;
+        private BrileTor.PhotoDialog.PhotoViewer photoViewerBABefore;
+        private BrileTor.PhotoDialog.PhotoViewer photoViewerBAAfter;
 
 
         private GraphicPage _originalPage;
@@ -189,21 +188,21 @@ namespace BrileTor.PhotoDialog
             this.tabControlEditPhoto = new System.Windows.Forms.TabControl();
             this.tabPageOriginal = new System.Windows.Forms.TabPage();
             this.panelOriginal = new System.Windows.Forms.Panel();
-            this.photoViewerOriginal = new BrileTor.Image.PhotoViewer();
+            this.photoViewerOriginal = new BrileTor.PhotoDialog.PhotoViewer();
             this.tabPageAfter = new System.Windows.Forms.TabPage();
             this.panelAfter = new System.Windows.Forms.Panel();
-            this.photoViewerAfter = new BrileTor.Image.PhotoViewer();
+            this.photoViewerAfter = new BrileTor.PhotoDialog.PhotoViewer();
             this.tabPageBefore = new System.Windows.Forms.TabPage();
             this.panelBefore = new System.Windows.Forms.Panel();
-            this.photoViewerBefore = new BrileTor.Image.PhotoViewer();
+            this.photoViewerBefore = new BrileTor.PhotoDialog.PhotoViewer();
             this.tabPageBeforeAfter = new System.Windows.Forms.TabPage();
             this.groupBoxBeforeAfterRight = new System.Windows.Forms.GroupBox();
             this.panelBAAfter = new System.Windows.Forms.Panel();
-            this.photoViewerBAAfter = new BrileTor.Image.PhotoViewer();
+            this.photoViewerBAAfter = new BrileTor.PhotoDialog.PhotoViewer();
             this.splitterBeforeAfter = new System.Windows.Forms.Splitter();
             this.groupBoxBeforeAfterLeft = new System.Windows.Forms.GroupBox();
             this.panelBABefore = new System.Windows.Forms.Panel();
-            this.photoViewerBABefore = new BrileTor.Image.PhotoViewer();
+            this.photoViewerBABefore = new BrileTor.PhotoDialog.PhotoViewer();
             this.splitterVertical = new System.Windows.Forms.Splitter();
             this.toolTipPhotoEdit = new System.Windows.Forms.ToolTip(this.components);
             this.colorDialogPhotoEdit = new System.Windows.Forms.ColorDialog();
@@ -2030,6 +2029,32 @@ namespace BrileTor.PhotoDialog
 		private void rangeTrackBarTolerance_RangeChanged(object sender, System.EventArgs e)
 		{
 			nudTolerance.Value = rangeTrackBarTolerance.RangeMinimum;
+		}
+
+		/// <summary>
+		/// Removes red eye inside the selected rectangle of layer 1 (the last one drawn when none
+		/// is selected), with the tolerance and percent chosen, through RedEyeManager.
+		/// </summary>
+		private void xpButtonRedEye_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				GraphicLayer layer = AfterPage.GetLayerAt(1);
+				GraphicObject obj = AfterPage.SelectedObjectsCount > 0 ? (GraphicObject)AfterPage.SelectedObjects[0]
+					: (layer.ObjectCount > 0 ? layer.GetObjectAt(layer.ObjectCount - 1) : null);
+				if (obj == null)
+					return;
+				BrileTor.FilterManager.RedEyeParams param = new BrileTor.FilterManager.RedEyeParams();
+				param.mask = Rectangle.Intersect(Rectangle.Round(obj.Position), new Rectangle(0, 0, (int)AfterPage.Width, (int)AfterPage.Height));
+				param.Tolerance = (int)nudTolerance.Value;
+				param.Percentage = (double)nudPercent.Value / 100.0;
+				ImageParam = param;
+				new BrileTor.FilterManager.RedEyeManager(this).RedEyeRemoval();
+			}
+			catch(Exception ex)
+			{
+				LoggingError("PhotoRedEyeForm:xpButtonRedEye_Click - " + ex.ToString());
+			}
 		}
 
 		private void nudTolerance_ValueChanged(object sender, System.EventArgs e)
