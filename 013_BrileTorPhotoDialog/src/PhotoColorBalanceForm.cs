@@ -620,7 +620,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerOriginal.AspectRatio = ((System.Single)(1));
 			this.photoViewerOriginal.AutoScroll = true;
-			this.photoViewerOriginal.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerOriginal.CloneSize")));
+			this.photoViewerOriginal.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerOriginal.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerOriginal.DrawingTool = BrileTor.GraphicTools.DrawingTool.Normal;
 			this.photoViewerOriginal.KeepAspectRatio = false;
@@ -660,7 +660,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerAfter.AspectRatio = ((System.Single)(1));
 			this.photoViewerAfter.AutoScroll = true;
-			this.photoViewerAfter.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerAfter.CloneSize")));
+			this.photoViewerAfter.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerAfter.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerAfter.DrawingTool = BrileTor.GraphicTools.DrawingTool.Normal;
 			this.photoViewerAfter.KeepAspectRatio = false;
@@ -704,7 +704,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerBefore.AspectRatio = ((System.Single)(1));
 			this.photoViewerBefore.AutoScroll = true;
-			this.photoViewerBefore.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerBefore.CloneSize")));
+			this.photoViewerBefore.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerBefore.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerBefore.DrawingTool = BrileTor.GraphicTools.DrawingTool.Normal;
 			this.photoViewerBefore.KeepAspectRatio = false;
@@ -757,7 +757,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerBAAfter.AspectRatio = ((System.Single)(1));
 			this.photoViewerBAAfter.AutoScroll = true;
-			this.photoViewerBAAfter.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerBAAfter.CloneSize")));
+			this.photoViewerBAAfter.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerBAAfter.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerBAAfter.DrawingTool = BrileTor.GraphicTools.DrawingTool.Normal;
 			this.photoViewerBAAfter.KeepAspectRatio = false;
@@ -813,7 +813,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerBABefore.AspectRatio = ((System.Single)(1));
 			this.photoViewerBABefore.AutoScroll = true;
-			this.photoViewerBABefore.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerBABefore.CloneSize")));
+			this.photoViewerBABefore.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerBABefore.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerBABefore.DrawingTool = BrileTor.GraphicTools.DrawingTool.Normal;
 			this.photoViewerBABefore.KeepAspectRatio = false;

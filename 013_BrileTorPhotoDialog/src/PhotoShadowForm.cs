@@ -622,7 +622,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerOriginal.AspectRatio = 1F;
 			this.photoViewerOriginal.AutoScroll = true;
-			this.photoViewerOriginal.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerOriginal.CloneSize")));
+			this.photoViewerOriginal.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerOriginal.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerOriginal.DrawingTool = BrileTor.GraphicTools.DrawingTool.Null;
 			this.photoViewerOriginal.KeepAspectRatio = false;
@@ -662,7 +662,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerAfter.AspectRatio = 1F;
 			this.photoViewerAfter.AutoScroll = true;
-			this.photoViewerAfter.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerAfter.CloneSize")));
+			this.photoViewerAfter.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerAfter.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerAfter.DrawingTool = BrileTor.GraphicTools.DrawingTool.Null;
 			this.photoViewerAfter.KeepAspectRatio = false;
@@ -706,7 +706,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerBefore.AspectRatio = 1F;
 			this.photoViewerBefore.AutoScroll = true;
-			this.photoViewerBefore.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerBefore.CloneSize")));
+			this.photoViewerBefore.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerBefore.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerBefore.DrawingTool = BrileTor.GraphicTools.DrawingTool.Null;
 			this.photoViewerBefore.KeepAspectRatio = false;
@@ -759,7 +759,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerBAAfter.AspectRatio = 1F;
 			this.photoViewerBAAfter.AutoScroll = true;
-			this.photoViewerBAAfter.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerBAAfter.CloneSize")));
+			this.photoViewerBAAfter.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerBAAfter.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerBAAfter.DrawingTool = BrileTor.GraphicTools.DrawingTool.Null;
 			this.photoViewerBAAfter.KeepAspectRatio = false;
@@ -815,7 +815,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerBABefore.AspectRatio = 1F;
 			this.photoViewerBABefore.AutoScroll = true;
-			this.photoViewerBABefore.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerBABefore.CloneSize")));
+			this.photoViewerBABefore.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerBABefore.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerBABefore.DrawingTool = BrileTor.GraphicTools.DrawingTool.Null;
 			this.photoViewerBABefore.KeepAspectRatio = false;
