@@ -39,11 +39,14 @@ namespace BrileTor.GraphicObjects
 		protected float m_alpha;
 
 		/// <summary>
-		/// Every field keeps its default, so LineWidth, Alpha and BoundingBoxLineWidth start at 0
-		/// and Caption at null until a derived type sets them.
+		/// LineWidth and BoundingBoxLineWidth start at 1, a width their setters accept (above 0),
+		/// so a copy made through the setters (Clone) works; Alpha starts at 0 and Caption at null
+		/// until a derived type sets them.
 		/// </summary>
 		public GraphicObject()
 		{
+			m_LineWidth = 1;
+			m_BoundingBoxLineWidth = 1;
 		}
 		/// <summary>
 		/// Reads back the keys that GetObjectData writes.

@@ -1,0 +1,108 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using BrileTor.ApplicationFramework;
+using BrileTor.GraphicObjects;
+using BrileTor.GraphicTools;
+using BrileTor.PhotoDialog;
+using Xunit;
+
+namespace BrileTor.Tests
+{
+    /// The photo-edit dialogs of 013, driven behind their licence check: the form is built and
+    /// its handle made, but it is never shown, so Load (and PhotoValidate) does not run.
+    public class PhotoEditTests
+    {
+        /// A 120x80 photo: a left-to-right gray gradient with a saturated red spot (an eye) at
+        /// 20..30, 20..30.
+        static Bitmap Photo()
+        {
+            Bitmap bmp = new Bitmap(120, 80);
+            for (int y = 0; y < bmp.Height; y++)
+                for (int x = 0; x < bmp.Width; x++)
+                {
+                    int v = 40 + x * 160 / bmp.Width;
+                    bmp.SetPixel(x, y, (x >= 20 && x < 30 && y >= 20 && y < 30) ? Color.FromArgb(220, 30, 30) : Color.FromArgb(v, (v + y) % 256, 255 - v));
+                }
+            return bmp;
+        }
+
+        static T Open<T>(Bitmap photo) where T : ProgressForm
+        {
+            T form = (T)Activator.CreateInstance(typeof(T), photo, null, 0);
+            IntPtr h = form.Handle;
+            return form;
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        static void Call(Form form, string handler, EventArgs e)
+        {
+            MethodInfo m = form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
+            m.Invoke(form, new object[] { form, e });
+        }
+
+        static void Click(Form form, string handler)
+        {
+            Call(form, handler, EventArgs.Empty);
+        }
+
+        static bool Enabled(Form form, string button)
+        {
+            return ((Control)Field(form, button)).Enabled;
+        }
+
+        /// Pumps the form's messages until the background filter has ended (its DoEnd enables
+        /// Undo), at most 20 seconds.
+        static void WaitForUndo(Form form)
+        {
+            DateTime stop = DateTime.Now.AddSeconds(20);
+            while (!Enabled(form, "xpButtonUndo") && DateTime.Now < stop)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Assert.True(Enabled(form, "xpButtonUndo"), "the edit did not finish");
+        }
+
+        static Bitmap AfterBitmap(ProgressForm form)
+        {
+            return ((GraphicImage)form.AfterPage.GetLayerAt(0).GetObjectAt(0)).Bitmap;
+        }
+
+        /// Closes the form the way OK does and returns its Result.
+        static Bitmap Close(Form form)
+        {
+            foreach (MethodInfo m in form.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic))
+                if (m.Name.EndsWith("_Closing"))
+                    m.Invoke(form, new object[] { form, new CancelEventArgs() });
+            Bitmap result = (Bitmap)form.GetType().GetProperty("Result").GetValue(form, null);
+            form.Dispose();
+            return result;
+        }
+
+        [Fact]
+        public void CropCutsThePhotoToTheRectangleWithUndoRedoAndResult()
+        {
+            PhotoCropForm form = Open<PhotoCropForm>(Photo());
+            GraphicRectangle rect = new GraphicRectangle(new RectangleF(10, 10, 50, 40));
+            form.AfterPage.GetLayerAt(1).AddObject(rect);
+
+            Click(form, "xpButtonCrop_Click");
+            Assert.Equal(new Size(50, 40), AfterBitmap(form).Size);
+            Assert.Equal(Photo().GetPixel(20, 20).ToArgb(), AfterBitmap(form).GetPixel(10, 10).ToArgb());
+
+            Click(form, "xpButtonUndo_Click");
+            Assert.Equal(new Size(120, 80), AfterBitmap(form).Size);
+            Click(form, "xpButtonRedo_Click");
+            Assert.Equal(new Size(50, 40), AfterBitmap(form).Size);
+
+            Assert.Equal(new Size(50, 40), Close(form).Size);
+        }
+    }
+}
