@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using FilterManager;
 using BrileTor.ApplicationFramework;
 using BrileTor.SystemFramework;
 

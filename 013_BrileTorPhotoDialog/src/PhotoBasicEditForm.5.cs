@@ -252,6 +252,32 @@ namespace BrileTor.PhotoDialog
 		}
 
 
+		/// <summary>
+		/// Removes red eye inside the selected rectangle of the tool layer (the last one drawn when
+		/// none is selected), with the tolerance and percent chosen, through RedEyeManager.
+		/// </summary>
+		private void xpButtonRedEye_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				BrileTor.GraphicObjects.GraphicLayer layer = AfterPage.GetLayerAt(1);
+				BrileTor.GraphicObjects.GraphicObject obj = AfterPage.SelectedObjectsCount > 0 ? (BrileTor.GraphicObjects.GraphicObject)AfterPage.SelectedObjects[0]
+					: (layer.ObjectCount > 0 ? layer.GetObjectAt(layer.ObjectCount - 1) : null);
+				if (obj == null)
+					return;
+				RedEyeParams param = new RedEyeParams();
+				param.mask = System.Drawing.Rectangle.Intersect(System.Drawing.Rectangle.Round(obj.Position), new System.Drawing.Rectangle(0, 0, (int)AfterPage.Width, (int)AfterPage.Height));
+				param.Tolerance = (int)nudTolerance.Value;
+				param.Percentage = (double)nudPercent.Value / 100.0;
+				ImageParam = param;
+				new RedEyeManager(this).RedEyeRemoval();
+			}
+			catch(Exception ex)
+			{
+				LoggingError("PhotoBasicEditForm:xpButtonRedEye_Click - " + ex.ToString());
+			}
+		}
+
 		private void xpButtonHelp_Click(object sender, System.EventArgs e)
 		{
 			// Sends the button click through the same help handler as F1, using the current mouse

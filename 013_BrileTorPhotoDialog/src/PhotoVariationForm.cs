@@ -1937,7 +1937,7 @@ namespace BrileTor.PhotoDialog
 			if (EditCommand != null)
 			{
 				EditCommand.Dispose();
-				GenerateVariations();
+				this.varManager.GenerateVariations();
 			}
 		}
 
@@ -2175,7 +2175,7 @@ namespace BrileTor.PhotoDialog
 			this.RevertPhotoViewers();
 			GraphicLayer layer = (GraphicLayer)this.AfterPage.GetLayerAt(0);
 			GraphicImage image = (GraphicImage)layer.GetObjectAt(0);
-			this.GenerateVariations();
+			this.varManager.GenerateVariations();
 		}
 
 		private void PhotoVariationForm_Resize(object sender, EventArgs e)
@@ -2186,7 +2186,7 @@ namespace BrileTor.PhotoDialog
 		private void PhotoVariationForm_Load(object sender, EventArgs e)
 		{
 			// The thumbnails are first generated when the form loads, not in the constructor.
-			this.GenerateVariations();
+			this.varManager.GenerateVariations();
 		}
 
 		private void PhotoVariationForm_Closed(object sender, EventArgs e)
@@ -2525,7 +2525,7 @@ namespace BrileTor.PhotoDialog
 				this.AfterPage = newPage;
 				this.photoViewerAfter.Invalidate();
 				this.photoViewerBAAfter.Invalidate();
-				this.GenerateVariations();
+				this.varManager.GenerateVariations();
 			}
 			catch (Exception ex)
 			{
@@ -2563,7 +2563,7 @@ namespace BrileTor.PhotoDialog
 				this.AfterPage = newPage;
 				this.photoViewerAfter.Invalidate();
 				this.photoViewerBAAfter.Invalidate();
-				this.GenerateVariations();
+				this.varManager.GenerateVariations();
 			}
 			catch (Exception ex)
 			{
@@ -2601,7 +2601,7 @@ namespace BrileTor.PhotoDialog
 				this.AfterPage = newPage;
 				this.photoViewerAfter.Invalidate();
 				this.photoViewerBAAfter.Invalidate();
-				this.GenerateVariations();
+				this.varManager.GenerateVariations();
 			}
 			catch (Exception ex)
 			{
@@ -2638,7 +2638,7 @@ namespace BrileTor.PhotoDialog
 				this.AfterPage = newPage;
 				this.photoViewerAfter.Invalidate();
 				this.photoViewerBAAfter.Invalidate();
-				this.GenerateVariations();
+				this.varManager.GenerateVariations();
 			}
 			catch (Exception ex)
 			{
@@ -2711,7 +2711,7 @@ namespace BrileTor.PhotoDialog
 				// Switching the source rebuilds both pages from it and discards earlier edits.
 				this.useOriginal = this.checkBoxUseOriginal.Checked;
 				this.RevertPhotoViewers();
-				this.GenerateVariations();
+				this.varManager.GenerateVariations();
 				// This must follow RevertPhotoViewers, which disables OK. Switching the source
 				// counts as a change that can be accepted.
 				this.xpButtonOk.Enabled = true;
