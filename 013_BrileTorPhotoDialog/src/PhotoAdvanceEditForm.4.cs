@@ -91,5 +91,14 @@ namespace BrileTor.PhotoDialog
         }
 
         #endregion
+
+        /// <summary>
+        /// Turns the navigation bar to the Hue Saturation Lightness pane; PhotoHSLEditForm opens
+        /// on it.
+        /// </summary>
+        protected void SelectHSLPane()
+        {
+            EyefinderEdit.SelectedPane = this.navPaneHSL;
+        }
     }
 }
