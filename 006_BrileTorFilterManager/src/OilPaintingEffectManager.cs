@@ -6,9 +6,6 @@ using System.Drawing.Imaging;
 
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
-using BrileTor.ApplicationFramework.Events;
-using BrileTor.ApplicationFramework.Resource;
-using BrileTor.ApplicationFramework.TaskProcess;
 using BrileTor.GraphicObjects;
 using BrileTor.GraphicFilters;
 using BrileTor.SystemFramework;
@@ -156,14 +153,13 @@ namespace BrileTor.FilterManager {
 		{
 			// reset
 			int i, j;
-			// Cnt has four slots and histogram four rows; only indices 0 to 254 of each row are
-			// cleared.
+			// Cnt has four slots and histogram four rows of 256 levels.
 			for (i = 0; i < 4; i++) {
 				Cnt[i] = 0;
 			}
 
 			for (i = 0; i < 4; i++) {
-				for (j = 0; j < 255; j++) {
+				for (j = 0; j < 256; j++) {
 					histogram[i, j] = 0;
 				}
 			}
@@ -175,8 +171,7 @@ namespace BrileTor.FilterManager {
 		private void ResetHistogram(int[] histogram)
 		{
 			// reset
-			for (int i = 0; i < 255; i++) {
-				// Clears indices 0 to 254 only.
+			for (int i = 0; i < 256; i++) {
 				histogram[i] = 0;
 			}
 		}

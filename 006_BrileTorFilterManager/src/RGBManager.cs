@@ -6,9 +6,6 @@ using System.Drawing.Imaging;
 
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
-using BrileTor.ApplicationFramework.Events;
-using BrileTor.ApplicationFramework.Resource;
-using BrileTor.ApplicationFramework.TaskProcess;
 
 using BrileTor.GraphicObjects;
 using BrileTor.GraphicFilters;

@@ -5,9 +5,6 @@ using System.Windows.Forms;
 
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
-using BrileTor.ApplicationFramework.Events;
-using BrileTor.ApplicationFramework.Resource;
-using BrileTor.ApplicationFramework.TaskProcess;
 using BrileTor.GraphicObjects;
 using BrileTor.GraphicFilters;
 using BrileTor.SystemFramework;

@@ -6,9 +6,6 @@ using System.Windows.Forms;
 
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
-using BrileTor.ApplicationFramework.Events;
-using BrileTor.ApplicationFramework.Resource;
-using BrileTor.ApplicationFramework.TaskProcess;
 using BrileTor.GraphicObjects;
 using BrileTor.GraphicFilters;
 using BrileTor.SystemFramework;
@@ -77,7 +74,7 @@ namespace BrileTor.FilterManager {
 			
 			try {
 				// Status Text
-				pc.SetText(LocalResource.LoadString("Adjusting Saturation"));
+				pc.SetText("Adjusting Saturation");
 
 				// Make the backup
 				owner.SavedPage = (GraphicPage)owner.AfterPage.Clone();
