@@ -138,7 +138,7 @@ namespace BrileTor.FilterManager
 					case Directions.Right:
 						fixedIxStepping = 128;
 						fixedIyStepping = -1;
-						fixedStartingIndex = 128;
+						fixedStartingIndex = 127;
 						break;
 					default:
 						fixedIxStepping = 1;
