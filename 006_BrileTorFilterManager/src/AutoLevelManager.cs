@@ -324,7 +324,7 @@ namespace BrileTor.FilterManager
 				LoggingError("AutoLevelManager:AutoLevelWorker - " 
 					+ exc.ToString());
 			}
-			catch(System.Threading.ThreadInterruptedException exc)
+			catch(Exception exc)
 			{
 				LoggingError("AutoLevelManager:AutoLevelWorker - " 
 					+ exc.ToString());

@@ -228,7 +228,7 @@ namespace BrileTor.FilterManager
 				LoggingError("CanvasEffectManager:CanvasEffectWorker - " 
 					+ exc.ToString());
 			}
-			catch(System.Threading.ThreadInterruptedException exc)
+			catch(Exception exc)
 			{
 				LoggingError("CanvasEffectManager:CanvasEffectWorker - " 
 					+ exc.ToString());

@@ -131,8 +131,8 @@ namespace BrileTor.FilterManager {
 					if (pc.IsAborting) {
 						srcBitmap.Unlock();
 						dstBitmap.Unlock();
-						// A plain Exception is not caught below, so cancelling leaves the pool
-						// thread through the finally with EditCommand null.
+						// Caught and logged below, so cancelling leaves the pool thread through
+						// the finally with EditCommand null.
 						throw new Exception();
 					}
 				}
@@ -170,7 +170,7 @@ namespace BrileTor.FilterManager {
 			catch (ThreadAbortException ex) {
 				LoggingError("RedEyeManager:RedEyeRemovalWorker - " + ex.ToString());
 			} 
-			catch (ThreadInterruptedException ex) {
+			catch (Exception ex) {
 				LoggingError("RedEyeManager:RedEyeRemovalWorker - " + ex.ToString());
 			} 
 			finally {

@@ -345,7 +345,7 @@ namespace BrileTor.FilterManager
                 catch(System.Threading.ThreadAbortException e){
                     LoggingError("SharpenManager:SharpenWorker - " + e.ToString());
 		} 
-                catch(System.Threading.ThreadInterruptedException e){
+                catch(Exception e){
                     LoggingError("SharpenManager:SharpenWorker - " + e.ToString());
 		} 
                 finally{
