@@ -1,38 +1,21 @@
 using System;
-using System.IO;
-using System.Xml;
 
 namespace BrileTor.PhotoValidating
 {
 	/// <summary>
-	/// Checks the licence file the edit forms are given (StartupPath\License.xml). A missing or
-	/// unreadable file, or one without a License root holding a Key, is not valid.
+	/// The licence check of the edit and print forms (StartupPath\License.xml). The verifier of a
+	/// licence key is the maker's and is not part of this program, so no file is taken as valid:
+	/// the check stays in force and the forms behave as unlicensed.
 	/// </summary>
 	public class PhotoValidate
 	{
-		private bool _isValid;
-
 		public PhotoValidate(string licenseFile)
 		{
-			try
-			{
-				if (File.Exists(licenseFile))
-				{
-					XmlDocument doc = new XmlDocument();
-					doc.Load(licenseFile);
-					XmlNode key = doc.SelectSingleNode("/License/Key");
-					_isValid = key != null && key.InnerText.Trim().Length > 0;
-				}
-			}
-			catch (Exception)
-			{
-				_isValid = false;
-			}
 		}
 
 		public bool IsValid
 		{
-			get { return _isValid; }
+			get { return false; }
 		}
 	}
 }
