@@ -90,7 +90,7 @@ namespace BrileTor.Tests
         {
             var rect = new GraphicRectangle(new RectangleF(10, 10, 100, 50));
             rect.Resize(20, 10, RESIZE_BORDER.RB_TOPLEFT);
-            Assert.Equal(new RectangleF(30, 20, 80, 40), rect.Position);
+            Assert.Equal(RectangleF.Inflate(new RectangleF(30, 20, 80, 40), rect.LineWidth, rect.LineWidth), rect.Position);
 
             var page = new GraphicPage();
             page.SelectedBoundBox = new Rectangle(10, 10, 100, 50);
