@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -155,6 +156,127 @@ namespace BrileTor.Tests
                 avi.Close();
             }
             File.Delete(file);
+        }
+            [Fact]
+        public void CaptureFormSavesACaptionedSnapshotIntoTheVideoFolder()
+        {
+            using (CaptureForm form = new CaptureForm(new PhotoAlbumOptions()))
+            {
+                Call(form, "CaptureForm_Load", form, EventArgs.Empty);
+                ((CheckBox)Get(form, "checkBoxCaptureCaption")).Checked = true;
+                ((TextBox)Get(form, "textBoxFrameCaption")).Text = "Door";
+                Call(form, "xpButtonStartCapture_Click", form, EventArgs.Empty);
+                // The next clock tick is a multiple of the interval, so it takes a snapshot.
+                Set(form, "duration", (int)Get(form, "captureInterval") - 1);
+                Call(form, "timerVideo_Tick", form, EventArgs.Empty);
+                Call(form, "xpButtonStopCapture_Click", form, EventArgs.Empty);
+
+                string file = form.FrameFileName;
+                Assert.StartsWith(((Label)Get(form, "labelMotionDirectory")).Text, file);
+                Assert.Equal("1", ((Label)Get(form, "labelPercentage")).Text);
+                Pump(1000);
+                using (FileStream stream = File.OpenRead(file))
+                using (Bitmap saved = new Bitmap(stream))
+                {
+                    // The caption band is black over the camera's sky at the top.
+                    Color corner = saved.GetPixel(0, 0);
+                    Assert.True(corner.R + corner.G + corner.B < 60);
+                    Assert.Equal(new Size(320, 240), saved.Size);
+                }
+                Call(form, "CaptureForm_Closed", form, EventArgs.Empty);
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void VideoCaptureFormRecordsIntoTheChosenFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "videocapture-test.avi");
+            using (VideoCaptureForm form = new VideoCaptureForm())
+            {
+                Call(form, "VideoCaptureForm_Load", form, EventArgs.Empty);
+                ((Label)Get(form, "labelFileName")).Text = file;
+                Call(form, "xpButtonRecord_Click", form, EventArgs.Empty);
+                Pump(500);
+                Call(form, "xpButtonStop_Click", form, EventArgs.Empty);
+            }
+            AviManager avi = new AviManager(file, true);
+            Assert.True(avi.GetVideoStream().CountFrames >= 2);
+            avi.Close();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void AlarmSettingsAreSavedAndShownAgain()
+        {
+            PhotoAlbumOptions opts = new PhotoAlbumOptions();
+            opts.PaperSize = new System.Drawing.Printing.PaperSize("Letter", 850, 1100);
+            opts.MonitorFolders = new string[0];
+            opts.Holidays = new string[0];
+            using (AlarmSettingsForm form = new AlarmSettingsForm(opts))
+            {
+                ((CheckBox)Get(form, "checkBoxPhone")).Checked = true;
+                ((ListBox)Get(form, "listBoxPhones")).Items.Add("555-123-4567");
+                ((RadioButton)Get(form, "radioButtonTimerWeekDays")).Checked = true;
+                Call(form, "xpButtonOK_Click", form, EventArgs.Empty);
+            }
+
+            PhotoAlbumOptions back = new PhotoAlbumOptions();
+            back.ReadFromRegistry();
+            Assert.True(back.AlarmPhone);
+            using (AlarmSettingsForm form = new AlarmSettingsForm(back))
+            {
+                Assert.Equal(new object[] { "555-123-4567" }, ((ListBox)Get(form, "listBoxPhones")).Items.Cast<object>().ToArray());
+                Assert.True(((RadioButton)Get(form, "radioButtonTimerWeekDays")).Checked);
+                Assert.True(((CheckBox)Get(form, "checkBoxPhone")).Checked);
+            }
+        }
+
+        [Fact]
+        public void MotionReportPlotsEachPercentAgainstItsIndex()
+        {
+            System.Collections.ArrayList list = new System.Collections.ArrayList();
+            list.Add(new MotionReport(0));
+            list.Add(new MotionReport(50));
+            list.Add(new MotionReport(50));
+            using (MotionReportForm form = new MotionReportForm(list))
+            {
+                Call(form, "MotionReportForm_Load", form, EventArgs.Empty);
+                ZedGraph.ZedGraphControl chart = (ZedGraph.ZedGraphControl)Get(form, "zedGraphControlLevel");
+                ZedGraph.IPointList points = chart.GraphPane.CurveList[0].Points;
+                Assert.Equal(3, points.Count);
+                Assert.Equal(2.0, points[2].X);
+                Assert.Equal(50.0, points[2].Y);
+                Assert.Equal(1.5, (double)Get(form, "mean"));
+                Assert.Equal(0.5, (double)Get(form, "stdDev"), 6);
+            }
+        }
+
+        static string ErrorShown(Form form, string validator, string box)
+        {
+            ErrorProvider errors = (ErrorProvider)Get(Get(form, validator), "errorProvider");
+            return errors.GetError((Control)Get(form, box));
+        }
+
+        [Fact]
+        public void PhoneAndEmailFormsMarkBadInputAndClearTheMarkForGood()
+        {
+            using (PhoneNumberForm phone = new PhoneNumberForm())
+            using (EmailAddressForm email = new EmailAddressForm())
+            {
+                TextBox phoneBox = (TextBox)Get(phone, "textBoxPhoneNumber");
+                phoneBox.Text = "5551234";
+                Assert.Contains("not a valid phone number", ErrorShown(phone, "validationProvider", "textBoxPhoneNumber"));
+                phoneBox.Text = "555-123-4567";
+                Assert.Equal("", ErrorShown(phone, "validationProvider", "textBoxPhoneNumber"));
+                Assert.Equal("555-123-4567", phone.PhoneNumber);
+
+                TextBox emailBox = (TextBox)Get(email, "textBoxEmail");
+                emailBox.Text = "someone@";
+                Assert.Contains("not a valid email address", ErrorShown(email, "validationProvider", "textBoxEmail"));
+                emailBox.Text = "someone@example.com";
+                Assert.Equal("", ErrorShown(email, "validationProvider", "textBoxEmail"));
+            }
         }
     }
 }
