@@ -4,10 +4,13 @@ using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using BrileTor.ApplicationFramework.Documents;
 using BrileTor.PhotoCalendar;
 using Xunit;
+using CalendarView = BrileTor.PhotoCalendar.PhotoCalendar;
 
 namespace BrileTor.Tests
 {
@@ -55,13 +58,44 @@ namespace BrileTor.Tests
             Assert.Equal(DateTime.DaysInMonth(year, month), count);
         }
 
-        static void ClickCell(GridControl grid, int row, int col)
+        static Point Where(GridControl grid, DateTime day)
+        {
+            for (int r = 1; r < grid.rowList.Count; r++)
+                for (int c = 0; c < grid.colList.Count; c++)
+                    if (day.Equals(grid.GetCell(r, c).Tag))
+                        return new Point(c, r);
+            throw new ArgumentException(day.ToString());
+        }
+
+        static void ClickCell(GridControl grid, int row, int col, string handler = "OnMouseDown")
         {
             int x = grid.AutoScrollPosition.X + 2, y = grid.AutoScrollPosition.Y + 2;
             for (int r = 0; r < row; r++) y += grid.GetRow(r).Size;
             for (int c = 0; c < col; c++) x += grid.GetColumn(c).Size;
-            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, handler == "OnMouseDown" ? 1 : 2, x, y, 0) });
+        }
+
+        static void ClickDay(GridControl grid, DateTime day, string handler = "OnMouseDown")
+        {
+            Point p = Where(grid, day);
+            ClickCell(grid, p.Y, p.X, handler);
+        }
+
+        static CalendarView MonthView(int year, int month)
+        {
+            CalendarView view = new CalendarView();
+            view.LoadGridControl();
+            view.StartDate = new DateTime(year, month, 1);
+            return view;
+        }
+
+        static PhotoEntry Photo(int year, int month, int day)
+        {
+            PhotoEntry photo = new PhotoEntry();
+            photo.FileDate = new DateTime(year, month, day, 10, 0, 0);
+            photo.Thumnail = new Bitmap(8, 8);
+            return photo;
         }
 
         [Fact]
@@ -144,6 +178,96 @@ namespace BrileTor.Tests
             Assert.Equal(new DateTime(2024, 11, 28), days["Thanksgiving Day"]);
             Assert.Equal(new DateTime(2024, 5, 27), days["Memorial Day"]);
             Assert.Equal(new DateTime(2024, 9, 2), days["Labor Day"]);
+        }
+
+        [Fact]
+        public void PhotoCalendarPutsPhotosAndHolidaysOnTheirDays()
+        {
+            using (CalendarView view = MonthView(2024, 2))
+            {
+                Holiday anniversary = new Holiday();
+                anniversary.Description = "Anniversary";
+                anniversary.Month = 2;
+                anniversary.Day = 19;
+                HolidayClass important = new HolidayClass();
+                important.CountryName = "Important Dates";
+                important.Holidays = new Holiday[] { anniversary };
+                view.Holidays = new HolidayClass[] { HolidayManager.ReadHoliday(Path.Combine(HolidayDir(), "United States.xml")), important };
+                view.PhotoList = new ArrayList(new object[] { Photo(2024, 2, 14), Photo(2023, 2, 14), Photo(2024, 2, 20) });
+
+                GridControl grid = Grid(view);
+                Point p = Where(grid, new DateTime(2024, 2, 14));
+                Cell valentine = grid.GetCell(p.Y, p.X);
+                Assert.Equal("2", valentine.Caption);
+                Assert.Equal("2 photos", valentine.TipText);
+                Assert.NotNull(valentine.Image);
+                p = Where(grid, new DateTime(2024, 2, 20));
+                Assert.Equal("1 photo", grid.GetCell(p.Y, p.X).TipText);
+                p = Where(grid, new DateTime(2024, 2, 15));
+                Assert.Null(grid.GetCell(p.Y, p.X).Image);
+                p = Where(grid, new DateTime(2024, 2, 19));
+                Assert.Equal("Presidents' Day, Anniversary", grid.GetCell(p.Y, p.X).Holiday);
+
+                ArrayList shown = null;
+                view.OnCellDoubleClicked += delegate(ArrayList photos) { shown = photos; };
+                ClickDay(grid, new DateTime(2024, 2, 14), "OnMouseDoubleClick");
+                Assert.Equal(2, shown.Count);
+            }
+        }
+
+        [Fact]
+        public void DailyNoteIsKeptForItsDaySavedAndReadBack()
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                using (CalendarView view = MonthView(2024, 3))
+                {
+                    GridControl grid = Grid(view);
+                    ArrayList boxes = new ArrayList();
+                    FindAll<RichTextBox>(view, boxes);
+                    RichTextBox notes = (RichTextBox)boxes[0];
+                    ClickDay(grid, new DateTime(2024, 3, 5));
+                    notes.Text = "Dentist at nine";
+                    ClickDay(grid, new DateTime(2024, 3, 6));
+                    Assert.Equal("", notes.Text);
+                    Assert.True(view.DailyNotesChanged);
+                    view.BackupDailyNotes(file);
+                }
+                using (CalendarView view = MonthView(2024, 3))
+                {
+                    view.RestoreDailyNotes(file);
+                    Assert.Equal("Dentist at nine", view.DailyNotesHashtable["2024,3,5"]);
+                    ArrayList boxes = new ArrayList();
+                    FindAll<RichTextBox>(view, boxes);
+                    ClickDay(Grid(view), new DateTime(2024, 3, 5));
+                    Assert.Equal("Dentist at nine", ((RichTextBox)boxes[0]).Text);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void DailyNotesFileHoldingOtherTypesIsRefused()
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                using (FileStream fs = File.Create(file))
+                    new BinaryFormatter().Serialize(fs, new ArrayList(new object[] { "2024,3,5" }));
+                using (CalendarView view = MonthView(2024, 3))
+                {
+                    Assert.Throws<SerializationException>(() => view.RestoreDailyNotes(file));
+                    Assert.Equal(0, view.DailyNotesHashtable.Count);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }
