@@ -281,5 +281,48 @@ namespace BrileTor.Tests
                 Assert.Same(ann, form.Members[0]);
             }
         }
+
+        static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 1000 && !done(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+        }
+
+        /// DocumentManager reads its EXIF tag list from Data beside the program (the test host here).
+        static void CopyPhotoProperties()
+        {
+            string data = Path.Combine(Application.StartupPath, "Data");
+            Directory.CreateDirectory(data);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "PhotoProperties.xml"), Path.Combine(data, "PhotoProperties.xml"), true);
+        }
+
+        [Fact]
+        public void PhotoBrowserFindsPhotosShowsTheirPropertiesAndHandsThemToTheAlbum()
+        {
+            MakeJpeg("a.jpg", Color.Red);
+            MakeJpeg("b.jpg", Color.Blue);
+            File.WriteAllText(Path.Combine(dir, "notes.txt"), "not a photo");
+            CopyPhotoProperties();
+            var options = new PhotoAlbumOptions { FileFilters = "jpg" };
+            using (var form = new PhotoBrowserForm(options))
+            {
+                Assert.NotEqual(IntPtr.Zero, form.Handle);
+                ((Label)Field(form, "labelDirectory")).Text = dir;
+                Call(form, "xpButtonGetPhotos_Click", form, EventArgs.Empty);
+                var cancel = (Control)Field(form, "xpButtonCancel");
+                Pump(() => cancel.Text == "Import");
+                var album = (PhotoAlbumDocument)Field(form, "photoDoc");
+                Assert.Equal(2, album.Images.Count);
+                Assert.NotNull(album.Images[0].Tag.Thumnail);
+
+                Call(form, "ViewReport", album.Images[1].Tag);
+                var props = (ListView)Field(form, "listViewProperty");
+                Assert.Equal("b.jpg", props.Items[0].SubItems[1].Text);
+                Assert.Equal("64", props.Items[4].SubItems[1].Text);
+
+                Call(form, "buttonCancel_Click", form, EventArgs.Empty);
+                Assert.Equal(DialogResult.Yes, form.DialogResult);
+                Assert.Equal(new[] { "a.jpg", "b.jpg" }, Array.ConvertAll(form.PhotoEntries, p => Path.GetFileName(p.FileName)));
+            }
+        }
     }
 }
