@@ -324,5 +324,37 @@ namespace BrileTor.Tests
                 Assert.Equal(new[] { "a.jpg", "b.jpg" }, Array.ConvertAll(form.PhotoEntries, p => Path.GetFileName(p.FileName)));
             }
         }
-    }
+    
+        [Fact]
+        public void ConnectPhotoFormReconnectsAMovedPhotoFoundInAFolder()
+        {
+            var entry = (PhotoEntry)new ImageEntry(MakeJpeg("beach.jpg", Color.Red)).Tag.Clone();
+            string moved = Path.Combine(dir, "moved");
+            Directory.CreateDirectory(moved);
+            File.Move(entry.FileName, Path.Combine(moved, "beach.jpg"));
+            File.Move(MakeJpeg("home.jpg", Color.Blue), Path.Combine(moved, "home.jpg"));
+            var root = new TreeNode();
+            root.Nodes.Add("2005").Nodes.Add(new TreeNode("beach.jpg") { ImageIndex = 12, Tag = entry });
+            CopyPhotoProperties();
+            using (var form = new ConnectPhotoForm(root, new PhotoAlbumOptions { FileFilters = "jpg" }))
+            {
+                Assert.NotEqual(IntPtr.Zero, form.Handle);
+                ((CheckBox)Field(form, "checkBoxReconnect")).Checked = false; // commit by hand, no message box
+                Call(form, "ConnectPhotoForm_Load", form, EventArgs.Empty);
+                var missing = (CheckedListBox)Field(form, "listBoxMissingFiles");
+                Assert.Equal(1, missing.Items.Count);
+
+                Call(form, "StartSearching", moved);
+                var matching = (ListView)Field(form, "listViewMatching");
+                Pump(() => matching.Items.Count == 2);
+                Call(form, "xpButtonAutoConnect_Click", form, EventArgs.Empty);
+                var commit = (Control)Field(form, "xpButtonCommit");
+                Pump(() => commit.Enabled);
+                Assert.Equal(1, matching.Items.Count);
+                Call(form, "xpButtonCommit_Click", form, EventArgs.Empty);
+                Assert.Equal(0, missing.Items.Count);
+            }
+            Assert.Equal(Path.Combine(moved, "beach.jpg"), entry.FileName);
+        }
+}
 }
