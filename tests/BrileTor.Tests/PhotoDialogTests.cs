@@ -356,5 +356,53 @@ namespace BrileTor.Tests
             }
             Assert.Equal(Path.Combine(moved, "beach.jpg"), entry.FileName);
         }
-}
+
+        /// Hands the next modal dialog the code opens (a message box, a sub-dialog) to act, from a timer of its loop.
+        static void WhenDialogOpens(Action<Form> act)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal)
+                    {
+                        timer.Stop();
+                        act(f);
+                        return;
+                    }
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void SlideShowStepsThroughThePhotosAndGoesOnWithoutMusicWhenDirectShowFails()
+        {
+            var doc = new PhotoAlbumDocument();
+            foreach (Color c in new[] { Color.Red, Color.Lime, Color.Blue })
+                doc.Images.Add(new ImageEntry(MakeJpeg(c.Name + ".jpg", c)));
+            var music = new PhotoEntry { FileName = Path.Combine(dir, "song.mp3") };
+            string message = null;
+            using (var form = new SliderShowForm(doc, new[] { music }))
+            {
+                form.ClientSize = new Size(200, 100);
+                WhenDialogOpens(f => { message = f.Text; f.Close(); });
+                Call(form, "SliderShowForm_Load", form, EventArgs.Empty);
+                Assert.Equal("DirectShow.NET", message); // "Could not get interfaces"
+                Assert.False(((Timer)Field(form, "timerMedia")).Enabled);
+
+                for (int tick = 0; tick < 10 && (int)Field(form, "currentIndex") == 0; tick++)
+                    Call(form, "fadeTimer_Tick", form, EventArgs.Empty);
+                Assert.Equal(1, (int)Field(form, "currentIndex"));
+                Assert.Equal(2, (int)Field(form, "nextIndex"));
+                using (var screen = new Bitmap(200, 100))
+                {
+                    using (var g = Graphics.FromImage(screen))
+                        Call(form, "OnPaint", new PaintEventArgs(g, new Rectangle(0, 0, 200, 100)));
+                    Color shown = screen.GetPixel(100, 50);
+                    Assert.True(shown.G > 200 && shown.R < 50 && shown.B < 50, shown.ToString());
+                }
+                Call(form, "SliderShowForm_Closed", form, EventArgs.Empty);
+            }
+        }
+    }
 }
