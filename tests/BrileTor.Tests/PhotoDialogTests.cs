@@ -404,5 +404,51 @@ namespace BrileTor.Tests
                 Call(form, "SliderShowForm_Closed", form, EventArgs.Empty);
             }
         }
-    }
+    
+        [Fact]
+        public void OrganizerOptionsEditTheMonitoredFoldersAndFileTypesAndSaveThem()
+        {
+            var options = new PhotoAlbumOptions();
+            options.ReadFromRegistry();
+            string filters = options.FileFilters;
+            string[] folders = options.MonitorFolders;
+            int size = options.MinimumFileSize;
+            try
+            {
+                options.FileFilters = "JPG|JPEG";
+                options.MonitorFolders = new[] { "/photos/a", "/photos/b" };
+                using (var form = new PhotoSearchOptionsForm(options))
+                {
+                    var types = (CheckedListBox)Field(form, "checkedListBoxFileTypes");
+                    Assert.Equal(new[] { 1 }, new ArrayList(types.CheckedIndices).ToArray(typeof(int)));
+
+                    WhenDialogOpens(f =>
+                    {
+                        Assert.IsType<MonitorFolderForm>(f);
+                        ((ListBox)Field(f, "listBoxFolders")).SelectedIndex = 0;
+                        Call(f, "buttonRemove_Click", f, EventArgs.Empty);
+                        f.DialogResult = DialogResult.OK;
+                    });
+                    Call(form, "buttonMonitorFolders_Click", form, EventArgs.Empty);
+                    Assert.Equal(new[] { "/photos/b" }, options.MonitorFolders);
+
+                    types.SetItemChecked(0, true);
+                    ((TextBox)Field(form, "textBoxFileSize")).Text = "20";
+                    Call(form, "Ok_Click", form, EventArgs.Empty);
+                }
+                var back = new PhotoAlbumOptions();
+                back.ReadFromRegistry();
+                Assert.Equal("BMP|JPG|JPEG", back.FileFilters);
+                Assert.Equal(20, back.MinimumFileSize);
+                Assert.Equal(new[] { "/photos/b" }, back.MonitorFolders);
+            }
+            finally
+            {
+                options.FileFilters = filters;
+                options.MonitorFolders = folders;
+                options.MinimumFileSize = size;
+                options.WriteToRegistry();
+            }
+        }
+}
 }
