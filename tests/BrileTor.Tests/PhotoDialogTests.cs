@@ -450,5 +450,23 @@ namespace BrileTor.Tests
                 options.WriteToRegistry();
             }
         }
+
+        [Fact]
+        public void YearCalendarPrintsItselfToATifFile()
+        {
+            string tif = Path.Combine(Application.StartupPath, "Form.tif");
+            File.Delete(tif);
+            string message = null;
+            using (var form = new YearCalendarForm())
+            {
+                WhenDialogOpens(f => { message = f.Text; f.Close(); });
+                Call(form, "toolBar1_ButtonClick", form, null);
+                Assert.Equal(Cursors.Default, form.Cursor);
+                using (var page = new Bitmap(tif))
+                    Assert.Equal(new Size(form.Width, form.Height + 30), page.Size); // the form and its page number
+            }
+            Assert.NotNull(message);
+            File.Delete(tif);
+        }
 }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Windows.Forms;
 
 namespace BrileTor.PhotoDialog.Printing
@@ -59,7 +60,9 @@ namespace BrileTor.PhotoDialog.Printing
 					}
 					if (Orientation == OrientationENum.Landscape)
 						page.RotateFlip(RotateFlipType.Rotate90FlipNone);
-					page.Save(fileName + ".tif", ImageFormat.Tiff);
+					// Through a file stream, so the file name takes the runtime's path mapping.
+					using (FileStream file = File.Create(fileName + ".tif"))
+						page.Save(file, ImageFormat.Tiff);
 				}
 			}
 		}
