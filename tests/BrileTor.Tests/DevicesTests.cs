@@ -53,6 +53,32 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void RestoreCopiesTheDiscsFilesAndFoldersIntoTheChosenFolder()
+        {
+            string disc = Path.GetFullPath("R:");
+            if (Directory.Exists(disc))
+                Directory.Delete(disc, true);
+            Directory.CreateDirectory(Path.Combine(disc, "2005"));
+            File.WriteAllText(Path.Combine(disc, "beach.jpg"), "beach");
+            File.WriteAllText(Path.Combine(disc, "2005", "home.jpg"), "home");
+            string dest = Path.Combine(Path.GetTempPath(), "cd-restore-" + Guid.NewGuid().ToString("N"));
+
+            using (DataCDRestoreForm form = new DataCDRestoreForm())
+            {
+                ((Label)Get(form, "labelDestFolder")).Text = dest;
+                Call(form, "DataCDRestoreForm_Load", form, EventArgs.Empty);
+                Assert.Equal(2, ((ListView)Get(form, "listViewCDData")).Items.Count);
+                // the copy runs on a pool thread behind a progress window that closes when it ends
+                Call(form, "xpButtonRestore_Click", form, EventArgs.Empty);
+            }
+
+            Assert.Equal("beach", File.ReadAllText(Path.Combine(dest, "beach.jpg")));
+            Assert.Equal("home", File.ReadAllText(Path.Combine(dest, "2005", "home.jpg")));
+            Directory.Delete(disc, true);
+            Directory.Delete(dest, true);
+        }
+
+        [Fact]
         public void ScannerDeliversAPageSavedInTheScannerFolder()
         {
             PhotoAlbumOptions opts = new PhotoAlbumOptions();
