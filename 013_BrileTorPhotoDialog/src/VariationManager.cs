@@ -74,6 +74,8 @@ namespace BrileTor.PhotoDialog
                 GraphicLayer gLayer = photoVariationform.AfterPage.GetLayerAt(0);
                 GraphicImage gImage = (GraphicImage)gLayer.GetObjectAt(0);
                 Size size = photoVariationform.ThumnailSize;
+                // No size asked for: Windows' GDI+ then makes its default 120 x 120 thumbnail; Mono's refuses.
+                if (size.IsEmpty) size = new Size(120, 120);
                 // Every variation is computed from this thumbnail, sized by the form, rather than
                 // from the full image.
                 Bitmap bitmap = (Bitmap)gImage.Bitmap.GetThumbnailImage(size.Width, size.Height, null, System.IntPtr.Zero);

@@ -468,5 +468,24 @@ namespace BrileTor.Tests
             Assert.NotNull(message);
             File.Delete(tif);
         }
+
+        [Fact]
+        public void VariationManagerMakesRedderLighterAndDarkerVariationsOfThePhoto()
+        {
+            using (var photo = new Bitmap(60, 40))
+            {
+                using (var g = Graphics.FromImage(photo)) g.Clear(Color.Gray);
+                using (var form = new PhotoVariationForm(photo, null, 0))
+                {
+                    Assert.NotEqual(IntPtr.Zero, form.Handle);
+                    Call(form, "PhotoVariationForm_Load", form, EventArgs.Empty);
+                    Pump(() => Field(form, "bitmapUnsharpMask") != null);
+                    Color normal = ((Bitmap)Field(form, "bitmapNormal")).GetPixel(5, 5);
+                    Assert.True(((Bitmap)Field(form, "bitmapRed")).GetPixel(5, 5).R > normal.R);
+                    Assert.True(((Bitmap)Field(form, "bitmapLighter")).GetPixel(5, 5).GetBrightness() > normal.GetBrightness());
+                    Assert.True(((Bitmap)Field(form, "bitmapDarker")).GetPixel(5, 5).GetBrightness() < normal.GetBrightness());
+                }
+            }
+        }
 }
 }
