@@ -203,8 +203,9 @@ namespace BrileTor.ApplicationFramework
 				//
 				// Connect over an authenticated, encrypted channel
 				//
+				// (where the tcp channel can't be secured, as under Mono, it runs unsecured on loopback only)
 				TcpClientChannel tcpClient = new TcpClientChannel();
-				ChannelServices.RegisterChannel(tcpClient, true);
+				ChannelServices.RegisterChannel(tcpClient, (object)tcpClient is ISecurableChannel);
 
 				SingletonCommunicator Comm = (SingletonCommunicator)RemotingServices.Connect(typeof(SingletonCommunicator), SingletonCommunicatorUrl);
 				Comm.ProcessRun(args, userApplicationType);
@@ -217,6 +218,7 @@ namespace BrileTor.ApplicationFramework
 			{
 				SingletonCommunicator Comm = new SingletonCommunicator();
 				RemotingServices.Marshal(Comm, SingletonCommunicatorName);
+				Communicator = Comm;
 
 				//
 				// Bind to the loopback address on a free port, requiring authenticated, encrypted connections
@@ -226,7 +228,7 @@ namespace BrileTor.ApplicationFramework
 				properties["port"] = 0;
 				properties["impersonate"] = false;
 				TcpChannel tcpc = new TcpChannel(properties, null, null);
-				ChannelServices.RegisterChannel(tcpc, true);
+				ChannelServices.RegisterChannel(tcpc, (object)tcpc is ISecurableChannel);
 
 				//
 				// Store the registry entry in the user registry
@@ -244,7 +246,8 @@ namespace BrileTor.ApplicationFramework
 
 		internal static int ProcessRun(string[] args, Type userApplicationType)
 		{
-			SingletonCommunicator Comm = (SingletonCommunicator)RemotingServices.Connect(typeof(SingletonCommunicator), SingletonCommunicatorUrl);
+			// This runs in the first instance, beside the communicator (a proxy of it would go over tcp under Mono)
+			SingletonCommunicator Comm = Communicator;
 
 			//
 			// If the control is null, then this is the first call.  We'll create a new CommunicatorControl on
@@ -276,6 +279,7 @@ namespace BrileTor.ApplicationFramework
 		private static readonly string UniqueIdentifier;
 		private static readonly string SingletonCommunicatorName;
 		private static string SingletonCommunicatorUrl;
+		private static SingletonCommunicator Communicator;
 
 		#endregion
 
