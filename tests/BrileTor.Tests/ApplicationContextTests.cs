@@ -25,6 +25,13 @@ namespace BrileTor.Tests
             }
         }
 
+        static void FirstStart()
+        {
+            try { UserApplicationContext.Run(new[] { "a.album" }, typeof(SingleApp)); }
+            catch (Exception ex) { SingleApp.Log.Add(ex.ToString()); }
+            AppDomain.CurrentDomain.SetData("log", SingleApp.Log.Cast<string>().ToArray());
+        }
+
         static void SecondStart()
         {
             UserApplicationContext.Run(new[] { "b.album", "c.album" }, typeof(SingleApp));
@@ -33,17 +40,19 @@ namespace BrileTor.Tests
         [Fact]
         public void ASecondStartHandsItsArgumentsToTheFirst()
         {
-            // The first instance runs in this AppDomain, the second in its own (remoting channels are per AppDomain).
-            Thread first = new Thread(delegate () { try { UserApplicationContext.Run(new[] { "a.album" }, typeof(SingleApp)); } catch (Exception ex) { SingleApp.Log.Add(ex.ToString()); } });
+            // Each instance runs in its own AppDomain (remoting channels and Windows Forms state are per AppDomain).
+            AppDomain firstDomain = AppDomain.CreateDomain("first", null, AppDomain.CurrentDomain.SetupInformation);
+            Thread first = new Thread(delegate () { firstDomain.DoCallBack(FirstStart); });
             first.SetApartmentState(ApartmentState.STA);
             first.Start();
-            for (int i = 0; i < 500 && SingleApp.Log.Count < 2; i++) Thread.Sleep(10);
-            Assert.True(SingleApp.Log.Count >= 2, string.Join("\n", SingleApp.Log.Cast<string>()));
+            Thread.Sleep(2000);
             AppDomain second = AppDomain.CreateDomain("second", null, AppDomain.CurrentDomain.SetupInformation);
             try { second.DoCallBack(SecondStart); }
             finally { AppDomain.Unload(second); }
             Assert.True(first.Join(10000));
-            Assert.Equal(new[] { "startup True", "a.album True", "b.album c.album False", "shutdown" }, SingleApp.Log.Cast<string>().ToArray());
+            string[] log = (string[])firstDomain.GetData("log");
+            AppDomain.Unload(firstDomain);
+            Assert.Equal(new[] { "startup True", "a.album True", "b.album c.album False", "shutdown" }, log);
         }
     }
 }
