@@ -57,17 +57,18 @@ namespace BrileTor.Tests
             return ((Control)Field(form, button)).Enabled;
         }
 
-        /// Pumps the form's messages until the background filter has ended (its DoEnd enables
-        /// Undo), at most 20 seconds.
+        /// Pumps the form's messages until the background filter has ended (its DoEnd puts the
+        /// command into the form's undo history), at most 20 seconds.
         static void WaitForUndo(Form form)
         {
+            BrileTor.ApplicationFramework.Documents.CommandManager commands = (BrileTor.ApplicationFramework.Documents.CommandManager)Field(form, "commandManager");
             DateTime stop = DateTime.Now.AddSeconds(20);
-            while (!Enabled(form, "xpButtonUndo") && DateTime.Now < stop)
+            while (!commands.Undoable && DateTime.Now < stop)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
             }
-            Assert.True(Enabled(form, "xpButtonUndo"), "the edit did not finish");
+            Assert.True(commands.Undoable, "the edit did not finish");
         }
 
         static Bitmap AfterBitmap(ProgressForm form)
@@ -103,6 +104,74 @@ namespace BrileTor.Tests
             Assert.Equal(new Size(50, 40), AfterBitmap(form).Size);
 
             Assert.Equal(new Size(50, 40), Close(form).Size);
+        }
+
+        /// Each filter dialog runs its manager on a worker thread; when it ends, the after view
+        /// holds the changed photo, Undo gives back the photo, Redo the change, and Result is the
+        /// photo shown. Dialogs that apply on a value change get that value instead of a click.
+        [Theory]
+        [InlineData(typeof(PhotoSharpenForm), "xpButtonSharpen_Click", 0)]
+        [InlineData(typeof(PhotoDespeckleForm), "xpButtonDespeckle_Click", 0)]
+        [InlineData(typeof(PhotoOilPaintEffectForm), "xpButtonApplyOilPainting_Click", 0)]
+        [InlineData(typeof(PhotoShadowForm), "xpButtonAddShadow_Click", 0)]
+        [InlineData(typeof(PhotoAutoFixForm), "xpButtonAutoContrast_Click", 0)]
+        [InlineData(typeof(PhotoAutoFixForm), "xpButtonAutoColor_Click", 0)]
+        [InlineData(typeof(PhotoAutoFixForm), "xpButtonHSVStretch_Click", 0)]
+        [InlineData(typeof(PhotoLevelEditForm), "xpButtonAutoLevel_Click", 0)]
+        [InlineData(typeof(PhotoColorConvertForm), "xpButtonSepia_Click", 0)]
+        [InlineData(typeof(PhotoColorEditForm), "xpButtonGrayScale_Click", 0)]
+        [InlineData(typeof(PhotoColorBalanceForm), "nudRed", 60)]
+        [InlineData(typeof(PhotoGeneralFixForm), "nudBrightness", 40)]
+        [InlineData(typeof(PhotoBasicEditForm), "xpButtonAutoContrast_Click", 0)]
+        [InlineData(typeof(PhotoAdvanceEditForm), "xpButtonDespeckle_Click", 0)]
+        public void FilterDialogChangesThePhotoWithUndoRedoAndResult(Type formType, string apply, int value)
+        {
+            Bitmap photo = Photo();
+            ProgressForm form = (ProgressForm)Activator.CreateInstance(formType, photo, null, 0);
+            IntPtr h = form.Handle;
+            int before = AfterBitmap(form).GetPixel(60, 40).ToArgb();
+
+            if (value != 0)
+                ((NumericUpDown)Field(form, apply)).Value = value;
+            else
+                Click(form, apply);
+            WaitForUndo(form);
+            Bitmap after = (Bitmap)AfterBitmap(form).Clone();
+            Assert.False(SamePixels(photo, after), "the photo did not change");
+
+            Click(form, "xpButtonUndo_Click");
+            Assert.Equal(before, AfterBitmap(form).GetPixel(60, 40).ToArgb());
+            Click(form, "xpButtonRedo_Click");
+            Assert.True(SamePixels(after, AfterBitmap(form)));
+
+            Assert.True(SamePixels(after, Close(form)));
+        }
+
+        static bool SamePixels(Bitmap a, Bitmap b)
+        {
+            if (a.Size != b.Size)
+                return false;
+            for (int y = 0; y < a.Height; y += 3)
+                for (int x = 0; x < a.Width; x += 3)
+                    if (a.GetPixel(x, y).ToArgb() != b.GetPixel(x, y).ToArgb())
+                        return false;
+            return true;
+        }
+
+        /// Red eye is removed inside the rectangle drawn on the tool layer only: the red spot
+        /// loses its red, a pixel outside the rectangle keeps its colour.
+        [Fact]
+        public void RedEyeRemovesRedInsideTheRectangleOnly()
+        {
+            PhotoRedEyeForm form = Open<PhotoRedEyeForm>(Photo());
+            form.AfterPage.GetLayerAt(1).AddObject(new GraphicRectangle(new RectangleF(15, 15, 20, 20)));
+
+            Click(form, "xpButtonRedEye_Click");
+            WaitForUndo(form);
+            Color eye = AfterBitmap(form).GetPixel(25, 25);
+            Assert.True(eye.R < 150 && eye.G == 30, "red eye kept: " + eye);
+            Assert.Equal(Photo().GetPixel(60, 40).ToArgb(), AfterBitmap(form).GetPixel(60, 40).ToArgb());
+            form.Dispose();
         }
     }
 }
