@@ -7,10 +7,9 @@ namespace BrileTor.PhotoPackage
     using System.Drawing.Printing;
     using System.Drawing.Imaging;
     using BrileTor.ApplicationFramework.Documents;
-    using BrileTor.ApplicationFramework.Dialogs;
     using BrileTor.PhotoBrowser;
     using BrileTor.PhotoAlbumViewer;
-    using BrileTor.PhotoPrint;
+    using BrileTor.PhotoDialog;
     using BrileTor.PhotoCalendar;
     using BrileTor.GraphicObjects;
     using BrileTor.GraphicTools;
@@ -366,7 +365,7 @@ namespace BrileTor.PhotoPackage
             this.photoViewerPreview.AllowDrop = true;
             this.photoViewerPreview.AspectRatio = 1;
             this.photoViewerPreview.AutoScroll = true;
-            this.photoViewerPreview.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerPreview.CloneSize")));
+            this.photoViewerPreview.CloneSize = new System.Drawing.SizeF(45F, 45F);
             this.photoViewerPreview.Dock = System.Windows.Forms.DockStyle.Fill;
             this.photoViewerPreview.DrawingTool = BrileTor.GraphicTools.DrawingTool.SelectionTool;
             this.photoViewerPreview.KeepAspectRatio = false;
