@@ -1259,7 +1259,8 @@ namespace BrileTor.GraphicObjects
 				g.IsActive = this.IsActive;
 				g.IsDirty = this.IsDirty;
 				g.IsVisible = this.IsVisible;
-				g.LineWidth = this.LineWidth;
+				// The field, since an image keeps LineWidth 0, which the setter refuses.
+				g.m_LineWidth = this.m_LineWidth;
 				g.Position = this.Position;
 				g.Rotation = this.Rotation;
                 // A separate copy, so disposing either object does not affect the other's picture.

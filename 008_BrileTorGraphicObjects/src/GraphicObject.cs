@@ -39,11 +39,13 @@ namespace BrileTor.GraphicObjects
 		protected float m_alpha;
 
 		/// <summary>
-		/// Every field keeps its default, so LineWidth, Alpha and BoundingBoxLineWidth start at 0
-		/// and Caption at null until a derived type sets them.
+		/// BoundingBoxLineWidth starts at 1 (its setter refuses 0, and the Clone methods copy it
+		/// through the setter); LineWidth and Alpha start at 0 and Caption at null until a derived
+		/// type sets them.
 		/// </summary>
 		public GraphicObject()
 		{
+			m_BoundingBoxLineWidth = 1;
 		}
 		/// <summary>
 		/// Reads back the keys that GetObjectData writes.
