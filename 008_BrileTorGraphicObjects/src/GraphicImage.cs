@@ -1259,8 +1259,7 @@ namespace BrileTor.GraphicObjects
 				g.IsActive = this.IsActive;
 				g.IsDirty = this.IsDirty;
 				g.IsVisible = this.IsVisible;
-				// The field, since an image keeps LineWidth 0, which the setter refuses.
-				g.m_LineWidth = this.m_LineWidth;
+				g.LineWidth = this.LineWidth;
 				g.Position = this.Position;
 				g.Rotation = this.Rotation;
                 // A separate copy, so disposing either object does not affect the other's picture.

@@ -39,12 +39,13 @@ namespace BrileTor.GraphicObjects
 		protected float m_alpha;
 
 		/// <summary>
-		/// BoundingBoxLineWidth starts at 1 (its setter refuses 0, and the Clone methods copy it
-		/// through the setter); LineWidth and Alpha start at 0 and Caption at null until a derived
-		/// type sets them.
+		/// LineWidth and BoundingBoxLineWidth start at 1, a width their setters accept (above 0),
+		/// so a copy made through the setters (Clone) works; Alpha starts at 0 and Caption at null
+		/// until a derived type sets them.
 		/// </summary>
 		public GraphicObject()
 		{
+			m_LineWidth = 1;
 			m_BoundingBoxLineWidth = 1;
 		}
 		/// <summary>

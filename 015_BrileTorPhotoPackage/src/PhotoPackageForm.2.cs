@@ -10,6 +10,7 @@ using BrileTor.ApplicationFramework.Documents;
 using BrileTor.GraphicObjects;
 using BrileTor.ExtendedInterface;
 using BrileTor.GraphicTools;
+using BrileTor.PhotoDialog;
 using Image=System.Drawing.Image;
 
 namespace BrileTor.PhotoPackage
@@ -488,6 +489,7 @@ namespace BrileTor.PhotoPackage
 			this.xpButtonPrinter.Text = "Printer...";
 			this.toolTips.SetToolTip(this.xpButtonPrinter, "Select printer");
 			this.xpButtonPrinter.Type = BrileTor.ExtendedInterface.ButtonType.Toggle;
+			this.xpButtonPrinter.Click += new System.EventHandler(this.xpButtonPrinter_Click);
 			// 
 			// radioButtonLandscape
 			// 
@@ -915,7 +917,7 @@ namespace BrileTor.PhotoPackage
 			this.photoViewerPreview.AllowDrop = true;
 			this.photoViewerPreview.AspectRatio = 1F;
 			this.photoViewerPreview.AutoScroll = true;
-			this.photoViewerPreview.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerPreview.CloneSize")));
+			this.photoViewerPreview.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerPreview.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerPreview.DrawingTool = BrileTor.GraphicTools.DrawingTool.Selection;
 			this.photoViewerPreview.KeepAspectRatio = false;
@@ -997,6 +999,7 @@ namespace BrileTor.PhotoPackage
 			this.xpButtonPrintPackage.Text = "Print Package";
 			this.toolTips.SetToolTip(this.xpButtonPrintPackage, "Print out package");
 			this.xpButtonPrintPackage.Type = BrileTor.ExtendedInterface.ButtonType.Toggle;
+			this.xpButtonPrintPackage.Click += new System.EventHandler(this.xpButtonPrintPackage_Click);
 			// 
 			// PhotoPackageForm
 			// 

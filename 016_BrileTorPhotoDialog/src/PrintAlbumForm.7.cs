@@ -12,8 +12,9 @@ namespace BrileTor.PhotoDialog
     using System.Drawing.Printing;
     using System.Windows.Forms;
     using System.Runtime.CompilerServices;
+    using Unit = BrileTor.SystemFramework.Unit;
 
-    public partial class PrintAlbumForm : System.Windows.Forms.Form
+    public partial class PrintDialogForm : System.Windows.Forms.Form
     {
         /// <summary>
         /// Draws three 3x5-inch copies and three 2x3-inch copies of one photo. When bToPrinter is
@@ -540,7 +541,7 @@ namespace BrileTor.PhotoDialog
                 // IsPrinting is raised only while Draw runs and is lowered afterwards. If Draw
                 // throws, the flag is left set, because only the catch follows.
                 page.IsPrinting = true;
-                page.Draw(g);
+                page.Draw(g, destRect);
                 page.IsPrinting = false;
             }
             catch (System.Exception ex)
