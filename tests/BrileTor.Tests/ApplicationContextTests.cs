@@ -37,7 +37,8 @@ namespace BrileTor.Tests
             UserApplicationContext.Run(new[] { "b.album", "c.album" }, typeof(SingleApp));
         }
 
-        [Fact]
+        // Runs in a test process of its own: a second Windows Forms message loop upsets Mono's X11 driver for the other tests.
+        [Fact, Trait("Category", "Isolated")]
         public void ASecondStartHandsItsArgumentsToTheFirst()
         {
             // Each instance runs in its own AppDomain (remoting channels and Windows Forms state are per AppDomain).
