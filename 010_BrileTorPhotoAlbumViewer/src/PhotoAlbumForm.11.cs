@@ -12,7 +12,6 @@ using System.Reflection;
 
 using BrileTor.SystemFramework;
 using BrileTor.GraphicObjects;
-using BrileTor.Imaging;
 using BrileTor.ApplicationConfiguration;
 using BrileTor.PhotoBrowser;
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using BrileTor.SystemFramework.Logging;
-using BrileTor.Utility;
 using BrileTor.ExtendedInterface;
 using BrileTor.GraphicObjects;
 using BrileTor.PhotoAlbum;

@@ -11,7 +11,6 @@ using BrileTor.ApplicationFramework ;
 
 using BrileTor.GraphicObjects;
 
-using BrileTor.Utilities;
 
 namespace BrileTor.PhotoAlbumViewer
 {
@@ -64,7 +63,7 @@ namespace BrileTor.PhotoAlbumViewer
             set { m_ShowRuler = value; }
         }
 
-        public RulerControl.enumScaleMode RulerScaleMode
+        public BrileTor.ApplicationFramework.RulerControl.enumScaleMode RulerScaleMode
         {
             get { return m_RulerScaleMode; } 
             set 

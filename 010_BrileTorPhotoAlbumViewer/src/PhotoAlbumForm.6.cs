@@ -14,7 +14,6 @@ using Microsoft.Win32;
 using BrileTor.GraphicObjects;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.DialogBoxes;
-using BrileTor.ApplicationFramework.Controls;
 using BrileTor.ApplicationFramework.RulerControl;
 
 

@@ -7,7 +7,6 @@ using System.Text;
 
 using BrileTor.GraphicObjects;
 using BrileTor.GraphicTools;
-using BrileTor.Printing;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.DialogBoxes;
 using BrileTor.SystemFramework;

@@ -10,7 +10,6 @@ using BrileTor.SystemFramework.Logging;
 using BrileTor.PhotoBrowser;
 using BrileTor.PhotoDialog;
 using BrileTor.ApplicationConfiguration;
-using BrileTor.GFilters;
 using Microsoft.Win32;
 using System.Diagnostics;
 
