@@ -103,6 +103,21 @@ namespace BrileTor.PhotoAlbumViewer
 			Voice.Speak(text, SpFlags);
 		}
 
+		/// <summary>
+		/// Sets up speech once: the shared recognizer's context, whose recognitions go to
+		/// RecoContext_Recognition, its grammar (filled by SAPIGrammarFromFile) and the voice.
+		/// </summary>
+		private void initSAPI()
+		{
+			if (objRecoContext != null)
+				return;
+			objRecoContext = new SpeechLib.SpSharedRecoContext();
+			objRecoContext.Recognition += new SpeechLib._ISpeechRecoContextEvents_RecognitionEventHandler(RecoContext_Recognition);
+			grammar = objRecoContext.CreateGrammar(0);
+			Voice = new SpeechLib.SpVoice();
+			SpFlags = SpeechLib.SpeechVoiceSpeakFlags.SVSFlagsAsync;
+		}
+
 		private void SAPIGrammarFromFile(string FileName)
 		{
 			try

@@ -608,6 +608,8 @@ namespace BrileTor.PhotoAlbumViewer
             ArrowDown = 95,
             Camera = 96,
             Scanner,
+            Save = FileSave,
+            DocumentSaveAs = FileSaveAs,
         }
         /// <summary>
         /// Numbered independently of ImageIndex: LayerVisibleYes is 2 here but 82 there.

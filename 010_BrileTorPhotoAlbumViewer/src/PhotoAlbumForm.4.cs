@@ -143,7 +143,7 @@ namespace BrileTor.PhotoAlbumViewer
 
 		private void AboutHelp()	
 		{
-			AboutForm aboutBox = new AboutForm();
+			BrileTor.ApplicationFramework.DialogBoxes.AboutForm aboutBox = new BrileTor.ApplicationFramework.DialogBoxes.AboutForm();
 			aboutBox.ShowDialog();		
 		}
 

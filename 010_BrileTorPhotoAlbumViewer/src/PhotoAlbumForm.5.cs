@@ -1053,6 +1053,28 @@ namespace BrileTor.PhotoAlbumViewer
             }
         }
         #endregion FillEffectHandler
+
+        /// <summary>
+        /// Gives the pattern layer (the last one, inserted by FillEffectHandler) the fill chosen
+        /// in the fill effects dialog, its gradient running over the whole page.
+        /// </summary>
+        private void FillEffectObjectHandler(Object sender, FillEffectEventArgs e)
+        {
+            GraphicFillableShape chosen = e.graphicObject as GraphicFillableShape;
+            if (chosen == null)
+                return;
+            GraphicPage p = ActivePage();
+            GraphicFillableShape shape = p.GetLayerAt(p.LayerList.Count - 1).GetObjectAt(0) as GraphicFillableShape;
+            if (shape == null)
+                return;
+            shape.FillStyle = chosen.FillStyle;
+            shape.FillColor = chosen.FillColor;
+            shape.LineColor = chosen.FillColor;
+            shape.FillGradientColorList = chosen.FillGradientColorList;
+            shape.FillLinearGradientMode = chosen.FillLinearGradientMode;
+            shape.FillGradientPointList = new System.Collections.ArrayList(new PointF[] { p.Position.Location, new PointF(p.Position.Right, p.Position.Bottom) });
+            Invalidate(true);
+        }
         #endregion Layer Menu
         #endregion Methods
     }

@@ -685,7 +685,7 @@ namespace BrileTor.PhotoAlbumViewer
 		/// <returns>void</returns>
 		private void ViewReports()
 		{			
-			CodeTimer.CodeTime.Report();			
+			BrileTor.ApplicationFramework.CodeTimer.CodeTime.Report();			
 		}
 
 

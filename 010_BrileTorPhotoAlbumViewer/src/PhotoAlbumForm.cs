@@ -616,9 +616,9 @@ namespace BrileTor.PhotoAlbumViewer
 		private TabPage tabPageText;
 		private Button buttonLineColor1;
 		private Button buttonLineColor2;
-		private ImageButton buttonLineTexture;
-		private ImageButton buttonFillTexture;
-		private ImageButton buttonTextTexture;
+		private BrileTor.ApplicationFramework.ImageButton buttonLineTexture;
+		private BrileTor.ApplicationFramework.ImageButton buttonFillTexture;
+		private BrileTor.ApplicationFramework.ImageButton buttonTextTexture;
 		private NumericUpDown nudLineWidth;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.ComboBox cmbLineStyle;

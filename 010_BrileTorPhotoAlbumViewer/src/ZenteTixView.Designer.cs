@@ -46,6 +46,22 @@ namespace BrileTor.PhotoAlbumViewer
         private MenuItem menuItemSelectAll;
         private OfficeMenus officeMenus1;
 
+        /// <summary>
+        /// A view of the document in the main window, showing its current page. The caller adds
+        /// it to the document's ViewList.
+        /// </summary>
+        public ZenteTixView(ZenteTixDoc document, PhotoAlbumForm mainWindow)
+        {
+            InitializeComponent();
+            mainWin = mainWindow;
+            m_ZoomFactor = 1;
+            MdiParent = mainWindow;
+            panelPhotoViewer.mParent = this;
+            panelPhotoViewer.Document = document;
+            this.Activated += new EventHandler(MdiChildActivated);
+            panelPhotoViewer.ContextMenu = contextMenuOps;
+        }
+
         public PhotoAlbumForm mParent
         {
             get
