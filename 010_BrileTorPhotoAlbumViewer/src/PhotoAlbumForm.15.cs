@@ -19,15 +19,17 @@ namespace BrileTor.PhotoAlbumViewer
 
 		public PhotoAlbumForm()
 		{
-			InitializeComponent();
-
-			parentWindow = this;
-			titleRoot = this.Text;
-			m_DocumentList = new ArrayList();
+			// The settings and the log are used by handlers that already run inside InitializeComponent.
 			m_SettingsManager = new SettingsManager();
 			fileLogger = Logger.CreateFileLogger(Utils.GetLogFileFullName(), "{ts}{z}  [{ln:1w}]  {msg} \r");
 			fileLogger.Level = Level.Exception;
 			fileLogger.Open();
+			m_DocumentList = new ArrayList();
+
+			InitializeComponent();
+
+			parentWindow = this;
+			titleRoot = this.Text;
 			documentManager = new DocumentManager(this);
 			initEvent = new System.Threading.ManualResetEvent(false);
 			abortEvent = new System.Threading.ManualResetEvent(false);

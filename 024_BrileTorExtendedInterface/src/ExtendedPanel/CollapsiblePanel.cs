@@ -88,9 +88,13 @@ namespace BrileTor.ExtendedPanel
 	}
 
 	/// <summary>Stacks its CollapsiblePanels top to bottom, Spacing apart, Border from the top.</summary>
-	public class CollapsiblePanelBar : Panel
+	public class CollapsiblePanelBar : Panel, System.ComponentModel.ISupportInitialize
 	{
 		private int border = 8, spacing = 8;
+
+		/// <summary>Designer code brackets its setup with these; the layout follows each change anyway.</summary>
+		public void BeginInit() { }
+		public void EndInit() { PerformLayout(); }
 
 		public int Border { get { return border; } set { border = value; PerformLayout(); } }
 		public int Spacing { get { return spacing; } set { spacing = value; PerformLayout(); } }
