@@ -14,7 +14,6 @@ using Microsoft.Win32;
 using BrileTor.GraphicObjects;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.DialogBoxes;
-using BrileTor.ApplicationFramework.Controls;
 using BrileTor.ApplicationFramework.RulerControl;
 
 
@@ -686,7 +685,7 @@ namespace BrileTor.PhotoAlbumViewer
 		/// <returns>void</returns>
 		private void ViewReports()
 		{			
-			CodeTimer.CodeTime.Report();			
+			BrileTor.ApplicationFramework.CodeTimer.CodeTime.Report();			
 		}
 
 
