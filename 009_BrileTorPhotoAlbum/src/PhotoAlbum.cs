@@ -13,15 +13,12 @@ using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
 using BrileTor.ExtendedInterface;
 using BrileTor.PhotoDialog;
-using BrileTor.PhotoScanner;
 using BrileTor.PhotoBrowser;
-using BrileTor.PhotoEditor;
 using OpenLicense;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using GlacialComponents;
 using GlacialComponents.Controls;
-using Eyefinder;
 using System.Net.Sockets;
 
 namespace BrileTor.PhotoAlbum

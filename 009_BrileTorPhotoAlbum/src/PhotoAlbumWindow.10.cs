@@ -11,7 +11,6 @@ using BrileTor.ApplicationFramework.Documents;
 using BrileTor.PhotoDialog;
 using BrileTor.PhotoBrowser;
 using BrileTor.PhotoCalendar;
-using BrileTor.PhotoPrint;
 using BrileTor.PhotoVideo;
 using BrileTor.TwainGui;
 using BrileTor.GraphicObjects;

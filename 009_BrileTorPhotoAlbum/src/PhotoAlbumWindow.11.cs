@@ -11,15 +11,6 @@ using System.Globalization;
 using SystemFramework = BrileTor.SystemFramework;
 using ApplicationFramework = BrileTor.ApplicationFramework;
 using PhotoBrowser = BrileTor.PhotoBrowser;
-using PhotoFilters = BrileTor.PhotoDialogs.Filters;
-using PhotoPackage = BrileTor.PhotoDialogs.Package;
-using PhotoProperty = BrileTor.PhotoDialogs.PhotoProperty;
-using PhotoPrinting = BrileTor.PhotoDialogs.Printing;
-using PhotoVideo = BrileTor.PhotoDialogs.Video;
-using PhotoMedia = BrileTor.PhotoDialogs.Media;
-using PhotoCalendar = BrileTor.PhotoDialogs.Calendar;
-using PhotoScanner = BrileTor.PhotoDialogs.Scanner;
-using gobject = BrileTor.OLCS.gobject;
 
 namespace BrileTor.PhotoAlbum
 {

@@ -6,8 +6,6 @@ namespace BrileTor.PhotoAlbum
 	using BrileTor.ApplicationFramework;
 	using BrileTor.ApplicationFramework.Documents;
 	using BrileTor.ExtendedInterface;
-	using BrileTor.GFilters;
-	using BrileTor.PhotoSearch;
 	using BrileTor.PhotoBrowser;
 	using BrileTor.PhotoDialog;
 	using BrileTor.PhotoPackage;
@@ -21,13 +19,9 @@ namespace BrileTor.PhotoAlbum
 	using BrileTor.SystemFramework.Logging;
 	using System.ComponentModel.Design;
 	using System.ComponentModel.Design.Serialization;
-	using BrileTor.PhotoPrint;
 	using BrileTor.PhotoMedia;
 	using OpenLicense;
-	using BrileTor.PhotoTwain;
 	using BrileTor.PhotoAlbum;
-	using BrileTor.PhotoScanner;
-	using BrileTor.PhotoAlbum.Properties;
 
 
 

@@ -8,11 +8,9 @@ using OpenLicense;
 using System.Windows.Forms;
 using System.Timers;
 using BrileTor.ApplicationFramework;
-using BrileTor.PhotoPrint;
 using BrileTor.PhotoAlbumViewer;
 using BrileTor.SystemFramework.Logging;
 using AgentObjects;
-using BrileTor.PhotoTwain;
 
 namespace BrileTor.PhotoAlbum
 {

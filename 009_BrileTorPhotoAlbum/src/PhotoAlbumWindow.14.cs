@@ -16,18 +16,11 @@ using BrileTor.PhotoBrowser;
 using BrileTor.PhotoCalendar;
 using BrileTor.PhotoDialog;
 using BrileTor.PhotoMedia;
-using BrileTor.PhotoProperty;
-using BrileTor.PhotoPrint;
 using BrileTor.PhotoVideo;
-using BrileTor.PhotoTwain;
 
-using MagnifyGlass;
 using JSG.PhotoPropertiesLibrary;
-using WIA;
 
-using PdnLib;
 
-using Outlook;
 
 namespace BrileTor.PhotoAlbum 
 {

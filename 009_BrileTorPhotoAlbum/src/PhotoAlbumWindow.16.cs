@@ -7,15 +7,11 @@ namespace BrileTor.PhotoAlbum
 	using BrileTor.ApplicationFramework;
 	using BrileTor.ApplicationFramework.Documents;
 	using BrileTor.ExtendedInterface;
-	using BrileTor.MagnifyGlass;
 	using BrileTor.PhotoBrowser;
 	using BrileTor.PhotoCalendar;
 	using BrileTor.PhotoDialog;
 	using BrileTor.PhotoMedia;
 	using BrileTor.PhotoPackage;
-	using BrileTor.PhotoPrint;
-	using BrileTor.PhotoScanner;
-	using BrileTor.PhotoTwain;
 	using BrileTor.PhotoVideo;
 	using BrileTor.SystemFramework;
 	using BrileTor.SystemFramework.Logging;

@@ -12,7 +12,6 @@ using System.Text;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.IO;
-using DataCDWriter;
 using System.Windows;
 using System.Windows.Forms;
 
@@ -22,16 +21,10 @@ using BrileTor.ApplicationFramework.Documents;
 using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
 using BrileTor.PhotoMedia;
-using BrileTor.PhotoScanner;
 using BrileTor.PhotoBrowser;
 using BrileTor.PhotoDialog;
-using BrileTor.GraphicsFilters;
-using FilterManager;
-using BrileTor.PhotoProperty;
-using BrileTor.PhotoPrint;
 using BrileTor.PhotoPackage;
 using BrileTor.PhotoCalendar;
-using MagnifyGlass;
 using BrileTor.PhotoVideo;
 
 namespace BrileTor.PhotoAlbum

@@ -14,20 +14,12 @@ using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
 using BrileTor.PhotoBrowser;
 using BrileTor.PhotoCalendar;
-using BrileTor.PhotoSearch;
-using BrileTor.PhotoProperty;
 using BrileTor.PhotoVideo;  // For Video of Preview itself
 using BrileTor.PhotoMedia;
-using BrileTor.PhotoScanner;
-using BrileTor.PhotoTwain;
 using BrileTor.PhotoDialog;
-using BrileTor.PhotoPrint;
-using BrileTor.PhotoFilter;
 using BrileTor.PhotoPackage;  
       
-using BrileTor.PhotoAlbum.Properties;
 using BrileTor.PhotoAlbumViewer;
-using BrileTor.MagnifyGlass;
 using BrileTor.SystemFramework.Logging;
 
 

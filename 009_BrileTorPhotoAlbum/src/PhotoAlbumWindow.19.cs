@@ -13,8 +13,6 @@ using BrileTor.PhotoBrowser;
 using BrileTor.PhotoCalendar;
 using BrileTor.PhotoDialog;
 using BrileTor.PhotoPackage;
-using BrileTor.PhotoPrint;
-using BrileTor.PhotoProperty;
 using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
 

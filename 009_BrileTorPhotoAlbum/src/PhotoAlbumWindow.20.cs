@@ -16,12 +16,9 @@ using SpeechLib;
 
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
-using BrileTor.ApplicationFramework.Utilities;
 using BrileTor.SystemFramework.Logging;
-using BrileTor.PhotoAlbum.Properties;
 using BrileTor.PhotoBrowser;
 using BrileTor.PhotoCalendar;
-using TreeViewExtensions = BrileTor.ApplicationFramework.Utilities.TreeViewExtensions;
 
 #endregion
 

@@ -7,10 +7,7 @@ using BrileTor.ApplicationFramework;
 using BrileTor.SystemFramework;
 using BrileTor.SystemFramework.Logging;
 using BrileTor.PhotoBrowser;
-using BrileTor.PhotoFilter;
 using BrileTor.PhotoMedia;
-using BrileTor.PhotoPrint;
-using BrileTor.PhotoProperty;
 using BrileTor.PhotoDialog;
 
 

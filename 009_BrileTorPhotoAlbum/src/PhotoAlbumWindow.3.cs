@@ -9,31 +9,14 @@ using System.Drawing.Printing;
 using System.Globalization;
 using Microsoft.Win32;
 
-using BrileTor.PhotoProperty;
-using DataCDWriter;
-using FrameWorker =BrileTor.ImageProcessing.ImageFreme;
-using Glow =BrileTor.ImageProcessing.PhotoGlow;
-using Canvas =BrileTor.ImageProcessing.CanvasEffect;
-using CloneCanvas=BrileTor.ImageProcessing.CloneCanvas;
-using Despeckle=BrileTor.ImageProcessing.Despeckle;
-using ArtCanvasOil=BrileTor.ImageProcessing.ArtCanvasOil;
-using UnmaskSharpen=BrileTor.ImageProcessing.UnmaskSharpen;
-using ColorBalance=BrileTor.ImageProcessing.ColorBalance;
-using HSL=BrileTor.ImageProcessing.HSL;
-using Levels=BrileTor.ImageProcessing.Levels;
-using RedEyeRemoval=BrileTor.ImageProcessing.RedEyeRemoval;
-using Variations=BrileTor.ImageProcessing.Variations;
-using Utility=BrileTor.Utilities.PhotoUtility;
 using OpenLicense;
 
 using BrileTor.PhotoBrowser; //PhotoBrowser.dll
 using BrileTor.PhotoVideo; //PhotoVideo.dll
 using AlbumPackage =  BrileTor.PhotoPackage;  //PhotoPackage.dll 
-using PhotoPackage = BrileTor.PhotoPackage.PhotoComponentPackage;
 
 using AxAgentObjects; //AxInterop.AgentObjects.dll 
 using Agent=AgentObjects; //Interop.AgentObjects.dll  
-using Eyefinder;
 
 
 

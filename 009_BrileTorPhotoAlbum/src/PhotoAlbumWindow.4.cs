@@ -7,9 +7,6 @@ using System.Windows.Forms;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationConfiguration;
 using BrileTor.PhotoCalendar;
-using BrileTor.PhotoSearch;
-using BrileTor.PhotoProperty;
-using BrileTor.PhotoTwain;
 
 namespace BrileTor.PhotoAlbum
 {

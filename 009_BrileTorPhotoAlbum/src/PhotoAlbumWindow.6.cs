@@ -6,7 +6,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
-using IDTMSAgentLib;
 using BrileTor.ApplicationFramework;
 
 namespace BrileTor.PhotoAlbum

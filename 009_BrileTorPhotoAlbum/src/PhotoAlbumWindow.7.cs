@@ -8,7 +8,6 @@ namespace BrileTor.PhotoAlbum
 	using System.Windows.Forms;
 	using System.Timers;
 	
-	using AxAGILib;
 	
 	using OpenLicense;
 	

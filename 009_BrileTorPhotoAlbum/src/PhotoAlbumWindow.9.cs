@@ -7,22 +7,15 @@ using BrileTor.SystemFramework.Logging;
 using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
 using BrileTor.PhotoCalendar;
-using BrileTor.PhotoProperty;
 using BrileTor.PhotoAlbumViewer;
 using BrileTor.PhotoBrowser;
 using BrileTor.PhotoPackage;
-using BrileTor.PhotoPrint;
 using BrileTor.PhotoDialog;
 using BrileTor.PhotoMedia;
 using BrileTor.PhotoVideo;
-using BrileTor.PhotoScanner;
-using BrileTor.PhotoTwain;
 using BrileTor.DataCDWriter;
 using BrileTor.FilterManager;
-using BrileTor.MagnifyGlass;
-using BrileTor.EyeFinder;
 using System.Diagnostics;
-using PdnLib;
 
 
 namespace BrileTor.PhotoAlbum

@@ -7,9 +7,7 @@ namespace BrileTor.PhotoAlbum {
     using System.Resources;
 
     using BrileTor.ApplicationFramework;
-    using BrileTor.ApplicationFramework.Dialogs;
 
-    using BrileTor.Utilities;
 
 
 

@@ -26,7 +26,6 @@ using BrileTor.FilterManager;
 using BrileTor.GraphicObjects;
 using BrileTor.SystemFramework.Logging;
 using BrileTor.PhotoBrowser;
-using BrileTor.PhotoTwain;
 using BrileTor.SaveFormStates;
 using BrileTor.ExtendedSplitter;
 
@@ -37,9 +36,7 @@ using BrileTor.PhotoPackage;
 using BrileTor.PhotoAlbumViewer;
 using BrileTor.PhotoCalendar;
 using OpenLicense;
-using MagnifyGlass;
 
-using DataCDWriter;
 
 namespace BrileTor.PhotoAlbum
 {
