@@ -156,6 +156,32 @@ namespace BrileTor.PhotoAlbum
             ContactSheet,
 		};
 
+		/// <summary>
+		/// Kinds of tree node, told apart by the node's icon (an ImageIndex value).
+		/// </summary>
+		private enum NodeImage
+		{
+			MyPhoto = ImageIndex.MyPhotoListFolder,
+			MyAutoPhoto = ImageIndex.AutoPhotoListFolder,
+			PhotoFolder = ImageIndex.NonEditalbeFolder,
+			UserCreatedFolder = ImageIndex.EditableFolder,
+			DeletedBin = ImageIndex.DeletedItem,
+			RecycleBin = ImageIndex.RecycleBinFolder,
+			DeletedPhotoFolder = ImageIndex.RecycleBinFullFolder,
+			SearchFolder = ImageIndex.SearchResultFolder,
+			DeletedFolder = ImageIndex.DeletedFolder,
+			MyTag = ImageIndex.Favorite,
+			Faces = ImageIndex.People,
+			Address = ImageIndex.Places,
+			Timeline = ImageIndex.Events,
+			Calendar = ImageIndex.YearFolder,
+			History = ImageIndex.History,
+			SlideShow = ImageIndex.SlideShow,
+			PhotoAlbumFolder = ImageIndex.PhotoAlbum,
+			Contact = ImageIndex.Contacts,
+			ContactGroup = ImageIndex.Group,
+		}
+
 		private delegate bool InitializePhotoPropertiesDelegate(string xmlFileName);
 
 		public struct PhotoStuct

@@ -644,6 +644,35 @@ namespace BrileTor.PhotoAlbum
 
 
 		/// <summary>
+		/// Creates the SAPI 5.1 objects once: the voice, the shared recognition context with its
+		/// handlers, and the grammar that SAPIGrammarFromFile/ArrayList fill.
+		/// </summary>
+		private void initSAPI()
+		{
+			if (objRecoContext != null)
+				return;
+			Voice = new SpeechLib.SpVoice();
+			SpFlags = SpeechLib.SpeechVoiceSpeakFlags.SVSFlagsAsync;
+			objRecoContext = new SpeechLib.SpSharedRecoContext();
+			objRecoContext.Recognition += new SpeechLib._ISpeechRecoContextEvents_RecognitionEventHandler(RecoContext_Recognition);
+			objRecoContext.AudioLevel += new SpeechLib._ISpeechRecoContextEvents_AudioLevelEventHandler(RecoContext_VUMeter);
+			grammar = objRecoContext.CreateGrammar(0);
+		}
+
+		/// <summary>
+		/// Puts the year typed in yearText into date, keeping month and day (29 Feb becomes 28 Feb
+		/// in other years). Text that is not a year yet, as while typing, leaves date as it is.
+		/// </summary>
+		private void SetSearchYear(ref DateTime date, string yearText)
+		{
+			int year;
+			if (!int.TryParse(yearText, out year) || year < 1 || year > 9999)
+				return;
+			int day = Math.Min(date.Day, DateTime.DaysInMonth(year, date.Month));
+			date = new DateTime(year, date.Month, day, date.Hour, date.Minute, date.Second);
+		}
+
+		/// <summary>
 		/// Speak the given string.
 		/// </summary>
 		/// <param name="text"></param>

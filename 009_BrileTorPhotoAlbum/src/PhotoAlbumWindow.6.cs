@@ -107,7 +107,7 @@ namespace BrileTor.PhotoAlbum
 				///
 				/// Setup photo tracker's height.
 				///
-				if ( options.ViewSize == PhotoBrowser.ViewSize.Large )
+				if ( options.ViewSize == BrileTor.PhotoBrowser.ViewSize.Large )
 				{
 					photoTrackerHeight = groupBoxRightTop.Height / 2;
 				}
@@ -237,16 +237,16 @@ namespace BrileTor.PhotoAlbum
 			menuItemViewArrangeByDescending.Checked = !options.ViewAscending;
 			switch ( options.SortedBy )
 			{
-				case PhotoBrowser.SortedBy.Date :
+				case BrileTor.PhotoBrowser.SortedBy.Date :
 					menuItemViewArrangeByDate.Checked = true;
 					break;
-				case PhotoBrowser.SortedBy.Filename :
+				case BrileTor.PhotoBrowser.SortedBy.Filename :
 					menuItemViewArrangeByFilename.Checked = true;
 					break;
-				case PhotoBrowser.SortedBy.Filesize :
+				case BrileTor.PhotoBrowser.SortedBy.Filesize :
 					menuItemViewArrangeByFilesize.Checked = true;
 					break;
-				case PhotoBrowser.SortedBy.Rating :
+				case BrileTor.PhotoBrowser.SortedBy.Rating :
 					menuItemViewArrangeByRating.Checked = true;
 					break;
 				default:

@@ -15,6 +15,13 @@ namespace BrileTor.PhotoAlbum
 	{
 		#region Speech Recognition
 
+		// Win32 keybd_event flag and virtual-key codes (winuser.h) for the keystrokes below.
+		private const int KEYEVENTF_KEYUP = 0x2;
+		private const byte VK_BACK = 0x08, VK_TAB = 0x09, VK_RETURN = 0x0D, VK_SHIFT = 0x10, VK_CONTROL = 0x11,
+			VK_ESCAPE = 0x1B, VK_PRIOR = 0x21, VK_LEFT = 0x25, VK_UP = 0x26, VK_RIGHT = 0x27, VK_DOWN = 0x28,
+			VK_LWIN = 0x5B, VK_MULTIPLY = 0x6A, VK_ADD = 0x6B, VK_SUBTRACT = 0x6D, VK_DIVIDE = 0x6F,
+			VK_F4 = 0x73, VK_F7 = 0x76, VK_OEM_PLUS = 0xBB, VK_OEM_PERIOD = 0xBE;
+
 		/// <summary>
 		/// Maps grammar rule names to the case numbers in the switch below. It is static, so it is
 		/// built once on the first recognition and shared by every window. Keys must match the rule

@@ -287,7 +287,7 @@ namespace BrileTor.PhotoAlbum
         private System.Windows.Forms.MenuItem menuItemFileGetPhotosFromCameras;
         private System.Windows.Forms.MenuItem menuItemFileGetPhotosFromScanners;
         private System.Windows.Forms.MenuItem menuItemFileGetPhotosBySearching;
-        private BrileTor.ApplicationFramework.Documents.DocumentManager docManager;
+        private DocumentManager docManager;
         private System.Windows.Forms.ImageList imageListIcons;
 
         //top toolbar buttons added
@@ -597,7 +597,6 @@ namespace BrileTor.PhotoAlbum
         private FormSettings formSettings;
         private MenuItem menuItemContextSendTo;
         private MenuItem menuItemContextSeparator2;
-        private ToolBarManager _toolBarManager;
         private ToolBarButton toolBarButtonPrint;
         private ToolBarButton toolBarButtonSep1;
         private ToolBarButton toolBarButtonSep2;
@@ -716,7 +715,6 @@ namespace BrileTor.PhotoAlbum
         private bool bDateSelected;
         private bool bRestoring;
         private bool bContactModified;
-        private int _imageIndex;
         private System.Windows.Forms.TreeNode selectedContactNode;
 
         /// <summary>

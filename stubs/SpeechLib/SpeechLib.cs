@@ -22,6 +22,7 @@ namespace SpeechLib
 	public enum SpeechGrammarState { SGSDisabled = 0, SGSEnabled = 1, SGSExclusive = 3 }
 
 	public delegate void _ISpeechRecoContextEvents_RecognitionEventHandler(int StreamNumber, object StreamPosition, SpeechRecognitionType RecognitionType, ISpeechRecoResult Result);
+	public delegate void _ISpeechRecoContextEvents_AudioLevelEventHandler(int StreamNumber, object StreamPosition, int AudioLevel);
 
 	/// <summary>The text-to-speech voice; with no audio device it speaks to nothing.</summary>
 	public class SpVoice
@@ -39,6 +40,8 @@ namespace SpeechLib
 	public class SpSharedRecoContext
 	{
 		public event _ISpeechRecoContextEvents_RecognitionEventHandler Recognition;
+		/// <summary>The microphone level; with no microphone it is never raised.</summary>
+		public event _ISpeechRecoContextEvents_AudioLevelEventHandler AudioLevel;
 
 		private ISpeechRecognizer recognizer;
 		internal ArrayList grammars = new ArrayList();
