@@ -15,6 +15,73 @@ namespace BrileTor.PhotoAlbum
 {
     public partial class PhotoAlbumWindow : ProgressForm, IMessageFilter
     {
+        #region Constructor
+        /// <summary>
+        /// Builds the window and the parts that live with it: options from the registry, the log,
+        /// the photo document shown by the preview and the tracker, the managers, the tray icon,
+        /// the library and contact trees from their files, holidays and the photo properties.
+        /// Settings and the log come first, because handlers run while the controls are built.
+        /// </summary>
+        public PhotoAlbumWindow()
+        {
+            options = new PhotoAlbumOptions();
+            options.ReadFromRegistry();
+
+            fileLogger = Logger.CreateFileLogger(
+                SystemFramework.Utils.GetLogFileFullName(),
+                "{ts}{z}  [{ln:1w}]  {msg} \r");
+            fileLogger.IsBufferingEnabled = true;
+            fileLogger.BufferSize = 1000;
+            fileLogger.Level = SystemFramework.Logging.Level.Exception;
+            fileLogger.Open();
+
+            InitializeComponent();
+
+            photoDoc = new PhotoAlbumDocument();
+            photoPreview.Album = photoDoc;
+
+            docManager = new DocumentManager(this);
+            commandManager = new CommandManager();
+            listViewManager = new ListViewManager(listViewPhotoList);
+            listViewManager.ColumnSorted += new ColumnSortedHandler(listViewManager_ColumnSorted);
+
+            photoTacker = new PhotoTracker(groupBoxRightTop.Width, groupBoxRightTop.Height, 24);
+            groupBoxRightTop.Controls.Add(photoTacker);
+            photoTacker.Intialize(2, System.Drawing.Color.Blue);
+            photoTacker.PhotoChanged += new PhotoChangedHandler(photoTacker_OnPhotoChanged);
+
+            // The library, contact and note files sit together in the Data folder.
+            string dataFolder = System.IO.Path.Combine(Application.StartupPath, "Data");
+            photoLibraryFileName = System.IO.Path.Combine(dataFolder, "photo.albm");
+            photoContactFileName = System.IO.Path.Combine(dataFolder, "photo.contact");
+
+            notifyIcon = new NotifyIcon();
+            notifyIcon.Icon = this.Icon;
+            notifyIcon.Text = this.Text;
+            notifyIcon.ContextMenu = contextMenuNotify;
+            notifyIcon.DoubleClick += new System.EventHandler(OnNotifyDoubleClick);
+            notifyIcon.Visible = true;
+
+            Application.Idle += new System.EventHandler(this.OnAppIdle);
+            // Files dropped from the shell arrive as WM_DROPFILES in PreFilterMessage.
+            Application.AddMessageFilter(this);
+            try
+            {
+                DragAcceptFiles(this.Handle, true);
+            }
+            catch (Exception ex)
+            {
+                fileLogger.Log(Level.Exception, "PhotoAlbumWindow:DragAcceptFiles - " + ex.Message);
+            }
+
+            LoadPhotoLibrary();
+            LoadPhotoContact();
+            IntializeContactControls();
+            LoadHolidays();
+            InitializePhotoProperties();
+        }
+        #endregion Constructor
+
         #region Dispose method
         /// <summary>
         /// Clean up any resources being used.

@@ -18,6 +18,12 @@ namespace BrileTor.PhotoAlbum
 
 		private System.Windows.Forms.NotifyIcon icon = new System.Windows.Forms.NotifyIcon();
 
+		public System.Drawing.Icon Icon { get { return icon.Icon; } set { icon.Icon = value; } }
+		public string Text { get { return icon.Text; } set { icon.Text = value; } }
+		public ContextMenu ContextMenu { get { return icon.ContextMenu; } set { icon.ContextMenu = value; } }
+		public bool Visible { get { return icon.Visible; } set { icon.Visible = value; } }
+		public event EventHandler DoubleClick { add { icon.DoubleClick += value; } remove { icon.DoubleClick -= value; } }
+
 		/// <summary>Shows a balloon with title and text for timeout seconds.</summary>
 		public void ShowBalloon(string title, string text, NotifyInfoFlags type, int timeout)
 		{
