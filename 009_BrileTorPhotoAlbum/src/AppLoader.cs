@@ -69,6 +69,11 @@ namespace BrileTor.PhotoAlbum
                         mainWindow = new PhotoAlbumWindow();
                         Application.Run(mainWindow);
                     }
+                    catch (ObjectDisposedException) when (mainWindow != null && mainWindow.IsDisposed)
+                    {
+                        // The window closed itself while loading (licence refused): under Mono
+                        // Run then touches the disposed form; Windows just returns.
+                    }
                     catch (Exception ex)
                     {
                         Splasher.Close();

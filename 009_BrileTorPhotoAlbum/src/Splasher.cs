@@ -1,56 +1,37 @@
 using System;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace BrileTor.PhotoAlbum
 {
 	/// <summary>
-	/// The start-up splash, written like Shutdown: its form runs its own message loop on a
-	/// background STA thread while the main window loads. The form closes itself after a few
-	/// seconds; Main closes it at the end if it is still up.
+	/// The start-up splash. Unlike Shutdown it stays on the calling thread: under Mono's X11
+	/// driver a second message loop on another thread shares the display connection with the
+	/// main window and deadlocks it while the window loads. The form closes itself a few seconds
+	/// after the main window's message loop starts; Main closes it at the end if still up.
 	/// </summary>
 	public class Splasher
 	{
 		static private SplashForm MySplashForm = null;
-		static private Thread MySplashThread = null;
-
-		static private void ShowThread()
-		{
-			MySplashForm = new SplashForm("Photo-Essence PhotoAlbum", "Loading...", 3000);
-			Application.Run(MySplashForm);
-		}
 
 		static public void Show()
 		{
-			if (MySplashThread != null)
+			if (MySplashForm != null)
 				return;
-			MySplashThread = new Thread(new ThreadStart(ShowThread));
-			MySplashThread.IsBackground = true;
-			MySplashThread.ApartmentState = ApartmentState.STA;
-			MySplashThread.Start();
+			MySplashForm = new SplashForm("Photo-Essence PhotoAlbum", "Loading...", 3000);
+			MySplashForm.Show();
+			MySplashForm.Refresh();
 		}
 
 		static public bool IsRunning()
 		{
-			return MySplashThread != null && MySplashThread.IsAlive;
+			return MySplashForm != null && !MySplashForm.IsDisposed;
 		}
 
 		static public void Close()
 		{
-			if (MySplashThread == null)
-				return;
-			if (MySplashForm != null)
-			{
-				try
-				{
-					MySplashForm.Invoke(new MethodInvoker(MySplashForm.Close));
-				}
-				catch(Exception)
-				{
-				}
-			}
-			MySplashThread = null;
+			if (IsRunning())
+				MySplashForm.Close();
 			MySplashForm = null;
 		}
 	}
@@ -77,9 +58,9 @@ namespace BrileTor.PhotoAlbum
 			this.Controls.Add(label);
 			if (milliseconds > 0)
 			{
-				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+				Timer timer = new Timer();
 				timer.Interval = milliseconds;
-				timer.Tick += delegate { timer.Stop(); Close(); };
+				timer.Tick += delegate { timer.Stop(); Hide(); Close(); };
 				timer.Start();
 			}
 		}

@@ -219,7 +219,8 @@ namespace BrileTor.ExtendedInterface
 			using (Pen pen = new Pen(border))
 				g.DrawRectangle(pen, r);
 
-			Image img = Image;
+			// Mono's Image getter throws for an ImageIndex past the list (blank art lists are short).
+			Image img = (ImageList != null && ImageIndex >= ImageList.Images.Count) ? null : Image;
 			if (img == null && ImageList != null && ImageIndex >= 0 && ImageIndex < ImageList.Images.Count)
 				img = ImageList.Images[ImageIndex];
 			Rectangle inner = Rectangle.Inflate(r, -3, -3);
