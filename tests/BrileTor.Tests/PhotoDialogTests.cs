@@ -281,5 +281,211 @@ namespace BrileTor.Tests
                 Assert.Same(ann, form.Members[0]);
             }
         }
-    }
+
+        static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 1000 && !done(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+        }
+
+        /// DocumentManager reads its EXIF tag list from Data beside the program (the test host here).
+        static void CopyPhotoProperties()
+        {
+            string data = Path.Combine(Application.StartupPath, "Data");
+            Directory.CreateDirectory(data);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "PhotoProperties.xml"), Path.Combine(data, "PhotoProperties.xml"), true);
+        }
+
+        [Fact]
+        public void PhotoBrowserFindsPhotosShowsTheirPropertiesAndHandsThemToTheAlbum()
+        {
+            MakeJpeg("a.jpg", Color.Red);
+            MakeJpeg("b.jpg", Color.Blue);
+            File.WriteAllText(Path.Combine(dir, "notes.txt"), "not a photo");
+            CopyPhotoProperties();
+            var options = new PhotoAlbumOptions { FileFilters = "jpg" };
+            using (var form = new PhotoBrowserForm(options))
+            {
+                Assert.NotEqual(IntPtr.Zero, form.Handle);
+                ((Label)Field(form, "labelDirectory")).Text = dir;
+                Call(form, "xpButtonGetPhotos_Click", form, EventArgs.Empty);
+                var cancel = (Control)Field(form, "xpButtonCancel");
+                Pump(() => cancel.Text == "Import");
+                var album = (PhotoAlbumDocument)Field(form, "photoDoc");
+                Assert.Equal(2, album.Images.Count);
+                Assert.NotNull(album.Images[0].Tag.Thumnail);
+
+                Call(form, "ViewReport", album.Images[1].Tag);
+                var props = (ListView)Field(form, "listViewProperty");
+                Assert.Equal("b.jpg", props.Items[0].SubItems[1].Text);
+                Assert.Equal("64", props.Items[4].SubItems[1].Text);
+
+                Call(form, "buttonCancel_Click", form, EventArgs.Empty);
+                Assert.Equal(DialogResult.Yes, form.DialogResult);
+                Assert.Equal(new[] { "a.jpg", "b.jpg" }, Array.ConvertAll(form.PhotoEntries, p => Path.GetFileName(p.FileName)));
+            }
+        }
+    
+        [Fact]
+        public void ConnectPhotoFormReconnectsAMovedPhotoFoundInAFolder()
+        {
+            var entry = (PhotoEntry)new ImageEntry(MakeJpeg("beach.jpg", Color.Red)).Tag.Clone();
+            string moved = Path.Combine(dir, "moved");
+            Directory.CreateDirectory(moved);
+            File.Move(entry.FileName, Path.Combine(moved, "beach.jpg"));
+            File.Move(MakeJpeg("home.jpg", Color.Blue), Path.Combine(moved, "home.jpg"));
+            var root = new TreeNode();
+            root.Nodes.Add("2005").Nodes.Add(new TreeNode("beach.jpg") { ImageIndex = 12, Tag = entry });
+            CopyPhotoProperties();
+            using (var form = new ConnectPhotoForm(root, new PhotoAlbumOptions { FileFilters = "jpg" }))
+            {
+                Assert.NotEqual(IntPtr.Zero, form.Handle);
+                ((CheckBox)Field(form, "checkBoxReconnect")).Checked = false; // commit by hand, no message box
+                Call(form, "ConnectPhotoForm_Load", form, EventArgs.Empty);
+                var missing = (CheckedListBox)Field(form, "listBoxMissingFiles");
+                Assert.Equal(1, missing.Items.Count);
+
+                Call(form, "StartSearching", moved);
+                var matching = (ListView)Field(form, "listViewMatching");
+                Pump(() => matching.Items.Count == 2);
+                Call(form, "xpButtonAutoConnect_Click", form, EventArgs.Empty);
+                var commit = (Control)Field(form, "xpButtonCommit");
+                Pump(() => commit.Enabled);
+                Assert.Equal(1, matching.Items.Count);
+                Call(form, "xpButtonCommit_Click", form, EventArgs.Empty);
+                Assert.Equal(0, missing.Items.Count);
+            }
+            Assert.Equal(Path.Combine(moved, "beach.jpg"), entry.FileName);
+        }
+
+        /// Hands the next modal dialog the code opens (a message box, a sub-dialog) to act, from a timer of its loop.
+        static void WhenDialogOpens(Action<Form> act)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal)
+                    {
+                        timer.Stop();
+                        act(f);
+                        return;
+                    }
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void SlideShowStepsThroughThePhotosAndGoesOnWithoutMusicWhenDirectShowFails()
+        {
+            var doc = new PhotoAlbumDocument();
+            foreach (Color c in new[] { Color.Red, Color.Lime, Color.Blue })
+                doc.Images.Add(new ImageEntry(MakeJpeg(c.Name + ".jpg", c)));
+            var music = new PhotoEntry { FileName = Path.Combine(dir, "song.mp3") };
+            string message = null;
+            using (var form = new SliderShowForm(doc, new[] { music }))
+            {
+                form.ClientSize = new Size(200, 100);
+                WhenDialogOpens(f => { message = f.Text; f.Close(); });
+                Call(form, "SliderShowForm_Load", form, EventArgs.Empty);
+                Assert.Equal("DirectShow.NET", message); // "Could not get interfaces"
+                Assert.False(((Timer)Field(form, "timerMedia")).Enabled);
+
+                for (int tick = 0; tick < 10 && (int)Field(form, "currentIndex") == 0; tick++)
+                    Call(form, "fadeTimer_Tick", form, EventArgs.Empty);
+                Assert.Equal(1, (int)Field(form, "currentIndex"));
+                Assert.Equal(2, (int)Field(form, "nextIndex"));
+                using (var screen = new Bitmap(200, 100))
+                {
+                    using (var g = Graphics.FromImage(screen))
+                        Call(form, "OnPaint", new PaintEventArgs(g, new Rectangle(0, 0, 200, 100)));
+                    Color shown = screen.GetPixel(100, 50);
+                    Assert.True(shown.G > 200 && shown.R < 50 && shown.B < 50, shown.ToString());
+                }
+                Call(form, "SliderShowForm_Closed", form, EventArgs.Empty);
+            }
+        }
+    
+        [Fact]
+        public void OrganizerOptionsEditTheMonitoredFoldersAndFileTypesAndSaveThem()
+        {
+            var options = new PhotoAlbumOptions();
+            options.ReadFromRegistry();
+            string filters = options.FileFilters;
+            string[] folders = options.MonitorFolders;
+            int size = options.MinimumFileSize;
+            try
+            {
+                options.FileFilters = "JPG|JPEG";
+                options.MonitorFolders = new[] { "/photos/a", "/photos/b" };
+                using (var form = new PhotoSearchOptionsForm(options))
+                {
+                    var types = (CheckedListBox)Field(form, "checkedListBoxFileTypes");
+                    Assert.Equal(new[] { 1 }, new ArrayList(types.CheckedIndices).ToArray(typeof(int)));
+
+                    WhenDialogOpens(f =>
+                    {
+                        Assert.IsType<MonitorFolderForm>(f);
+                        ((ListBox)Field(f, "listBoxFolders")).SelectedIndex = 0;
+                        Call(f, "buttonRemove_Click", f, EventArgs.Empty);
+                        f.DialogResult = DialogResult.OK;
+                    });
+                    Call(form, "buttonMonitorFolders_Click", form, EventArgs.Empty);
+                    Assert.Equal(new[] { "/photos/b" }, options.MonitorFolders);
+
+                    types.SetItemChecked(0, true);
+                    ((TextBox)Field(form, "textBoxFileSize")).Text = "20";
+                    Call(form, "Ok_Click", form, EventArgs.Empty);
+                }
+                var back = new PhotoAlbumOptions();
+                back.ReadFromRegistry();
+                Assert.Equal("BMP|JPG|JPEG", back.FileFilters);
+                Assert.Equal(20, back.MinimumFileSize);
+                Assert.Equal(new[] { "/photos/b" }, back.MonitorFolders);
+            }
+            finally
+            {
+                options.FileFilters = filters;
+                options.MonitorFolders = folders;
+                options.MinimumFileSize = size;
+                options.WriteToRegistry();
+            }
+        }
+
+        [Fact]
+        public void YearCalendarPrintsItselfToATifFile()
+        {
+            string tif = Path.Combine(Application.StartupPath, "Form.tif");
+            File.Delete(tif);
+            string message = null;
+            using (var form = new YearCalendarForm())
+            {
+                WhenDialogOpens(f => { message = f.Text; f.Close(); });
+                Call(form, "toolBar1_ButtonClick", form, null);
+                Assert.Equal(Cursors.Default, form.Cursor);
+                using (var page = new Bitmap(tif))
+                    Assert.Equal(new Size(form.Width, form.Height + 30), page.Size); // the form and its page number
+            }
+            Assert.NotNull(message);
+            File.Delete(tif);
+        }
+
+        [Fact]
+        public void VariationManagerMakesRedderLighterAndDarkerVariationsOfThePhoto()
+        {
+            using (var photo = new Bitmap(60, 40))
+            {
+                using (var g = Graphics.FromImage(photo)) g.Clear(Color.Gray);
+                using (var form = new PhotoVariationForm(photo, null, 0))
+                {
+                    Assert.NotEqual(IntPtr.Zero, form.Handle);
+                    Call(form, "PhotoVariationForm_Load", form, EventArgs.Empty);
+                    Pump(() => Field(form, "bitmapUnsharpMask") != null);
+                    Color normal = ((Bitmap)Field(form, "bitmapNormal")).GetPixel(5, 5);
+                    Assert.True(((Bitmap)Field(form, "bitmapRed")).GetPixel(5, 5).R > normal.R);
+                    Assert.True(((Bitmap)Field(form, "bitmapLighter")).GetPixel(5, 5).GetBrightness() > normal.GetBrightness());
+                    Assert.True(((Bitmap)Field(form, "bitmapDarker")).GetPixel(5, 5).GetBrightness() < normal.GetBrightness());
+                }
+            }
+        }
+}
 }
