@@ -13,15 +13,12 @@ using BrileTor.ApplicationFramework;
 using BrileTor.ApplicationFramework.Documents;
 using BrileTor.ExtendedInterface;
 using BrileTor.PhotoDialog;
-using BrileTor.PhotoScanner;
 using BrileTor.PhotoBrowser;
-using BrileTor.PhotoEditor;
 using OpenLicense;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using GlacialComponents;
 using GlacialComponents.Controls;
-using Eyefinder;
 using System.Net.Sockets;
 
 namespace BrileTor.PhotoAlbum
@@ -158,6 +155,32 @@ namespace BrileTor.PhotoAlbum
             Crop,
             ContactSheet,
 		};
+
+		/// <summary>
+		/// Kinds of tree node, told apart by the node's icon (an ImageIndex value).
+		/// </summary>
+		private enum NodeImage
+		{
+			MyPhoto = ImageIndex.MyPhotoListFolder,
+			MyAutoPhoto = ImageIndex.AutoPhotoListFolder,
+			PhotoFolder = ImageIndex.NonEditalbeFolder,
+			UserCreatedFolder = ImageIndex.EditableFolder,
+			DeletedBin = ImageIndex.DeletedItem,
+			RecycleBin = ImageIndex.RecycleBinFolder,
+			DeletedPhotoFolder = ImageIndex.RecycleBinFullFolder,
+			SearchFolder = ImageIndex.SearchResultFolder,
+			DeletedFolder = ImageIndex.DeletedFolder,
+			MyTag = ImageIndex.Favorite,
+			Faces = ImageIndex.People,
+			Address = ImageIndex.Places,
+			Timeline = ImageIndex.Events,
+			Calendar = ImageIndex.YearFolder,
+			History = ImageIndex.History,
+			SlideShow = ImageIndex.SlideShow,
+			PhotoAlbumFolder = ImageIndex.PhotoAlbum,
+			Contact = ImageIndex.Contacts,
+			ContactGroup = ImageIndex.Group,
+		}
 
 		private delegate bool InitializePhotoPropertiesDelegate(string xmlFileName);
 
