@@ -13,7 +13,7 @@ using Unit = BrileTor.SystemFramework.Unit;
 
 namespace BrileTor.PhotoPackage
 {
-	public partial class PhotoFrameForm : System.Windows.Forms.Form
+	public partial class PhotoFrameForm : PhotoPackageForm
 	{
         #region Private winform events
 
@@ -259,7 +259,7 @@ namespace BrileTor.PhotoPackage
 		/// With no page, this only paints the frame outline. With a page, it adds a frame object,
 		/// and for an existing page it also resizes the image objects with the same index.
 		/// </summary>
-		private void RenderObjects(System.Drawing.Graphics g, CustomGraphicObjects.GraphicPage page, 
+		protected override void RenderObjects(System.Drawing.Graphics g, CustomGraphicObjects.GraphicPage page, 
 			Rectangle Frame, int index, bool bNewObj)
 		{
 

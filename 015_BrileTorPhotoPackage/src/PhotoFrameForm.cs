@@ -17,7 +17,7 @@ namespace BrileTor.PhotoPackage
 	///PhotoFrameForm
 	/// </summary>
 	[CLSCompliant(true)]
-	public partial class PhotoFrameForm : Form 
+	public partial class PhotoFrameForm : PhotoPackageForm
 	{		
 		private System.Windows.Forms.Label labelPageCountStatus;
 		private System.Windows.Forms.ImageList imageListIcons;
@@ -26,7 +26,6 @@ namespace BrileTor.PhotoPackage
 		private System.Windows.Forms.Panel panelPackage;
 		private System.Windows.Forms.Panel panelPackagePreview;
 		private System.Windows.Forms.Label label8;
-		private System.Windows.Forms.ComboBox comboBoxPhotoPackage;
 		private System.Windows.Forms.GroupBox groupBox4;
 		private System.Windows.Forms.GroupBox groupBoxPrintFormat;
 		private System.Windows.Forms.LinkLabel linkLabelPrintSinglePhoto;
@@ -69,12 +68,8 @@ namespace BrileTor.PhotoPackage
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.IContainer components;
-		private PhotoAlbumOptions options;
-		private System.Drawing.Pen m_Pen;
 		private System.Drawing.SolidBrush m_Brush;
-		private bool bLanscape;
 		private int current = 0;
-		private int packageOffset = 0;
 
 		private string fileName;
 		private Size m_paperSize = Size.Empty;
@@ -85,7 +80,6 @@ namespace BrileTor.PhotoPackage
 		private bool bFrameCropToFit = true;
 		private PhotoViewer photoViewerPreview;
 		const float margin = 0.5f;
-		const float previewPenWidth = 0.1f;
 		AlbumDocumentManager manager = new AlbumDocumentManager();
 		TipBalloon tipBalloon = null;
 

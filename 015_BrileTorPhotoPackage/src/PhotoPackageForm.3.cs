@@ -244,7 +244,7 @@ namespace BrileTor.PhotoPackage
 		/// layer 1, and when bNewObj is false the matching photo on layer 2 is refitted using the
 		/// form's frame flags, not the package crop option.
 		/// </summary>
-		private void RenderObjects(Graphics g, GraphicPage page, Rectangle Frame, int index, bool bNewObj)
+		protected virtual void RenderObjects(Graphics g, GraphicPage page, Rectangle Frame, int index, bool bNewObj)
 		{
 			if (page == null)
 			{

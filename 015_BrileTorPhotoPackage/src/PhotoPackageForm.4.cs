@@ -24,7 +24,7 @@ namespace BrileTor.PhotoPackage
 		/// bitmap into ClientRectangle. Exceptions are logged and swallowed, so a failed preview
 		/// leaves the control unpainted rather than throwing.
 		/// </summary>
-		private void PaintPackagePreview(Graphics g, System.Drawing.Rectangle ClientRectangle)
+		protected void PaintPackagePreview(Graphics g, System.Drawing.Rectangle ClientRectangle)
 		{
 			Bitmap bitmap = null;
 
@@ -189,7 +189,7 @@ namespace BrileTor.PhotoPackage
 		/// only when page is null; otherwise it returns null and draws through RenderObjects with a
 		/// null Graphics.
 		/// </summary>
-		private Bitmap PrintPackage8x10in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+		protected Bitmap PrintPackage8x10in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
 		{
 			Graphics g = null;
 			Bitmap bitmap = null;
@@ -252,7 +252,7 @@ namespace BrileTor.PhotoPackage
 		/// Two 5x7 prints. Portrait stacks two 7x5 prints vertically; landscape places two 5x7
 		/// prints side by side. The orientation of the print is the opposite of the sheet's.
 		/// </summary>
-		private Bitmap PrintPackage2_5x7in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+		protected Bitmap PrintPackage2_5x7in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
 		{
 			Graphics g = null;
 			Bitmap bitmap = null;
@@ -321,7 +321,7 @@ namespace BrileTor.PhotoPackage
 		/// them, which is the reverse of the 5x7 case because the print's own orientation follows
 		/// the sheet.
 		/// </summary>
-		private Bitmap PrintPackage2_4x10in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+		protected Bitmap PrintPackage2_4x10in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
 		{
 			Graphics g = null;
 			Bitmap bitmap = null;
@@ -386,7 +386,7 @@ namespace BrileTor.PhotoPackage
 		/// Three 4x7 prints. Two prints share one orientation and sit next to each other; the third
 		/// is rotated 90 degrees and fills the remaining strip.
 		/// </summary>
-		private Bitmap PrintPackage3_4x7in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+		protected Bitmap PrintPackage3_4x7in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
 		{
 			Graphics g = null;
 			Bitmap bitmap = null;
@@ -471,7 +471,7 @@ namespace BrileTor.PhotoPackage
 		/// Same arrangement as the 4x7 layout, with 4x6 prints: two prints share one orientation
 		/// and the third is rotated beside or below them.
 		/// </summary>
-		private Bitmap PrintPackage3_4x6in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+		protected Bitmap PrintPackage3_4x6in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
 		{
 			Graphics g = null;
 			Bitmap bitmap = null;
@@ -548,7 +548,7 @@ namespace BrileTor.PhotoPackage
 		/// Four 4x5 prints in a 2x2 grid. The first loop fills one column (a row in landscape) and
 		/// the second fills the next, so PageNo numbers the prints column by column.
 		/// </summary>
-		private Bitmap PrintPackage4_4x5in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+		protected Bitmap PrintPackage4_4x5in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
 		{
 			Graphics g = null;
 			Bitmap bitmap = null;
@@ -637,7 +637,7 @@ namespace BrileTor.PhotoPackage
 		/// prints in a second strip beside it. Unlike the other layouts, rectangle and rectangle1
 		/// start at the origin and are used only for their sizes.
 		/// </summary>
-		private Bitmap PrintPackage5_35x5in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+		protected Bitmap PrintPackage5_35x5in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
 		{
 			Graphics graphics = null;
 			Bitmap bitmap = null;

@@ -18,7 +18,7 @@ namespace BrileTor.PhotoPackage
         /// returned and RenderObjects gets a null Graphics. The caller owns and must dispose the
         /// returned bitmap.
         /// </summary>
-        private Bitmap PrintPackage8_25x35in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+        protected Bitmap PrintPackage8_25x35in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
         {
 
             Graphics g = null;
@@ -120,7 +120,7 @@ namespace BrileTor.PhotoPackage
         /// Lays out twenty 2 x 2 in squares in a grid. Return value and ownership follow the same
         /// rules as the wallet package.
         /// </summary>
-        private Bitmap PrintPackage20_2x2in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+        protected Bitmap PrintPackage20_2x2in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
         {
 
             Graphics g = null;
@@ -194,7 +194,7 @@ namespace BrileTor.PhotoPackage
         /// One 8 x 8 in square at the top left, with four 2 x 2 in squares beside or below it.
         /// Squares keep the same size in both orientations.
         /// </summary>
-        private Bitmap PrintPackage1_8x8_4_2x2in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+        protected Bitmap PrintPackage1_8x8_4_2x2in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
         {
             Graphics g = null;
             Size photoSize1, photoSize2;
@@ -265,7 +265,7 @@ namespace BrileTor.PhotoPackage
         /// One 5 x 7 in print plus two 4 x 6 in prints placed beside or below it. Both sizes swap
         /// width and height for landscape.
         /// </summary>
-        private Bitmap PrintPackage1_5x7_2_4x6in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+        protected Bitmap PrintPackage1_5x7_2_4x6in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
         {
 
             Graphics g = null;
@@ -351,7 +351,7 @@ namespace BrileTor.PhotoPackage
         /// One 5 x 7 in, one 4 x 6 in and one 3.5 x 5 in print. Fixed index order: 5 x 7 is 0, 4 x
         /// 6 is 1, 3.5 x 5 is 2.
         /// </summary>
-        private Bitmap PrintPackage1_5x7_1_4x6_1_35x5in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+        protected Bitmap PrintPackage1_5x7_1_4x6_1_35x5in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
         {
             Graphics g = null;
             Size photoSize1, photoSize2, photoSize3;
@@ -432,7 +432,7 @@ namespace BrileTor.PhotoPackage
         /// One 5 x 7 in print plus three 3.5 x 5 in prints. One small print goes beside or below
         /// the large print, and two go in the remaining strip.
         /// </summary>
-        private Bitmap PrintPackage1_5x7_3_35x5in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+        protected Bitmap PrintPackage1_5x7_3_35x5in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
         {
             Graphics g = null;
             Size photoSize1, photoSize2, photoSize3;
@@ -525,7 +525,7 @@ namespace BrileTor.PhotoPackage
         /// One 5 x 7 in print, then two wallets in one orientation and four in the other. Indices:
         /// large print 0, the pair 1 and 2, the four 3 to 6.
         /// </summary>
-        private Bitmap PrintPackage1_5x7_6_25x35in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+        protected Bitmap PrintPackage1_5x7_6_25x35in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
         {
             Graphics g = null;
             Size photoSize1, photoSize2, photoSize3;

@@ -26,7 +26,7 @@ namespace BrileTor.PhotoPackage
 		/// <param name="PaperSize">Paper Size</param>
 		/// <param name="bNewObj">True if any object is to be recreated</param>
 		/// <return>Return a bitmap page if page is null</return>
-		private Bitmap PrintPackage2_5x5_5_2x2in( Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj )
+		protected Bitmap PrintPackage2_5x5_5_2x2in( Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj )
 		{
 			// Stays null when a page is supplied, so RenderObjects gets a null Graphics and draws
 			// through the page instead.
@@ -122,7 +122,7 @@ namespace BrileTor.PhotoPackage
 		/// <param name="PaperSize">Paper Size</param>
 		/// <param name="bNewObj">True if any object is to be recreated</param>
 		/// <return>Return a bitmap page if page is null</return>
-		private Bitmap PrintPackage2_4x6_2_35x5in( Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj )
+		protected Bitmap PrintPackage2_4x6_2_35x5in( Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj )
 		{
 			Graphics gResult = null;
 			Bitmap bmp = null;
@@ -201,7 +201,7 @@ namespace BrileTor.PhotoPackage
 		/// <param name="PaperSize">Paper Size</param>
 		/// <param name="bNewObj">True if any object is to be recreated</param>
 		/// <return>Return a bitmap page if page is null</return>
-		private Bitmap PrintPackage2_4x6_4_25x35in( Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj )
+		protected Bitmap PrintPackage2_4x6_4_25x35in( Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj )
 		{
 			Graphics gResult = null;
 			Bitmap bmp = null;
@@ -295,7 +295,7 @@ namespace BrileTor.PhotoPackage
 		/// <param name="PaperSize">Paper Size</param>
 		/// <param name="bNewObj">True if any object is to be recreated</param>
 		/// <return>Return a bitmap page if page is null</return>
-		private Bitmap PrintPackage1_4x6_5_25x35_2_16x2in( Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj )
+		protected Bitmap PrintPackage1_4x6_5_25x35_2_16x2in( Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj )
 		{
 			Graphics gResult = null;
 			Bitmap bmp = null;
@@ -401,7 +401,7 @@ namespace BrileTor.PhotoPackage
 		/// <param name="PaperSize">Paper Size</param>
 		/// <param name="bNewObj">True if any object is to be recreated</param>
 		/// <return>Return a bitmap page if page is null</return>
-		private Bitmap PrintPackage1_4x6_2_35x5_4_16x2in( Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj )
+		protected Bitmap PrintPackage1_4x6_2_35x5_4_16x2in( Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj )
 		{
 			Graphics gResult = null;
 			Bitmap bmp = null;
@@ -497,7 +497,7 @@ namespace BrileTor.PhotoPackage
 		/// <param name="PaperSize">Paper Size</param>
 		/// <param name="bNewObj">True if any object is to be recreated</param>
 		/// <return>Return a bitmap page if page is null</return>
-		private Bitmap PrintPackage2_4x5_5_25x35in( Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj )
+		protected Bitmap PrintPackage2_4x5_5_25x35in( Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj )
 		{
 			Graphics gResult = null;
 			Bitmap bmp = null;

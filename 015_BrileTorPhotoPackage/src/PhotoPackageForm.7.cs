@@ -31,7 +31,7 @@ namespace BrileTor.PhotoPackage
 			|		   |  |	|
 			--------------------
 		**********************************************/
-		private Bitmap PrintPackage1_4x5_8_25x35in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+		protected Bitmap PrintPackage1_4x5_8_25x35in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
 		{
 			// g is created only for the new-bitmap case. When page is given, g stays null,
 			// RenderObjects gets a null Graphics, and the method returns null.
@@ -164,7 +164,7 @@ namespace BrileTor.PhotoPackage
 		| -----  ----  -----------
 		--------------------
 		**********************************************/
-		private Bitmap PrintPackage2_4x5_4_2x3_4_16_2in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+		protected Bitmap PrintPackage2_4x5_4_2x3_4_16_2in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
 		{
 			Graphics g = null;
 			Bitmap ret = null;
@@ -288,7 +288,7 @@ namespace BrileTor.PhotoPackage
 		|	------------------	    
 		--------------------
 		**********************************************/
-		private Bitmap PrintPackage2_35x5_6_25x35in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+		protected Bitmap PrintPackage2_35x5_6_25x35in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
 		{
 			Graphics g = null;
 			Bitmap ret = null;
@@ -390,7 +390,7 @@ namespace BrileTor.PhotoPackage
 		for 3x5 inch paper are cropped to fit.  But the shape of image is changed.
 
 		**********************************************/
-		private Bitmap PrintPackage3_3x5_3_2x3in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+		protected Bitmap PrintPackage3_3x5_3_2x3in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
 		{
 			Graphics g = null;
 			Bitmap ret = null;
@@ -490,7 +490,7 @@ namespace BrileTor.PhotoPackage
 	    |		 |f6| | f7| |f8|
 	    --------------------
 		**********************************************/
-		private Bitmap PrintPackage4_3x5_4_2x3_1_2x2in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+		protected Bitmap PrintPackage4_3x5_4_2x3_1_2x2in(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
 		{
 			Graphics g = null;
 			Bitmap ret = null;
@@ -637,7 +637,7 @@ namespace BrileTor.PhotoPackage
 		|					|
 		--------------------
 		**********************************************/
-		private Bitmap PrintPackage_Borderless_1(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+		protected Bitmap PrintPackage_Borderless_1(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
 		{
 			Graphics g = null;
 			Bitmap ret = null;
@@ -695,7 +695,7 @@ namespace BrileTor.PhotoPackage
 		/**********************************************
 		Borderless, two 8.5x5.5in. halves of the sheet (side by side when landscape)
 		**********************************************/
-		private Bitmap PrintPackage_Borderless_2(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+		protected Bitmap PrintPackage_Borderless_2(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
 		{
 			return PrintPackage_Borderless(gDest, page, PaperSize, bNewObj, 1, 2, 8.5f, 5.5f);
 		}
@@ -703,7 +703,7 @@ namespace BrileTor.PhotoPackage
 		/**********************************************
 		Borderless, four 4.25x5.5in. quarters of the sheet
 		**********************************************/
-		private Bitmap PrintPackage_Borderless_4(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
+		protected Bitmap PrintPackage_Borderless_4(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj)
 		{
 			return PrintPackage_Borderless(gDest, page, PaperSize, bNewObj, 2, 2, 4.25f, 5.5f);
 		}
@@ -712,7 +712,7 @@ namespace BrileTor.PhotoPackage
 		/// Fills the sheet with columns x rows cells of w x h inches (turned for landscape), each
 		/// cropped to fit, as Borderless_1 does for the whole sheet.
 		/// </summary>
-		private Bitmap PrintPackage_Borderless(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj, int columns, int rows, float w, float h)
+		protected Bitmap PrintPackage_Borderless(Graphics gDest, GraphicPage page, Size PaperSize, bool bNewObj, int columns, int rows, float w, float h)
 		{
 			Graphics g = null;
 			Bitmap ret = null;

@@ -23,7 +23,7 @@ namespace BrileTor.PhotoPackage
 	[CLSCompliant(true)]
 	public partial class PhotoPackageForm : System.Windows.Forms.Form
 	{
-		private PhotoAlbumOptions options;
+		protected PhotoAlbumOptions options;
 		
 		private System.Windows.Forms.Label labelPageCountStatus;
 		private System.Windows.Forms.ImageList imageListIcons;
@@ -34,7 +34,7 @@ namespace BrileTor.PhotoPackage
 		private System.Windows.Forms.Label label8;
 		private System.Windows.Forms.Label label7;
 		private System.Windows.Forms.ComboBox comboBoxPageLayeoutType;
-		private System.Windows.Forms.ComboBox comboBoxPhotoPackage;
+		protected System.Windows.Forms.ComboBox comboBoxPhotoPackage;
 		private System.Windows.Forms.GroupBox groupBox4;
 		private System.Windows.Forms.GroupBox groupBoxPrintFormat;
 		private System.Windows.Forms.LinkLabel linkLabelPrintSinglePhoto;
@@ -87,16 +87,16 @@ namespace BrileTor.PhotoPackage
 		private System.Windows.Forms.RadioButton radioButtonAddFrame;
 		private System.ComponentModel.IContainer components;
 
-		private System.Drawing.Pen m_Pen;
+		protected System.Drawing.Pen m_Pen;
 		private System.Drawing.SolidBrush m_Brush;
-		private bool bLanscape;
+		protected bool bLanscape;
 		private const float margin = 0.50f;
-		private const float previewPenWidth = 0.1f;
+		protected const float previewPenWidth = 0.1f;
 		private GraphicPage _currentPage;
 		private GraphicPageCollection m_pages; 
 		private PhotoViewer photoViewerPreview;
 		private int current = 0;
-		private int packageOffset = 0; 
+		protected int packageOffset = 0; 
 		private Size m_paperSize = Size.Empty;
 		private BrileTor.PhotoMessageBox.TipBalloon tipBalloon = null;
 		private TabControl tabControlPhotoFrame;
@@ -109,7 +109,7 @@ namespace BrileTor.PhotoPackage
 		private ExtendedInterface.XPButton xpButtonPrintPackage;
 		private bool bFrameBestFit = false;
 		private bool bFrameCropToFit = true;
-		private Logger fileLogger = null;
+		protected Logger fileLogger = null;
 		private ToolTip toolTips;
 		private AlbumDocumentManager manager = new AlbumDocumentManager();
 
@@ -181,6 +181,18 @@ namespace BrileTor.PhotoPackage
 			current = 0;
 			UpdatePageCountStatus ();			
 		}        
+
+		/// <summary>
+		/// For PhotoFrameForm, which builds its own controls and draws its pages with this form's
+		/// package layouts (PhotoPackageForm.4-.7), paper orientation, offset and logger.
+		/// </summary>
+		protected PhotoPackageForm()
+		{
+			fileLogger = Logger.CreateFileLogger (Utils.GetLogFileFullName (), 
+			                                      "{ts}{z}  [{ln:1w}]  {msg} \r");
+			fileLogger.Level = Level.Exception;
+			fileLogger.Open ();
+		}
 
         /// <summary>
         /// The tip balloon is released on both the disposing path and the finalizer path, unlike
