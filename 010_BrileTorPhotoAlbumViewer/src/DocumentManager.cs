@@ -778,6 +778,7 @@ namespace BrileTor.PhotoAlbumViewer
                         switch (pagePosition)
                         {
                             case InsertMode.BeforePage:
+                            case InsertMode.Start:
                                 doc.PageList.Insert (0, page);
                                 break;
                             case InsertMode.AfterPage:
@@ -793,7 +794,14 @@ namespace BrileTor.PhotoAlbumViewer
                                 doc.PageList.Insert (doc.CurrentPageNumber, page);
                                 break;
                             case InsertMode.Add:
+                            case InsertMode.StartNew:
                                 doc.PageList.Add (page);
+                                break;
+                            case InsertMode.Overwrite:
+                                // The page takes the current page's place; an empty album gets it as its first page.
+                                if (doc.CurrentPageNumber > 0 && doc.CurrentPageNumber <= doc.PageCount)
+                                    doc.PageList.RemoveAt (doc.CurrentPageNumber - 1);
+                                doc.PageList.Insert (Math.Max (doc.CurrentPageNumber - 1, 0), page);
                                 break;
                         }
 

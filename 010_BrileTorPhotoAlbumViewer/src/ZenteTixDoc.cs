@@ -563,6 +563,9 @@ namespace BrileTor.PhotoAlbumViewer
       {
         lock (this)
         {
+          // A document opened from a file (not from the library) gets its entry here.
+          if (_imageEntry == null)
+            _imageEntry = new ImageEntry();
           _imageEntry.FileName = value;
         }
       }

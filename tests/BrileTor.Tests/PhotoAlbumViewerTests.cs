@@ -1,0 +1,246 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using BrileTor.GraphicObjects;
+using BrileTor.GraphicTools;
+using BrileTor.PhotoAlbumViewer;
+using Xunit;
+
+namespace BrileTor.Tests
+{
+    /// <summary>
+    /// The album viewer (010) driven through its own menu handler, one test per menu group,
+    /// on a photo whose left half is red and right half blue.
+    /// </summary>
+    public class PhotoAlbumViewerTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        static object Get(object target, string field)
+        {
+            return target.GetType().GetField(field, Any).GetValue(target);
+        }
+
+        static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, Any, null, Array.ConvertAll(args, a => a.GetType()), null).Invoke(target, args);
+        }
+
+        static void Menu(PhotoAlbumForm form, string item)
+        {
+            Call(form, "MenuItemHandler", Get(form, item), EventArgs.Empty);
+        }
+
+        /// <summary>Answers the next dialog of type T (shown modally) with the action, then OK.</summary>
+        static void WhenShown<T>(Action<T> answer) where T : Form
+        {
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is T && f.Visible)
+                    {
+                        timer.Stop();
+                        answer((T)f);
+                        f.DialogResult = DialogResult.OK;
+                        return;
+                    }
+            };
+            timer.Start();
+        }
+
+        /// <summary>Picks the file in the next open-file dialog (Mono shows it as a CommonDialog form).</summary>
+        static void ChooseFile(string file)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Visible && f.GetType().FullName.Contains("CommonDialog"))
+                    {
+                        timer.Stop();
+                        Control[] all = AllControls(f);
+                        Array.Find(all, c => c is ComboBox && c.Enabled && c.Visible && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        ((Button)Array.Find(all, c => c is Button && c.Text.Replace("&", "") == "Open")).PerformClick();
+                        return;
+                    }
+            };
+            timer.Start();
+        }
+
+        static Control[] AllControls(Control parent)
+        {
+            System.Collections.Generic.List<Control> list = new System.Collections.Generic.List<Control>();
+            foreach (Control c in parent.Controls)
+            {
+                list.Add(c);
+                list.AddRange(AllControls(c));
+            }
+            return list.ToArray();
+        }
+
+        static string Photo()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N") + ".bmp");
+            using (Bitmap b = new Bitmap(40, 30))
+            {
+                using (Graphics g = Graphics.FromImage(b))
+                {
+                    g.Clear(Color.Red);
+                    g.FillRectangle(Brushes.Blue, 20, 0, 20, 30);
+                }
+                b.Save(file, ImageFormat.Bmp);
+            }
+            return file;
+        }
+
+        static PhotoAlbumForm Open(out ZenteTixView view)
+        {
+            PhotoAlbumForm form = new PhotoAlbumForm();
+            form.Show();
+            form.HandleDroppedFiles(Photo());
+            view = (ZenteTixView)form.MdiChildren[0];
+            return form;
+        }
+
+        static Bitmap PageImage(ZenteTixView view)
+        {
+            return ((GraphicImage)view.Document.GetCurrentPage().GetLayerAt(0).GetObjectAt(0)).Bitmap;
+        }
+
+        static void Close(PhotoAlbumForm form)
+        {
+            foreach (ZenteTixDoc doc in form.DocumentList)
+                doc.isDirty = false;
+            form.Close();
+            form.Dispose();
+        }
+
+        [Fact]
+        public void FileOpensPhotoAsOnePageAlbumAndCloses()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            Assert.Equal(1, view.Document.PageCount);
+            Assert.Equal(new Size(40, 30), PageImage(view).Size);
+            Menu(form, "menuItemFileClose");
+            Assert.Empty(form.MdiChildren);
+            Close(form);
+        }
+
+        [Fact]
+        public void ImageFlipIsUndoneByEditUndo()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            Menu(form, "menuItemImageFlipHorizontal");
+            Assert.Equal(Color.Blue.ToArgb(), PageImage(view).GetPixel(0, 0).ToArgb());
+            Menu(form, "menuItemEditUndo");
+            Assert.Equal(Color.Red.ToArgb(), PageImage(view).GetPixel(0, 0).ToArgb());
+            Menu(form, "menuItemImageInvert");
+            Assert.Equal(Color.Cyan.ToArgb(), PageImage(view).GetPixel(0, 0).ToArgb());
+            Close(form);
+        }
+
+        [Fact]
+        public void PageNewAtEndThenFirst()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            ChooseFile(Photo());
+            Menu(form, "menuItemPageNewPageEnd");
+            Assert.Equal(2, view.Document.PageCount);
+            Menu(form, "menuItemPageFirst");
+            Assert.Equal(1, view.Document.CurrentPageNumber);
+            Close(form);
+        }
+
+        [Fact]
+        public void LayerNewVectorLayerTakesNameFromDialog()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            int layers = view.Document.GetCurrentPage().LayerCount;
+            WhenShown<NewLayerForm>(dlg => dlg.LayerName = "Notes");
+            Menu(form, "menuItemLayerNewVectorLayer");
+            GraphicPage page = view.Document.GetCurrentPage();
+            Assert.Equal(layers + 1, page.LayerCount);
+            Assert.Equal("Notes", page.GetActiveLayer().Title);
+            Close(form);
+        }
+
+        [Fact]
+        public void ToolRectangleDrawsWhereTheMouseDrags()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            Menu(form, "menuItemToolBox");
+            Assert.Equal(DrawingTool.Rectangle, view.DrawingTool);
+            BrileTor.PhotoAlbumViewer.PhotoAlbumViewer canvas = (BrileTor.PhotoAlbumViewer.PhotoAlbumViewer)Get(view, "panelPhotoViewer");
+            Menu(form, "menuItemViewActualSize");
+            Point a = Point.Round(Transform(canvas, new PointF(5, 5))), b = Point.Round(Transform(canvas, new PointF(15, 10)));
+            GraphicPage page = view.Document.GetCurrentPage();
+            GraphicLayer layer = page.GetActiveLayer() ?? page.GetCurrentLayer();
+            int count = layer.ObjectCount;
+            Call(canvas, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, a.X, a.Y, 0));
+            Call(canvas, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, b.X, b.Y, 0));
+            Call(canvas, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, b.X, b.Y, 0));
+            Assert.Equal(count + 1, layer.ObjectCount);
+            RectangleF drawn = layer.GetObjectAt(count).Position;
+            Assert.Equal(10, drawn.Width, 0);
+            Assert.Equal(5, drawn.Height, 0);
+            Close(form);
+        }
+
+        static PointF Transform(BrileTor.PhotoAlbumViewer.PhotoAlbumViewer canvas, PointF pagePoint)
+        {
+            PointF[] pts = { pagePoint };
+            canvas.PageToScreen().TransformPoints(pts);
+            return pts[0];
+        }
+
+        [Fact]
+        public void ViewZoomRotateAndGrid()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            Menu(form, "menuItemViewZoom200");
+            Assert.Equal(2.0f, view.ZoomFactor);
+            Menu(form, "menuItemViewRotate90CW");
+            Assert.Equal(90f, view.Rotation);
+            Menu(form, "menuItemViewGridLine");
+            Assert.True(view.ShowGrid);
+            Close(form);
+        }
+
+        [Fact]
+        public void WindowNewWindowThenCloseAll()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            Menu(form, "menuItemWindowNewWindow");
+            Assert.Equal(2, form.MdiChildren.Length);
+            Assert.Equal(2, view.Document.ViewList.Count);
+            Menu(form, "menuItemWindowCloseAll");
+            Assert.Empty(form.MdiChildren);
+            Close(form);
+        }
+
+        [Fact]
+        public void HelpAboutShowsTheAboutBox()
+        {
+            PhotoAlbumForm form = new PhotoAlbumForm();
+            form.Show();
+            bool shown = false;
+            WhenShown<BrileTor.ApplicationFramework.DialogBoxes.AboutForm>(dlg => shown = true);
+            Menu(form, "menuItemHelpAbout");
+            Assert.True(shown);
+            Close(form);
+        }
+    }
+}
