@@ -148,6 +148,21 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void EffectPixelateAppliedWithUndoStep()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            int undo = view.Document.UndoList.Count;
+            WhenShown<BrileTor.ApplicationFramework.DialogBoxes.MonochromeForm>(dlg => { });
+            Menu(form, "menuItemEffectPixelate");
+            Assert.Equal(undo + 1, view.Document.UndoList.Count);
+            Bitmap b = PageImage(view);
+            Assert.Equal(Color.Red.ToArgb(), b.GetPixel(0, 0).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), b.GetPixel(39, 29).ToArgb());
+            Close(form);
+        }
+
+        [Fact]
         public void PageNewAtEndThenFirst()
         {
             ZenteTixView view;
