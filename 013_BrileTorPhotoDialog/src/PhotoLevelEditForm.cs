@@ -614,7 +614,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerOriginal.AspectRatio = 1F;
 			this.photoViewerOriginal.AutoScroll = true;
-			this.photoViewerOriginal.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerOriginal.CloneSize")));
+			this.photoViewerOriginal.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerOriginal.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerOriginal.DrawingTool = BrileTor.GraphicTools.DrawingTool.None;
 			this.photoViewerOriginal.KeepAspectRatio = false;
@@ -654,7 +654,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerAfter.AspectRatio = 1F;
 			this.photoViewerAfter.AutoScroll = true;
-			this.photoViewerAfter.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerAfter.CloneSize")));
+			this.photoViewerAfter.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerAfter.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerAfter.DrawingTool = BrileTor.GraphicTools.DrawingTool.None;
 			this.photoViewerAfter.KeepAspectRatio = false;
@@ -697,7 +697,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerBefore.AspectRatio = 1F;
 			this.photoViewerBefore.AutoScroll = true;
-			this.photoViewerBefore.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerBefore.CloneSize")));
+			this.photoViewerBefore.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerBefore.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerBefore.DrawingTool = BrileTor.GraphicTools.DrawingTool.None;
 			this.photoViewerBefore.KeepAspectRatio = false;
@@ -750,7 +750,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerBAAfter.AspectRatio = 1F;
 			this.photoViewerBAAfter.AutoScroll = true;
-			this.photoViewerBAAfter.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerBAAfter.CloneSize")));
+			this.photoViewerBAAfter.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerBAAfter.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerBAAfter.DrawingTool = BrileTor.GraphicTools.DrawingTool.None;
 			this.photoViewerBAAfter.KeepAspectRatio = false;
@@ -805,7 +805,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerBABefore.AspectRatio = 1F;
 			this.photoViewerBABefore.AutoScroll = true;
-			this.photoViewerBABefore.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerBABefore.CloneSize")));
+			this.photoViewerBABefore.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerBABefore.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerBABefore.DrawingTool = BrileTor.GraphicTools.DrawingTool.None;
 			this.photoViewerBABefore.KeepAspectRatio = false;
@@ -1274,7 +1274,7 @@ namespace BrileTor.PhotoDialog
 				}
 			}
 			// set axis range
-			this.zedGraphControlLevel.GraphPane.YAxis.Max = maxHistValue;
+			this.zedGraphControlLevel.GraphPane.YAxis.Scale.Max = maxHistValue;
 			// set color for histogram curve
 			switch(this.comboBoxChannel.SelectedIndex)
 			{
@@ -1319,7 +1319,7 @@ namespace BrileTor.PhotoDialog
 		private void SetChartPaneSize()
 		{
 			Rectangle size = zedGraphControlLevel.ClientRectangle;
-			this.zedGraphControlLevel.GraphPane.PaneRect = size;
+			this.zedGraphControlLevel.GraphPane.Rect = size;
 		}
 		/// <summary>
 		/// Maps the input track bar's middle marker to a gamma value. The range is (max - min) / 2
@@ -1818,17 +1818,17 @@ namespace BrileTor.PhotoDialog
 
 		private void PhotoEditForm_Load(object sender, System.EventArgs e)
 		{			
-			this.zedGraphControlLevel.GraphPane.XAxis.IsShowGrid = false;
-			this.zedGraphControlLevel.GraphPane.YAxis.IsShowGrid = false;
+			this.zedGraphControlLevel.GraphPane.XAxis.MajorGrid.IsVisible = false;
+			this.zedGraphControlLevel.GraphPane.YAxis.MajorGrid.IsVisible = false;
 			this.zedGraphControlLevel.GraphPane.Y2Axis.IsVisible = false;
 			this.zedGraphControlLevel.GraphPane.XAxis.IsVisible = false;
 			this.zedGraphControlLevel.GraphPane.YAxis.IsVisible = false;
-			this.zedGraphControlLevel.GraphPane.IsShowTitle = false;
-			this.zedGraphControlLevel.GraphPane.XAxis.IsShowTitle = false;
-			this.zedGraphControlLevel.GraphPane.YAxis.IsShowTitle = false;
-			this.zedGraphControlLevel.GraphPane.XAxis.Min = 0.0;
-			this.zedGraphControlLevel.GraphPane.XAxis.Max = 255;
-			this.zedGraphControlLevel.GraphPane.YAxis.Min = 0.0;
+			this.zedGraphControlLevel.GraphPane.Title.IsVisible = false;
+			this.zedGraphControlLevel.GraphPane.XAxis.Title.IsVisible = false;
+			this.zedGraphControlLevel.GraphPane.YAxis.Title.IsVisible = false;
+			this.zedGraphControlLevel.GraphPane.XAxis.Scale.Min = 0.0;
+			this.zedGraphControlLevel.GraphPane.XAxis.Scale.Max = 255;
+			this.zedGraphControlLevel.GraphPane.YAxis.Scale.Min = 0.0;
 			SetChartPaneSize();
 			CreateHistogramCurve();
 			CheckUndoRedoStatus();

@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Resources;
 using BrileTor.ExtendedInterface;
-using BrileTor.PhotoProperty;
 using BrileTor.PhotoCalendar;
-using BrileTor.PhotoViewer;
 using BrileTor.GraphicObjects;
 using BrileTor.GraphicTools;
 using BrileTor.ApplicationFramework;
@@ -50,21 +48,21 @@ namespace BrileTor.PhotoDialog
 			this.tabControlEditPhoto = new System.Windows.Forms.TabControl();
 			this.tabPageOriginal = new System.Windows.Forms.TabPage();
 			this.panelOriginal = new System.Windows.Forms.Panel();
-			this.photoViewerOriginal = new BrileTor.PhotoViewer.PhotoViewer();
+			this.photoViewerOriginal = new BrileTor.PhotoDialog.PhotoViewer();
 			this.tabPageAfter = new System.Windows.Forms.TabPage();
 			this.panelAfter = new System.Windows.Forms.Panel();
-			this.photoViewerAfter = new BrileTor.PhotoViewer.PhotoViewer();
+			this.photoViewerAfter = new BrileTor.PhotoDialog.PhotoViewer();
 			this.tabPageBefore = new System.Windows.Forms.TabPage();
 			this.panelBefore = new System.Windows.Forms.Panel();
-			this.photoViewerBefore = new BrileTor.PhotoViewer.PhotoViewer();
+			this.photoViewerBefore = new BrileTor.PhotoDialog.PhotoViewer();
 			this.tabPageBeforeAfter = new System.Windows.Forms.TabPage();
 			this.groupBoxBeforeAfterRight = new System.Windows.Forms.GroupBox();
 			this.panelBAAfter = new System.Windows.Forms.Panel();
-			this.photoViewerBAAfter = new BrileTor.PhotoViewer.PhotoViewer();
+			this.photoViewerBAAfter = new BrileTor.PhotoDialog.PhotoViewer();
 			this.splitterBeforeAfter = new System.Windows.Forms.Splitter();
 			this.groupBoxBeforeAfterLeft = new System.Windows.Forms.GroupBox();
 			this.panelBABefore = new System.Windows.Forms.Panel();
-			this.photoViewerBABefore = new BrileTor.PhotoViewer.PhotoViewer();
+			this.photoViewerBABefore = new BrileTor.PhotoDialog.PhotoViewer();
 			this.splitterVertical = new System.Windows.Forms.Splitter();
 			this.panelGeneral = new System.Windows.Forms.Panel();
 			this.nudGreen = new System.Windows.Forms.NumericUpDown();
@@ -519,7 +517,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerOriginal.AspectRatio = 1F;
 			this.photoViewerOriginal.AutoScroll = true;
-			this.photoViewerOriginal.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerOriginal.CloneSize")));
+			this.photoViewerOriginal.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerOriginal.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerOriginal.DrawingTool = BrileTor.GraphicTools.DrawingTool.Pointer;
 			this.photoViewerOriginal.KeepAspectRatio = false;
@@ -559,7 +557,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerAfter.AspectRatio = 1F;
 			this.photoViewerAfter.AutoScroll = true;
-			this.photoViewerAfter.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerAfter.CloneSize")));
+			this.photoViewerAfter.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerAfter.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerAfter.DrawingTool = BrileTor.GraphicTools.DrawingTool.Pointer;
 			this.photoViewerAfter.KeepAspectRatio = false;
@@ -602,7 +600,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerBefore.AspectRatio = 1F;
 			this.photoViewerBefore.AutoScroll = true;
-			this.photoViewerBefore.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerBefore.CloneSize")));
+			this.photoViewerBefore.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerBefore.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerBefore.DrawingTool = BrileTor.GraphicTools.DrawingTool.Pointer;
 			this.photoViewerBefore.KeepAspectRatio = false;
@@ -655,7 +653,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerBAAfter.AspectRatio = 1F;
 			this.photoViewerBAAfter.AutoScroll = true;
-			this.photoViewerBAAfter.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerBAAfter.CloneSize")));
+			this.photoViewerBAAfter.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerBAAfter.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerBAAfter.DrawingTool = BrileTor.GraphicTools.DrawingTool.Pointer;
 			this.photoViewerBAAfter.KeepAspectRatio = false;
@@ -710,7 +708,7 @@ namespace BrileTor.PhotoDialog
 			// 
 			this.photoViewerBABefore.AspectRatio = 1F;
 			this.photoViewerBABefore.AutoScroll = true;
-			this.photoViewerBABefore.CloneSize = ((System.Drawing.SizeF)(resources.GetObject("photoViewerBABefore.CloneSize")));
+			this.photoViewerBABefore.CloneSize = new System.Drawing.SizeF(45F, 45F);
 			this.photoViewerBABefore.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.photoViewerBABefore.DrawingTool = BrileTor.GraphicTools.DrawingTool.Pointer;
 			this.photoViewerBABefore.KeepAspectRatio = false;
