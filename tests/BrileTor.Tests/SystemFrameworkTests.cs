@@ -87,6 +87,28 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void BitmapIsDrawnFittedAndCentredKeepingItsProportions()
+        {
+            using (Bitmap photo = new Bitmap(20, 10))
+            using (Bitmap canvas = new Bitmap(100, 100))
+            using (Graphics g = Graphics.FromImage(canvas))
+            {
+                using (Graphics p = Graphics.FromImage(photo))
+                    p.Clear(Color.Red);
+
+                g.Clear(Color.White);
+                Utils.DrawBitmap(g, photo, new Rectangle(0, 0, 100, 100));
+                Assert.Equal(Color.Red.ToArgb(), canvas.GetPixel(5, 50).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), canvas.GetPixel(50, 10).ToArgb());
+
+                g.Clear(Color.White);
+                Utils.DrawBitmap(g, photo, new Rectangle(0, 0, 100, 100), 90);
+                Assert.Equal(Color.Red.ToArgb(), canvas.GetPixel(50, 5).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), canvas.GetPixel(10, 50).ToArgb());
+            }
+        }
+
+        [Fact]
         public void ErrorsAreLoggedInTheUsersApplicationDataFolder()
         {
             string msg = "test error " + Guid.NewGuid();
