@@ -78,6 +78,9 @@ namespace BrileTor.PhotoAlbum
             LoadPhotoContact();
             IntializeContactControls();
             LoadHolidays();
+            _resultOptions = new JSG.PhotoPropertiesLibrary.ResultOptions();
+            _resultOptions.XMLNamespace = System.Configuration.ConfigurationSettings.AppSettings["OutputXmlNamespace"];
+            _resultOptions.XSLTransform = System.Configuration.ConfigurationSettings.AppSettings["OutputXSLTransform"];
             InitializePhotoProperties();
         }
         #endregion Constructor
