@@ -253,5 +253,31 @@ namespace BrileTor.Tests
             Assert.True(b.GetPixel(20, 10).R > Photo().GetPixel(20, 10).R);
             Assert.IsType<GlowEffectCommand>(owner.EditCommand);
         }
+
+        /// The canvas manager reads data\Predefined\canvas.txt (lower-case "data") beside the program,
+        /// here the test host's folder; a missing file shows a modal box.
+        internal static void CopyCanvasTexture()
+        {
+            string predefined = System.IO.Path.Combine(Application.StartupPath, "data", "Predefined");
+            System.IO.Directory.CreateDirectory(predefined);
+            System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Predefined", "canvas.txt"), System.IO.Path.Combine(predefined, "canvas.txt"), true);
+        }
+
+        [Fact]
+        public void CanvasAddsTheTextureToEveryChannel()
+        {
+            CopyCanvasTexture();
+            var grey = new Bitmap(130, 3, PixelFormat.Format32bppArgb);
+            using (Graphics g = Graphics.FromImage(grey))
+                g.Clear(Color.Gray);
+            var owner = new Owner(grey);
+            owner.ImageParam = new CanvasParams { depth = 8, direction = Directions.Up };
+            owner.PrevImageParam = new CanvasParams();
+            Bitmap b = owner.Run(() => new CanvasEffectManager(owner).CanvasEffect());
+            // depth 8 adds twice the texture value (-3 or 3) to each channel; the tile repeats after 128.
+            Each(b, c => { Assert.Equal(c.R, c.G); Assert.Equal(c.G, c.B); Assert.True(c.R == 128 - 6 || c.R == 128 + 6, c.ToString()); });
+            Assert.Equal(b.GetPixel(0, 1), b.GetPixel(128, 1));
+            Assert.IsType<CanvasEffectCommand>(owner.EditCommand);
+        }
     }
 }

@@ -124,8 +124,13 @@ namespace BrileTor.Tests
         [InlineData(typeof(PhotoGeneralFixForm), "nudBrightness", 40)]
         [InlineData(typeof(PhotoBasicEditForm), "xpButtonAutoContrast_Click", 0)]
         [InlineData(typeof(PhotoAdvanceEditForm), "xpButtonDespeckle_Click", 0)]
+        [InlineData(typeof(PhotoGlowEffectForm), "xpButtonApplyGlowEffect_Click", 0)]
+        [InlineData(typeof(PhotoCanvasEffectForm), "xpButtonApplyCanvas_Click", 0)]
+        [InlineData(typeof(PhotoArtisticEffectForm), "xpButtonApplyCanvas_Click", 0)]
+        [InlineData(typeof(PhotoArtisticEffectForm), "xpButtonApplyOilPainting_Click", 0)]
         public void FilterDialogChangesThePhotoWithUndoRedoAndResult(Type formType, string apply, int value)
         {
+            FilterManagerTests.CopyCanvasTexture();
             Bitmap photo = Photo();
             ProgressForm form = (ProgressForm)Activator.CreateInstance(formType, photo, null, 0);
             IntPtr h = form.Handle;
