@@ -76,13 +76,17 @@ namespace BrileTor.Tests
             return ((GraphicImage)form.AfterPage.GetLayerAt(0).GetObjectAt(0)).Bitmap;
         }
 
-        /// Closes the form the way OK does and returns its Result.
+        /// Closes the form the way OK does (Closing, then Closed) and returns its Result.
         static Bitmap Close(Form form)
         {
             foreach (MethodInfo m in form.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic))
                 if (m.Name.EndsWith("_Closing"))
                     m.Invoke(form, new object[] { form, new CancelEventArgs() });
             Bitmap result = (Bitmap)form.GetType().GetProperty("Result").GetValue(form, null);
+            // Closed stops the glow form's buffered file logger, whose flushing thread keeps the process alive.
+            foreach (MethodInfo m in form.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic))
+                if (m.Name.EndsWith("_Closed"))
+                    m.Invoke(form, new object[] { form, EventArgs.Empty });
             form.Dispose();
             return result;
         }
