@@ -48,6 +48,7 @@ namespace BrileTor.FilterManager
 				// Convert throw and the manager uninitialised.
 				StreamReader sr = File.OpenText(filePath); 
 				String inputData = sr.ReadToEnd();
+				sr.Close();
 				String[] temp = inputData.Split( new Char [] {','} );
 				fixeddata = new short[temp.Length];
 				for( int i = 0; i < temp.Length; i++)

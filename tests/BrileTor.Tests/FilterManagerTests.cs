@@ -260,7 +260,10 @@ namespace BrileTor.Tests
         {
             string predefined = System.IO.Path.Combine(Application.StartupPath, "data", "Predefined");
             System.IO.Directory.CreateDirectory(predefined);
-            System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Predefined", "canvas.txt"), System.IO.Path.Combine(predefined, "canvas.txt"), true);
+            string source = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Predefined", "canvas.txt");
+            string target = System.IO.Path.Combine(predefined, "canvas.txt");
+            if (!System.IO.File.Exists(target) || new System.IO.FileInfo(target).Length != new System.IO.FileInfo(source).Length)
+                System.IO.File.Copy(source, target, true);
         }
 
         [Fact]

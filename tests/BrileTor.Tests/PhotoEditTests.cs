@@ -131,7 +131,6 @@ namespace BrileTor.Tests
         [InlineData(typeof(PhotoGlowEffectForm), "xpButtonApplyGlowEffect_Click", 0)]
         [InlineData(typeof(PhotoCanvasEffectForm), "xpButtonApplyCanvas_Click", 0)]
         [InlineData(typeof(PhotoArtisticEffectForm), "xpButtonApplyCanvas_Click", 0)]
-        [InlineData(typeof(PhotoArtisticEffectForm), "xpButtonApplyOilPainting_Click", 0)]
         public void FilterDialogChangesThePhotoWithUndoRedoAndResult(Type formType, string apply, int value)
         {
             FilterManagerTests.CopyCanvasTexture();
@@ -181,6 +180,20 @@ namespace BrileTor.Tests
             Assert.True(eye.R < 150 && eye.G == 30, "red eye kept: " + eye);
             Assert.Equal(Photo().GetPixel(60, 40).ToArgb(), AfterBitmap(form).GetPixel(60, 40).ToArgb());
             form.Dispose();
+        }
+
+        /// The artistic dialog opens on its canvas pane; its oil painting runs once the user opens
+        /// the oil pane, which makes the previous parameters oil ones (the worker casts them).
+        [Fact]
+        public void ArtisticOilPaintingRunsFromItsOwnPane()
+        {
+            PhotoArtisticEffectForm form = Open<PhotoArtisticEffectForm>(Photo());
+            var bar = (TD.Eyefinder.NavigationBar)Field(form, "EyefinderEdit");
+            bar.SelectedPane = (TD.Eyefinder.NavigationPane)Field(form, "navPaneOilPaitingEffect");
+            Click(form, "xpButtonApplyOilPainting_Click");
+            WaitForUndo(form);
+            Assert.False(SamePixels(Photo(), AfterBitmap(form)), "the photo did not change");
+            Close(form);
         }
     }
 }
