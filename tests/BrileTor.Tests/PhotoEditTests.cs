@@ -76,13 +76,17 @@ namespace BrileTor.Tests
             return ((GraphicImage)form.AfterPage.GetLayerAt(0).GetObjectAt(0)).Bitmap;
         }
 
-        /// Closes the form the way OK does and returns its Result.
+        /// Closes the form the way OK does (Closing, then Closed) and returns its Result.
         static Bitmap Close(Form form)
         {
             foreach (MethodInfo m in form.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic))
                 if (m.Name.EndsWith("_Closing"))
                     m.Invoke(form, new object[] { form, new CancelEventArgs() });
             Bitmap result = (Bitmap)form.GetType().GetProperty("Result").GetValue(form, null);
+            // Closed stops the glow form's buffered file logger, whose flushing thread keeps the process alive.
+            foreach (MethodInfo m in form.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic))
+                if (m.Name.EndsWith("_Closed"))
+                    m.Invoke(form, new object[] { form, EventArgs.Empty });
             form.Dispose();
             return result;
         }
@@ -124,8 +128,12 @@ namespace BrileTor.Tests
         [InlineData(typeof(PhotoGeneralFixForm), "nudBrightness", 40)]
         [InlineData(typeof(PhotoBasicEditForm), "xpButtonAutoContrast_Click", 0)]
         [InlineData(typeof(PhotoAdvanceEditForm), "xpButtonDespeckle_Click", 0)]
+        [InlineData(typeof(PhotoGlowEffectForm), "xpButtonApplyGlowEffect_Click", 0)]
+        [InlineData(typeof(PhotoCanvasEffectForm), "xpButtonApplyCanvas_Click", 0)]
+        [InlineData(typeof(PhotoArtisticEffectForm), "xpButtonApplyCanvas_Click", 0)]
         public void FilterDialogChangesThePhotoWithUndoRedoAndResult(Type formType, string apply, int value)
         {
+            FilterManagerTests.CopyCanvasTexture();
             Bitmap photo = Photo();
             ProgressForm form = (ProgressForm)Activator.CreateInstance(formType, photo, null, 0);
             IntPtr h = form.Handle;
@@ -172,6 +180,20 @@ namespace BrileTor.Tests
             Assert.True(eye.R < 150 && eye.G == 30, "red eye kept: " + eye);
             Assert.Equal(Photo().GetPixel(60, 40).ToArgb(), AfterBitmap(form).GetPixel(60, 40).ToArgb());
             form.Dispose();
+        }
+
+        /// The artistic dialog opens on its canvas pane; its oil painting runs once the user opens
+        /// the oil pane, which makes the previous parameters oil ones (the worker casts them).
+        [Fact]
+        public void ArtisticOilPaintingRunsFromItsOwnPane()
+        {
+            PhotoArtisticEffectForm form = Open<PhotoArtisticEffectForm>(Photo());
+            var bar = (TD.Eyefinder.NavigationBar)Field(form, "EyefinderEdit");
+            bar.SelectedPane = (TD.Eyefinder.NavigationPane)Field(form, "navPaneOilPaitingEffect");
+            Click(form, "xpButtonApplyOilPainting_Click");
+            WaitForUndo(form);
+            Assert.False(SamePixels(Photo(), AfterBitmap(form)), "the photo did not change");
+            Close(form);
         }
     }
 }
