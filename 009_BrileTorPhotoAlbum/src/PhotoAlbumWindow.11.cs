@@ -648,7 +648,7 @@ namespace BrileTor.PhotoAlbum
                 // Everything after the first dot is dropped. For example, "IMG.01.jpg" in C:\Pics
                 // becomes C:\Pics\IMG_Edit.tif, and SaveDocumentWorker then writes TIFF because of
                 // the .tif extension.
-                newFileName = fi.DirectoryName + "\\" + names[0] + "_Edit.tif";
+                newFileName = Path.Combine(fi.DirectoryName, names[0] + "_Edit.tif");
             }
             FileInfo fiNew = new FileInfo(newFileName);
             if (IsDirectoryWatched(fiNew.DirectoryName))
@@ -732,7 +732,7 @@ namespace BrileTor.PhotoAlbum
                         string[] names = fi.Name.Split('.');
                         // This name is built from OriginalFileName, not Path. A photo named
                         // "IMG.01.jpg" gives IMG_Temp.tif in that file's directory.
-                        newFileName = fi.DirectoryName + "\\" + names[0] + "_Temp.tif";
+                        newFileName = Path.Combine(fi.DirectoryName, names[0] + "_Temp.tif");
                     }
                 }
             }
@@ -741,7 +741,7 @@ namespace BrileTor.PhotoAlbum
                 // else we generate a new file name for it
                 FileInfo fi = new FileInfo(entry.Path);
                 string[] names = fi.Name.Split('.');
-                newFileName = fi.DirectoryName + "\\" + names[0] + "_Edit.tif";
+                newFileName = Path.Combine(fi.DirectoryName, names[0] + "_Edit.tif");
             }
             //save
             FileInfo fiNew = new FileInfo(newFileName);

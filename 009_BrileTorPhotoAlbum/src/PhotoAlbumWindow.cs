@@ -661,7 +661,7 @@ namespace BrileTor.PhotoAlbum
         private MenuItem menuItemEditPaste;
         private MenuItem menuItemEditSep2;
         private ArrayList copiedFiles;
-        private ArrayList strWatchedDirNames;
+        private ArrayList strWatchedDirNames = new ArrayList();
 
         private JSG.PhotoPropertiesLibrary.PhotoProperties _photoProps;
         private bool _photoPropsInitialized;

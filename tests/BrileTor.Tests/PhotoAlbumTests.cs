@@ -116,6 +116,178 @@ namespace BrileTor.Tests
             }
         }
 
+        // A photo imported into a fresh window, its folder shown in the list and the preview.
+        static PhotoAlbumWindow WindowWithPhoto(string name, out TreeNode photoNode)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "album-jobs");
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
+            string photo = Path.Combine(folder, name);
+            Random random = new Random(2);
+            using (Bitmap bitmap = new Bitmap(640, 480))
+            {
+                for (int y = 0; y < 480; y++)
+                    for (int x = 0; x < 640; x++)
+                        bitmap.SetPixel(x, y, Color.FromArgb(random.Next(256), random.Next(256), random.Next(256)));
+                bitmap.Save(photo, ImageFormat.Jpeg);
+            }
+            PhotoAlbumWindow window = NewWindow();
+            window.GetType().GetField("photoLibraryFileName", Any).SetValue(window, Path.Combine(folder, "photo.albm"));
+            Call(window, "GenerateTreeViewAutoNodes", photo);
+            Pump(2);
+            photoNode = Find(Field<TreeView>(window, "treeViewPhotoList").Nodes, name);
+            Field<TreeView>(window, "treeViewPhotoList").SelectedNode = photoNode.Parent;
+            Call(window, "PopulateListViewPreView", photoNode.Parent);
+            Pump(2);
+            return window;
+        }
+
+        static TreeNode Find(TreeNodeCollection nodes, string text)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                TreeNode found = node.Text == text ? node : Find(node.Nodes, text);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        static void SetField(object o, string name, object value)
+        {
+            o.GetType().GetField(name, Any).SetValue(o, value);
+        }
+
+        static void Click(PhotoAlbumWindow window, string handler, string menuItem)
+        {
+            Call(window, handler, Field<object>(window, menuItem), EventArgs.Empty);
+        }
+
+        [Fact]
+        public void Rating_ChangesListAndTree_AndTheStarFiltersFollowIt()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("rated.jpg", out photoNode))
+            {
+                ListView list = Field<ListView>(window, "listViewPhotoList");
+                Assert.Equal(1, list.Items.Count);
+
+                // What the change-rating menu applies once its dialog answers OK.
+                Call(window, "ChangeListViewPhotoRating", 4, 0);
+                Assert.Equal("4", list.Items[0].Text);
+                Assert.Equal(4, ((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).Rating);
+
+                Click(window, "menuItemContextShowAll_Click", "menuItemContext2StarOnly");
+                Assert.Equal(0, list.Items.Count);
+                Click(window, "menuItemContextShowAll_Click", "menuItemContextShow3Stars");
+                Assert.Equal(1, list.Items.Count);
+                Click(window, "menuItemContextShowAll_Click", "menuItemContextShow5Stars");
+                Assert.Equal(0, list.Items.Count);
+                Click(window, "menuItemContextShowAll_Click", "menuItemContextShowAll");
+                Assert.Equal(1, list.Items.Count);
+            }
+        }
+
+        [Fact]
+        public void DeleteFolder_GoesToTheBin_IsRestored_AndTheBinEmpties()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("binned.jpg", out photoNode))
+            {
+                TreeView tree = Field<TreeView>(window, "treeViewPhotoList");
+                TreeNode bin = (TreeNode)Call(window, "GetRecyleBinNode");
+                // A library folder as the new-folder menu makes it, holding the photo.
+                TreeNode favorites = Find(tree.Nodes, "Favorites");
+                TreeNode folder = new TreeNode("Trip");
+                folder.ImageIndex = 11;
+                BrileTor.ApplicationFramework.Documents.PhotoEntry folderTag = new BrileTor.ApplicationFramework.Documents.PhotoEntry();
+                folderTag.NodePath = favorites.FullPath;
+                folder.Tag = folderTag;
+                favorites.Nodes.Add(folder);
+                TreeNode copy = new TreeNode("binned.jpg");
+                copy.ImageIndex = photoNode.ImageIndex;
+                copy.Tag = photoNode.Tag;
+                folder.Nodes.Add(copy);
+                string folderPath = folder.FullPath;
+
+                Type focus = window.GetType().GetNestedType("FocusedControl", BindingFlags.NonPublic | BindingFlags.Public);
+                SetField(window, "focusedControl", Enum.Parse(focus, "TreeView"));
+                SetField(window, "selectedTreeNode", folder);
+                Click(window, "menuItemDeleteFolderFromLibrary_Click", "menuItemContextDeletFolder");
+                Assert.Null(Find(favorites.Nodes, "Trip"));
+                Assert.Equal(1, bin.Nodes.Count);
+                Assert.Equal(15, bin.ImageIndex);
+
+                SetField(window, "selectedTreeNode", bin.Nodes[0]);
+                Click(window, "menuItemRestoreDeleted_Click", "menuItemContextRestore");
+                Assert.Equal(0, bin.Nodes.Count);
+                Assert.Equal(14, bin.ImageIndex);
+                TreeNode restored = Find(favorites.Nodes, "Trip");
+                Assert.Equal(folderPath, restored.FullPath);
+                Assert.Equal("binned.jpg", restored.Nodes[0].Text);
+
+                SetField(window, "focusedControl", Enum.Parse(focus, "TreeView"));
+                SetField(window, "selectedTreeNode", restored);
+                Click(window, "menuItemDeleteFolderFromLibrary_Click", "menuItemContextDeletFolder");
+                Assert.Equal(1, bin.Nodes.Count);
+                Click(window, "menuItemEmptyRecycleBin_Click", "menuItemContextEmptyRecyclebin");
+                Assert.Equal(0, bin.Nodes.Count);
+                Assert.Null(Find(favorites.Nodes, "Trip"));
+            }
+        }
+
+        [Fact]
+        public void RenameFolder_OnlyFoldersAndNonEmptyNames()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("named.jpg", out photoNode))
+            {
+                TreeNode folder = new TreeNode("Holiday");
+                folder.ImageIndex = 11;
+                photoNode.Parent.Nodes.Add(folder);
+
+                NodeLabelEditEventArgs photoEdit = new NodeLabelEditEventArgs(photoNode);
+                Call(window, "treeViewPhotoList_BeforeLabelEdit", window, photoEdit);
+                Assert.True(photoEdit.CancelEdit);
+
+                NodeLabelEditEventArgs empty = new NodeLabelEditEventArgs(folder, "");
+                Call(window, "treeViewPhotoList_AfterLabelEdit", window, empty);
+                Assert.True(empty.CancelEdit);
+                Assert.Equal("Holiday", folder.Text);
+
+                NodeLabelEditEventArgs rename = new NodeLabelEditEventArgs(folder, "Summer");
+                Call(window, "treeViewPhotoList_BeforeLabelEdit", window, rename);
+                Call(window, "treeViewPhotoList_AfterLabelEdit", window, rename);
+                Assert.False(rename.CancelEdit);
+                Assert.Equal("Summer", folder.Text);
+            }
+        }
+
+        [Fact]
+        public void RotateAndDuplicate_WriteNewFilesAndNodes()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("turn.jpg", out photoNode))
+            {
+                string folder = Path.GetDirectoryName(((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).FileName);
+                BrileTor.PhotoBrowser.PhotoAlbumBrowser preview = Field<BrileTor.PhotoBrowser.PhotoAlbumBrowser>(window, "photoPreview");
+                preview.SelectImage(0);
+
+                Click(window, "ImageMenuHandler", "menuItemImageDuplicate");
+                Assert.True(File.Exists(Path.Combine(folder, "turn_Copy.jpg")));
+                Assert.Equal(2, photoNode.Parent.Nodes.Count);
+                Pump(2);
+
+                preview.SelectImage(0);
+                Click(window, "ImageMenuHandler", "menuItemImageRotateRight");
+                string edited = Path.Combine(folder, "turn_Edit.tif");
+                Assert.True(File.Exists(edited));
+                using (Image image = Image.FromFile(edited))
+                    Assert.Equal(new Size(480, 640), image.Size);
+            }
+        }
+
         static string Describe(TreeNodeCollection nodes)
         {
             string text = "";
