@@ -56,21 +56,40 @@ namespace BrileTor.Tests
         /// <summary>Picks the file in the next open-file dialog (Mono shows it as a CommonDialog form).</summary>
         static void ChooseFile(string file)
         {
+            Press("CommonDialog", "Open", file);
+        }
+
+        /// <summary>Presses the button of the next shown form whose type name holds kind (a file
+        /// dialog gets the file name first).</summary>
+        static void Press(string kind, string button, string file)
+        {
             Timer timer = new Timer();
             timer.Interval = 50;
             timer.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms)
-                    if (f.Visible && f.GetType().FullName.Contains("CommonDialog"))
+                    if (f.Visible && f.GetType().FullName.Contains(kind))
                     {
                         timer.Stop();
                         Control[] all = AllControls(f);
-                        Array.Find(all, c => c is ComboBox && c.Enabled && c.Visible && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                        ((Button)Array.Find(all, c => c is Button && c.Text.Replace("&", "") == "Open")).PerformClick();
+                        if (file != null)
+                            Array.Find(all, c => c is ComboBox && c.Enabled && c.Visible && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        ((Button)Array.Find(all, c => c is Button && c.Text.Replace("&", "") == button)).PerformClick();
                         return;
                     }
             };
             timer.Start();
+        }
+
+        static void WaitFor(Func<bool> done)
+        {
+            DateTime stop = DateTime.Now.AddSeconds(20);
+            while (!done() && DateTime.Now < stop)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Assert.True(done(), "timed out");
         }
 
         static Control[] AllControls(Control parent)
@@ -255,6 +274,110 @@ namespace BrileTor.Tests
             WhenShown<BrileTor.ApplicationFramework.DialogBoxes.AboutForm>(dlg => shown = true);
             Menu(form, "menuItemHelpAbout");
             Assert.True(shown);
+            Close(form);
+        }
+
+        [Theory]
+        [InlineData(".Album")]
+        [InlineData(".png")]
+        public void FileSaveAsThenSaveThenOpenBack(string extension)
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            string file = Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N") + extension);
+            Press("CommonDialog", "Save", file);
+            Menu(form, "menuItemFileSaveAs");
+            WaitFor(() => view.Document.FullName == file && !view.Document.isDirty);
+            Menu(form, "menuItemImageInvert");
+            Press("MessageBox", "Yes", null);
+            Menu(form, "menuItemFileSave");
+            WaitFor(() => !view.Document.isDirty);
+
+            form.HandleDroppedFiles(file);
+            ZenteTixView back = (ZenteTixView)form.MdiChildren[form.MdiChildren.Length - 1];
+            Assert.NotSame(view, back);
+            Assert.Equal(1, back.Document.PageCount);
+            Assert.Equal(Color.Cyan.ToArgb(), PageImage(back).GetPixel(0, 0).ToArgb());
+            Close(form);
+        }
+
+        [Fact]
+        public void LayerListActivateMoveUpDownAndRemove()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            WhenShown<NewLayerForm>(dlg => dlg.LayerName = "Notes");
+            Menu(form, "menuItemLayerNewVectorLayer");
+            GraphicPage page = view.Document.GetCurrentPage();
+            int layers = page.LayerCount, undo = view.Document.UndoList.Count;
+            FieldInfo number = typeof(PhotoAlbumForm).GetField("LayerNumber", Any);
+
+            number.SetValue(form, 0);
+            Call(form, "menuItemActivateLayer_Click", form, EventArgs.Empty);
+            Assert.True(page.GetLayerAt(0).IsActive);
+            Assert.False(page.GetLayerAt(layers - 1).IsActive);
+
+            number.SetValue(form, layers - 1);
+            Call(form, "menuItemMoveUpLayer_Click", form, EventArgs.Empty);
+            Assert.Equal("Notes", page.GetLayerAt(layers - 2).Title);
+            number.SetValue(form, layers - 2);
+            Call(form, "menuItemMoveDownLayer_Click", form, EventArgs.Empty);
+            Assert.Equal("Notes", page.GetLayerAt(layers - 1).Title);
+
+            number.SetValue(form, layers - 1);
+            Press("MessageBox", "Yes", null);
+            Call(form, "menuItemRemoveLayer_Click", form, EventArgs.Empty);
+            Assert.Equal(layers - 1, page.LayerCount);
+            Assert.Equal(undo + 3, view.Document.UndoList.Count);
+            Close(form);
+        }
+
+        static object FieldOf(object target, string name)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, Any | BindingFlags.DeclaredOnly);
+                if (f != null)
+                    return f.GetValue(target);
+            }
+            return null;
+        }
+
+        /// The dialog's change (a value, or none for levels) comes back into the page as a new
+        /// image with one undo step.
+        [Theory]
+        [InlineData("menuItemImageColorBalance", "nudRed", 60)]
+        [InlineData("menuItemImageLevels", null, 0)]
+        public void ImageDialogResultReplacesThePhotoWithUndoStep(string item, string control, int value)
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            int undo = view.Document.UndoList.Count;
+            Bitmap before = PageImage(view);
+            WhenShown<BrileTor.ApplicationFramework.ProgressForm>(dlg =>
+            {
+                if (control == null)
+                    return;
+                ((NumericUpDown)FieldOf(dlg, control)).Value = value;
+                BrileTor.ApplicationFramework.Documents.CommandManager commands = (BrileTor.ApplicationFramework.Documents.CommandManager)FieldOf(dlg, "commandManager");
+                WaitFor(() => commands.Undoable);
+            });
+            Menu(form, item);
+            Assert.Equal(undo + 1, view.Document.UndoList.Count);
+            Assert.NotSame(before, PageImage(view));
+            Close(form);
+        }
+
+        [Fact]
+        public void FilePrintPreviewDrawsEveryPage()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            ChooseFile(Photo());
+            Menu(form, "menuItemPageNewPageEnd");
+            WhenShown<PrintPreviewDialog>(dlg => WaitFor(() => (int)Get(form, "pageNumber") >= 2));
+            Menu(form, "menuItemFilePreview");
+            Assert.True((int)Get(form, "pageNumber") >= 2);
             Close(form);
         }
     }
