@@ -195,5 +195,42 @@ namespace BrileTor.Tests
             Assert.False(SamePixels(Photo(), AfterBitmap(form)), "the photo did not change");
             Close(form);
         }
+    
+
+        /// Drags the mouse on a viewer from one page point to another, through the viewer's own
+        /// mouse handlers (page points are turned into the viewer's client points first).
+        static void Drag(PhotoViewer viewer, PointF from, PointF to)
+        {
+            PointF[] pts = new PointF[] { from, new PointF((from.X + to.X) / 2, (from.Y + to.Y) / 2), to, to };
+            using (System.Drawing.Drawing2D.Matrix m = (System.Drawing.Drawing2D.Matrix)typeof(PhotoViewer).GetMethod("PageTransform", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(viewer, null))
+                m.TransformPoints(pts);
+            string[] handlers = { "OnMouseDown", "OnMouseMove", "OnMouseMove", "OnMouseUp" };
+            for (int i = 0; i < 4; i++)
+                typeof(PhotoViewer).GetMethod(handlers[i], BindingFlags.Instance | BindingFlags.NonPublic).Invoke(viewer,
+                    new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(pts[i].X), (int)Math.Round(pts[i].Y), 0) });
+        }
+
+        /// The clone tool lifts a patch round the point pressed in the after view and drops it
+        /// where the mouse is let go; Apply flattens it into the photo, Undo gives the photo back.
+        [Fact]
+        public void CloneCopiesTheRedSpotToWhereTheMouseDropsItAndUndoRestores()
+        {
+            Bitmap photo = Photo();
+            PhotoCloneForm form = Open<PhotoCloneForm>(photo);
+            Call(form, "PhotoEditForm_Load", EventArgs.Empty);
+            Drag((PhotoViewer)Field(form, "photoViewerAfter"), new PointF(25, 25), new PointF(85, 45));
+            Click(form, "xpButtonApplyClone_Click");
+            WaitForUndo(form);
+            Color target = AfterBitmap(form).GetPixel(85, 45);
+            Assert.True(target.R > 180 && target.G < 80, "no red spot cloned: " + target);
+            Assert.Equal(photo.GetPixel(25, 25).ToArgb(), AfterBitmap(form).GetPixel(25, 25).ToArgb());
+            Assert.Equal(photo.GetPixel(5, 75).ToArgb(), AfterBitmap(form).GetPixel(5, 75).ToArgb());
+
+            Click(form, "xpButtonUndo_Click");
+            Assert.Equal(photo.GetPixel(85, 45).ToArgb(), AfterBitmap(form).GetPixel(85, 45).ToArgb());
+            Click(form, "xpButtonRedo_Click");
+            Bitmap redone = (Bitmap)AfterBitmap(form).Clone();
+            Assert.True(SamePixels(redone, Close(form)));
+        }
     }
 }
