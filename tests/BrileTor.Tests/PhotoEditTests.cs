@@ -232,5 +232,27 @@ namespace BrileTor.Tests
             Bitmap redone = (Bitmap)AfterBitmap(form).Clone();
             Assert.True(SamePixels(redone, Close(form)));
         }
+    
+
+        /// The colour dialog's levels: the input black point dragged to 100 on its range bar and
+        /// Adjust Level applied turn every channel value under 100 black, in the after view and
+        /// in Result.
+        [Fact]
+        public void ColorEditLevelsMakeValuesUnderTheBlackPointBlack()
+        {
+            PhotoColorEditForm form = Open<PhotoColorEditForm>(Photo());
+            Call(form, "PhotoEditForm_Load", EventArgs.Empty);
+            ((BrileTor.ExtendedInterface.RangeTrackBar)Field(form, "rangeTrackBarInput")).RangeMinimum = 100;
+            Click(form, "rangeTrackBarInput_RangeChanging");
+            Click(form, "rangeTrackBarInput_RangeChanged");
+
+            Click(form, "xpButtonAdjustLevel_Click");
+            WaitForUndo(form);
+            Assert.Equal(0, AfterBitmap(form).GetPixel(2, 10).R); // red 41
+            Assert.InRange(AfterBitmap(form).GetPixel(100, 10).R, 118, 122); // red 173: (173 - 100) * 255 / 155
+            Bitmap result = Close(form);
+            Assert.Equal(0, result.GetPixel(2, 10).R);
+            Assert.InRange(result.GetPixel(100, 10).R, 118, 122);
+        }
     }
 }
