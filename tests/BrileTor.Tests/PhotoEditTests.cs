@@ -38,12 +38,18 @@ namespace BrileTor.Tests
 
         static object Field(object o, string name)
         {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+            Type t = o.GetType();
+            while (t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null)
+                t = t.BaseType; // PhotoHSLEditForm's controls are PhotoAdvanceEditForm's
+            return t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
         static void Call(Form form, string handler, EventArgs e)
         {
-            MethodInfo m = form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
+            Type t = form.GetType();
+            while (t.GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic) == null)
+                t = t.BaseType;
+            MethodInfo m = t.GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
             m.Invoke(form, new object[] { form, e });
         }
 
@@ -79,14 +85,10 @@ namespace BrileTor.Tests
         /// Closes the form the way OK does (Closing, then Closed) and returns its Result.
         static Bitmap Close(Form form)
         {
-            foreach (MethodInfo m in form.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic))
-                if (m.Name.EndsWith("_Closing"))
-                    m.Invoke(form, new object[] { form, new CancelEventArgs() });
+            typeof(Form).GetMethod("OnClosing", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new CancelEventArgs() });
             Bitmap result = (Bitmap)form.GetType().GetProperty("Result").GetValue(form, null);
             // Closed stops the glow form's buffered file logger, whose flushing thread keeps the process alive.
-            foreach (MethodInfo m in form.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic))
-                if (m.Name.EndsWith("_Closed"))
-                    m.Invoke(form, new object[] { form, EventArgs.Empty });
+            typeof(Form).GetMethod("OnClosed", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { EventArgs.Empty });
             form.Dispose();
             return result;
         }
@@ -253,6 +255,41 @@ namespace BrileTor.Tests
             Bitmap result = Close(form);
             Assert.Equal(0, result.GetPixel(2, 10).R);
             Assert.InRange(result.GetPixel(100, 10).R, 118, 122);
+        }
+    
+
+        /// Sets a range bar of the form the way a drag does (the value, RangeChanging, then
+        /// RangeChanged) and pumps messages until the after view's red spot passes the check and
+        /// the worker has ended.
+        static void DragRange(ProgressForm form, string bar, int value, Func<Color, bool> spot)
+        {
+            ((BrileTor.ExtendedInterface.RangeTrackBar)Field(form, bar)).RangeMinimum = value;
+            Click(form, bar + "_RangeChanging");
+            Click(form, bar + "_RangeChanged");
+            DateTime stop = DateTime.Now.AddSeconds(20);
+            while (!(spot(AfterBitmap(form).GetPixel(25, 25)) && !form.IsThreadRunning) && DateTime.Now < stop)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Assert.True(spot(AfterBitmap(form).GetPixel(25, 25)), bar + " gave " + AfterBitmap(form).GetPixel(25, 25));
+        }
+
+        /// The HSL dialog 009 and 010 open: hue +120 turns the red spot (220,30,30) green, then
+        /// saturation -50 and lightness -50 are added to it: HSL (120, 0.38, 0.25) is
+        /// (39,86,39), in the after view and in Result.
+        [Fact]
+        public void HSLEditTurnsHueThenSaturationAndLightnessIntoResult()
+        {
+            PhotoHSLEditForm form = Open<PhotoHSLEditForm>(Photo());
+            DragRange(form, "rangeTrackBarHue", 120, c => c.G > 200 && c.R < 40);
+            DragRange(form, "rangeTrackBarSaturation", -50, c => c.R > 70 && c.G < 180);
+            DragRange(form, "rangeTrackBarLightness", -50, c => c.G < 100);
+
+            Color spot = Close(form).GetPixel(25, 25);
+            Assert.InRange(spot.R, 36, 42);
+            Assert.InRange(spot.G, 83, 89);
+            Assert.InRange(spot.B, 36, 42);
         }
     }
 }
