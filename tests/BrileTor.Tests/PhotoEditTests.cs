@@ -291,5 +291,26 @@ namespace BrileTor.Tests
             Assert.InRange(spot.G, 83, 89);
             Assert.InRange(spot.B, 36, 42);
         }
+    
+
+        /// The canvas's own drawing: on the crop dialog's After tab with the rectangle tool, a
+        /// mouse drag draws the selection rectangle, which enables Crop and is what it cuts to.
+        [Fact]
+        public void MouseDragOnTheCanvasDrawsTheSelectionTheCropCutsTo()
+        {
+            PhotoCropForm form = Open<PhotoCropForm>(Photo());
+            ((TabControl)Field(form, "tabControlEditPhoto")).SelectedTab = (TabPage)Field(form, "tabPageAfter");
+            ((RadioButton)Field(form, "radioButtonRectangle")).Checked = true;
+            PhotoViewer viewer = (PhotoViewer)Field(form, "photoViewerAfter");
+            Drag(viewer, new PointF(10, 10), new PointF(60, 50));
+
+            Assert.Equal(new Rectangle(10, 10, 50, 40), viewer.SelectionRectangle);
+            Assert.True(Enabled(form, "xpButtonCrop"));
+            Click(form, "xpButtonCrop_Click");
+            // The rectangle is in page fractions of a screen pixel; the crop takes its ceiling.
+            Assert.InRange(AfterBitmap(form).Width, 50, 51);
+            Assert.InRange(AfterBitmap(form).Height, 40, 41);
+            form.Dispose();
+        }
     }
 }
