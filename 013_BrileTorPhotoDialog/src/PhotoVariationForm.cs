@@ -2442,7 +2442,7 @@ namespace BrileTor.PhotoDialog
 		{
 			try
 			{
-				this.cbParam.Green = this.blue;
+				this.cbParam.Blue = this.blue;
 				base.ImageParam = this.cbParam;
 				base.PrevImageParam = this.cbParam;
 				this.cbManager.ColorBalance();
@@ -2457,7 +2457,7 @@ namespace BrileTor.PhotoDialog
 		{
 			try
 			{
-				this.cbParam.Green = this.yellow;
+				this.cbParam.Blue = this.yellow;
 				base.ImageParam = this.cbParam;
 				base.PrevImageParam = this.cbParam;
 				this.cbManager.ColorBalance();
@@ -2472,7 +2472,7 @@ namespace BrileTor.PhotoDialog
 		{
 			try
 			{
-				this.cbParam.Green = this.red;
+				this.cbParam.Red = this.red;
 				base.ImageParam = this.cbParam;
 				base.PrevImageParam = this.cbParam;
 				this.cbManager.ColorBalance();
@@ -2487,7 +2487,7 @@ namespace BrileTor.PhotoDialog
 		{
 			try
 			{
-				this.cbParam.Green = this.cyan;
+				this.cbParam.Red = this.cyan;
 				base.ImageParam = this.cbParam;
 				base.PrevImageParam = this.cbParam;
 				this.cbManager.ColorBalance();

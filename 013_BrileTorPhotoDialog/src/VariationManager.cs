@@ -81,7 +81,7 @@ namespace BrileTor.PhotoDialog
                 Bitmap bitmap = (Bitmap)gImage.Bitmap.GetThumbnailImage(size.Width, size.Height, null, System.IntPtr.Zero);
 
                 UnsharpMaskParam umParam = photoVariationform.umParam;
-                ColorBalanceParam cbParam = photoVariationform.cbParam;
+                ColorBalanceParam cbParam = new ColorBalanceParam();
                 cbParam.Green = photoVariationform.green;
                 photoVariationform.MoreGreen = cbManager.ColorBalance(bitmap, cbParam);
                 progressCallback.StepTo(++steps);

@@ -312,5 +312,41 @@ namespace BrileTor.Tests
             Assert.InRange(AfterBitmap(form).Height, 40, 41);
             form.Dispose();
         }
+    
+
+        /// Clicks a variation thumbnail and pumps until the after view has the change and the
+        /// thumbnails are made again from it.
+        static void PickVariation(PhotoVariationForm form, string panel)
+        {
+            object thumbnail = Field(form, "bitmapNormal");
+            Click(form, panel);
+            DateTime stop = DateTime.Now.AddSeconds(20);
+            while ((Field(form, "bitmapNormal") == thumbnail || form.IsThreadRunning) && DateTime.Now < stop)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Assert.NotSame(thumbnail, Field(form, "bitmapNormal"));
+        }
+
+        /// Variations: clicking More Red makes the photo redder (only red), clicking Lighter then
+        /// makes it lighter too; the after view and Result show both.
+        [Fact]
+        public void VariationsMoreRedThenLighterReachTheAfterViewAndResult()
+        {
+            Bitmap photo = Photo();
+            PhotoVariationForm form = Open<PhotoVariationForm>(photo);
+            PickVariation(form, "PhotoVariationForm_Load");
+            Color before = photo.GetPixel(60, 40);
+
+            PickVariation(form, "panelMoreRed_Click");
+            Color red = AfterBitmap(form).GetPixel(60, 40);
+            Assert.True(red.R > before.R && red.G <= before.G && red.B <= before.B, before + " to " + red);
+
+            PickVariation(form, "panelLighter_Click");
+            Color lighter = AfterBitmap(form).GetPixel(60, 40);
+            Assert.True(lighter.R > red.R && lighter.G > red.G && lighter.R - lighter.G > before.R - before.G, red + " to " + lighter);
+            Assert.Equal(lighter.ToArgb(), Close(form).GetPixel(60, 40).ToArgb());
+        }
     }
 }
