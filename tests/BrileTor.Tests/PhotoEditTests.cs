@@ -348,5 +348,25 @@ namespace BrileTor.Tests
             Assert.True(lighter.R > red.R && lighter.G > red.G && lighter.R - lighter.G > before.R - before.G, red + " to " + lighter);
             Assert.Equal(lighter.ToArgb(), Close(form).GetPixel(60, 40).ToArgb());
         }
+    
+
+        /// The basic edit dialog's red eye pane puts a selection rectangle at a quarter of the
+        /// photo (30,20 30x20); dragged by the mouse over the eye, Red Eye clears the red there.
+        [Fact]
+        public void BasicEditRedEyeWorksInTheRectangleTheMouseMovedOverTheEye()
+        {
+            PhotoBasicEditForm form = Open<PhotoBasicEditForm>(Photo());
+            ((TabControl)Field(form, "tabControlEditPhoto")).SelectedTab = (TabPage)Field(form, "tabPageAfter");
+            ((TD.Eyefinder.NavigationBar)Field(form, "EyefinderEdit")).SelectedPane = (TD.Eyefinder.NavigationPane)Field(form, "navPaneRedEye");
+            PhotoViewer viewer = (PhotoViewer)Field(form, "photoViewerAfter");
+            Drag(viewer, new PointF(40, 30), new PointF(20, 25));
+            Assert.Equal(new Rectangle(10, 15, 30, 20), viewer.SelectionRectangle);
+
+            Click(form, "xpButtonRedEye_Click");
+            WaitForUndo(form);
+            Color eye = AfterBitmap(form).GetPixel(25, 25);
+            Assert.True(eye.R < 150 && eye.G == 30, "red eye kept: " + eye);
+            Assert.Equal(eye.ToArgb(), Close(form).GetPixel(25, 25).ToArgb());
+        }
     }
 }
