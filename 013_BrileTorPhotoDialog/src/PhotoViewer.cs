@@ -447,7 +447,7 @@ namespace BrileTor.PhotoDialog
 					Math.Max(_startPoint.X, pt.X), Math.Max(_startPoint.Y, pt.Y));
 				if (_drawingTool == DrawingTool.Circle)
 					r.Width = r.Height = Math.Max(r.Width, r.Height);
-				else if (_keepAspectRatio && _aspectRatio > 0)
+				else if (_aspectRatio > 0) // the crop tools' chosen width/height; -1 for no restriction
 					r.Height = r.Width / _aspectRatio;
 				if (r.Width >= 2 && r.Height >= 2)
 				{

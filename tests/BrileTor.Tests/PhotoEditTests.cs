@@ -368,5 +368,21 @@ namespace BrileTor.Tests
             Assert.True(eye.R < 150 && eye.G == 30, "red eye kept: " + eye);
             Assert.Equal(eye.ToArgb(), Close(form).GetPixel(25, 25).ToArgb());
         }
+    
+
+        /// With "4 X 6 (Landscape)" chosen in the crop dialog, a 60x20 drag draws a 60x40
+        /// rectangle: the canvas keeps the chosen ratio.
+        [Fact]
+        public void CropRectangleKeepsTheChosenAspectRatio()
+        {
+            PhotoCropForm form = Open<PhotoCropForm>(Photo());
+            ((TabControl)Field(form, "tabControlEditPhoto")).SelectedTab = (TabPage)Field(form, "tabPageAfter");
+            ((ComboBox)Field(form, "comboBoxAspectRatio")).SelectedIndex = 3;
+            ((RadioButton)Field(form, "radioButtonRectangle")).Checked = true;
+            PhotoViewer viewer = (PhotoViewer)Field(form, "photoViewerAfter");
+            Drag(viewer, new PointF(10, 10), new PointF(70, 30));
+            Assert.Equal(new Rectangle(10, 10, 60, 40), viewer.SelectionRectangle);
+            form.Dispose();
+        }
     }
 }
