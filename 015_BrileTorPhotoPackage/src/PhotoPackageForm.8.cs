@@ -212,6 +212,8 @@ namespace BrileTor.PhotoPackage
 
 		private void PhotoFrameForm_Closed(object sender, System.EventArgs e)
 		{
+			if (fileLogger != null)
+				fileLogger.Close();
 			if (m_Brush != null)
 				m_Brush.Dispose();
 			if (m_Pen != null)

@@ -196,8 +196,9 @@ namespace BrileTor.PhotoPackage
 
         /// <summary>
         /// The tip balloon is released on both the disposing path and the finalizer path, unlike
-        /// the designer components, which are released only when disposing is true. The pen, brush
-        /// and logger are not released here.
+        /// the designer components, which are released only when disposing is true. The logger is
+        /// closed here: its flushing thread keeps the process alive until it is. The pen and brush
+        /// are not released here.
         /// </summary>
         protected override void Dispose( bool disposing )
 		{
@@ -210,6 +211,8 @@ namespace BrileTor.PhotoPackage
 				{
 					components.Dispose();
 				}
+				if (fileLogger != null)
+					fileLogger.Close ();
 			}
 			base.Dispose( disposing );
 		}
