@@ -148,7 +148,7 @@ namespace BrileTor.PhotoDialog
 			{
 				if( bOK == false )
 				{
-					options.PaperSize = new PaperSize("letter", 85, 110);
+					options.PaperSize = new PaperSize("letter", 850, 1100);
 				}
 
 				AdjustPreviewPanel();
@@ -584,10 +584,9 @@ namespace BrileTor.PhotoDialog
                 int PaperWidth;
                 int PaperHeight;
 
-                // PaperSize is in hundredths of an inch and integer division drops the fraction,
-                // e.g. 850 x 1100 becomes 8 x 11 inches, not 8.5.
-                int tempWidth = options.PaperSize.Width / 100;
-                int tempHeight = options.PaperSize.Height / 100;
+                // PaperSize is in hundredths of an inch, e.g. 850 x 1100 for 8.5 x 11 inches.
+                int tempWidth = options.PaperSize.Width;
+                int tempHeight = options.PaperSize.Height;
 
                 // Landscape swaps the paper's width and height before converting to device pixels.
                 if (bLanscape == true)
@@ -603,15 +602,15 @@ namespace BrileTor.PhotoDialog
                     PaperHeight = tempHeight;
                 }
                 
-				PaperWidth			= Utils.ConvertToPixels(PaperWidth, Unit.Inch, g.DpiX);
-				PaperHeight			= Utils.ConvertToPixels(PaperHeight, Unit.Inch, g.DpiY);
+				PaperWidth			= Utils.ConvertToPixels(PaperWidth / 100f, Unit.Inch, g.DpiX);
+				PaperHeight			= Utils.ConvertToPixels(PaperHeight / 100f, Unit.Inch, g.DpiY);
 
 				return new Size(PaperWidth, PaperHeight);
 			}
 			catch(Exception ex)
 			{
-				fileLogger.Log(Level.Debug, "PrintDialogForm:CalcPaperSize85x11 - " + ex.ToString());
-				fileLogger.Log(Level.Exception, "PrintDialogForm:CalcPaperSize85x11 - Error");
+				fileLogger.Log(Level.Debug, "PrintDialogForm:CalcPaperSize - " + ex.ToString());
+				fileLogger.Log(Level.Exception, "PrintDialogForm:CalcPaperSize - Error");
 				// On failure an empty size is returned rather than throwing, so callers get a
 				// zero-area size.
 				return Size.Empty;

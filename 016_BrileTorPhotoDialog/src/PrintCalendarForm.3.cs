@@ -499,9 +499,9 @@ namespace BrileTor.PhotoDialog
 		}
 
 		/// <summary>
-		/// Paper sizes are in hundredths of an inch, and integer division drops the fraction.
-		/// Letter (850 x 1100) becomes 8 x 11 inches before being converted to pixels at the device
-		/// DPI. Width and height are swapped for landscape. Returns Size.Empty on failure.
+		/// Paper sizes are in hundredths of an inch: letter (850 x 1100) is 8.5 x 11 inches,
+		/// converted to pixels at the device DPI. Width and height are swapped for landscape.
+		/// Returns Size.Empty on failure.
 		/// </summary>
 		private System.Drawing.Size CalcPaperSize(Graphics g)
 		{
@@ -510,8 +510,8 @@ namespace BrileTor.PhotoDialog
 				int width;
 				int height;
 
-				int droppedWidth = options.PaperSize.Width/100;
-				int droppedHeight = options.PaperSize.Height/100;
+				int droppedWidth = options.PaperSize.Width;
+				int droppedHeight = options.PaperSize.Height;
 
 				if (bLanscape)
 				{
@@ -524,15 +524,15 @@ namespace BrileTor.PhotoDialog
 					height = droppedHeight;
 				}
 
-				width = Utils.ConvertToPixels((float)width, Unit.Inch, g.DpiX);
-				height = Utils.ConvertToPixels((float)height, Unit.Inch, g.DpiY);
+				width = Utils.ConvertToPixels(width / 100f, Unit.Inch, g.DpiX);
+				height = Utils.ConvertToPixels(height / 100f, Unit.Inch, g.DpiY);
 
 				return new System.Drawing.Size(width, height);
 			}
 			catch (Exception ex)
 			{
-				fileLogger.Log(Level.Debug, "PrintDialogForm:CalcPaperSize85x11 - " + ex.ToString());
-				fileLogger.Log(Level.Exception, "PrintDialogForm:CalcPaperSize85x11 - Error");
+				fileLogger.Log(Level.Debug, "PrintDialogForm:CalcPaperSize - " + ex.ToString());
+				fileLogger.Log(Level.Exception, "PrintDialogForm:CalcPaperSize - Error");
 
 				return Size.Empty;
 			}
