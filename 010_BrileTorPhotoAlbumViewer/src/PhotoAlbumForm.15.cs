@@ -25,6 +25,8 @@ namespace BrileTor.PhotoAlbumViewer
 			fileLogger.Level = Level.Exception;
 			fileLogger.Open();
 			m_DocumentList = new ArrayList();
+			// The status bar's progress bar (placed on it by AdjustStatusbarPanels, from Resize too).
+			m_ProgressBar = new ProgressBar();
 
 			InitializeComponent();
 

@@ -277,6 +277,31 @@ namespace BrileTor.Tests
             Close(form);
         }
 
+        [Theory]
+        [InlineData(".Album")]
+        [InlineData(".png")]
+        public void FileSaveAsThenSaveReadsBack(string extension)
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            string file = Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N") + extension);
+            Press("CommonDialog", "Save", file);
+            Menu(form, "menuItemFileSaveAs");
+            WaitFor(() => !(bool)Get(form, "bSavedAs"));
+            Assert.Equal(file, view.Document.FullName);
+            Menu(form, "menuItemImageInvert");
+            Press("MessageBox", "Yes", null);
+            Menu(form, "menuItemFileSave");
+            WaitFor(() => !(bool)Get(form, "bSaved"));
+
+            form.HandleDroppedFiles(file);
+            ZenteTixView back = (ZenteTixView)form.MdiChildren[form.MdiChildren.Length - 1];
+            Assert.NotSame(view, back);
+            Assert.Equal(1, back.Document.PageCount);
+            Assert.Equal(Color.Cyan.ToArgb(), PageImage(back).GetPixel(0, 0).ToArgb());
+            Close(form);
+        }
+
         [Fact]
         public void LayerListActivateMoveUpDownAndRemove()
         {
