@@ -725,13 +725,14 @@ namespace BrileTor.PhotoAlbum
         /// in the tree, and the next-to-last names a node searched beneath it. For
         /// "Album\2004\March\pic.jpg" that is "2004", then "March", the folder the picture sat in.
         /// For a folder path "Album\2004\March" it is "2004", then "2004", the parent of the
-        /// folder. A path with fewer than two segments throws here, outside any handler.
+        /// folder. A two-segment path "Album\Trip" names the root "Album" twice. A path with
+        /// fewer than two segments throws here, outside any handler.
         /// </summary>
         private TreeNode FindTreeNodeGivenFullPath(String fullpath)
         {
 			string[] strs = fullpath.Split('\\');
 
-	        TreeNode level2Node = FindTreeNodeByName(strs[1]);
+	        TreeNode level2Node = FindTreeNodeByName(strs[Math.Min(1, strs.Length - 2)]);
 			return FindTreeNode(level2Node,strs[strs.Length - 2]);				
         }
 

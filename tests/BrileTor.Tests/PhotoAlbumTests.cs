@@ -197,14 +197,14 @@ namespace BrileTor.Tests
             {
                 TreeView tree = Field<TreeView>(window, "treeViewPhotoList");
                 TreeNode bin = (TreeNode)Call(window, "GetRecyleBinNode");
-                // A library folder as the new-folder menu makes it, holding the photo.
-                TreeNode favorites = Find(tree.Nodes, "Favorites");
+                // A top-level library folder as the new-folder menu makes it, holding the photo.
+                TreeNode root = tree.Nodes[0];
                 TreeNode folder = new TreeNode("Trip");
                 folder.ImageIndex = 11;
                 BrileTor.ApplicationFramework.Documents.PhotoEntry folderTag = new BrileTor.ApplicationFramework.Documents.PhotoEntry();
-                folderTag.NodePath = favorites.FullPath;
+                folderTag.NodePath = root.FullPath;
                 folder.Tag = folderTag;
-                favorites.Nodes.Add(folder);
+                root.Nodes.Add(folder);
                 TreeNode copy = new TreeNode("binned.jpg");
                 copy.ImageIndex = photoNode.ImageIndex;
                 copy.Tag = photoNode.Tag;
@@ -215,7 +215,7 @@ namespace BrileTor.Tests
                 SetField(window, "focusedControl", Enum.Parse(focus, "TreeView"));
                 SetField(window, "selectedTreeNode", folder);
                 Click(window, "menuItemDeleteFolderFromLibrary_Click", "menuItemContextDeletFolder");
-                Assert.Null(Find(favorites.Nodes, "Trip"));
+                Assert.Null(Find(root.Nodes, "Trip"));
                 Assert.Equal(1, bin.Nodes.Count);
                 Assert.Equal(15, bin.ImageIndex);
 
@@ -223,7 +223,7 @@ namespace BrileTor.Tests
                 Click(window, "menuItemRestoreDeleted_Click", "menuItemContextRestore");
                 Assert.Equal(0, bin.Nodes.Count);
                 Assert.Equal(14, bin.ImageIndex);
-                TreeNode restored = Find(favorites.Nodes, "Trip");
+                TreeNode restored = Find(root.Nodes, "Trip");
                 Assert.Equal(folderPath, restored.FullPath);
                 Assert.Equal("binned.jpg", restored.Nodes[0].Text);
 
@@ -233,7 +233,7 @@ namespace BrileTor.Tests
                 Assert.Equal(1, bin.Nodes.Count);
                 Click(window, "menuItemEmptyRecycleBin_Click", "menuItemContextEmptyRecyclebin");
                 Assert.Equal(0, bin.Nodes.Count);
-                Assert.Null(Find(favorites.Nodes, "Trip"));
+                Assert.Null(Find(root.Nodes, "Trip"));
             }
         }
 
