@@ -288,6 +288,158 @@ namespace BrileTor.Tests
             }
         }
 
+        // Answers each modal dialog that opens while open runs, once; the answer runs off the
+        // timer's tick so that a dialog it opens in turn is answered too.
+        static void Answering(Action<Form> answer, Action open)
+        {
+            var seen = new System.Collections.Generic.List<Form>();
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal && !seen.Contains(f))
+                    {
+                        seen.Add(f);
+                        f.BeginInvoke(answer, f);
+                        return;
+                    }
+            };
+            timer.Start();
+            try { open(); }
+            finally { timer.Dispose(); }
+        }
+
+        static string MakePhoto(string folder, string name)
+        {
+            string photo = Path.Combine(folder, name);
+            Random random = new Random(name.Length);
+            using (Bitmap bitmap = new Bitmap(320, 240))
+            {
+                for (int y = 0; y < 240; y++)
+                    for (int x = 0; x < 320; x++)
+                        bitmap.SetPixel(x, y, Color.FromArgb(random.Next(256), random.Next(256), random.Next(256)));
+                bitmap.Save(photo, ImageFormat.Jpeg);
+            }
+            return photo;
+        }
+
+        [Fact]
+        public void DroppedAndMonitoredPhotos_AreFiledUnderTheirYear()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("first.jpg", out photoNode))
+            {
+                string folder = Path.GetDirectoryName(((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).FileName);
+                TreeNode auto = (TreeNode)Call(window, "GetAutoPhotoListNode");
+                // What PreFilterMessage does with each name DragQueryFile reads from WM_DROPFILES.
+                Call(window, "HandleDroppedFiles", MakePhoto(folder, "dropped.jpg"));
+                Call(window, "GenerateTreeViewAutoNodes");
+                Pump(2);
+                Assert.NotNull(Find(auto.Nodes, "dropped.jpg"));
+
+                // A monitored folder: the first new file only arms the reminder; the next is kept
+                // while the window is hidden and filed when it shows again.
+                string watched = Path.Combine(folder, "watched");
+                Directory.CreateDirectory(watched);
+                BrileTor.PhotoBrowser.PhotoAlbumOptions options = Field<BrileTor.PhotoBrowser.PhotoAlbumOptions>(window, "options");
+                options.MonitorFolders = new string[] { watched };
+                options.SavedFiles.Clear();
+                Call(window, "StartFileWatchers");
+                MakePhoto(watched, "one.jpg");
+                Pump(2);
+                string two = MakePhoto(watched, "two.jpg");
+                Pump(2);
+                foreach (BrileTor.ApplicationFramework.AsyncUtils.FileWatcher watcher in Field<BrileTor.ApplicationFramework.AsyncUtils.FileWatcher[]>(window, "fileWatcher"))
+                    watcher.StopWatcher();
+                Assert.Contains(two, options.SavedFiles.ToArray());
+                Call(window, "AddSavedFileToTreeview");
+                Pump(2);
+                Assert.NotNull(Find(auto.Nodes, "two.jpg"));
+                Assert.Null(Find(auto.Nodes, "one.jpg"));
+            }
+        }
+
+        [Fact]
+        public void LibraryTree_NewFolder_SendTo_CopyPaste_AndDeleteFromFolder()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("tree.jpg", out photoNode))
+            {
+                TreeView tree = Field<TreeView>(window, "treeViewPhotoList");
+                TreeNode myList = (TreeNode)Call(window, "GetMyPhotoListNode");
+                BrileTor.PhotoBrowser.PhotoAlbumBrowser preview = Field<BrileTor.PhotoBrowser.PhotoAlbumBrowser>(window, "photoPreview");
+
+                // New folder, named in the folder-name dialog.
+                SetField(window, "selectedTreeNode", myList);
+                Answering(f => { ((TextBox)Field<object>(f, "textBoxName")).Text = "Trip"; f.DialogResult = DialogResult.OK; },
+                    () => Click(window, "menuItemAddNewFolder_Click", "menuItemContextAddNewFolder"));
+                TreeNode trip = Find(myList.Nodes, "Trip");
+                Assert.Equal(11, trip.ImageIndex);
+
+                // Send to: the context menu lists my photo lists; the chosen one gets the photo.
+                preview.SelectImage(0);
+                MenuItem sendTo = Field<MenuItem>(window, "menuItemContextSendTo");
+                sendTo.MenuItems.Clear();
+                Call(window, "AddMyPhotoListMenuItems", sendTo);
+                MenuItem toTrip = null;
+                foreach (MenuItem item in sendTo.MenuItems)
+                    if (item.Text == "Trip")
+                        toTrip = item;
+                Call(window, "menuItemSendTo_Click", toTrip, EventArgs.Empty);
+                Assert.Equal("tree.jpg", trip.Nodes[0].Text);
+
+                // Copy the selected photo, paste it into Favorites.
+                Click(window, "EditMenuHandler", "menuItemEditCopy");
+                TreeNode favorites = Find(myList.Nodes, "Favorites");
+                tree.SelectedNode = favorites;
+                Click(window, "EditMenuHandler", "menuItemEditPaste");
+                Pump(2);
+                Assert.Equal("tree.jpg", favorites.Nodes[0].Text);
+                Assert.Equal(1, Field<ListView>(window, "listViewPhotoList").Items.Count);
+
+                // Delete, confirmed: the photo leaves every folder of the library for the bin.
+                Type focus = window.GetType().GetNestedType("FocusedControl", BindingFlags.NonPublic);
+                SetField(window, "focusedControl", Enum.Parse(focus, "PhotoPreview"));
+                preview.SelectImage(0);
+                Answering(f => f.DialogResult = DialogResult.Yes,
+                    () => Click(window, "menuItemDeletePhotoList_Click", "menuItemContextDeleteFromFolder"));
+                Assert.Equal(0, favorites.Nodes.Count);
+                Assert.Equal(0, trip.Nodes.Count);
+                Assert.Equal("tree.jpg", ((TreeNode)Call(window, "GetRecyleBinNode")).Nodes[0].Text);
+            }
+        }
+
+        [Fact]
+        public void HelpMenu_OpensAboutAndTipOfTheDay()
+        {
+            using (PhotoAlbumWindow window = NewWindow())
+            {
+                string opened = "";
+                foreach (string item in new string[] { "menuItemHelpAbout", "menuItemHelpTipOftheDay" })
+                    Answering(f => { opened += f.GetType().Name + ";"; f.Close(); },
+                        () => Click(window, "HelpMenuHandler", item));
+                Assert.Equal("AboutForm;TipOftheDayForm;", opened);
+            }
+        }
+
+        [Fact]
+        public void BackupAndRestore_BringTheLibraryBack()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("kept.jpg", out photoNode))
+            {
+                Call(window, "SavePhotoLibrary");
+                Click(window, "FileMenuHandler", "menuItemFileBackup");
+                Assert.True(File.Exists(Path.Combine(Application.CommonAppDataPath, "photo.albm")));
+
+                TreeView tree = Field<TreeView>(window, "treeViewPhotoList");
+                tree.Nodes.Clear();
+                Click(window, "FileMenuHandler", "menuItemFileRestoreFromFile");
+                Assert.NotNull(Find(tree.Nodes, "kept.jpg"));
+            }
+        }
+
         static string Describe(TreeNodeCollection nodes)
         {
             string text = "";
