@@ -17,8 +17,8 @@ namespace BrileTor.PhotoPackage
             // Temp files are numbered from zero while pageNumber starts at one.
             int imageIndex = this.pageNumber - 1;
 
-            string workDirectory = Path.Combine(Application.StartupPath, @"Data\temp");
-            string filePath = workDirectory + "\\" + "Printing" + imageIndex + ".tiff";
+            string workDirectory = Path.Combine(Path.Combine(Application.StartupPath, "Data"), "temp");
+            string filePath = Path.Combine(workDirectory, "Printing" + imageIndex + ".tiff");
 
             try
             {
@@ -71,10 +71,10 @@ namespace BrileTor.PhotoPackage
                 // on it fail.
                 e.Graphics.ReleaseHdc(dc);
 
-                // PageBounds is divided by 100 and treated as millimetres, then scaled by the
-                // device DPI.
-                int width = Utils.ConvertToPixels((float)e.PageBounds.Width / 100, Unit.Millimeter, e.Graphics.DpiX);
-                int height = Utils.ConvertToPixels((float)e.PageBounds.Height / 100, Unit.Millimeter, e.Graphics.DpiY);
+                // PageBounds is in hundredths of an inch: divided by 100 it gives inches, then
+                // scaled by the device DPI.
+                int width = Utils.ConvertToPixels((float)e.PageBounds.Width / 100, Unit.Inch, e.Graphics.DpiX);
+                int height = Utils.ConvertToPixels((float)e.PageBounds.Height / 100, Unit.Inch, e.Graphics.DpiY);
 
                 Rectangle rect = new Rectangle(new Point(0, 0), new Size(width, height));
                 // Graphics origin sits at the printable area, so shifting by the hard margins puts

@@ -262,7 +262,7 @@ namespace BrileTor.PhotoPackage
 
 		private string SheetFile(int index)
 		{
-			return Path.Combine(Application.StartupPath, @"Data\temp") + "\\" + "Printing" + index + ".tiff";
+			return Path.Combine(Path.Combine(Path.Combine(Application.StartupPath, "Data"), "temp"), "Printing" + index + ".tiff");
 		}
 
 		/// <summary>
@@ -270,7 +270,7 @@ namespace BrileTor.PhotoPackage
 		/// </summary>
 		private void PrintCalendar()
 		{
-			Directory.CreateDirectory(Path.Combine(Application.StartupPath, @"Data\temp"));
+			Directory.CreateDirectory(Path.GetDirectoryName(SheetFile(0)));
 			for (int i = 0; i < m_pages.Count; i++)
 			{
 				using (Bitmap sheet = RenderSheet(i, 200f))
