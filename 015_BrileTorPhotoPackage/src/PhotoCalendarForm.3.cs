@@ -252,12 +252,34 @@ namespace BrileTor.PhotoPackage
 				calendar.Size = new Size(PaperSize.Width, PaperSize.Height / 2);
 				using (Bitmap bmp = new Bitmap(calendar.Width, calendar.Height))
 				{
-					calendar.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
+					using (Graphics cg = Graphics.FromImage(bmp))
+						DrawControl(cg, calendar, Point.Empty);
 					g.DrawImage(bmp, area);
 				}
 				calendar.Size = shown;
 			}
 			return sheet;
+		}
+
+		/// <summary>
+		/// Draws control and its children at offset. Mono's DrawToBitmap paints the control alone,
+		/// and the calendar controls are made of child controls (labels, the day grid).
+		/// </summary>
+		private static void DrawControl(Graphics g, Control control, Point offset)
+		{
+			if (control.Width <= 0 || control.Height <= 0)
+				return;
+			using (Bitmap bmp = new Bitmap(control.Width, control.Height))
+			{
+				control.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
+				g.DrawImage(bmp, offset);
+			}
+			for (int i = control.Controls.Count - 1; i >= 0; i--)
+			{
+				Control child = control.Controls[i];
+				if (child.Visible)
+					DrawControl(g, child, new Point(offset.X + child.Left, offset.Y + child.Top));
+			}
 		}
 
 		private string SheetFile(int index)

@@ -245,6 +245,7 @@ namespace BrileTor.Tests
                 PreviewPrintController preview = new PreviewPrintController();
                 document.PrintController = preview;
                 Color[] tops = new Color[2];
+                int[] monthInk = new int[2];
                 document.BeginPrint += delegate
                 {
                     // The sheets the print handler reads (named as the form names them): photo
@@ -253,7 +254,13 @@ namespace BrileTor.Tests
                     {
                         for (int i = 0; i < 2; i++)
                             using (Bitmap sheet = new Bitmap(Sheet(i)))
+                            {
                                 tops[i] = sheet.GetPixel(sheet.Width / 2, sheet.Height / 4);
+                                for (int y = sheet.Height / 2; y < sheet.Height; y += 4)
+                                    for (int x = 0; x < sheet.Width; x += 4)
+                                        if (sheet.GetPixel(x, y).GetBrightness() < 0.3f)
+                                            monthInk[i]++;
+                            }
                     }
                     catch (ArgumentException)
                     {
@@ -265,6 +272,7 @@ namespace BrileTor.Tests
                 Assert.Equal(12, preview.GetPreviewPageInfo().Length);
                 Assert.True(Near(tops[0], Color.Red), "January " + tops[0]);
                 Assert.True(Near(tops[1], Color.Blue), "February " + tops[1]);
+                Assert.True(monthInk[0] > 100 && monthInk[1] > 100, "the month's days are drawn below the photo");
                 Assert.False(File.Exists(Sheet(0)));
             }
         }
