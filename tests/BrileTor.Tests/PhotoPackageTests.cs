@@ -113,8 +113,14 @@ namespace BrileTor.Tests
                     if (print == null)
                         return;
                     answer.Stop();
-                    printed = (GraphicPageCollection)Get(print, "m_pages");
-                    Call(print, "xpButtonPrint_Click", null, EventArgs.Empty);
+                    try
+                    {
+                        printed = (GraphicPageCollection)Get(print, "m_pages");
+                    }
+                    finally
+                    {
+                        Call(print, "xpButtonPrint_Click", null, EventArgs.Empty);
+                    }
                 };
                 answer.Start();
                 Call(form, "xpButtonPrintPackage_Click", null, EventArgs.Empty);
@@ -126,7 +132,7 @@ namespace BrileTor.Tests
         }
 
         [Fact]
-        public void PackageSavedAsMultiPageTiffAndAsAlbum()
+        public void PackageSavedAsTiffAndAsAlbum()
         {
             string dir = TempDir();
             using (PhotoPackageForm form = new PhotoPackageForm(Album(Color.Red, Color.Blue), new PhotoAlbumOptions()))
