@@ -178,10 +178,15 @@ namespace BrileTor.Tests
         [Fact]
         public void ClosedPackageFormStopsItsLogger()
         {
-            PhotoPackageForm form = new PhotoPackageForm(Album(Color.Red), new PhotoAlbumOptions());
-            form.Show();
-            form.Close();
-            Assert.False(((BrileTor.SystemFramework.Logging.Logger)Get(form, "fileLogger")).IsOpen);
+            // As 009 opens it: shown modally and closed, not disposed.
+            using (PhotoPackageForm form = new PhotoPackageForm(Album(Color.Red), new PhotoAlbumOptions()))
+            {
+                Timer close = new Timer { Interval = 100 };
+                close.Tick += delegate { close.Stop(); form.Close(); };
+                close.Start();
+                form.ShowDialog();
+                Assert.False(((BrileTor.SystemFramework.Logging.Logger)Get(form, "fileLogger")).IsOpen);
+            }
         }
 
         /// <summary>A frame picture: a gold border around a clear middle, saved as PNG.</summary>
