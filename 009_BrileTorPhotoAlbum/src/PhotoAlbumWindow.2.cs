@@ -54,6 +54,17 @@ namespace BrileTor.PhotoAlbum
             string dataFolder = System.IO.Path.Combine(Application.StartupPath, "Data");
             photoLibraryFileName = System.IO.Path.Combine(dataFolder, "photo.albm");
             photoContactFileName = System.IO.Path.Combine(dataFolder, "photo.contact");
+            // Photo files are the names ending in one of the options' extensions, for the folder
+            // search and for the monitored folders alike.
+            m_RegExp = @".*\.(" + options.FileFilters + @")$";
+            searchExpr = new System.Text.RegularExpressions.Regex(m_RegExp, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            // The lists the handlers fill: files found or dropped, copied photos, the calendar's
+            // monthly photo cache, and the views that back and forward step through.
+            fileNames = new System.Collections.ArrayList();
+            copiedFiles = new System.Collections.ArrayList();
+            cachedPhotoList = new System.Collections.Hashtable();
+            undoList = new System.Collections.ArrayList();
+            redoList = new System.Collections.ArrayList();
 
             notifyIcon = new NotifyIcon();
             notifyIcon.Icon = this.Icon;

@@ -303,11 +303,13 @@ namespace BrileTor.PhotoAlbum
             // 
             this.menuItemContextAddFolder.Index = 4;
             this.menuItemContextAddFolder.Text = "Add Folder";
+            this.menuItemContextAddFolder.Click += new System.EventHandler(this.FileMenuHandler);
             // 
             // menuItemContextAddFile
             // 
             this.menuItemContextAddFile.Index = 5;
             this.menuItemContextAddFile.Text = "Add File";
+            this.menuItemContextAddFile.Click += new System.EventHandler(this.FileMenuHandler);
             // 
             // menuItemContextDeleteFromFolder
             // 

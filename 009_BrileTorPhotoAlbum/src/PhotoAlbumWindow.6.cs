@@ -515,7 +515,7 @@ namespace BrileTor.PhotoAlbum
 				string filename = selectedPhoto.FileName;
 				// The wallpaper copy goes under the program's own Data folder, which is created on
 				// first use.
-				string WallPaperPath = Path.Combine(Application.StartupPath, "Data\\Wall Papers" );
+				string WallPaperPath = Path.Combine(Application.StartupPath, "Data", "Wall Papers" );
 				///
 				/// Create the wall paper folder if not existing.
 				///

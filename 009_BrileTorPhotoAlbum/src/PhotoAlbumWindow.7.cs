@@ -121,6 +121,8 @@ namespace BrileTor.PhotoAlbum
 							this.contextMenuAlbum.MenuItems.Add(this.menuItemContextFromCameras);
 							this.contextMenuAlbum.MenuItems.Add(this.menuItemContextFromScanners);
 							this.contextMenuAlbum.MenuItems.Add(this.menuItemContextBySearching);
+							this.contextMenuAlbum.MenuItems.Add(this.menuItemContextAddFolder);
+							this.contextMenuAlbum.MenuItems.Add(this.menuItemContextAddFile);
 							
 							contextMenuState = ContextMenuState.MenuStateNone;
 						}						
@@ -568,7 +570,8 @@ namespace BrileTor.PhotoAlbum
 					AddPhotosBySearching();
 				}
 				else if(m_item == menuItemFileGetPhotosFromFiles ||
-					m_item == menuItemContextFromFiles)
+					m_item == menuItemContextFromFiles ||
+					m_item == menuItemContextAddFolder)
 				{
 					AddPhotosFromFolders();
 				}
@@ -631,7 +634,7 @@ namespace BrileTor.PhotoAlbum
 				{
 					PhotoContactSheet();
 				}
-				else if(m_item == menuItemFileBrowse)
+				else if(m_item == menuItemFileBrowse || m_item == menuItemContextAddFile)
 				{
 					this.PhotoBrowser();
 				}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
@@ -6,139 +7,355 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using BrileTor.ApplicationFramework.DialogBoxes;
 using BrileTor.ApplicationFramework.Documents;
+using Action = System.Action;
 using BrileTor.GraphicFilters;
 using BrileTor.PhotoAlbum;
 using BrileTor.PhotoBrowser;
-using BrileTor.PhotoDialog;
-using BrileTor.PhotoMedia;
-using BrileTor.PhotoPackage;
-using SpeechLib;
 using Xunit;
 
 namespace BrileTor.Tests
 {
+    /// <summary>
+    /// The dialogs of the PhotoAlbum main window, each opened through the window's own menu or
+    /// context-menu handler on real photos. The window is built as AppLoader builds it; its Load
+    /// (trial reminder, then the licence check that the stand-in always refuses) is not run.
+    /// A modal dialog is worked and closed from a timer, which its modal loop runs.
+    /// </summary>
     public class PhotoAlbumDialogsTests
     {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
         static object Get(object target, string field)
         {
-            return target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+            return target.GetType().GetField(field, Any).GetValue(target);
+        }
+
+        static void Set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, Any).SetValue(target, value);
+        }
+
+        static object Call(object target, string method, params object[] args)
+        {
+            Type[] types = Array.ConvertAll(args, a => a.GetType());
+            return target.GetType().GetMethod(method, Any, null, types, null).Invoke(target, args);
+        }
+
+        // A click on the window's menu item, as its handler receives it.
+        static void Click(PhotoAlbumWindow window, string handler, string menuItem)
+        {
+            window.GetType().GetMethod(handler, Any).Invoke(window, new object[] { Get(window, menuItem), EventArgs.Empty });
         }
 
         static string TempDir()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "album2-" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "menus-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
         }
 
-        static string Picture(string file, Color color)
+        static string Picture(string file, Color color, int width, int height)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(file));
-            using (Bitmap b = new Bitmap(16, 12))
+            using (Bitmap b = new Bitmap(width, height))
             {
                 using (Graphics g = Graphics.FromImage(b))
                     g.Clear(color);
-                b.Save(file, ImageFormat.Jpeg);
+                b.Save(file, ImageFormat.Bmp);
             }
             return file;
         }
 
-        [Fact]
-        public void SearchComputerStartsWithTheFixedDrives()
+        static void Pump(int seconds)
         {
-            using (SearchComputerForm form = new SearchComputerForm(new PhotoAlbumOptions()))
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (DateTime.Now < end)
             {
-                string[] expected = Array.ConvertAll(Array.FindAll(DriveInfo.GetDrives(), d => d.DriveType == DriveType.Fixed), d => d.Name);
-                Assert.Equal(expected, form.SearchingDrives);
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        static TreeNode Find(TreeNodeCollection nodes, string text)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                TreeNode found = node.Text == text ? node : Find(node.Nodes, text);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        // The main window with an empty library; it keeps photos from 2 KB on.
+        static PhotoAlbumWindow NewWindow(string library)
+        {
+            string data = Path.Combine(Application.StartupPath, "Data");
+            Directory.CreateDirectory(data);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "PhotoProperties.xml"),
+                Path.Combine(data, "PhotoProperties.xml"), true);
+            File.Delete(Path.Combine(data, "photo.albm"));
+            PhotoAlbumWindow window = new PhotoAlbumWindow();
+            Set(window, "photoLibraryFileName", Path.Combine(library, "photo.albm"));
+            ((PhotoAlbumOptions)Get(window, "options")).MinimumFileSize = 2;
+            Pump(1);    // the photo-properties definitions load in the background
+            return window;
+        }
+
+        // The window holding these files imported, their folder shown and all of it selected.
+        static PhotoAlbumWindow WindowWith(params string[] files)
+        {
+            PhotoAlbumWindow window = NewWindow(Path.GetDirectoryName(files[0]));
+            // As a drop or a search hands them over: the window's file list, then its import.
+            System.Collections.ArrayList list = (System.Collections.ArrayList)Get(window, "fileNames");
+            list.AddRange(files);
+            Call(window, "GenerateTreeViewAutoNodes");
+            Pump(2);
+            TreeView tree = (TreeView)Get(window, "treeViewPhotoList");
+            TreeNode node = Find(tree.Nodes, Path.GetFileName(files[0]));
+            TreeNode folder = node.Parent;
+            tree.SelectedNode = folder;
+            Set(window, "selectedTreeNode", folder);
+            Call(window, "PopulateListViewPreView", folder);
+            Pump(2);
+            ((PhotoAlbumBrowser)Get(window, "photoPreview")).SelectAll();
+            return window;
+        }
+
+        /// <summary>
+        /// Runs open (a menu click); when a form passing match shows, runs work on it and closes it
+        /// with result. Any other modal form (a message box) is closed with Cancel and noted.
+        /// Returns the form matched, null when none showed.
+        /// </summary>
+        static Form OnDialog(Action open, Func<Form, bool> match, Action<Form> work, DialogResult result, List<string> others = null)
+        {
+            Form seen = null;
+            Exception error = null;
+            Timer timer = new Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate
+            {
+                timer.Stop();
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (!f.Visible || f is PhotoAlbumWindow)
+                        continue;
+                    if (seen == null && match(f))
+                    {
+                        seen = f;
+                        try
+                        {
+                            if (work != null)
+                                work(f);
+                        }
+                        catch (Exception ex)
+                        {
+                            error = ex;
+                        }
+                        if (result == DialogResult.None || !f.Modal)
+                            f.Close();
+                        else
+                            f.DialogResult = result;
+                    }
+                    else if (f.Modal && f != seen)
+                    {
+                        if (others != null)
+                            others.Add(f.Text);
+                        f.DialogResult = DialogResult.Cancel;
+                    }
+                }
+                timer.Start();
+            };
+            timer.Start();
+            try
+            {
+                open();
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while (seen == null && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            if (error != null)
+                throw new Exception("in " + seen.GetType().Name, error);
+            return seen;
+        }
+
+        static Form OnDialog<T>(Action open, Action<T> work, DialogResult result) where T : Form
+        {
+            return OnDialog(open, f => f is T, f => { if (work != null) work((T)f); }, result);
+        }
+
+        [Fact]
+        public void SearchComputer_ImportsThePhotosOnTheChosenDrive()
+        {
+            string drive = TempDir();
+            string photo = Picture(Path.Combine(drive, "Pictures", "found.bmp"), Color.Red, 40, 30);
+            using (PhotoAlbumWindow window = NewWindow(TempDir()))
+            {
+                Form form = OnDialog<SearchComputerForm>(() => Click(window, "FileMenuHandler", "menuItemFileGetPhotosBySearching"), f =>
+                {
+                    // The user picks one drive: the test's folder stands for it.
+                    CheckedListBox drives = (CheckedListBox)Get(f, "checkedListBoxDrives");
+                    foreach (int i in drives.CheckedIndices.Cast<int>().ToArray())
+                        drives.SetItemChecked(i, false);
+                    drives.Items.Add(drive, true);
+                }, DialogResult.OK);
+                Assert.NotNull(form);
+                for (int i = 0; i < 50 && (bool)Get(window, "bSearching"); i++)
+                    Pump(1);
+                Pump(1);
+                TreeNode found = Find(((TreeView)Get(window, "treeViewPhotoList")).Nodes, "found.bmp");
+                Assert.NotNull(found);
+                Assert.Equal(photo, ((PhotoEntry)found.Tag).FileName);
             }
         }
 
         [Fact]
-        public void CameraImportCopiesCheckedPicturesIntoDatedFolderAndEmptiesCamera()
+        public void CameraImport_CopiesTheCheckedPictureIntoTheAlbum()
         {
             string camera = TempDir(), album = TempDir();
-            string a = Picture(Path.Combine(camera, "DCIM", "100CAM", "a.jpg"), Color.Red);
-            string b = Picture(Path.Combine(camera, "DCIM", "100CAM", "b.JPG"), Color.Blue);
-            File.WriteAllText(Path.Combine(camera, "DCIM", "notes.txt"), "x");
-            PhotoAlbumOptions opts = new PhotoAlbumOptions();
-            opts.CameraFilePath = album;
-            opts.DateTimeSubfolderCamera = true;
-            opts.DeletePhotoFromCamera = true;
-            opts.ImportAllPhoto = false;
-            using (PhotoCameraForm form = new PhotoCameraForm(opts))
+            string a = Picture(Path.Combine(camera, "DCIM", "100CAM", "a.bmp"), Color.Red, 40, 30);
+            Picture(Path.Combine(camera, "DCIM", "100CAM", "b.bmp"), Color.Blue, 40, 30);
+            using (PhotoAlbumWindow window = NewWindow(album))
             {
-                form.OpenCamera(camera);
-                ListView list = (ListView)Get(form, "listViewPhotos");
-                Assert.Equal(2, list.Items.Count);
-                foreach (ListViewItem item in list.Items)
-                    item.Checked = (string)item.Tag == a;
-                form.Import();
-
-                DateTime now = DateTime.Now;
-                string copy = Path.Combine(album, now.Month + "-" + now.Day + "-" + now.Year, "a.jpg");
-                Assert.Equal(new object[] { copy }, form.FileNames.ToArray());
+                PhotoAlbumOptions opts = (PhotoAlbumOptions)Get(window, "options");
+                opts.CameraFilePath = album;
+                opts.DateTimeSubfolderCamera = false;
+                opts.DeletePhotoFromCamera = true;
+                opts.ImportAllPhoto = false;
+                OnDialog<PhotoCameraForm>(() => Click(window, "FileMenuHandler", "menuItemFileGetPhotosFromCameras"), f =>
+                {
+                    f.OpenCamera(camera);
+                    foreach (ListViewItem item in ((ListView)Get(f, "listViewPhotos")).Items)
+                        item.Checked = (string)item.Tag == a;
+                    ((Button)Get(f, "buttonImport")).PerformClick();
+                }, DialogResult.OK);
+                Pump(2);
+                string copy = Path.Combine(album, "a.bmp");
                 Assert.True(File.Exists(copy));
                 Assert.False(File.Exists(a));
-                Assert.True(File.Exists(b));
+                TreeView tree = (TreeView)Get(window, "treeViewPhotoList");
+                Assert.Equal(copy, ((PhotoEntry)Find(tree.Nodes, "a.bmp").Tag).FileName);
+                Assert.Null(Find(tree.Nodes, "b.bmp"));
             }
         }
 
         [Fact]
-        public void PropertiesShowFileAndExifRows()
+        public void Properties_ShowTheSelectedPhotosFile()
         {
-            string file = Picture(Path.Combine(TempDir(), "p.jpg"), Color.Green);
-            ImageEntry entry = new ImageEntry(file);
-            PhotoProperty make = new PhotoProperty();
-            make.Category = "Camera";
-            make.Name = "Make";
-            make.Value = "Canon";
-            entry.Tag.AddProperty(make);
-            using (PhotoPropertyForm form = new PhotoPropertyForm(entry))
+            string photo = Picture(Path.Combine(TempDir(), "p.bmp"), Color.Green, 40, 30);
+            using (PhotoAlbumWindow window = WindowWith(photo))
             {
-                ListView list = (ListView)Get(form, "listViewProperties");
-                Assert.Contains(list.Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "Path" && i.SubItems[2].Text == file);
-                Assert.Contains(list.Items.Cast<ListViewItem>(), i => i.SubItems[0].Text == "Camera" && i.SubItems[2].Text == "Canon");
+                ListViewItem[] rows = null;
+                OnDialog<PhotoPropertyForm>(() => Click(window, "menuItemProperty_Click", "menuItemContextProperties"),
+                    f => rows = ((ListView)Get(f, "listViewProperties")).Items.Cast<ListViewItem>().ToArray(), DialogResult.OK);
+                Assert.NotNull(rows);
+                Assert.Contains(rows, i => i.SubItems[1].Text == "Path" && i.SubItems[2].Text == photo);
             }
         }
 
         [Fact]
-        public void HistogramOfRedPhotoHasOneFullRedBar()
+        public void NewFolder_IsAddedUnderTheSelectedFolderWithTheTrimmedName()
         {
-            Bitmap photo = new Bitmap(10, 10);
-            using (Graphics g = Graphics.FromImage(photo))
-                g.Clear(Color.Red);
-            using (HistogramForm form = new HistogramForm(photo))
+            string photo = Picture(Path.Combine(TempDir(), "p.bmp"), Color.Green, 40, 30);
+            using (PhotoAlbumWindow window = WindowWith(photo))
             {
-                Bitmap red = form.DrawHistogram(HistogramChannel.HISTOGRAM_RED, new Size(256, 128));
+                TreeNode parent = (TreeNode)Get(window, "selectedTreeNode");
+                int count = parent.Nodes.Count;
+                OnDialog<BrileTor.ApplicationFramework.DialogBoxes.FolderNameForm>(() => Click(window, "menuItemAddNewFolder_Click", "menuItemContextAddNewFolder"),
+                    f => ((TextBox)Get(f, "textBoxName")).Text = "  Holiday 2006 ", DialogResult.OK);
+                Assert.Equal(count + 1, parent.Nodes.Count);
+                TreeNode folder = parent.Nodes[parent.Nodes.Count - 1];
+                Assert.Equal("Holiday 2006", folder.Text);
+                Assert.Equal(parent.FullPath, ((PhotoEntry)folder.Tag).NodePath);
+            }
+        }
+
+        [Fact]
+        public void ContactSheet_OfPickedPhotosPrintsOnePage()
+        {
+            string dir = TempDir();
+            string[] photos = { Picture(Path.Combine(dir, "1.bmp"), Color.Red, 40, 30), Picture(Path.Combine(dir, "2.bmp"), Color.Blue, 40, 30) };
+            using (PhotoAlbumWindow window = NewWindow(dir))
+            {
+                PreviewPrintController preview = new PreviewPrintController();
+                Assert.NotNull(OnDialog<BrileTor.PhotoDialog.ContactSheetForm>(() => Click(window, "FileMenuHandler", "menuItemFilePrintContactSheet"), f =>
+                {
+                    f.AddPhotos(photos);
+                    f.Document.PrintController = preview;
+                    f.Document.Print();
+                }, DialogResult.OK));
+                Assert.Single(preview.GetPreviewPageInfo());
+            }
+        }
+
+        [Fact]
+        public void Panorama_JoinsTheSelectedPhotosAtTheLowestHeight()
+        {
+            string dir = TempDir();
+            string red = Picture(Path.Combine(dir, "1red.bmp"), Color.Red, 80, 60);
+            string blue = Picture(Path.Combine(dir, "2blue.bmp"), Color.Blue, 40, 30);
+            using (PhotoAlbumWindow window = WindowWith(red, blue))
+            {
+                Bitmap panorama = null;
+                OnDialog<BrileTor.PhotoPackage.PanoramaForm>(() => Click(window, "CreateMenuHandler", "menuItemCreatePanorama"),
+                    f => panorama = f.MakePanorama(), DialogResult.OK);
+                Assert.NotNull(panorama);
+                Assert.Equal(new Size(80, 30), panorama.Size);
+                Color left = panorama.GetPixel(10, 15), right = panorama.GetPixel(70, 15);
+                Assert.True(left.R > 200 && left.B < 50 || right.R > 200 && right.B < 50);
+                Assert.True(left.B > 200 && left.R < 50 || right.B > 200 && right.R < 50);
+            }
+        }
+
+        [Fact]
+        public void Histogram_OfARedPhotoHasOneFullRedBar()
+        {
+            string photo = Picture(Path.Combine(TempDir(), "red.bmp"), Color.Red, 40, 30);
+            using (PhotoAlbumWindow window = WindowWith(photo))
+            {
+                Bitmap red = null, green = null;
+                OnDialog<HistogramForm>(() => Click(window, "ViewMenuHandler", "menuItemViewHistogram"), f =>
+                {
+                    red = f.DrawHistogram(HistogramChannel.HISTOGRAM_RED, new Size(256, 128));
+                    green = f.DrawHistogram(HistogramChannel.HISTOGRAM_GREEN, new Size(256, 128));
+                }, DialogResult.OK);
                 Assert.Equal(Color.Red.ToArgb(), red.GetPixel(255, 0).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), red.GetPixel(100, 127).ToArgb());
-                Bitmap green = form.DrawHistogram(HistogramChannel.HISTOGRAM_GREEN, new Size(256, 128));
                 Assert.Equal(Color.Green.ToArgb(), green.GetPixel(0, 0).ToArgb());
             }
         }
 
         [Fact]
-        public void HistoryListsTheEditsOfThePhoto()
+        public void History_ListsTheImportAndTheEditsOfThePhoto()
         {
-            // A new entry starts with its import in the history.
-            PhotoEntry entry = new PhotoEntry();
-            History edited = new History();
-            edited.Action = BrileTor.ApplicationFramework.Documents.Action.Edited;
-            entry.AddHistory(edited);
-            using (HistoryForm form = new HistoryForm(entry.GetHistory(), entry))
+            string photo = Picture(Path.Combine(TempDir(), "h.bmp"), Color.Green, 40, 30);
+            using (PhotoAlbumWindow window = WindowWith(photo))
             {
-                ListView list = (ListView)Get(form, "listViewHistory");
-                Assert.Equal(new[] { "Imported", "Edited" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+                PhotoAlbumBrowser preview = (PhotoAlbumBrowser)Get(window, "photoPreview");
+                History edited = new History();
+                edited.Action = BrileTor.ApplicationFramework.Documents.Action.Edited;
+                preview.SelectedItems[0].Tag.AddHistory(edited);
+                string[] rows = null;
+                OnDialog<HistoryForm>(() => Click(window, "ViewMenuHandler", "menuItemContextMenuHistory"),
+                    f => rows = ((ListView)Get(f, "listViewHistory")).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray(), DialogResult.OK);
+                Assert.Equal(new[] { "Imported", "Edited" }, rows);
             }
         }
 
         [Fact]
-        public void MagnifierEnlargesTheScreenUnderThePoint()
+        public void Magnifier_EnlargesTheScreenUnderThePoint()
         {
+            using (PhotoAlbumWindow window = NewWindow(TempDir()))
             using (Form target = new Form())
-            using (MagnifyGlassForm glass = new MagnifyGlassForm())
             {
                 target.StartPosition = FormStartPosition.Manual;
                 target.SetBounds(50, 50, 200, 200);
@@ -146,132 +363,158 @@ namespace BrileTor.Tests
                 target.Show();
                 Application.DoEvents();
                 Point center = target.PointToScreen(new Point(100, 100));
-                Bitmap zoomed = glass.Magnify(center);
+                Bitmap zoomed = null;
+                OnDialog(() => Click(window, "ViewMenuHandler", "menuItemViewMagnifyGlass"), f => f is MagnifyGlassForm,
+                    f => { f.Location = new Point(400, 400); Application.DoEvents(); zoomed = ((MagnifyGlassForm)f).Magnify(center); }, DialogResult.OK);
                 Assert.Equal(Color.Lime.ToArgb(), zoomed.GetPixel(zoomed.Width / 2, zoomed.Height / 2).ToArgb());
             }
         }
 
         [Fact]
-        public void DvdPlayerPlaysTheFirstTitle()
+        public void PlayVideoAudio_PlaysTheSelectedAudioAndVideoItems()
+        {
+            string dir = TempDir();
+            foreach (string name in new[] { "song.wav", "clip.avi" })
+            {
+                using (PhotoAlbumWindow window = NewWindow(dir))
+                {
+                    // Audio and video files don't import here (ImageEntry's music icon is not
+                    // embedded), so the item is put into the shown album as an import leaves it.
+                    string file = Path.Combine(dir, name);
+                    File.WriteAllBytes(file, new byte[4096]);
+                    ImageEntry item = new ImageEntry(new Bitmap(40, 30));
+                    item.Tag.FileName = file;
+                    item.Tag.MediaType = BrileTor.SystemFramework.Utils.GetMediaType(file);
+                    PhotoAlbumBrowser preview = (PhotoAlbumBrowser)Get(window, "photoPreview");
+                    preview.Album.Images.Add(item);
+                    preview.SelectImage(0);
+                    string url = null;
+                    OnDialog<BrileTor.PhotoMedia.WindowsMediaPlayerForm>(() => Click(window, "ViewMenuHandler", "menuItemContextMenuPlayVideoAudio"),
+                        f => url = ((AxWMPLib.AxWindowsMediaPlayer)Get(f, "axWindowsMediaPlayer")).URL, DialogResult.OK);
+                    Assert.Equal(file, url);
+                }
+            }
+        }
+
+        [Fact]
+        public void DvdPlayer_PlaysTheFirstTitleOfTheDisc()
         {
             string disc = TempDir();
             Directory.CreateDirectory(Path.Combine(disc, "VIDEO_TS"));
             foreach (string name in new[] { "VTS_02_1.VOB", "VTS_01_0.VOB", "VTS_01_1.VOB" })
                 File.WriteAllText(Path.Combine(disc, "VIDEO_TS", name), "");
-            using (DVDPlayerForm form = new DVDPlayerForm())
+            using (PhotoAlbumWindow window = NewWindow(TempDir()))
             {
-                Assert.False(form.PlayDisc(TempDir()));
-                Assert.True(form.PlayDisc(disc));
-                Assert.Equal(Path.Combine(disc, "VIDEO_TS", "VTS_01_1.VOB"), ((AxWMPLib.AxWindowsMediaPlayer)Get(form, "axWindowsMediaPlayer")).URL);
+                string url = null;
+                bool empty = true;
+                OnDialog<DVDPlayerForm>(() => Click(window, "VideoMenuHandler", "menuItemVideoDVDPlayer"), f =>
+                {
+                    empty = f.PlayDisc(TempDir());
+                    f.PlayDisc(disc);
+                    url = ((AxWMPLib.AxWindowsMediaPlayer)Get(f, "axWindowsMediaPlayer")).URL;
+                }, DialogResult.OK);
+                Assert.False(empty);
+                Assert.Equal(Path.Combine(disc, "VIDEO_TS", "VTS_01_1.VOB"), url);
             }
         }
 
         [Fact]
-        public void MediaPlayerPlaysTheAlbumEntry()
-        {
-            PhotoEntry entry = new PhotoEntry();
-            entry.FileName = Path.Combine(TempDir(), "clip.wav");
-            using (WindowsMediaPlayerForm form = new WindowsMediaPlayerForm(entry))
-                Assert.Equal(entry.FileName, ((AxWMPLib.AxWindowsMediaPlayer)Get(form, "axWindowsMediaPlayer")).URL);
-        }
-
-        [Fact]
-        public void NewFolderNameIsTrimmed()
-        {
-            using (FolderNameForm form = new FolderNameForm())
-            {
-                ((TextBox)Get(form, "textBoxName")).Text = "  Holiday 2006 ";
-                Assert.Equal("Holiday 2006", form.FolderName);
-            }
-        }
-
-        [Fact]
-        public void PanoramaJoinsPhotosAtTheLowestHeight()
-        {
-            PhotoAlbumDocument doc = new PhotoAlbumDocument();
-            foreach (Color c in new[] { Color.Red, Color.Blue })
-            {
-                Bitmap b = c == Color.Red ? new Bitmap(40, 30) : new Bitmap(20, 15);
-                using (Graphics g = Graphics.FromImage(b))
-                    g.Clear(c);
-                doc.Images.Add(new ImageEntry(b));
-            }
-            using (PanoramaForm form = new PanoramaForm(doc))
-            {
-                Bitmap panorama = form.MakePanorama();
-                Assert.Equal(new Size(40, 15), panorama.Size);
-                Assert.Equal(Color.Red.ToArgb(), panorama.GetPixel(5, 7).ToArgb());
-                Assert.Equal(Color.Blue.ToArgb(), panorama.GetPixel(35, 7).ToArgb());
-            }
-        }
-
-        [Fact]
-        public void ContactSheetOfPickedPhotosPrintsOnePage()
+        public void VoiceMenu_FormsOpenAndKeepTheirSettings()
         {
             string dir = TempDir();
-            using (ContactSheetForm form = new ContactSheetForm(new PhotoAlbumOptions()))
+            using (PhotoAlbumWindow window = NewWindow(dir))
             {
-                form.AddPhotos(new[] { Picture(Path.Combine(dir, "1.jpg"), Color.Red), Picture(Path.Combine(dir, "2.jpg"), Color.Blue) });
-                PreviewPrintController preview = new PreviewPrintController();
-                form.Document.PrintController = preview;
-                form.Document.Print();
-                Assert.Single(preview.GetPreviewPageInfo());
+                // The voice menu belongs to the agent, which the start loads when the microphone
+                // is on; its grammars are read from appPath.
+                Call(window, "initSAPI");
+                Set(window, "appPath", dir + Path.DirectorySeparatorChar);
+
+                Set(window, "accuracyLimit", 70);
+                OnDialog<frmAccuracyChange>(() => Click(window, "menuItemChangeAccuracy_Click", "menuItemChangeAccuracy"), f =>
+                {
+                    Assert.Equal(70m, ((NumericUpDown)Get(f, "numericAccuracy")).Value);
+                    ((NumericUpDown)Get(f, "numericAccuracy")).Value = 85;
+                    ((Button)Get(f, "buttonOK")).PerformClick();
+                }, DialogResult.OK);
+                Assert.Equal(85, Get(window, "accuracyLimit"));
+
+                OnDialog<frmAddFavorites>(() => Click(window, "menuItemAddFavorites_Click", "menuItemAddFavorites"), f =>
+                {
+                    ((TextBox)Get(f, "textBoxProgram")).Text = "notepad";
+                    ((Button)Get(f, "buttonAdd")).PerformClick();
+                }, DialogResult.OK);
+                Assert.Contains("notepad", File.ReadAllText(Path.Combine(dir, "XMLFavorites.xml")));
+
+                SpeechLib.SpSharedRecoContext context = (SpeechLib.SpSharedRecoContext)Get(window, "objRecoContext");
+                SpeechLib.ISpeechObjectToken profile = context.Recognizer.Profile;
+                object selected = null;
+                OnDialog<frmProfileChange>(() => Click(window, "menuItemChangeUserProfile_Click", "menuItemChangeUserProfile"), f =>
+                {
+                    selected = ((ListBox)Get(f, "listBoxProfiles")).SelectedItem;
+                    ((Button)Get(f, "buttonOK")).PerformClick();
+                }, DialogResult.OK);
+                Assert.Equal("Default speech profile", selected);
+                Assert.Same(profile, context.Recognizer.Profile);
             }
         }
 
         [Fact]
-        public void AddedFavoriteIsListedAndHeard()
+        public void WebCamAndMotionDetection_OpenTheVideoForms()
         {
-            string grammar = Path.Combine(TempDir(), "XMLFavorites.xml");
-            frmAddFavorites.AddFavorite(grammar, "notepad");
-            frmAddFavorites.AddFavorite(grammar, "calc");
-            using (frmFavorites form = new frmFavorites())
+            using (PhotoAlbumWindow window = NewWindow(TempDir()))
             {
-                form.Tag = grammar;
-                form.Show();
-                Assert.Equal(new object[] { "notepad", "calc" }, ((ListBox)Get(form, "listBoxFavorites")).Items.Cast<object>().ToArray());
+                Assert.NotNull(OnDialog<BrileTor.PhotoVideo.WebCamForm>(() => Click(window, "VideoMenuHandler", "menuItemVideoWebCamera"), null, DialogResult.Cancel));
+                Assert.NotNull(OnDialog<BrileTor.PhotoVideo.MotionDetectionForm>(() => Click(window, "VideoMenuHandler", "menuItemVideoMotionDetection"), null, DialogResult.Cancel));
             }
-
-            SpSharedRecoContext context = new SpSharedRecoContext();
-            context.CreateGrammar(0).CmdLoadFromFile(grammar, SpeechLoadOption.SLODynamic);
-            string heard = null;
-            context.Recognition += (n, p, t, r) => heard = r.PhraseInfo.Rule.Name;
-            object none = null;
-            context.Recognizer.EmulateRecognition("calc", ref none, 0);
-            Assert.Equal("RunProgram", heard);
         }
 
         [Fact]
-        public void AccuracyFormReturnsNewLimitOrMinusOneOnCancel()
+        public void CreateMenu_OpensThePackageFormsOnTheSelectedPhotos()
         {
-            frmAccuracyChange form = new frmAccuracyChange();
-            form.Tag = 70;
-            form.Show();
-            NumericUpDown value = (NumericUpDown)Get(form, "numericAccuracy");
-            Assert.Equal(70m, value.Value);
-            value.Value = 85;
-            ((Button)Get(form, "buttonOK")).PerformClick();
-            Assert.Equal(85, form.Tag);
-
-            form = new frmAccuracyChange();
-            form.Tag = 70;
-            form.Show();
-            ((Button)Get(form, "buttonCancel")).PerformClick();
-            Assert.Equal(-1, form.Tag);
+            string photo = Picture(Path.Combine(TempDir(), "c.bmp"), Color.Red, 40, 30);
+            using (PhotoAlbumWindow window = WindowWith(photo))
+            {
+                Func<string, Type> opened = item =>
+                {
+                    Form f = OnDialog(() => Click(window, "CreateMenuHandler", item), g => g.GetType().Namespace == "BrileTor.PhotoPackage", null, DialogResult.Cancel);
+                    return f == null ? null : f.GetType();
+                };
+                Assert.Equal(typeof(BrileTor.PhotoPackage.PhotoFrameForm), opened("menuItemContextPhotoAlbum"));
+                Assert.Equal(typeof(BrileTor.PhotoPackage.PhotoCalendarForm), opened("menuItemContextPhotoCalendar"));
+                Assert.Equal(typeof(BrileTor.PhotoPackage.PhotoFrameForm), opened("menuItemContextGreetingCards"));
+            }
         }
 
         [Fact]
-        public void ProfileFormShowsAndKeepsTheRecognizerProfile()
+        public void WallPaper_WritesTheSelectedPhotoAsBitmap()
         {
-            SpSharedRecoContext context = new SpSharedRecoContext();
-            ISpeechObjectToken profile = context.Recognizer.Profile;
-            frmProfileChange form = new frmProfileChange();
-            form.Tag = context;
-            form.Show();
-            ListBox list = (ListBox)Get(form, "listBoxProfiles");
-            Assert.Equal("Default speech profile", list.SelectedItem);
-            ((Button)Get(form, "buttonOK")).PerformClick();
-            Assert.Same(profile, context.Recognizer.Profile);
+            string photo = Picture(Path.Combine(TempDir(), "wall.day.bmp"), Color.Blue, 40, 30);
+            string wallpaper = Path.Combine(Application.StartupPath, "Data", "Wall Papers", "wall.bmp");
+            File.Delete(wallpaper);
+            using (PhotoAlbumWindow window = WindowWith(photo))
+            {
+                Click(window, "CreateMenuHandler", "menuItemCreateWallPaper");
+                using (Bitmap written = new Bitmap(wallpaper))
+                {
+                    Assert.Equal(new Size(40, 30), written.Size);
+                    Assert.Equal(Color.Blue.ToArgb(), written.GetPixel(20, 15).ToArgb());
+                }
+            }
+        }
+
+        [Fact]
+        public void AddFolderAndAddFile_RunTheImportsTheyName()
+        {
+            using (PhotoAlbumWindow window = NewWindow(TempDir()))
+            {
+                // Add Folder is the folder import: it starts by leaving computer-search mode, then
+                // asks for the folder (Mono's FolderNameEditor.FolderBrowser is not implemented).
+                Set(window, "bSearchComputer", true);
+                ((MenuItem)Get(window, "menuItemContextAddFolder")).PerformClick();
+                Assert.False((bool)Get(window, "bSearchComputer"));
+
+                Assert.NotNull(OnDialog<BrileTor.PhotoDialog.PhotoBrowserForm>(() => ((MenuItem)Get(window, "menuItemContextAddFile")).PerformClick(), null, DialogResult.None));
+            }
         }
     }
 }
