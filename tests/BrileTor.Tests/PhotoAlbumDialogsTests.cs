@@ -459,6 +459,38 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void VoiceCommands_ShowAboutAndFavorites()
+        {
+            string dir = TempDir();
+            using (PhotoAlbumWindow window = NewWindow(dir))
+            {
+                // What the start does with the microphone on: the agent and speech are loaded.
+                Call(window, "agent_Loade");
+                Set(window, "appPath", dir + Path.DirectorySeparatorChar);
+                frmAddFavorites.AddFavorite(Path.Combine(dir, "XMLFavorites.xml"), "notepad");
+                File.WriteAllText(Path.Combine(dir, "XMLCommandMode.xml"), "<GRAMMAR><RULE NAME=\"ShowAbout\" TOPLEVEL=\"ACTIVE\"><P>show about</P></RULE>"
+                    + "<RULE NAME=\"ShowFavorites\" TOPLEVEL=\"ACTIVE\"><P>show favorites</P></RULE></GRAMMAR>");
+                Call(window, "SAPIGrammarFromFile", "XMLCommandMode.xml");
+                SpeechLib.SpSharedRecoContext context = (SpeechLib.SpSharedRecoContext)Get(window, "objRecoContext");
+                object none = null;
+
+                string about = null;
+                List<string> others = new List<string>();
+                OnDialog(() => context.Recognizer.EmulateRecognition("show about", ref none, 0), f => f is frmAbout,
+                    f => about = ((Label)Get(f, "labelAbout")).Text, DialogResult.None, others);
+                Assert.Empty(others);
+                Assert.EndsWith(context.Recognizer.Profile.GetDescription(0), about);
+
+                object[] favorites = null;
+                Call(window, "SAPIGrammarFromFile", "XMLCommandMode.xml");
+                OnDialog(() => context.Recognizer.EmulateRecognition("show favorites", ref none, 0), f => f is frmFavorites,
+                    f => favorites = ((ListBox)Get(f, "listBoxFavorites")).Items.Cast<object>().ToArray(), DialogResult.None, others);
+                Assert.Empty(others);
+                Assert.Equal(new object[] { "notepad" }, favorites);
+            }
+        }
+
+        [Fact]
         public void WebCamAndMotionDetection_OpenTheVideoForms()
         {
             using (PhotoAlbumWindow window = NewWindow(TempDir()))
