@@ -374,25 +374,29 @@ namespace BrileTor.Tests
         public void PlayVideoAudio_PlaysTheSelectedAudioAndVideoItems()
         {
             string dir = TempDir();
-            foreach (string name in new[] { "song.wav", "clip.avi" })
+            string clip = Path.Combine(dir, "clip.avi"), song = Path.Combine(dir, "song.wav");
+            File.WriteAllBytes(clip, new byte[4096]);
+            File.WriteAllBytes(song, new byte[4096]);
+            Func<PhotoAlbumWindow, string> play = window =>
             {
-                using (PhotoAlbumWindow window = NewWindow(dir))
-                {
-                    // Audio and video files don't import here (ImageEntry's music icon is not
-                    // embedded), so the item is put into the shown album as an import leaves it.
-                    string file = Path.Combine(dir, name);
-                    File.WriteAllBytes(file, new byte[4096]);
-                    ImageEntry item = new ImageEntry(new Bitmap(40, 30));
-                    item.Tag.FileName = file;
-                    item.Tag.MediaType = BrileTor.SystemFramework.Utils.GetMediaType(file);
-                    PhotoAlbumBrowser preview = (PhotoAlbumBrowser)Get(window, "photoPreview");
-                    preview.Album.Images.Add(item);
-                    preview.SelectImage(0);
-                    string url = null;
-                    OnDialog<BrileTor.PhotoMedia.WindowsMediaPlayerForm>(() => Click(window, "ViewMenuHandler", "menuItemContextMenuPlayVideoAudio"),
-                        f => url = ((AxWMPLib.AxWindowsMediaPlayer)Get(f, "axWindowsMediaPlayer")).URL, DialogResult.OK);
-                    Assert.Equal(file, url);
-                }
+                string url = null;
+                OnDialog<BrileTor.PhotoMedia.WindowsMediaPlayerForm>(() => Click(window, "ViewMenuHandler", "menuItemContextMenuPlayVideoAudio"),
+                    f => url = ((AxWMPLib.AxWindowsMediaPlayer)Get(f, "axWindowsMediaPlayer")).URL, DialogResult.OK);
+                return url;
+            };
+            using (PhotoAlbumWindow window = WindowWith(clip))
+                Assert.Equal(clip, play(window));
+            using (PhotoAlbumWindow window = NewWindow(dir))
+            {
+                // An audio file doesn't import here (ImageEntry's music icon is not embedded), so
+                // the item is put into the shown album as an import leaves it.
+                ImageEntry item = new ImageEntry(new Bitmap(40, 30));
+                item.Tag.FileName = song;
+                item.Tag.MediaType = BrileTor.SystemFramework.Utils.GetMediaType(song);
+                PhotoAlbumBrowser preview = (PhotoAlbumBrowser)Get(window, "photoPreview");
+                preview.Album.Images.Add(item);
+                preview.SelectImage(0);
+                Assert.Equal(song, play(window));
             }
         }
 
