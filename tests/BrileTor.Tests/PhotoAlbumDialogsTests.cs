@@ -360,12 +360,13 @@ namespace BrileTor.Tests
                 target.StartPosition = FormStartPosition.Manual;
                 target.SetBounds(50, 50, 200, 200);
                 target.BackColor = Color.Lime;
+                target.TopMost = true;
                 target.Show();
-                Application.DoEvents();
+                Pump(1);
                 Point center = target.PointToScreen(new Point(100, 100));
                 Bitmap zoomed = null;
                 OnDialog(() => Click(window, "ViewMenuHandler", "menuItemViewMagnifyGlass"), f => f is MagnifyGlassForm,
-                    f => { f.Location = new Point(400, 400); Application.DoEvents(); zoomed = ((MagnifyGlassForm)f).Magnify(center); }, DialogResult.OK);
+                    f => { f.Location = new Point(400, 400); target.Refresh(); Application.DoEvents(); zoomed = ((MagnifyGlassForm)f).Magnify(center); }, DialogResult.OK);
                 Assert.Equal(Color.Lime.ToArgb(), zoomed.GetPixel(zoomed.Width / 2, zoomed.Height / 2).ToArgb());
             }
         }
