@@ -88,6 +88,7 @@ namespace BrileTor.PhotoAlbum
             LoadPhotoLibrary();
             LoadPhotoContact();
             IntializeContactControls();
+            InitializeSearchControls();
             LoadHolidays();
             _resultOptions = new JSG.PhotoPropertiesLibrary.ResultOptions();
             _resultOptions.XMLNamespace = System.Configuration.ConfigurationSettings.AppSettings["OutputXmlNamespace"];

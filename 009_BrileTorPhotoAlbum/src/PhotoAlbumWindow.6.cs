@@ -926,10 +926,9 @@ namespace BrileTor.PhotoAlbum
 				// The toolbar button is pushed in either case.
 				if ( EyefinderAlbum.SelectedPane != navPaneOrganize )
 				{
+					// Setting the pane raises SelectedPaneChanged, whose handler saves the view
+					// for back and forward once.
 					EyefinderAlbum.SelectedPane = navPaneOrganize;
-					// The pane-changed handler is called directly with a null sender, so it must
-					// not depend on sender.
-					EyefinderAlbum_SelectedPaneChanged(null, EventArgs.Empty);
 				}
 			}
 			catch(Exception exc)

@@ -34,11 +34,10 @@ namespace BrileTor.PhotoAlbum
 
 				if(EyefinderAlbum.SelectedPane != navPaneCalendar)
 				{
+					// Setting the pane raises SelectedPaneChanged, whose handler saves the view
+					// for back and forward once. Reselecting the current pane only updates the
+					// toolbar buttons.
 					EyefinderAlbum.SelectedPane = navPaneCalendar;
-					// The pane-changed handler is called directly with a null sender, and only
-					// when the pane actually changes. Reselecting the current pane only updates
-					// the toolbar buttons.
-					EyefinderAlbum_SelectedPaneChanged(null, EventArgs.Empty);
 				}
 			}
 			catch(Exception ex)
@@ -62,7 +61,6 @@ namespace BrileTor.PhotoAlbum
 				if(EyefinderAlbum.SelectedPane != navPaneSearch)
 				{
 					EyefinderAlbum.SelectedPane = navPaneSearch;
-					EyefinderAlbum_SelectedPaneChanged(null, EventArgs.Empty);
 				}
 			}
 			catch(Exception ex)
@@ -82,7 +80,6 @@ namespace BrileTor.PhotoAlbum
 				if(EyefinderAlbum.SelectedPane != navPaneContacts)
 				{
 					EyefinderAlbum.SelectedPane = navPaneContacts;
-					EyefinderAlbum_SelectedPaneChanged(null, EventArgs.Empty);
 				}
 			}
 			catch(Exception ex)

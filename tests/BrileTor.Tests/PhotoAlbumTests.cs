@@ -440,6 +440,75 @@ namespace BrileTor.Tests
             }
         }
 
+        // The window shown as the program shows it, without its Load (trial reminder and licence
+        // check), so that its panes are visible.
+        static void Show(PhotoAlbumWindow window)
+        {
+            window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "PhotoAlbumWindow_Load");
+            window.Show();
+            Pump(1);
+        }
+
+        [Fact]
+        public void Views_SearchNamesAndNotes_CalendarHolidays_AndBackForward()
+        {
+            TreeNode photoNode;
+            // A message box (the search's "No match") is closed and noted instead of waiting.
+            string dialogs = "";
+            Answering(f => { dialogs += f.Text + ";"; f.Close(); }, () => {
+            using (PhotoAlbumWindow window = WindowWithPhoto("party.jpg", out photoNode))
+            {
+                Show(window);
+                BrileTor.PhotoBrowser.PhotoAlbumOptions options = Field<BrileTor.PhotoBrowser.PhotoAlbumOptions>(window, "options");
+                TreeNode results = (TreeNode)Call(window, "GetSearchNode");
+
+                // Search: by file name in every folder, then by the daily note of the photo's day.
+                Click(window, "ViewMenuHandler", "menuItemViewSearch");
+                Assert.True(Field<ToolBarButton>(window, "toolBarButtonSearch").Pushed);
+                options.SearchStartDate = DateTime.Today.AddYears(-1);
+                options.SearchEndDate = DateTime.Today.AddYears(1);
+                Field<TextBox>(window, "textBoxSearchText").Text = "*part*";
+                Call(window, "buttonSearch_Click", window, EventArgs.Empty);
+                Assert.Equal("party.jpg", results.Nodes[0].Text);
+                results.Nodes.Clear();
+                DateTime taken = ((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).FileDate;
+                BrileTor.PhotoCalendar.PhotoCalendar calendar = Field<BrileTor.PhotoCalendar.PhotoCalendar>(window, "PhotoCalendar");
+                calendar.DailyNotesHashtable[taken.Year + "," + taken.Month + "," + taken.Day] = "Birthday at the lake";
+                Field<RadioButton>(window, "radioButtonDailyNodes").Checked = true;
+                Field<TextBox>(window, "textBoxSearchText").Text = "lake";
+                Call(window, "buttonSearch_Click", window, EventArgs.Empty);
+                Assert.Equal("party.jpg", results.Nodes[0].Text);
+
+                // Calendar: the chosen country's holidays, read from Data\Holidays, go to the calendar.
+                Click(window, "ViewMenuHandler", "menuItemViewCalendar");
+                Assert.True(Field<GroupBox>(window, "groupBoxPhotoCalendar").Visible);
+                string holidays = Path.Combine(Application.StartupPath, "data", "Holidays");
+                Directory.CreateDirectory(holidays);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Holidays", "United States.xml"),
+                    Path.Combine(holidays, "United States.xml"), true);
+                CheckedListBox countries = Field<CheckedListBox>(window, "checkedListBoxHolidays");
+                countries.SetItemChecked(countries.Items.IndexOf("United States"), true);
+                Call(window, "xpButtonAddHolidays_Click", window, EventArgs.Empty);
+                Assert.Equal(new string[] { "United States" }, options.Holidays);
+                BrileTor.ApplicationFramework.Documents.HolidayClass[] shown = Field<BrileTor.ApplicationFramework.Documents.HolidayClass[]>(calendar, "m_holidays");
+                Assert.NotEmpty(shown[0].Holidays);
+
+                Click(window, "ViewMenuHandler", "menuItemViewContact");
+                Assert.True(Field<ToolBarButton>(window, "toolBarButtonContact").Pushed);
+
+                // Back twice to the search view, forward once to the calendar.
+                Click(window, "ViewMenuHandler", "menuItemViewGoToBack");
+                Assert.True(Field<ToolBarButton>(window, "toolBarButtonCalendar").Pushed);
+                Click(window, "ViewMenuHandler", "menuItemViewGoToBack");
+                Assert.True(Field<ToolBarButton>(window, "toolBarButtonSearch").Pushed);
+                Click(window, "ViewMenuHandler", "menuItemViewGoToForward");
+                Assert.True(Field<ToolBarButton>(window, "toolBarButtonCalendar").Pushed);
+                Assert.False(Field<ToolBarButton>(window, "toolBarButtonSearch").Pushed);
+            }
+            });
+            Assert.Equal("", dialogs);
+        }
+
         static string Describe(TreeNodeCollection nodes)
         {
             string text = "";
