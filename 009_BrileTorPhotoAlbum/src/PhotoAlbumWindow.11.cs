@@ -753,7 +753,7 @@ namespace BrileTor.PhotoAlbum
             if (res)
             {
                 //rediscour change ImageEntry message
-                PhotoBrowser.ImageEntry newEntry = new PhotoBrowser.ImageEntry(newBitmap);
+                PhotoBrowser.ImageEntry newEntry = new PhotoBrowser.ImageEntry(newFileName);
                 newEntry.Edited = true;
                 newEntry.Tag.Historys = entry.Tag.Historys;
                 // keep all other information of original photo
@@ -773,6 +773,12 @@ namespace BrileTor.PhotoAlbum
                     // find the corresponding node of treeView
                     this.FindReplaceTreeView(entry.Tag, newEntry.Tag);
                     this.FindReplaceListView(entry.Tag, newEntry.Tag);
+
+                // The caller reads the edited entry back from the selection.
+                if (bSelected)
+                {
+                    this.photoPreview.SelectImage(newEntry);
+                }
             }
         }
 

@@ -509,6 +509,44 @@ namespace BrileTor.Tests
             Assert.Equal("", dialogs);
         }
 
+        [Fact]
+        public void SmartFix_IsUndone_Redone_AndReverted()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("fix.jpg", out photoNode))
+            {
+                BrileTor.PhotoBrowser.PhotoAlbumBrowser preview = Field<BrileTor.PhotoBrowser.PhotoAlbumBrowser>(window, "photoPreview");
+                string original = ((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).FileName;
+                preview.SelectImage(0);
+                Click(window, "EditMenuHandler", "menuItemEditFixPhoto");
+                // The fix runs on a worker that reports its progress on the window's thread.
+                DateTime end = DateTime.Now.AddSeconds(60);
+                while (preview.Album.Images[0].FileName == original && DateTime.Now < end)
+                    Application.DoEvents();
+                Pump(1);
+                string fixedFile = preview.Album.Images[0].FileName;
+                Assert.Equal(Path.Combine(Path.GetDirectoryName(original), "fix_Edit.tif"), fixedFile);
+                using (Bitmap before = new Bitmap(original))
+                using (Bitmap after = new Bitmap(fixedFile))
+                    Assert.NotEqual(before.GetPixel(10, 10), after.GetPixel(10, 10));
+                TreeNode folder = photoNode.Parent;
+                Assert.Equal(fixedFile, ((BrileTor.ApplicationFramework.Documents.PhotoEntry)folder.Nodes[0].Tag).FileName);
+
+                Click(window, "EditMenuHandler", "menuItemEditUndo");
+                Assert.Equal(original, preview.Album.Images[0].FileName);
+                Assert.Equal(original, ((BrileTor.ApplicationFramework.Documents.PhotoEntry)folder.Nodes[0].Tag).FileName);
+                Click(window, "EditMenuHandler", "menuItemEditRedo");
+                Assert.Equal(fixedFile, preview.Album.Images[0].FileName);
+
+                // Revert: the edited file goes, the tree holds the original again.
+                preview.SelectImage(0);
+                Click(window, "EditMenuHandler", "menuItemEditRevert");
+                Pump(2);
+                Assert.False(File.Exists(fixedFile));
+                Assert.Equal(original, ((BrileTor.ApplicationFramework.Documents.PhotoEntry)folder.Nodes[0].Tag).FileName);
+            }
+        }
+
         static string Describe(TreeNodeCollection nodes)
         {
             string text = "";
