@@ -547,6 +547,141 @@ namespace BrileTor.Tests
             }
         }
 
+        [Fact]
+        public void TrayMenu_HidesAndShows_About_AndExitSavesTheLibrary()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("tray.jpg", out photoNode))
+            {
+                Show(window);
+                MenuItem show = Field<MenuItem>(window, "menuItemNotifyShow");
+                Click(window, "menuItemNotifyShow_Click", "menuItemNotifyShow");
+                Assert.False(window.Visible);
+                Assert.Equal("Restore PhotoAlbum", show.Text);
+                Click(window, "menuItemNotifyShow_Click", "menuItemNotifyShow");
+                Assert.True(window.Visible);
+                Assert.Equal("Hide PhotoAlbum", show.Text);
+
+                string opened = "";
+                Answering(f => { opened += f.GetType().Name; f.Close(); },
+                    () => Click(window, "menuItemNotifyAbout_Click", "menuItemNotifyAbout"));
+                Assert.Equal("AboutForm", opened);
+
+                // Exit closes the window for good; its Closed handler saves the library while
+                // the shutdown window runs on a thread of its own.
+                string library = Field<string>(window, "photoLibraryFileName");
+                File.Delete(library);
+                Click(window, "menuItemNotifyExit_Click", "menuItemNotifyExit");
+                Pump(1);
+                Assert.True(window.IsDisposed);
+                Assert.Contains("tray.jpg", File.ReadAllText(library));
+            }
+        }
+
+        [Fact]
+        public void Email_SendsTheSelectedPhotoToTheOutbox()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("mail.jpg", out photoNode))
+            {
+                Field<BrileTor.PhotoBrowser.PhotoAlbumBrowser>(window, "photoPreview").SelectImage(0);
+                string outbox = Path.Combine(Application.StartupPath, "Outbox");
+                Directory.CreateDirectory(outbox);
+                int before = Directory.GetFiles(outbox, "*.eml").Length;
+                string opened = "";
+                Answering(f =>
+                {
+                    opened += f.GetType().Name + ";";
+                    if (f is BrileTor.PhotoDialog.AttachEmailForm)
+                    {
+                        // The mail form stays open when the send window closes without OK.
+                        Call(f, "xpButtonOk_Click", f, EventArgs.Empty);
+                        f.Close();
+                    }
+                    else if (f is BrileTor.PhotoDialog.SendEmailForm)
+                    {
+                        Field<TextBox>(f, "textBoxTo").Text = "ann@mail.example";
+                        Field<TextBox>(f, "textBoxSubject").Text = "From the album";
+                        Call(f, "xpButtonSend_Click", f, EventArgs.Empty);
+                    }
+                    else
+                    {
+                        opened += f.Text + ";";
+                        f.Close();
+                    }
+                }, () => Click(window, "FileMenuHandler", "menuItemFileAttach"));
+                Assert.Equal("AttachEmailForm;SendEmailForm;", opened);
+                string[] mails = Directory.GetFiles(outbox, "*.eml");
+                Assert.Equal(before + 1, mails.Length);
+                Array.Sort(mails, (a, b) => File.GetLastWriteTime(a).CompareTo(File.GetLastWriteTime(b)));
+                string mail = File.ReadAllText(mails[mails.Length - 1]);
+                Assert.Contains("From the album", mail);
+                Assert.Contains("filename=\"mail.jpg\"", mail);
+            }
+        }
+
+        [Fact]
+        public void SlideShowAndFullScreen_ShowTheAlbumsPhotos()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("show.jpg", out photoNode))
+            {
+                // A show of two photos: the slide show opens on the first and holds the next.
+                string second = MakePhoto(Path.GetDirectoryName(((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).FileName), "next.jpg");
+                Call(window, "AddTreeNode", photoNode.Parent, second);
+                Call(window, "PopulateListViewPreView", photoNode.Parent);
+                Pump(2);
+                BrileTor.PhotoBrowser.PhotoAlbumBrowser preview = Field<BrileTor.PhotoBrowser.PhotoAlbumBrowser>(window, "photoPreview");
+                preview.SelectImage(0);
+                string opened = "";
+                Answering(f => { opened += f.GetType().Name + ";"; Pump(1); f.Close(); },
+                    () => Click(window, "ViewMenuHandler", "menuItemViewSlideShow"));
+                Answering(f =>
+                {
+                    opened += f.GetType().Name + ";";
+                    using (Bitmap shot = new Bitmap(f.ClientSize.Width, f.ClientSize.Height))
+                    {
+                        f.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
+                    }
+                    f.Close();
+                }, () => Click(window, "ViewMenuHandler", "menuItemViewFullScreen"));
+                Assert.Equal("SliderShowForm;PhotoFullScreenForm;", opened);
+                Assert.False(preview.Album.Images[0].PhotoCreated);
+            }
+        }
+
+        [Fact]
+        public void ReconnectMissingFiles_PointsTheLibraryAtTheMovedPhoto()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("lost.jpg", out photoNode))
+            {
+                BrileTor.ApplicationFramework.Documents.PhotoEntry entry = (BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag;
+                string moved = Path.Combine(Path.GetDirectoryName(entry.FileName), "moved");
+                Directory.CreateDirectory(moved);
+                File.Move(entry.FileName, Path.Combine(moved, "lost.jpg"));
+                int missing = -1;
+                Answering(f =>
+                {
+                    missing = Field<CheckedListBox>(f, "listBoxMissingFiles").Items.Count;
+                    Field<CheckBox>(f, "checkBoxReconnect").Checked = false;
+                    Call(f, "StartSearching", moved);
+                    ListView matching = Field<ListView>(f, "listViewMatching");
+                    Control commit = Field<Control>(f, "xpButtonCommit");
+                    DateTime end = DateTime.Now.AddSeconds(20);
+                    while (matching.Items.Count == 0 && DateTime.Now < end)
+                        Application.DoEvents();
+                    Call(f, "xpButtonAutoConnect_Click", f, EventArgs.Empty);
+                    while (!commit.Enabled && DateTime.Now < end)
+                        Application.DoEvents();
+                    Call(f, "xpButtonCommit_Click", f, EventArgs.Empty);
+                    f.Close();
+                }, () => Click(window, "FileMenuHandler", "menuItemFileReconnect"));
+                Assert.Equal(1, missing);
+                Assert.Equal(Path.Combine(moved, "lost.jpg"), ((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).FileName);
+            }
+        }
+
         static string Describe(TreeNodeCollection nodes)
         {
             string text = "";
