@@ -682,6 +682,55 @@ namespace BrileTor.Tests
             }
         }
 
+        static void Each(Control parent, Action<Control> act)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                act(c);
+                Each(c, act);
+            }
+        }
+
+        [Fact]
+        public void PreferencesAndPageSetup_ChangeTheOptions()
+        {
+            using (PhotoAlbumWindow window = NewWindow())
+            {
+                BrileTor.PhotoBrowser.PhotoAlbumOptions options = Field<BrileTor.PhotoBrowser.PhotoAlbumOptions>(window, "options");
+                BrileTor.PhotoBrowser.PhotoAlbumBrowser preview = Field<BrileTor.PhotoBrowser.PhotoAlbumBrowser>(window, "photoPreview");
+                bool usePreview = options.AlwaysUsePreview;
+                Answering(f =>
+                {
+                    CheckBox box = Field<CheckBox>(f, "checkBoxUsePreview");
+                    box.Checked = !box.Checked;
+                    Call(f, "Ok_Click", f, EventArgs.Empty);
+                    f.DialogResult = DialogResult.OK;
+                }, () => Click(window, "EditMenuHandler", "menuItemEditPreferences"));
+                Assert.Equal(!usePreview, options.AlwaysUsePreview);
+                Assert.Equal(options.AlwaysUsePreview, preview.UsePreview);
+
+                // Page setup: landscape with a 25 mm left margin, answered OK in the dialog.
+                options.Landscape = false;
+                Answering(f =>
+                {
+                    Each(f, c =>
+                    {
+                        if (c.Name == "radio_landscape")
+                            ((RadioButton)c).Checked = true;
+                        else if (c.Name == "textbox_left")
+                            c.Text = "25";
+                    });
+                    Each(f, c =>
+                    {
+                        if (c.Name == "button_ok")
+                            ((Button)c).PerformClick();
+                    });
+                }, () => Click(window, "FileMenuHandler", "menuItemFilePageSetup"));
+                Assert.True(options.Landscape);
+                Assert.InRange(options.Margin.Left, 97, 99);    // hundredths of an inch
+            }
+        }
+
         static string Describe(TreeNodeCollection nodes)
         {
             string text = "";
