@@ -440,6 +440,297 @@ namespace BrileTor.Tests
             }
         }
 
+        // The window shown as the program shows it, without its Load (trial reminder and licence
+        // check), so that its panes are visible.
+        static void Show(PhotoAlbumWindow window)
+        {
+            window.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window, "PhotoAlbumWindow_Load");
+            window.Show();
+            Pump(1);
+        }
+
+        [Fact]
+        public void Views_SearchNamesAndNotes_CalendarHolidays_AndBackForward()
+        {
+            TreeNode photoNode;
+            // A message box (the search's "No match") is closed and noted instead of waiting.
+            string dialogs = "";
+            Answering(f => { dialogs += f.Text + ";"; f.Close(); }, () => {
+            using (PhotoAlbumWindow window = WindowWithPhoto("party.jpg", out photoNode))
+            {
+                Show(window);
+                BrileTor.PhotoBrowser.PhotoAlbumOptions options = Field<BrileTor.PhotoBrowser.PhotoAlbumOptions>(window, "options");
+                TreeNode results = (TreeNode)Call(window, "GetSearchNode");
+
+                // Search: by file name in every folder, then by the daily note of the photo's day.
+                Click(window, "ViewMenuHandler", "menuItemViewSearch");
+                Assert.True(Field<ToolBarButton>(window, "toolBarButtonSearch").Pushed);
+                options.SearchStartDate = DateTime.Today.AddYears(-1);
+                options.SearchEndDate = DateTime.Today.AddYears(1);
+                Field<TextBox>(window, "textBoxSearchText").Text = "*part*";
+                Call(window, "buttonSearch_Click", window, EventArgs.Empty);
+                Assert.Equal("party.jpg", results.Nodes[0].Text);
+                results.Nodes.Clear();
+                DateTime taken = ((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).FileDate;
+                BrileTor.PhotoCalendar.PhotoCalendar calendar = Field<BrileTor.PhotoCalendar.PhotoCalendar>(window, "PhotoCalendar");
+                calendar.DailyNotesHashtable[taken.Year + "," + taken.Month + "," + taken.Day] = "Birthday at the lake";
+                Field<RadioButton>(window, "radioButtonDailyNodes").Checked = true;
+                Field<TextBox>(window, "textBoxSearchText").Text = "lake";
+                Call(window, "buttonSearch_Click", window, EventArgs.Empty);
+                Assert.Equal("party.jpg", results.Nodes[0].Text);
+
+                // Calendar: the chosen country's holidays, read from Data\Holidays, go to the calendar.
+                Click(window, "ViewMenuHandler", "menuItemViewCalendar");
+                Assert.True(Field<GroupBox>(window, "groupBoxPhotoCalendar").Visible);
+                string holidays = Path.Combine(Application.StartupPath, "data", "Holidays");
+                Directory.CreateDirectory(holidays);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Holidays", "United States.xml"),
+                    Path.Combine(holidays, "United States.xml"), true);
+                CheckedListBox countries = Field<CheckedListBox>(window, "checkedListBoxHolidays");
+                countries.SetItemChecked(countries.Items.IndexOf("United States"), true);
+                Call(window, "xpButtonAddHolidays_Click", window, EventArgs.Empty);
+                Assert.Equal(new string[] { "United States" }, options.Holidays);
+                BrileTor.ApplicationFramework.Documents.HolidayClass[] shown = Field<BrileTor.ApplicationFramework.Documents.HolidayClass[]>(calendar, "m_holidays");
+                Assert.NotEmpty(shown[0].Holidays);
+
+                Click(window, "ViewMenuHandler", "menuItemViewContact");
+                Assert.True(Field<ToolBarButton>(window, "toolBarButtonContact").Pushed);
+
+                // Back twice to the search view, forward once to the calendar.
+                Click(window, "ViewMenuHandler", "menuItemViewGoToBack");
+                Assert.True(Field<ToolBarButton>(window, "toolBarButtonCalendar").Pushed);
+                Click(window, "ViewMenuHandler", "menuItemViewGoToBack");
+                Assert.True(Field<ToolBarButton>(window, "toolBarButtonSearch").Pushed);
+                Click(window, "ViewMenuHandler", "menuItemViewGoToForward");
+                Assert.True(Field<ToolBarButton>(window, "toolBarButtonCalendar").Pushed);
+                Assert.False(Field<ToolBarButton>(window, "toolBarButtonSearch").Pushed);
+            }
+            });
+            Assert.Equal("", dialogs);
+        }
+
+        [Fact]
+        public void SmartFix_IsUndone_Redone_AndReverted()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("fix.jpg", out photoNode))
+            {
+                BrileTor.PhotoBrowser.PhotoAlbumBrowser preview = Field<BrileTor.PhotoBrowser.PhotoAlbumBrowser>(window, "photoPreview");
+                string original = ((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).FileName;
+                preview.SelectImage(0);
+                Click(window, "EditMenuHandler", "menuItemEditFixPhoto");
+                // The fix runs on a worker that reports its progress on the window's thread.
+                DateTime end = DateTime.Now.AddSeconds(60);
+                while (preview.Album.Images[0].FileName == original && DateTime.Now < end)
+                    Application.DoEvents();
+                Pump(1);
+                string fixedFile = preview.Album.Images[0].FileName;
+                Assert.Equal(Path.Combine(Path.GetDirectoryName(original), "fix_Edit.tif"), fixedFile);
+                using (Bitmap before = new Bitmap(original))
+                using (Bitmap after = new Bitmap(fixedFile))
+                    Assert.NotEqual(before.GetPixel(10, 10), after.GetPixel(10, 10));
+                TreeNode folder = photoNode.Parent;
+                Assert.Equal(fixedFile, ((BrileTor.ApplicationFramework.Documents.PhotoEntry)folder.Nodes[0].Tag).FileName);
+
+                Click(window, "EditMenuHandler", "menuItemEditUndo");
+                Assert.Equal(original, preview.Album.Images[0].FileName);
+                Assert.Equal(original, ((BrileTor.ApplicationFramework.Documents.PhotoEntry)folder.Nodes[0].Tag).FileName);
+                Click(window, "EditMenuHandler", "menuItemEditRedo");
+                Assert.Equal(fixedFile, preview.Album.Images[0].FileName);
+
+                // Revert: the edited file goes, the tree holds the original again.
+                preview.SelectImage(0);
+                Click(window, "EditMenuHandler", "menuItemEditRevert");
+                Pump(2);
+                Assert.False(File.Exists(fixedFile));
+                Assert.Equal(original, ((BrileTor.ApplicationFramework.Documents.PhotoEntry)folder.Nodes[0].Tag).FileName);
+            }
+        }
+
+        [Fact]
+        public void TrayMenu_HidesAndShows_About_AndExitSavesTheLibrary()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("tray.jpg", out photoNode))
+            {
+                Show(window);
+                MenuItem show = Field<MenuItem>(window, "menuItemNotifyShow");
+                Click(window, "menuItemNotifyShow_Click", "menuItemNotifyShow");
+                Assert.False(window.Visible);
+                Assert.Equal("Restore PhotoAlbum", show.Text);
+                Click(window, "menuItemNotifyShow_Click", "menuItemNotifyShow");
+                Assert.True(window.Visible);
+                Assert.Equal("Hide PhotoAlbum", show.Text);
+
+                string opened = "";
+                Answering(f => { opened += f.GetType().Name; f.Close(); },
+                    () => Click(window, "menuItemNotifyAbout_Click", "menuItemNotifyAbout"));
+                Assert.Equal("AboutForm", opened);
+
+                // Exit closes the window for good; its Closed handler saves the library while
+                // the shutdown window runs on a thread of its own.
+                string library = Field<string>(window, "photoLibraryFileName");
+                File.Delete(library);
+                Click(window, "menuItemNotifyExit_Click", "menuItemNotifyExit");
+                Pump(1);
+                Assert.True(window.IsDisposed);
+                Assert.Contains("tray.jpg", File.ReadAllText(library));
+            }
+        }
+
+        [Fact]
+        public void Email_SendsTheSelectedPhotoToTheOutbox()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("mail.jpg", out photoNode))
+            {
+                Field<BrileTor.PhotoBrowser.PhotoAlbumBrowser>(window, "photoPreview").SelectImage(0);
+                string outbox = Path.Combine(Application.StartupPath, "Outbox");
+                Directory.CreateDirectory(outbox);
+                int before = Directory.GetFiles(outbox, "*.eml").Length;
+                string opened = "";
+                Answering(f =>
+                {
+                    opened += f.GetType().Name + ";";
+                    if (f is BrileTor.PhotoDialog.AttachEmailForm)
+                    {
+                        // The mail form stays open when the send window closes without OK.
+                        Call(f, "xpButtonOk_Click", f, EventArgs.Empty);
+                        f.Close();
+                    }
+                    else if (f is BrileTor.PhotoDialog.SendEmailForm)
+                    {
+                        Field<TextBox>(f, "textBoxTo").Text = "ann@mail.example";
+                        Field<TextBox>(f, "textBoxSubject").Text = "From the album";
+                        Call(f, "xpButtonSend_Click", f, EventArgs.Empty);
+                    }
+                    else
+                    {
+                        opened += f.Text + ";";
+                        f.Close();
+                    }
+                }, () => Click(window, "FileMenuHandler", "menuItemFileAttach"));
+                Assert.Equal("AttachEmailForm;SendEmailForm;", opened);
+                string[] mails = Directory.GetFiles(outbox, "*.eml");
+                Assert.Equal(before + 1, mails.Length);
+                Array.Sort(mails, (a, b) => File.GetLastWriteTime(a).CompareTo(File.GetLastWriteTime(b)));
+                string mail = File.ReadAllText(mails[mails.Length - 1]);
+                Assert.Contains("From the album", mail);
+                Assert.Contains("filename=\"mail.jpg\"", mail);
+            }
+        }
+
+        [Fact]
+        public void SlideShowAndFullScreen_ShowTheAlbumsPhotos()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("show.jpg", out photoNode))
+            {
+                // A show of two photos: the slide show opens on the first and holds the next.
+                string second = MakePhoto(Path.GetDirectoryName(((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).FileName), "next.jpg");
+                Call(window, "AddTreeNode", photoNode.Parent, second);
+                Call(window, "PopulateListViewPreView", photoNode.Parent);
+                Pump(2);
+                BrileTor.PhotoBrowser.PhotoAlbumBrowser preview = Field<BrileTor.PhotoBrowser.PhotoAlbumBrowser>(window, "photoPreview");
+                preview.SelectImage(0);
+                string opened = "";
+                Answering(f => { opened += f.GetType().Name + ";"; Pump(1); f.Close(); },
+                    () => Click(window, "ViewMenuHandler", "menuItemViewSlideShow"));
+                Answering(f =>
+                {
+                    opened += f.GetType().Name + ";";
+                    using (Bitmap shot = new Bitmap(f.ClientSize.Width, f.ClientSize.Height))
+                    {
+                        f.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
+                    }
+                    f.Close();
+                }, () => Click(window, "ViewMenuHandler", "menuItemViewFullScreen"));
+                Assert.Equal("SliderShowForm;PhotoFullScreenForm;", opened);
+                Assert.False(preview.Album.Images[0].PhotoCreated);
+            }
+        }
+
+        [Fact]
+        public void ReconnectMissingFiles_PointsTheLibraryAtTheMovedPhoto()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("lost.jpg", out photoNode))
+            {
+                BrileTor.ApplicationFramework.Documents.PhotoEntry entry = (BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag;
+                string moved = Path.Combine(Path.GetDirectoryName(entry.FileName), "moved");
+                Directory.CreateDirectory(moved);
+                File.Move(entry.FileName, Path.Combine(moved, "lost.jpg"));
+                int missing = -1;
+                Answering(f =>
+                {
+                    missing = Field<CheckedListBox>(f, "listBoxMissingFiles").Items.Count;
+                    Field<CheckBox>(f, "checkBoxReconnect").Checked = false;
+                    Call(f, "StartSearching", moved);
+                    ListView matching = Field<ListView>(f, "listViewMatching");
+                    Control commit = Field<Control>(f, "xpButtonCommit");
+                    DateTime end = DateTime.Now.AddSeconds(20);
+                    while (matching.Items.Count == 0 && DateTime.Now < end)
+                        Application.DoEvents();
+                    Call(f, "xpButtonAutoConnect_Click", f, EventArgs.Empty);
+                    while (!commit.Enabled && DateTime.Now < end)
+                        Application.DoEvents();
+                    Call(f, "xpButtonCommit_Click", f, EventArgs.Empty);
+                    f.Close();
+                }, () => Click(window, "FileMenuHandler", "menuItemFileReconnect"));
+                Assert.Equal(1, missing);
+                Assert.Equal(Path.Combine(moved, "lost.jpg"), ((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).FileName);
+            }
+        }
+
+        static void Each(Control parent, Action<Control> act)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                act(c);
+                Each(c, act);
+            }
+        }
+
+        [Fact]
+        public void PreferencesAndPageSetup_ChangeTheOptions()
+        {
+            using (PhotoAlbumWindow window = NewWindow())
+            {
+                BrileTor.PhotoBrowser.PhotoAlbumOptions options = Field<BrileTor.PhotoBrowser.PhotoAlbumOptions>(window, "options");
+                BrileTor.PhotoBrowser.PhotoAlbumBrowser preview = Field<BrileTor.PhotoBrowser.PhotoAlbumBrowser>(window, "photoPreview");
+                bool usePreview = options.AlwaysUsePreview;
+                Answering(f =>
+                {
+                    CheckBox box = Field<CheckBox>(f, "checkBoxUsePreview");
+                    box.Checked = !box.Checked;
+                    Call(f, "Ok_Click", f, EventArgs.Empty);
+                    f.DialogResult = DialogResult.OK;
+                }, () => Click(window, "EditMenuHandler", "menuItemEditPreferences"));
+                Assert.Equal(!usePreview, options.AlwaysUsePreview);
+                Assert.Equal(options.AlwaysUsePreview, preview.UsePreview);
+
+                // Page setup: landscape with a 25 mm left margin, answered OK in the dialog.
+                options.Landscape = false;
+                Answering(f =>
+                {
+                    Each(f, c =>
+                    {
+                        if (c.Name == "radio_landscape")
+                            ((RadioButton)c).Checked = true;
+                        else if (c.Name == "textbox_left")
+                            c.Text = "25";
+                    });
+                    Each(f, c =>
+                    {
+                        if (c.Name == "button_ok")
+                            ((Button)c).PerformClick();
+                    });
+                }, () => Click(window, "FileMenuHandler", "menuItemFilePageSetup"));
+                Assert.True(options.Landscape);
+                Assert.InRange(options.Margin.Left, 97, 99);    // hundredths of an inch
+            }
+        }
+
         static string Describe(TreeNodeCollection nodes)
         {
             string text = "";
