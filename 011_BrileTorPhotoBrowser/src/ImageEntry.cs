@@ -171,8 +171,7 @@ namespace BrileTor.PhotoBrowser
             else if( mt == MediaType.SONG)
             {
                 System.Reflection.Assembly theExe = System.Reflection.Assembly.GetExecutingAssembly();
-                // The resource name must match the embedded resource's full name. The size-taking
-                // constructor uses a different name, "PhotoBrowser.music.ico".
+                // The resource name must match the embedded resource's full name.
                 Image thumbnail = Image.FromStream(theExe.GetManifestResourceStream("BrileTor.PhotoBrowser.music.ico"));
 				
                  _tag.FileDate = fileInfo.CreationTime;
@@ -318,9 +317,7 @@ namespace BrileTor.PhotoBrowser
             else if( mt == MediaType.SONG)
             {
                 System.Reflection.Assembly theExe = System.Reflection.Assembly.GetExecutingAssembly();
-                // This resource name differs from the one in the other file constructor. A
-                // mismatch makes GetManifestResourceStream return null.
-                Image thumbnail = Image.FromStream(theExe.GetManifestResourceStream("PhotoBrowser.music.ico"));
+                Image thumbnail = Image.FromStream(theExe.GetManifestResourceStream("BrileTor.PhotoBrowser.music.ico"));
 				
                 _tag.FileDate = fileInfo.CreationTime;
 			

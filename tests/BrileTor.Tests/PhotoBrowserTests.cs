@@ -260,5 +260,26 @@ namespace BrileTor.Tests
                 Assert.Equal(-1, changed);
             }
         }
+
+        [Fact]
+        public void AudioFileImportedIntoTheAlbumShowsTheMusicThumbnail()
+        {
+            string wav = Path.Combine(dir, "tone.wav");
+            using (var w = new BinaryWriter(File.Create(wav)))
+            {
+                w.Write(Encoding.ASCII.GetBytes("RIFF")); w.Write(36 + 1600); w.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
+                w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(16000); w.Write((short)2); w.Write((short)16);
+                w.Write(Encoding.ASCII.GetBytes("data")); w.Write(1600);
+                for (int i = 0; i < 800; i++) w.Write((short)(8000 * Math.Sin(i * 0.3)));
+            }
+            var doc = new PhotoAlbumDocument();
+            doc.Images.Add(new ImageEntry(wav));
+            Assert.Equal(BrileTor.SystemFramework.MediaType.Audio, doc.Images[0].Tag.MediaType);
+            using (var icon = new Bitmap(typeof(ImageEntry).Assembly.GetManifestResourceStream("BrileTor.PhotoBrowser.music.ico")))
+            {
+                Assert.Equal(new Size(180, 180), doc.Images[0].Preview.Size);
+                Assert.Equal(icon.GetPixel(16, 16).ToArgb(), doc.Images[0].Preview.GetPixel(90, 90).ToArgb());
+            }
+        }
     }
 }
