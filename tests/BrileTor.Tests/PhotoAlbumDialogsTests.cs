@@ -464,33 +464,33 @@ namespace BrileTor.Tests
         }
 
         [Fact]
-        public void VoiceCommands_ShowAboutAndFavorites()
+        public void VoiceCommands_ShowAboutCommandsAndFavorites()
         {
-            string dir = TempDir();
-            using (PhotoAlbumWindow window = NewWindow(dir))
+            // The shipped grammars, beside the program as the start reads them.
+            foreach (string grammar in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "XML*.xml"))
+                File.Copy(grammar, Path.Combine(Application.StartupPath, Path.GetFileName(grammar)), true);
+            using (PhotoAlbumWindow window = NewWindow(TempDir()))
             {
                 // What the start does with the microphone on: the agent and speech are loaded.
                 Call(window, "agent_Loade");
-                Set(window, "appPath", dir + Path.DirectorySeparatorChar);
-                frmAddFavorites.AddFavorite(Path.Combine(dir, "XMLFavorites.xml"), "notepad");
-                File.WriteAllText(Path.Combine(dir, "XMLCommandMode.xml"), "<GRAMMAR><RULE NAME=\"ShowAbout\" TOPLEVEL=\"ACTIVE\"><P>show about</P></RULE>"
-                    + "<RULE NAME=\"ShowFavorites\" TOPLEVEL=\"ACTIVE\"><P>show favorites</P></RULE></GRAMMAR>");
-                Call(window, "SAPIGrammarFromFile", "XMLCommandMode.xml");
                 SpeechLib.SpSharedRecoContext context = (SpeechLib.SpSharedRecoContext)Get(window, "objRecoContext");
                 object none = null;
+                Func<string, Func<Form, bool>, Func<Form, object>, object> say = (words, match, read) =>
+                {
+                    object seen = null;
+                    context.Recognizer.EmulateRecognition("activate", ref none, 0);
+                    List<string> others = new List<string>();
+                    OnDialog(() => context.Recognizer.EmulateRecognition(words, ref none, 0), match, f => seen = read(f), DialogResult.None, others);
+                    Assert.Empty(others);
+                    return seen;
+                };
 
-                string about = null;
-                List<string> others = new List<string>();
-                OnDialog(() => context.Recognizer.EmulateRecognition("show about", ref none, 0), f => f is frmAbout,
-                    f => about = ((Label)Get(f, "labelAbout")).Text, DialogResult.None, others);
-                Assert.Empty(others);
+                string about = (string)say("show about", f => f is frmAbout, f => ((Label)Get(f, "labelAbout")).Text);
                 Assert.EndsWith(context.Recognizer.Profile.GetDescription(0), about);
-
-                object[] favorites = null;
-                Call(window, "SAPIGrammarFromFile", "XMLCommandMode.xml");
-                OnDialog(() => context.Recognizer.EmulateRecognition("show favorites", ref none, 0), f => f is frmFavorites,
-                    f => favorites = ((ListBox)Get(f, "listBoxFavorites")).Items.Cast<object>().ToArray(), DialogResult.None, others);
-                Assert.Empty(others);
+                object[] commands = (object[])say("show commands", f => f is frmCommands, f => ((ListBox)Get(f, "listBoxCommands")).Items.Cast<object>().ToArray());
+                Assert.Contains("show favorites", commands);
+                Assert.Contains("zoom in", commands);
+                object[] favorites = (object[])say("show favorites", f => f is frmFavorites, f => ((ListBox)Get(f, "listBoxFavorites")).Items.Cast<object>().ToArray());
                 Assert.Equal(new object[] { "notepad" }, favorites);
             }
         }

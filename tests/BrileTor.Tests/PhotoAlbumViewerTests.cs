@@ -381,5 +381,25 @@ namespace BrileTor.Tests
             Assert.True((int)Get(form, "pageNumber") >= 2);
             Close(form);
         }
+
+        [Fact]
+        public void VoiceActivateThenZoomInThroughTheShippedGrammars()
+        {
+            // The shipped grammars, beside the program as the start reads them.
+            foreach (string grammar in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "XML*.xml"))
+                File.Copy(grammar, Path.Combine(Application.StartupPath, Path.GetFileName(grammar)), true);
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            Call(form, "agent_Loade");
+            SpeechLib.SpSharedRecoContext context = (SpeechLib.SpSharedRecoContext)Get(form, "objRecoContext");
+            object none = null;
+            float zoom = view.ZoomFactor;
+            context.Recognizer.EmulateRecognition("zoom in", ref none, 0);
+            Assert.Equal(zoom, view.ZoomFactor);    // deactivated, only "activate" is heard
+            context.Recognizer.EmulateRecognition("activate", ref none, 0);
+            context.Recognizer.EmulateRecognition("zoom in", ref none, 0);
+            Assert.Equal(zoom * 1.1f, view.ZoomFactor, 3);
+            Close(form);
+        }
     }
 }
