@@ -286,6 +286,9 @@ namespace BrileTor.PhotoAlbumViewer
                     menuItemHideCharacter.Text = "Show Character";
                 else
                     menuItemHideCharacter.Text = "Hide Character";
+                // The agent and speech are loaded only when the microphone option is on.
+                if (micInputEnabled)
+                    agent_Loade();
 
                 // The handlers are called directly with null sender and args, so they must not use
                 // them. This applies the restored style selections to the tool panels.

@@ -388,9 +388,11 @@ namespace BrileTor.Tests
             // The shipped grammars, beside the program as the start reads them.
             foreach (string grammar in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "XML*.xml"))
                 File.Copy(grammar, Path.Combine(Application.StartupPath, Path.GetFileName(grammar)), true);
-            ZenteTixView view;
-            PhotoAlbumForm form = Open(out view);
-            Call(form, "agent_Loade");
+            PhotoAlbumForm form = new PhotoAlbumForm();
+            ((BrileTor.SystemFramework.SettingsManager)Get(form, "m_SettingsManager")).AppSettings.MicrophoneEnable = true;
+            form.Show();    // with the microphone on, the start loads the agent and speech
+            form.HandleDroppedFiles(Photo());
+            ZenteTixView view = (ZenteTixView)form.MdiChildren[0];
             SpeechLib.SpSharedRecoContext context = (SpeechLib.SpSharedRecoContext)Get(form, "objRecoContext");
             object none = null;
             float zoom = view.ZoomFactor;
