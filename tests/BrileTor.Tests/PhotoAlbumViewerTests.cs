@@ -2,11 +2,13 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BrileTor.GraphicObjects;
 using BrileTor.GraphicTools;
 using BrileTor.PhotoAlbumViewer;
+using BrileTor.PhotoBrowser;
 using Xunit;
 
 namespace BrileTor.Tests
@@ -34,6 +36,8 @@ namespace BrileTor.Tests
             Call(form, "MenuItemHandler", Get(form, item), EventArgs.Empty);
         }
 
+        static Exception answerError;
+
         /// <summary>Answers the next dialog of type T (shown modally) with the action, then OK.</summary>
         static void WhenShown<T>(Action<T> answer) where T : Form
         {
@@ -45,8 +49,17 @@ namespace BrileTor.Tests
                     if (f is T && f.Visible)
                     {
                         timer.Stop();
-                        answer((T)f);
-                        f.DialogResult = DialogResult.OK;
+                        try
+                        {
+                            answer((T)f);
+                            f.DialogResult = DialogResult.OK;
+                        }
+                        catch (Exception e)
+                        {
+                            // A failing answer closes the dialog; the test fails on Close.
+                            answerError = e;
+                            f.DialogResult = DialogResult.Cancel;
+                        }
                         return;
                     }
             };
@@ -138,6 +151,10 @@ namespace BrileTor.Tests
                 doc.isDirty = false;
             form.Close();
             form.Dispose();
+            Exception e = answerError;
+            answerError = null;
+            if (e != null)
+                throw new Exception("the dialog's answer failed", e);
         }
 
         [Fact]
@@ -366,6 +383,283 @@ namespace BrileTor.Tests
             Menu(form, item);
             Assert.Equal(undo + 1, view.Document.UndoList.Count);
             Assert.NotSame(before, PageImage(view));
+            Close(form);
+        }
+
+        [Fact]
+        public void EditCopyDeletePasteWithToolSelectAllAndClearUndo()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            GraphicPage page = view.Document.GetCurrentPage();
+            GraphicLayer layer = page.GetLayerAt(0);
+            Menu(form, "menuItemToolSelectAll");
+            Assert.Equal(1, page.SelectedObjectsCount);
+            // Mono's clipboard serializes the copy only when it is read, so paste comes before
+            // delete (delete disposes the object's bitmap).
+            Menu(form, "menuItemEditCopy");
+            Menu(form, "menuItemEditPaste");
+            Assert.Equal(2, layer.ObjectCount);
+            Menu(form, "menuItemEditDelete");
+            Assert.Equal(1, layer.ObjectCount);
+            Assert.Equal(Color.Red.ToArgb(), ((GraphicImage)layer.GetObjectAt(0)).Bitmap.GetPixel(0, 0).ToArgb());
+            Menu(form, "menuItemToolSelectAll");
+            Menu(form, "menuItemToolDeselectAll");
+            Assert.Equal(0, page.SelectedObjectsCount);
+            Assert.NotEmpty(view.Document.UndoList);
+            Menu(form, "menuItemEditClearAll");
+            Assert.Empty(view.Document.UndoList);
+            Close(form);
+        }
+
+        [Fact]
+        public void PageNextPreviousLastAndProperties()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            for (int i = 0; i < 2; i++)
+            {
+                ChooseFile(Photo());
+                Menu(form, "menuItemPageNewPageEnd");
+            }
+            Menu(form, "menuItemPageFirst");
+            Menu(form, "menuItemPageNext");
+            Assert.Equal(2, view.Document.CurrentPageNumber);
+            Menu(form, "menuItemPageLast");
+            Assert.Equal(3, view.Document.CurrentPageNumber);
+            Menu(form, "menuItemPagePrevious");
+            Assert.Equal(2, view.Document.CurrentPageNumber);
+            Menu(form, "menuItemPageProperty");
+            Form grid = Array.Find(Application.OpenForms.Cast<Form>().ToArray(), f => f is BrileTor.ApplicationFramework.DialogBoxes.PropertyGridForm);
+            Assert.NotNull(grid);
+            Assert.Same(view.Document.GetCurrentPage(), ((PropertyGrid)FieldOf(grid, "propertyGridObject")).SelectedObject);
+            grid.Close();
+            Close(form);
+        }
+
+        [Fact]
+        public void LayerSolidFillTakesTheChosenColour()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            WhenShown<NewLayerForm>(dlg => { });
+            WhenShown<BrileTor.SystemFramework.ColorPicker>(dlg => dlg.Color = Color.Green);
+            Menu(form, "menuItemLayerNewFillLayerSolid");
+            GraphicPage page = view.Document.GetCurrentPage();
+            GraphicLayer layer = page.GetLayerAt(page.LayerCount - 1);
+            Assert.Equal(LayerMode.Solid, layer.LayerMode);
+            Assert.Equal(Color.Green.ToArgb(), ((GraphicRectangle)layer.GetObjectAt(0)).FillColor.ToArgb() | unchecked((int)0xFF000000));
+            Close(form);
+        }
+
+        [Fact]
+        public void LayerPatternFillTakesTheGradientChosen()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            WhenShown<NewLayerForm>(dlg => { });
+            WhenShown<BrileTor.ApplicationFramework.DialogBoxes.FillEffectsForm>(dlg => ((ComboBox)FieldOf(dlg, "comboBoxStyle")).SelectedIndex = 1);
+            Menu(form, "menuItemLayerNewFillLayerPattern");
+            GraphicPage page = view.Document.GetCurrentPage();
+            GraphicLayer layer = page.GetLayerAt(page.LayerCount - 1);
+            Assert.Equal(LayerMode.Fill, layer.LayerMode);
+            Assert.Equal(FillStyle.LinearGradientFill, ((GraphicRectangle)layer.GetObjectAt(0)).FillStyle);
+            Close(form);
+        }
+
+        [Fact]
+        public void LayerFrameFromAPictureFileLiesOnTop()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            GraphicPage page = view.Document.GetCurrentPage();
+            int layers = page.LayerCount;
+            WhenShown<NewLayerForm>(dlg => { });
+            WhenShown<BrileTor.ApplicationFramework.DialogBoxes.FrameEffectsForm>(dlg =>
+            {
+                // No frame pictures ship in Data\Frames: the first texture is our photo.
+                ((string[])FieldOf(dlg, "textureNames"))[0] = Photo();
+                Call(dlg, "OnPanelClicked", FieldOf(dlg, "panel0"), EventArgs.Empty);
+                WaitFor(() => page.GetLayerAt(page.LayerCount - 1).ObjectCount == 1);
+            });
+            Menu(form, "menuItemLayerNewFrameLayer");
+            Assert.Equal(layers + 1, page.LayerCount);
+            GraphicLayer frame = page.GetLayerAt(page.LayerCount - 1);
+            Assert.Equal(LayerMode.Frame, frame.LayerMode);
+            Assert.IsType<GraphicImage>(frame.GetObjectAt(0));
+            Close(form);
+        }
+
+        [Fact]
+        public void LayerMaskGoesToTheBottomAndImportAddsThePicture()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            GraphicPage page = view.Document.GetCurrentPage();
+            int layers = page.LayerCount;
+            WhenShown<NewLayerForm>(dlg => { });
+            Menu(form, "menuItemLayerNewMaskLayerFit");
+            Assert.Equal(LayerMode.Mask, page.GetLayerAt(0).LayerMode);
+            ChooseFile(Photo());
+            Menu(form, "menuItemLayerImport");
+            Assert.Equal(layers + 2, page.LayerCount);
+            GraphicImage imported = (GraphicImage)page.GetLayerAt(page.LayerCount - 1).GetObjectAt(0);
+            Assert.Equal(Color.Blue.ToArgb(), imported.Bitmap.GetPixel(imported.Bitmap.Width - 1, 0).ToArgb());
+            Close(form);
+        }
+
+        [Fact]
+        public void ImageCropToTheDraggedRectangle()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            BrileTor.PhotoAlbumViewer.PhotoAlbumViewer canvas = (BrileTor.PhotoAlbumViewer.PhotoAlbumViewer)Get(view, "panelPhotoViewer");
+            Menu(form, "menuItemViewActualSize");
+            Menu(form, "menuItemImageCrop");
+            Point a = Point.Round(Transform(canvas, new PointF(15, 5))), b = Point.Round(Transform(canvas, new PointF(35, 15)));
+            Call(canvas, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, a.X, a.Y, 0));
+            Call(canvas, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, b.X, b.Y, 0));
+            Call(canvas, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, b.X, b.Y, 0));
+            Bitmap cropped = PageImage(view);
+            Assert.Equal(new Size(20, 10), cropped.Size);
+            Assert.Equal(Color.Red.ToArgb(), cropped.GetPixel(0, 0).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), cropped.GetPixel(19, 9).ToArgb());
+            Close(form);
+        }
+
+        [Fact]
+        public void ImageGrayScaleThenMonochrome()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            Menu(form, "menuItemImageGrayScale");
+            Color gray = PageImage(view).GetPixel(0, 0);
+            Assert.True(gray.R == gray.G && gray.G == gray.B && gray.R > 0 && gray.R < 255, gray.ToString());
+            WhenShown<BrileTor.ApplicationFramework.DialogBoxes.MonochromeForm>(dlg => { });
+            Menu(form, "menuItemImageMonochrome");
+            Color mono = PageImage(view).GetPixel(0, 0);
+            Assert.True(mono.ToArgb() == Color.Black.ToArgb() || mono.ToArgb() == Color.White.ToArgb(), mono.ToString());
+            Close(form);
+        }
+
+        [Fact]
+        public void EffectBrightnessAndGammaBrightenThePhoto()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            WhenShown<BrileTor.ApplicationFramework.DialogBoxes.BrightnessContrastForm>(dlg => ((ScrollBar)FieldOf(dlg, "hScrollBarBrightness")).Value = 100);
+            Menu(form, "menuItemEffectBrightness");
+            Color c = PageImage(view).GetPixel(39, 0);
+            Assert.Equal(100, c.R);
+            int undo = view.Document.UndoList.Count;
+            WhenShown<BrileTor.ApplicationFramework.DialogBoxes.GammaForm>(dlg => ((ScrollBar[])FieldOf(dlg, "hScrollBars"))[0].Value = 200);
+            Menu(form, "menuItemEffectGamma");
+            Assert.True(PageImage(view).GetPixel(39, 0).R > 100);
+            Assert.Equal(undo + 1, view.Document.UndoList.Count);
+            Close(form);
+        }
+
+        [Fact]
+        public void ToolResizeRotateTurnsTheSelectedObject()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            GraphicObject photo = view.Document.GetCurrentPage().GetLayerAt(0).GetObjectAt(0);
+            Menu(form, "menuItemToolSelectAll");
+            WhenShown<BrileTor.ApplicationFramework.DialogBoxes.ResizeForm>(dlg => ((NumericUpDown)FieldOf(dlg, "numericRotation")).Value = 30);
+            Menu(form, "menuItemToolResizeRotate");
+            Assert.Equal(30f, photo.Rotation);
+            Close(form);
+        }
+
+        [Fact]
+        public void ViewFitActualSizeBarsPaneAndFullScreen()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            BrileTor.PhotoAlbumViewer.PhotoAlbumViewer canvas = (BrileTor.PhotoAlbumViewer.PhotoAlbumViewer)Get(view, "panelPhotoViewer");
+            Menu(form, "menuItemViewActualSize");
+            Assert.Equal(BrileTor.SystemFramework.DisplayMode.ActualSize, canvas.DisplayMode);
+            Menu(form, "menuItemViewFit");
+            Assert.Equal(BrileTor.SystemFramework.DisplayMode.FitToWindow, canvas.DisplayMode);
+            Control toolbar = (Control)Get(form, "toolBarMain"), status = (Control)Get(form, "statusBarMain"), preview = (Control)Get(form, "groupBoxPreview");
+            bool bar = toolbar.Visible;
+            Menu(form, "menuItemViewToolbar");
+            Assert.NotEqual(bar, toolbar.Visible);
+            Menu(form, "menuItemViewStatusbar");
+            Assert.False(status.Visible);
+            // The pane shows at start but its menu item starts unchecked: the first click checks
+            // it (and fills the thumbnails), the second hides the pane.
+            Menu(form, "menuItemViewPreviewPane");
+            Assert.True(((MenuItem)Get(form, "menuItemViewPreviewPane")).Checked);
+            Menu(form, "menuItemViewPreviewPane");
+            Assert.False(preview.Visible);
+            Menu(form, "menuItemViewFullScreen");
+            Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
+            Assert.False(toolbar.Visible);
+            Menu(form, "menuItemViewFullScreen");
+            Assert.Equal(FormBorderStyle.Sizable, form.FormBorderStyle);
+            Close(form);
+        }
+
+        [Fact]
+        public void ViewAutoPlayTurnsThePages()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            ChooseFile(Photo());
+            Menu(form, "menuItemPageNewPageEnd");
+            Menu(form, "menuItemPageFirst");
+            ((TrackBar)Get(form, "trackBarTimer")).Value = 10;
+            Menu(form, "menuItemViewAutoPlayStart");
+            WaitFor(() => view.Document.CurrentPageNumber == 2);
+            Menu(form, "menuItemViewAutoPlayStop");
+            Assert.False(((System.Timers.Timer)Get(form, "timerClock")).Enabled);
+            Close(form);
+        }
+
+        [Fact]
+        public void ViewWaterEffectsAndOptionsDialogs()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            Bitmap frame = null;
+            WhenShown<WaterEffectsForm>(dlg => WaitFor(() => (frame = (Bitmap)FieldOf(dlg, "m_Frame")) != null));
+            Menu(form, "menuItemViewWaterEffect");
+            Assert.NotNull(frame);
+            object grid = null;
+            WhenShown<OptionsDialog>(dlg => grid = ((PropertyGrid)FieldOf(dlg, "propertyGrid")).SelectedObject);
+            Menu(form, "menuItemViewOptions");
+            Assert.Same(form.AppSettings, grid);
+            Close(form);
+        }
+
+        [Fact]
+        public void FileSendByMailWritesTheMailToTheOutbox()
+        {
+            Contact ann = new Contact { FirstName = "Ann", LastName = "Lee" };
+            ann.EmailAddresses.Add(new EmailAddress("ann@mail.example"));
+            PhotoContactCollection contacts = new PhotoContactCollection();
+            contacts.Add(ann);
+            string photo = Photo();
+            PhotoAlbumForm form = new PhotoAlbumForm(photo, contacts, null);
+            form.Show();
+            WaitFor(() => form.ActiveMdiChild != null);
+            string outbox = Path.Combine(Application.StartupPath, "Outbox");
+            int before = Directory.Exists(outbox) ? Directory.GetFiles(outbox, "*.eml").Length : 0;
+            WhenShown<BrileTor.PhotoDialog.SendEmailForm>(dlg =>
+            {
+                ((TextBox)FieldOf(dlg, "textBoxSubject")).Text = "Album";
+                Call(dlg, "xpButtonSend_Click", dlg, EventArgs.Empty);
+            });
+            WhenShown<BrileTor.PhotoDialog.AttachEmailForm>(dlg => Call(dlg, "xpButtonOk_Click", dlg, EventArgs.Empty));
+            Menu(form, "menuItemFileEMailSend");
+            string[] mails = Directory.GetFiles(outbox, "*.eml");
+            Assert.Equal(before + 1, mails.Length);
+            Array.Sort(mails, StringComparer.Ordinal);
+            string mail = File.ReadAllText(mails[mails.Length - 1]);
+            Assert.Contains("To: ann@mail.example", mail);
+            Assert.Contains("filename=\"" + Path.GetFileNameWithoutExtension(photo), mail);
             Close(form);
         }
 
