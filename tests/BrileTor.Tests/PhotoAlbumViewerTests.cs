@@ -618,6 +618,34 @@ namespace BrileTor.Tests
             Close(form);
         }
 
+        /// <summary>A 1x1 looping GIF of two frames (red, then blue), a tenth of a second each.</summary>
+        static string AnimatedGif()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N") + ".gif");
+            byte[] frame0 = { 0x21, 0xF9, 4, 0, 10, 0, 0, 0, 0x2C, 0, 0, 0, 0, 1, 0, 1, 0, 0, 2, 2, 0x44, 1, 0 };
+            byte[] frame1 = { 0x21, 0xF9, 4, 0, 10, 0, 0, 0, 0x2C, 0, 0, 0, 0, 1, 0, 1, 0, 0, 2, 2, 0x4C, 1, 0 };
+            byte[] head = { (byte)'G', (byte)'I', (byte)'F', (byte)'8', (byte)'9', (byte)'a', 1, 0, 1, 0, 0x80, 0, 0, 255, 0, 0, 0, 0, 255 };
+            byte[] loop = { 0x21, 0xFF, 11, (byte)'N', (byte)'E', (byte)'T', (byte)'S', (byte)'C', (byte)'A', (byte)'P', (byte)'E', (byte)'2', (byte)'.', (byte)'0', 3, 1, 0, 0, 0 };
+            File.WriteAllBytes(file, head.Concat(loop).Concat(frame0).Concat(frame1).Concat(new byte[] { 0x3B }).ToArray());
+            return file;
+        }
+
+        [Fact]
+        public void ViewAnimationOfAnImportedGif()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            ChooseFile(AnimatedGif());
+            Menu(form, "menuItemLayerImport");
+            Assert.True(view.Document.GetCurrentPage().CanAnimate);
+            BrileTor.PhotoAlbumViewer.PhotoAlbumViewer canvas = (BrileTor.PhotoAlbumViewer.PhotoAlbumViewer)Get(view, "panelPhotoViewer");
+            Menu(form, "menuItemViewAnimationStart");
+            Assert.Same(view.Document.GetCurrentPage().AnimatorImage, FieldOf(canvas, "m_AnimatedImage"));
+            Menu(form, "menuItemViewAnimationStop");
+            Assert.Null(FieldOf(canvas, "m_AnimatedImage"));
+            Close(form);
+        }
+
         [Fact]
         public void ViewWaterEffectsAndOptionsDialogs()
         {
