@@ -731,6 +731,43 @@ namespace BrileTor.Tests
             }
         }
 
+        [Fact]
+        public void AlbumViewer_OpensTheSelectedPhotoAsItsPage()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("viewer.jpg", out photoNode))
+            {
+                Field<BrileTor.PhotoBrowser.PhotoAlbumBrowser>(window, "photoPreview").SelectImage(0);
+                Click(window, "FileMenuHandler", "menuItemFilePhotoAlbumViewer");
+                BrileTor.PhotoAlbumViewer.PhotoAlbumForm viewer = null;
+                foreach (Form f in Application.OpenForms)
+                    if (f is BrileTor.PhotoAlbumViewer.PhotoAlbumForm)
+                        viewer = (BrileTor.PhotoAlbumViewer.PhotoAlbumForm)f;
+                try
+                {
+                    // The viewer loads the photo on a worker that reports through its status bar.
+                    BrileTor.PhotoAlbumViewer.ZenteTixDoc doc = (BrileTor.PhotoAlbumViewer.ZenteTixDoc)viewer.DocumentList[0];
+                    DateTime end = DateTime.Now.AddSeconds(20);
+                    while (doc.PageCount == 0 && DateTime.Now < end)
+                        Pump(1);
+                    Assert.Equal(1, doc.PageCount);
+                    Assert.Equal("viewer.jpg", doc.FileName);
+                    Bitmap page = ((BrileTor.GraphicObjects.GraphicImage)doc.GetCurrentPage().GetLayerAt(0).GetObjectAt(0)).Bitmap;
+                    using (Bitmap photo = new Bitmap(((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).FileName))
+                    {
+                        Assert.Equal(photo.Size, page.Size);
+                        Assert.Equal(photo.GetPixel(100, 100), page.GetPixel(100, 100));
+                    }
+                }
+                finally
+                {
+                    // Closing runs the viewer's Exit, which stops its logger's flushing thread.
+                    viewer.Close();
+                    viewer.Dispose();
+                }
+            }
+        }
+
         static string Describe(TreeNodeCollection nodes)
         {
             string text = "";
