@@ -68,7 +68,7 @@ namespace BrileTor.PhotoDialog
 					// The preview is always exactly PaperSize and has no alpha channel. A new
 					// bitmap starts out black, so the Clear to white below is what gives the
 					// preview its paper background.
-					bitmapGraphics=new Bitmap(PaperSize.Width,PaperSize.Height,System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+					bitmapGraphics=new Bitmap(PaperSize.Width,PaperSize.Height,System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 					graphics=Graphics.FromImage(bitmapGraphics);
 					graphics.SmoothingMode=System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 					graphics.InterpolationMode=System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
@@ -187,7 +187,7 @@ namespace BrileTor.PhotoDialog
 				}
 				else
 				{
-					bitmapGraphics=new Bitmap(PaperSize.Width,PaperSize.Height,System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+					bitmapGraphics=new Bitmap(PaperSize.Width,PaperSize.Height,System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 					graphics=Graphics.FromImage(bitmapGraphics);
 					graphics.SmoothingMode=System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 					graphics.InterpolationMode=System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
@@ -289,7 +289,7 @@ namespace BrileTor.PhotoDialog
 				}
 				else
 				{
-					bitmapGraphics=new Bitmap(PaperSize.Width,PaperSize.Height,System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+					bitmapGraphics=new Bitmap(PaperSize.Width,PaperSize.Height,System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 					graphics=Graphics.FromImage(bitmapGraphics);
 					graphics.SmoothingMode=System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 					graphics.InterpolationMode=System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
@@ -392,7 +392,7 @@ namespace BrileTor.PhotoDialog
 				}
 				else
 				{
-					bitmapGraphics=new Bitmap(PaperSize.Width,PaperSize.Height,System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+					bitmapGraphics=new Bitmap(PaperSize.Width,PaperSize.Height,System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 					graphics=Graphics.FromImage(bitmapGraphics);
 					graphics.SmoothingMode=System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 					graphics.InterpolationMode=System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
@@ -486,7 +486,7 @@ namespace BrileTor.PhotoDialog
 				}
 				else
 				{
-					bitmapGraphics=new Bitmap(PaperSize.Width,PaperSize.Height,System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+					bitmapGraphics=new Bitmap(PaperSize.Width,PaperSize.Height,System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 					graphics=Graphics.FromImage(bitmapGraphics);
 					graphics.SmoothingMode=System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 					graphics.InterpolationMode=System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
@@ -596,7 +596,7 @@ namespace BrileTor.PhotoDialog
 				}
 				else
 				{
-					bitmapGraphics=new Bitmap(PaperSize.Width,PaperSize.Height,System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+					bitmapGraphics=new Bitmap(PaperSize.Width,PaperSize.Height,System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 					graphics=Graphics.FromImage(bitmapGraphics);
 					graphics.SmoothingMode=System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 					graphics.InterpolationMode=System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;

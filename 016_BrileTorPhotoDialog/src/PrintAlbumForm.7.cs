@@ -54,7 +54,7 @@ namespace BrileTor.PhotoDialog
                     // The preview is 16-bit 5-5-5 RGB, which uses half the memory of a 32-bit
                     // bitmap for a full-page image. Clearing to white is needed because a new
                     // bitmap starts out black, not white.
-                    cachedBitmap = new Bitmap(this.PaperSize.Width, this.PaperSize.Height, PixelFormat.Format24bppRgb);
+                    cachedBitmap = new Bitmap(this.PaperSize.Width, this.PaperSize.Height, PixelFormat.Format32bppArgb);
                     g = Graphics.FromImage(cachedBitmap);
                     g.SmoothingMode = SmoothingMode.AntiAlias;
                     g.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -153,7 +153,7 @@ namespace BrileTor.PhotoDialog
                 }
                 else
                 {
-                    cachedBitmap = new Bitmap(this.PaperSize.Width, this.PaperSize.Height, PixelFormat.Format24bppRgb);
+                    cachedBitmap = new Bitmap(this.PaperSize.Width, this.PaperSize.Height, PixelFormat.Format32bppArgb);
                     g = Graphics.FromImage(cachedBitmap);
                     g.SmoothingMode = SmoothingMode.AntiAlias;
                     g.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -277,7 +277,7 @@ namespace BrileTor.PhotoDialog
                 }
                 else
                 {
-                    cachedBitmap = new Bitmap(this.PaperSize.Width, this.PaperSize.Height, PixelFormat.Format24bppRgb);
+                    cachedBitmap = new Bitmap(this.PaperSize.Width, this.PaperSize.Height, PixelFormat.Format32bppArgb);
                     g = Graphics.FromImage(cachedBitmap);
                     g.SmoothingMode = SmoothingMode.AntiAlias;
                     g.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -334,7 +334,7 @@ namespace BrileTor.PhotoDialog
                 }
                 else
                 {
-                    cachedBitmap = new Bitmap(this.PaperSize.Width, this.PaperSize.Height, PixelFormat.Format24bppRgb);
+                    cachedBitmap = new Bitmap(this.PaperSize.Width, this.PaperSize.Height, PixelFormat.Format32bppArgb);
                     g = Graphics.FromImage(cachedBitmap);
                     g.SmoothingMode = SmoothingMode.AntiAlias;
                     g.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -402,7 +402,7 @@ namespace BrileTor.PhotoDialog
                 }
                 else
                 {
-                    cachedBitmap = new Bitmap(this.PaperSize.Width, this.PaperSize.Height, PixelFormat.Format24bppRgb);
+                    cachedBitmap = new Bitmap(this.PaperSize.Width, this.PaperSize.Height, PixelFormat.Format32bppArgb);
                     g = Graphics.FromImage(cachedBitmap);
                     g.SmoothingMode = SmoothingMode.AntiAlias;
                     g.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -582,7 +582,7 @@ namespace BrileTor.PhotoDialog
                     int top = this.MarginTop(dipX, dipY);
                     int bottom = this.MarginBottom(dipX, dipY);
                     System.Drawing.Size paperSize = this.CalcPaperSize(g);
-                    cachedBitmap = new Bitmap(paperSize.Width, paperSize.Height, PixelFormat.Format24bppRgb);
+                    cachedBitmap = new Bitmap(paperSize.Width, paperSize.Height, PixelFormat.Format32bppArgb);
                     graphics = Graphics.FromImage(cachedBitmap);
                     graphics.SmoothingMode = SmoothingMode.AntiAlias;
                     graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -692,7 +692,7 @@ namespace BrileTor.PhotoDialog
                     int top = this.MarginTop(dipX, dipY);
                     int bottom = this.MarginBottom(dipX, dipY);
                     System.Drawing.Size paperSize = this.CalcPaperSize(g);
-                    cachedBitmap = new Bitmap(paperSize.Width, paperSize.Height, PixelFormat.Format24bppRgb);
+                    cachedBitmap = new Bitmap(paperSize.Width, paperSize.Height, PixelFormat.Format32bppArgb);
                     graphics = Graphics.FromImage(cachedBitmap);
                     graphics.SmoothingMode = SmoothingMode.AntiAlias;
                     graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -797,7 +797,7 @@ namespace BrileTor.PhotoDialog
                     int top = this.MarginTop(dipX, dipY);
                     int bottom = this.MarginBottom(dipX, dipY);
                     System.Drawing.Size paperSize = this.CalcPaperSize(g);
-                    cachedBitmap = new Bitmap(paperSize.Width, paperSize.Height, PixelFormat.Format24bppRgb);
+                    cachedBitmap = new Bitmap(paperSize.Width, paperSize.Height, PixelFormat.Format32bppArgb);
                     graphics = Graphics.FromImage(cachedBitmap);
                     graphics.SmoothingMode = SmoothingMode.AntiAlias;
                     graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
