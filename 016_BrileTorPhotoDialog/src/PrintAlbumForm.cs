@@ -150,6 +150,11 @@ namespace BrileTor.PhotoDialog
             {
                 this.tipBalloon.Dispose();
             }
+            // The buffered log keeps a flushing thread running until it is closed.
+            if (this.fileLogger != null)
+            {
+                this.fileLogger.Close();
+            }
 
             // The designer components are released only during an explicit dispose, not during
             // finalization.

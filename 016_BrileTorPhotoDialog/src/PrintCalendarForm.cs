@@ -206,6 +206,11 @@ namespace BrileTor.PhotoDialog
 			{
 				tipBalloon.Dispose();
 			}
+			// The buffered log keeps a flushing thread running until it is closed.
+			if (fileLogger != null)
+			{
+				fileLogger.Close();
+			}
 
 			if( disposing )
 			{
