@@ -25,11 +25,7 @@ namespace BrileTor.Tests
 
         public PrintDialogTests() { Directory.CreateDirectory(dir); }
 
-        public void Dispose()
-        {
-            Application.DoEvents();
-            try { Directory.Delete(dir, true); } catch { }
-        }
+        public void Dispose() { try { Directory.Delete(dir, true); } catch { } }
 
         /// <summary>An album of 120x80 JPEG photos, one of each colour.</summary>
         PhotoAlbumDocument Album(params Color[] colors)
