@@ -725,5 +725,43 @@ namespace BrileTor.Tests
             Assert.Equal(zoom * 1.1f, view.ZoomFactor, 3);
             Close(form);
         }
+
+        /// Effect > Red Eye on a gray photo with two red spots: the dialog's rectangle (20,15
+        /// 20x15) is dragged by 15,15 over the eye at 40,30; Red Eye and OK clear the red there
+        /// only.
+        [Fact]
+        public void EffectRedEyeClearsTheRedInTheRectangleDraggedOverTheEye()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N") + ".bmp");
+            using (Bitmap b = new Bitmap(80, 60))
+            using (Graphics g = Graphics.FromImage(b))
+            using (Brush red = new SolidBrush(Color.FromArgb(220, 30, 30)))
+            {
+                g.Clear(Color.Gray);
+                g.FillRectangle(red, 40, 30, 10, 10);
+                g.FillRectangle(red, 5, 5, 10, 10);
+                b.Save(file, ImageFormat.Bmp);
+            }
+            PhotoAlbumForm form = new PhotoAlbumForm();
+            form.Show();
+            form.HandleDroppedFiles(file);
+            ZenteTixView view = (ZenteTixView)form.MdiChildren[0];
+            WhenShown<BrileTor.PhotoDialog.PhotoRedEyeForm>(dlg =>
+            {
+                BrileTor.PhotoDialog.PhotoViewer viewer = (BrileTor.PhotoDialog.PhotoViewer)FieldOf(dlg, "photoViewerBAAfter");
+                PointF[] pts = { new PointF(30, 22), new PointF(38, 30), new PointF(45, 37), new PointF(45, 37) };
+                ((System.Drawing.Drawing2D.Matrix)Call(viewer, "PageTransform")).TransformPoints(pts);
+                string[] mouse = { "OnMouseDown", "OnMouseMove", "OnMouseMove", "OnMouseUp" };
+                for (int i = 0; i < 4; i++)
+                    Call(viewer, mouse[i], new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(pts[i].X), (int)Math.Round(pts[i].Y), 0));
+                Call(dlg, "xpButtonRedEye_Click", dlg, EventArgs.Empty);
+                WaitFor(() => ((BrileTor.ApplicationFramework.Documents.CommandManager)FieldOf(dlg, "commandManager")).Undoable);
+            });
+            Menu(form, "menuItemEffectRedEye");
+            Color eye = PageImage(view).GetPixel(45, 35), kept = PageImage(view).GetPixel(10, 10);
+            Assert.True(eye.R < 150 && eye.G == 30, "red eye kept: " + eye);
+            Assert.Equal(Color.FromArgb(220, 30, 30).ToArgb(), kept.ToArgb());
+            Close(form);
+        }
     }
 }
