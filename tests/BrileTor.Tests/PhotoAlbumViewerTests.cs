@@ -189,12 +189,14 @@ namespace BrileTor.Tests
             ZenteTixView view;
             PhotoAlbumForm form = Open(out view);
             int undo = view.Document.UndoList.Count;
-            WhenShown<BrileTor.ApplicationFramework.DialogBoxes.MonochromeForm>(dlg => { });
+            // Blocks of 15: the block 15..29 takes its centre's blue, the red at 16 turns blue.
+            WhenShown<BrileTor.ApplicationFramework.DialogBoxes.MonochromeForm>(dlg =>
+                ((HScrollBar)Get(dlg, "hScrollBarThreshold")).Value = 15);
             Menu(form, "menuItemEffectPixelate");
             Assert.Equal(undo + 1, view.Document.UndoList.Count);
             Bitmap b = PageImage(view);
             Assert.Equal(Color.Red.ToArgb(), b.GetPixel(0, 0).ToArgb());
-            Assert.Equal(Color.Blue.ToArgb(), b.GetPixel(39, 29).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), b.GetPixel(16, 0).ToArgb());
             Close(form);
         }
 
