@@ -1,0 +1,169 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using BrileTor.ApplicationFramework;
+using BrileTor.ApplicationFramework.Documents;
+using BrileTor.GraphicObjects;
+using BrileTor.PhotoAlbum;
+using BrileTor.PhotoBrowser;
+using Xunit;
+using Action = System.Action;
+
+namespace BrileTor.Tests
+{
+    /// <summary>
+    /// The PhotoAlbum window's Image-menu and photo context-menu edits: the window is built as
+    /// AppLoader builds it (its Load, with the licence check, is not run), the edit's 013 dialog
+    /// is worked and closed with OK from a timer its modal loop runs, and the window saves the
+    /// edited photo. The dialogs whose own Load checks the licence (one-click fix, HSL, basic and
+    /// advanced fixes) end the program there and are left out.
+    /// </summary>
+    public class PhotoAlbumEditTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, Any).GetValue(o);
+        }
+
+        static void Click(PhotoAlbumWindow window, string handler, string menuItem)
+        {
+            window.GetType().GetMethod(handler, Any).Invoke(window, new object[] { Field<object>(window, menuItem), EventArgs.Empty });
+        }
+
+        static void Pump(int seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        // A 640x480 photo imported into a fresh window, its folder shown in the list and the
+        // preview, the photo selected.
+        static PhotoAlbumWindow WindowWithPhoto(string name, out TreeNode photoNode)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "album-edits");
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
+            string photo = Path.Combine(folder, name);
+            Random random = new Random(3);
+            using (Bitmap bitmap = new Bitmap(640, 480))
+            {
+                for (int y = 0; y < 480; y++)
+                    for (int x = 0; x < 640; x++)
+                        bitmap.SetPixel(x, y, Color.FromArgb(random.Next(40, 200), random.Next(40, 200), random.Next(40, 200)));
+                bitmap.Save(photo, ImageFormat.Jpeg);
+            }
+            string data = Path.Combine(Application.StartupPath, "Data");
+            Directory.CreateDirectory(data);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "PhotoProperties.xml"),
+                Path.Combine(data, "PhotoProperties.xml"), true);
+            PhotoAlbumWindow window = new PhotoAlbumWindow();
+            Pump(1);
+            window.GetType().GetField("photoLibraryFileName", Any).SetValue(window, Path.Combine(folder, "photo.albm"));
+            window.GetType().GetMethod("GenerateTreeViewAutoNodes", Any, null, new Type[] { typeof(string) }, null).Invoke(window, new object[] { photo });
+            Pump(2);
+            photoNode = Find(Field<TreeView>(window, "treeViewPhotoList").Nodes, name);
+            Field<TreeView>(window, "treeViewPhotoList").SelectedNode = photoNode.Parent;
+            window.GetType().GetMethod("PopulateListViewPreView", Any, null, new Type[] { typeof(TreeNode) }, null).Invoke(window, new object[] { photoNode.Parent });
+            Pump(2);
+            Field<PhotoAlbumBrowser>(window, "photoPreview").SelectImage(0);
+            return window;
+        }
+
+        static TreeNode Find(TreeNodeCollection nodes, string text)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                TreeNode found = node.Text == text ? node : Find(node.Nodes, text);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        // Works the modal dialog the edit opens, once, from a timer its modal loop runs.
+        static void Answering(Action<Form> answer, Action open)
+        {
+            bool answered = false;
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal && !answered)
+                    {
+                        answered = true;
+                        f.BeginInvoke(answer, f);
+                        return;
+                    }
+            };
+            timer.Start();
+            try { open(); }
+            finally { timer.Dispose(); }
+        }
+
+        // Applies the edit in the dialog, waits for its worker to end (its undo history fills),
+        // then presses OK.
+        static void ApplyAndOk(Form dialog, Action apply)
+        {
+            apply();
+            CommandManager commands = Field<CommandManager>(dialog, "commandManager");
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!commands.Undoable && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Field<Button>(dialog, "xpButtonOk").PerformClick();
+        }
+
+        static Bitmap Shown(GraphicPage page)
+        {
+            return ((GraphicImage)page.GetLayerAt(0).GetObjectAt(0)).Bitmap;
+        }
+
+        [Fact]
+        public void ImageMenuColorBalance_OpensOnThePhoto_AndTheLibraryShowsTheSavedEdit()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("lake.jpg", out photoNode))
+            {
+                string original = ((PhotoEntry)photoNode.Tag).FileName;
+                TreeNode folder = photoNode.Parent;
+                string opened = "";
+                Color shown = Color.Empty;
+                Answering(f =>
+                {
+                    opened = f.GetType().Name;
+                    shown = Shown(((ProgressForm)f).AfterPage).GetPixel(100, 100);
+                    ApplyAndOk(f, () => Field<NumericUpDown>(f, "nudRed").Value = 60);
+                }, () => Click(window, "ImageMenuHandler", "menuItemImageColorBalance"));
+                Assert.Equal("PhotoColorBalanceForm", opened);
+
+                string edited = Path.Combine(Path.GetDirectoryName(original), "lake_Edit.tif");
+                using (Bitmap before = new Bitmap(original))
+                using (Bitmap after = new Bitmap(edited))
+                {
+                    Assert.Equal(before.GetPixel(100, 100), shown);
+                    Assert.Equal(before.Size, after.Size);
+                    Assert.True(after.GetPixel(100, 100).R > before.GetPixel(100, 100).R);
+                }
+                PhotoEntry entry = (PhotoEntry)folder.Nodes[0].Tag;
+                Assert.Equal(edited, entry.FileName);
+                Assert.True(entry.Edited);
+                Assert.Equal(original, entry.OriginalFileName);
+                Assert.Equal(edited, ((PhotoEntry)Field<ListView>(window, "listViewPhotoList").Items[0].Tag).FileName);
+                Assert.Equal(edited, Field<PhotoAlbumBrowser>(window, "photoPreview").Album.Images[0].FileName);
+            }
+        }
+    }
+}
