@@ -165,5 +165,48 @@ namespace BrileTor.Tests
                 Assert.Equal(edited, Field<PhotoAlbumBrowser>(window, "photoPreview").Album.Images[0].FileName);
             }
         }
+
+        /// A photo edited before: the context menu's own handler opens the dialog with the
+        /// original and the edited photo, and its OK writes over the edited file.
+        [Fact]
+        public void ContextMenuAdjustColor_OnAnEditedPhoto_EditsItAndWritesOverTheEditedFile()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("pier.jpg", out photoNode))
+            {
+                string original = ((PhotoEntry)photoNode.Tag).FileName;
+                TreeNode folder = photoNode.Parent;
+                Answering(f => ApplyAndOk(f, () => Field<NumericUpDown>(f, "nudRed").Value = 60),
+                    () => Click(window, "ImageMenuHandler", "menuItemImageColorBalance"));
+                string edited = ((PhotoEntry)folder.Nodes[0].Tag).FileName;
+                Color firstEdit;
+                using (Bitmap b = new Bitmap(edited))
+                    firstEdit = b.GetPixel(100, 100);
+
+                string opened = "";
+                Color originalShown = Color.Empty, editShown = Color.Empty;
+                Answering(f =>
+                {
+                    opened = f.GetType().Name;
+                    originalShown = Shown(((BrileTor.PhotoDialog.PhotoColorEditForm)f).OriginalPage).GetPixel(100, 100);
+                    editShown = Shown(((ProgressForm)f).AfterPage).GetPixel(100, 100);
+                    ApplyAndOk(f, () => Field<Button>(f, "xpButtonGrayScale").PerformClick());
+                }, () => Click(window, "menuItemContextMenuAdjustColor_Click", "menuItemContextMenuAdjustColor"));
+                Assert.Equal("PhotoColorEditForm", opened);
+                using (Bitmap b = new Bitmap(original))
+                    Assert.Equal(b.GetPixel(100, 100), originalShown);
+                Assert.Equal(firstEdit, editShown);
+
+                PhotoEntry entry = (PhotoEntry)folder.Nodes[0].Tag;
+                Assert.Equal(edited, entry.FileName);
+                Assert.Equal(original, entry.OriginalFileName);
+                using (Bitmap b = new Bitmap(edited))
+                {
+                    Color gray = b.GetPixel(100, 100);
+                    Assert.Equal(gray.R, gray.G);
+                    Assert.Equal(gray.G, gray.B);
+                }
+            }
+        }
     }
 }
