@@ -112,8 +112,13 @@ namespace BrileTor.Tests
         }
 
         // Applies the edit in the dialog, waits for its worker to end (its undo history fills),
-        // then presses OK.
+        // then presses OK, or the button named.
         static void ApplyAndOk(Form dialog, Action apply)
+        {
+            ApplyAndPress(dialog, apply, "xpButtonOk");
+        }
+
+        static void ApplyAndPress(Form dialog, Action apply, string button)
         {
             apply();
             CommandManager commands = Field<CommandManager>(dialog, "commandManager");
@@ -123,7 +128,7 @@ namespace BrileTor.Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
             }
-            Field<Button>(dialog, "xpButtonOk").PerformClick();
+            Field<Button>(dialog, button).PerformClick();
         }
 
         static Bitmap Shown(GraphicPage page)
@@ -206,6 +211,32 @@ namespace BrileTor.Tests
                     Assert.Equal(gray.R, gray.G);
                     Assert.Equal(gray.G, gray.B);
                 }
+            }
+        }
+    
+        /// Only OK saves: an applied edit that is cancelled leaves the photo as it was, and
+        /// without one selected photo the edit warns and opens no dialog.
+        [Fact]
+        public void CancelledEditAndNoSelection_SaveNothing()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("dune.jpg", out photoNode))
+            {
+                string original = ((PhotoEntry)photoNode.Tag).FileName;
+                string opened = "";
+                Answering(f =>
+                {
+                    opened += f.GetType().Name + ";";
+                    ApplyAndPress(f, () => Field<NumericUpDown>(f, "nudBrightness").Value = 40, "xpButtonCancel");
+                }, () => Click(window, "ImageMenuHandler", "menuItemImageGeneralFix"));
+
+                Field<PhotoAlbumBrowser>(window, "photoPreview").DeselectAll();
+                Answering(f => { opened += f.Text + ";"; f.Close(); },
+                    () => Click(window, "ImageMenuHandler", "menuItemImageGeneralFix"));
+
+                Assert.Equal("PhotoGeneralFixForm;Photo Edit Warning;", opened);
+                Assert.Equal(original, ((PhotoEntry)photoNode.Parent.Nodes[0].Tag).FileName);
+                Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(original), "dune_Edit.tif")));
             }
         }
     }
