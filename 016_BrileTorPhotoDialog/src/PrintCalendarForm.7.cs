@@ -763,7 +763,8 @@ namespace BrileTor.PhotoDialog
 		/// </summary>
 		private void xpButtonPrint_Click(object sender, EventArgs e)
 		{
-            // This only closes the dialog with OK; the caller decides whether to print.
+            // Prints the pages, then closes the dialog with OK.
+            Print();
             this.DialogResult = DialogResult.OK;
 			Close();
 		}

@@ -145,6 +145,7 @@ namespace BrileTor.PhotoDialog
 
 			options=settings;
 			printDoc=printDocument;
+			printDoc.PrintPage += new PrintPageEventHandler(printDocument_PrintPage);
 			// The form keeps its own collection built from the caller's pages, so the caller's
 			// collection object is not the one this form holds.
 			m_pages = new GraphicPageCollection(pages);

@@ -265,5 +265,24 @@ namespace BrileTor.Tests
                 }
             }
         }
+
+        [Fact]
+        public void PrintButtonPrintsEveryPageTheFormHolds()
+        {
+            PhotoAlbumDocument doc = Album(Color.Red, Color.Blue);
+            var pages = new GraphicPageCollection();
+            pages.Add(MonthPage(Photo(doc, 0), new DateTime(2026, 5, 1)));
+            pages.Add(MonthPage(Photo(doc, 1), new DateTime(2026, 6, 1)));
+            var preview = new PreviewPrintController();
+            var printDoc = new PrintDocument { PrintController = preview };
+            using (var form = new PrintCalendarForm(doc, pages, printDoc, new PhotoAlbumOptions()))
+            {
+                SelectItem(form, "comboBoxPaperSize", "US Letter");
+                Handler(form, "xpButtonPrint_Click");
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                // Mono lacks gdi32's GetDeviceCaps: the pages come out, but blank.
+                Assert.Equal(2, preview.GetPreviewPageInfo().Length);
+            }
+        }
     }
 }
