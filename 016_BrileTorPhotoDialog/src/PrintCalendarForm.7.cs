@@ -779,8 +779,8 @@ namespace BrileTor.PhotoDialog
 				// The page counters are reset so every print job covers all pages from the first
 				// one.
 				current = 0;
-				startPage = 1;
-				endPage = PageCount;
+				startPage = 0;
+				endPage = m_pages.Count - 1;
 				pageNumber = startPage;
 
 				printDoc.DocumentName = "Selected Photos";
