@@ -874,7 +874,7 @@ namespace BrileTor.PhotoBrowser
                 if( _tag.MediaType == MediaType.IMAGE) 
                 {
                     original = (Bitmap)Bitmap.FromFile(_tag.FileName, true);
-                    Bitmap bitmap = new Bitmap(original.Width, original.Height, PixelFormat.Format32bppPArgb);
+                    Bitmap bitmap = new Bitmap(original.Width, original.Height, PixelFormat.Format32bppArgb);
                     using (Graphics g = Graphics.FromImage(bitmap))
                     {
                         g.DrawImage(original, 

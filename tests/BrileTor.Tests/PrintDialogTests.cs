@@ -284,5 +284,36 @@ namespace BrileTor.Tests
                 Assert.Equal(2, preview.GetPreviewPageInfo().Length);
             }
         }
+        [Fact]
+        public void PackageTurnsALandscapePhotoToFillItsPortraitFrame()
+        {
+            // a landscape photo, red on the left, blue on the right
+            string file = Path.Combine(dir, "landscape.jpg");
+            using (var bmp = new Bitmap(120, 80))
+            {
+                using (var g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.Blue);
+                    g.FillRectangle(Brushes.Red, 0, 0, 60, 80);
+                }
+                bmp.Save(file, ImageFormat.Jpeg);
+            }
+            var doc = new PhotoAlbumDocument();
+            doc.Images.Add(new ImageEntry(file));
+            using (var form = new PrintDialogForm(doc, new PhotoAlbumOptions()))
+            {
+                Choose(form, "radioButtonPhotoPackage");
+                SelectItem(form, "comboBoxPhotoPackage", "(1)8x10in.");
+                using (Bitmap page = Page(form, Photo(doc, 0)))
+                {
+                    // the 8 x 10 in frame at the paper's corner, the photo turned a quarter
+                    // clockwise: its left (red) half on top
+                    Assert.True(Near(page.GetPixel(200, 250), Color.Red));
+                    Assert.True(Near(page.GetPixel(200, 750), Color.Blue));
+                    Assert.False(Near(page.GetPixel(825, 500), Color.Blue));
+                }
+                Assert.Equal(new Size(120, 80), Photo(doc, 0).Size);
+            }
+        }
     }
 }
