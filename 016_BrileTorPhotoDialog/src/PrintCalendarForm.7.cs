@@ -763,7 +763,8 @@ namespace BrileTor.PhotoDialog
 		/// </summary>
 		private void xpButtonPrint_Click(object sender, EventArgs e)
 		{
-            // This only closes the dialog with OK; the caller decides whether to print.
+            // Prints the pages, then closes the dialog with OK.
+            Print();
             this.DialogResult = DialogResult.OK;
 			Close();
 		}
@@ -778,8 +779,8 @@ namespace BrileTor.PhotoDialog
 				// The page counters are reset so every print job covers all pages from the first
 				// one.
 				current = 0;
-				startPage = 1;
-				endPage = PageCount;
+				startPage = 0;
+				endPage = m_pages.Count - 1;
 				pageNumber = startPage;
 
 				printDoc.DocumentName = "Selected Photos";
