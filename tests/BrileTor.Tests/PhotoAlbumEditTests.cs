@@ -99,7 +99,7 @@ namespace BrileTor.Tests
             timer.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms)
-                    if (f.Modal && !answered)
+                    if (f.Modal && f.Visible && !answered)
                     {
                         answered = true;
                         f.BeginInvoke(answer, f);
