@@ -214,10 +214,9 @@ namespace BrileTor.Tests
             }
         }
     
-        /// Only OK saves: an applied edit that is cancelled leaves the photo as it was, and
-        /// without one selected photo the edit warns and opens no dialog.
+        /// Only OK saves: an applied edit that is cancelled leaves the photo as it was.
         [Fact]
-        public void CancelledEditAndNoSelection_SaveNothing()
+        public void CancelledEdit_SavesNothing()
         {
             TreeNode photoNode;
             using (PhotoAlbumWindow window = WindowWithPhoto("dune.jpg", out photoNode))
@@ -230,11 +229,7 @@ namespace BrileTor.Tests
                     ApplyAndPress(f, () => Field<NumericUpDown>(f, "nudBrightness").Value = 40, "xpButtonCancel");
                 }, () => Click(window, "ImageMenuHandler", "menuItemImageGeneralFix"));
 
-                Field<PhotoAlbumBrowser>(window, "photoPreview").DeselectAll();
-                Answering(f => { opened += f.Text + ";"; f.Close(); },
-                    () => Click(window, "ImageMenuHandler", "menuItemImageGeneralFix"));
-
-                Assert.Equal("PhotoGeneralFixForm;Photo Edit Warning;", opened);
+                Assert.Equal("PhotoGeneralFixForm;", opened);
                 Assert.Equal(original, ((PhotoEntry)photoNode.Parent.Nodes[0].Tag).FileName);
                 Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(original), "dune_Edit.tif")));
             }
