@@ -10,6 +10,7 @@ using BrileTor.GraphicObjects;
 using BrileTor.PhotoAlbum;
 using BrileTor.PhotoBrowser;
 using Xunit;
+using static BrileTor.Tests.PhotoAlbumTests;
 using Action = System.Action;
 
 namespace BrileTor.Tests
@@ -25,24 +26,9 @@ namespace BrileTor.Tests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Any).GetValue(o);
-        }
-
         static void Click(PhotoAlbumWindow window, string handler, string menuItem)
         {
             window.GetType().GetMethod(handler, Any).Invoke(window, new object[] { Field<object>(window, menuItem), EventArgs.Empty });
-        }
-
-        static void Pump(int seconds)
-        {
-            DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
         }
 
         // A 640x480 photo imported into a fresh window, its folder shown in the list and the
@@ -62,32 +48,9 @@ namespace BrileTor.Tests
                         bitmap.SetPixel(x, y, Color.FromArgb(random.Next(40, 200), random.Next(40, 200), random.Next(40, 200)));
                 bitmap.Save(photo, ImageFormat.Jpeg);
             }
-            string data = Path.Combine(Application.StartupPath, "Data");
-            Directory.CreateDirectory(data);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "PhotoProperties.xml"),
-                Path.Combine(data, "PhotoProperties.xml"), true);
-            PhotoAlbumWindow window = new PhotoAlbumWindow();
-            Pump(1);
-            window.GetType().GetField("photoLibraryFileName", Any).SetValue(window, Path.Combine(folder, "photo.albm"));
-            window.GetType().GetMethod("GenerateTreeViewAutoNodes", Any, null, new Type[] { typeof(string) }, null).Invoke(window, new object[] { photo });
-            Pump(2);
-            photoNode = Find(Field<TreeView>(window, "treeViewPhotoList").Nodes, name);
-            Field<TreeView>(window, "treeViewPhotoList").SelectedNode = photoNode.Parent;
-            window.GetType().GetMethod("PopulateListViewPreView", Any, null, new Type[] { typeof(TreeNode) }, null).Invoke(window, new object[] { photoNode.Parent });
-            Pump(2);
+            PhotoAlbumWindow window = WindowOn(photo, out photoNode);
             Field<PhotoAlbumBrowser>(window, "photoPreview").SelectImage(0);
             return window;
-        }
-
-        static TreeNode Find(TreeNodeCollection nodes, string text)
-        {
-            foreach (TreeNode node in nodes)
-            {
-                TreeNode found = node.Text == text ? node : Find(node.Nodes, text);
-                if (found != null)
-                    return found;
-            }
-            return null;
         }
 
         // Works the modal dialog the edit opens, once, from a timer its modal loop runs.

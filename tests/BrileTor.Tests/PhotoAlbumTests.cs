@@ -19,13 +19,13 @@ namespace BrileTor.Tests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        static object Call(object o, string name, params object[] args)
+        internal static object Call(object o, string name, params object[] args)
         {
             Type[] types = Array.ConvertAll(args, a => a.GetType());
             return o.GetType().GetMethod(name, Any, null, types, null).Invoke(o, args);
         }
 
-        static T Field<T>(object o, string name)
+        internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, Any).GetValue(o);
         }
@@ -43,7 +43,7 @@ namespace BrileTor.Tests
             return window;
         }
 
-        static void Pump(int seconds)
+        internal static void Pump(int seconds)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (DateTime.Now < end)
@@ -132,6 +132,14 @@ namespace BrileTor.Tests
                         bitmap.SetPixel(x, y, Color.FromArgb(random.Next(256), random.Next(256), random.Next(256)));
                 bitmap.Save(photo, ImageFormat.Jpeg);
             }
+            return WindowOn(photo, out photoNode);
+        }
+
+        // The photo imported into a fresh window, its folder shown in the list and the preview.
+        internal static PhotoAlbumWindow WindowOn(string photo, out TreeNode photoNode)
+        {
+            string folder = Path.GetDirectoryName(photo);
+            string name = Path.GetFileName(photo);
             PhotoAlbumWindow window = NewWindow();
             window.GetType().GetField("photoLibraryFileName", Any).SetValue(window, Path.Combine(folder, "photo.albm"));
             Call(window, "GenerateTreeViewAutoNodes", photo);
