@@ -3,8 +3,8 @@
 // The native library can't be had, so this one is managed: it tells the formats by their signature or
 // extension and decodes the netpbm family (PBM, PGM, PPM, plain and raw); other formats it knows by
 // name but can't decode, and loading them throws NotSupportedException (the caller catches it).
-// Handles are ints, as in the old wrapper. The MD5* licence-store methods that 017 PhotoSecure calls
-// on this class are the project's own logic, not FreeImage, and are not written here.
+// Handles are ints, as in the old wrapper. The licence store 017 PhotoSecure calls on this class
+// (MD5*) is in FreeImageLicence.cs.
 using System;
 using System.Collections;
 using System.Drawing;
@@ -22,7 +22,7 @@ namespace BrileTor.FreeImageWrapper
 		FIF_WBMP = 19, FIF_PSD = 20, FIF_CUT = 21, FIF_XBM = 22, FIF_XPM = 23
 	}
 
-	public class FreeImage
+	public partial class FreeImage
 	{
 		private static Hashtable bitmaps = new Hashtable();
 		private static int lastHandle;

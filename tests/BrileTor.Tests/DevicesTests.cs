@@ -127,8 +127,11 @@ namespace BrileTor.Tests
         {
             Assert.False(File.Exists(Path.Combine(Application.StartupPath, "MyKeyFile.dat")));
             PhotoSecure secure = new PhotoSecure();
-            Assert.False(secure.ValidateSerialNumber());
-            Assert.False(secure.ValidateSerialNumber("PHOTO-0000-0000-00000000"));
+            // A key by the rule the store once had: the serial's MD5, first 8 hex digits, appended.
+            string body = "PHOTO-0000-0000-";
+            byte[] hash = System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.ASCII.GetBytes(body));
+            Assert.False(secure.ValidateSerialNumber(body + BitConverter.ToString(hash).Replace("-", "").Substring(0, 8)));
+            Assert.False(secure.ValidateSerialNumber(""));
             Assert.False(secure.ValidateSerialNumber());
         }
     }

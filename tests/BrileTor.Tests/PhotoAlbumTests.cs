@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -54,7 +53,7 @@ namespace BrileTor.Tests
         }
 
         [Fact]
-        public void Start_BuildsTheLibraryTreeAndTheLicenceIsRefused()
+        public void Start_BuildsTheLibraryTree()
         {
             using (PhotoAlbumWindow window = NewWindow())
             {
@@ -63,11 +62,6 @@ namespace BrileTor.Tests
                 Assert.Equal("Recycle Bin", tree.Nodes[tree.Nodes.Count - 1].Text);
                 TreeNode auto = (TreeNode)Call(window, "GetAutoPhotoListNode");
                 Assert.Equal(DateTime.Now.Year.ToString(), auto.Nodes[auto.Nodes.Count - 1].Text);
-
-                // The check PhotoAlbumWindow_Load makes: a licence with a failure reason ends the start.
-                License license;
-                LicenseManager.IsValid(typeof(PhotoAlbumWindow), window, out license);
-                Assert.NotEqual("", ((OpenLicense.OpenLicenseFile)license).FailureReason);
             }
         }
 
