@@ -101,13 +101,19 @@ namespace BrileTor.ApplicationFramework
 			}
 			if (!m_subdirectory)
 				return;
+			// A folder that can't be read or vanishes meanwhile (as under /proc) is passed over;
+			// links are not followed, since some lead back up the tree (/proc/self/root).
 			foreach (string sub in Directory.GetDirectories(dir))
 			{
 				try
 				{
-					Search(sub);
+					if ((File.GetAttributes(sub) & FileAttributes.ReparsePoint) == 0)
+						Search(sub);
 				}
 				catch (UnauthorizedAccessException)
+				{
+				}
+				catch (IOException)
 				{
 				}
 			}

@@ -30,15 +30,15 @@ namespace BrileTor.PhotoBrowser
 		{
 			RegKeyOrganizer = Utils.GetRegKeyPhotoOrganizer();
 
-			// The trailing separator lets the folder names be appended with "+". For a startup
-			// path of C:\App, the camera folder becomes C:\App\Data\Digital Camera Photos\, and
-			// every path ends with a backslash.
-			string rooFolder = Path.Combine(Application.StartupPath ,"Data\\");
+			// The folders are joined with the system's separator (GDI+ loads and saves bypass
+			// MONO_IOMAP). For a startup path of C:\App, the camera folder becomes
+			// C:\App\Data\Digital Camera Photos, without a trailing separator.
+			string rooFolder = Path.Combine(Application.StartupPath ,"Data");
 			
 			//Get the photo file paths
-			CameraFilePath = rooFolder + "Digital Camera Photos\\";
-			ScannerFilePath = rooFolder + "Scanned Photos\\";
-			EmailFilePath = rooFolder + "Email Attachments\\";
+			CameraFilePath = Path.Combine(rooFolder, "Digital Camera Photos");
+			ScannerFilePath = Path.Combine(rooFolder, "Scanned Photos");
+			EmailFilePath = Path.Combine(rooFolder, "Email Attachments");
 
 			// Extensions are upper case, without dots, and joined by "|". A match against this
 			// list must account for that format.

@@ -432,10 +432,7 @@ namespace BrileTor.TwainGui
 				
 			if(checkBoxScannerSubFolder.Checked)
 			{
-				if(albumPath.EndsWith("\\"))
-					albumPath += folderName;
-				else
-					albumPath = albumPath + "\\" + folderName;
+				albumPath = System.IO.Path.Combine(albumPath, folderName);
 				
 				// If the dated folder exists, "-1", "-2", ... are tried until a free name is
 				// found. This runs on every call, so with the option on each saved image gets a
@@ -464,7 +461,7 @@ namespace BrileTor.TwainGui
 				ftype = ".tif";
 			// The number is the count of all files already in the folder, so four existing files
 			// give "scan_<date>_4.jpg".
-			string fileName = albumPath+"\\scan_" + folderName + "_" + fileNames.Length.ToString() + ftype;
+			string fileName = System.IO.Path.Combine(albumPath, "scan_" + folderName + "_" + fileNames.Length.ToString() + ftype);
 
 			bool bRet = Gdip.SaveDIBAs(image, fileName, ftype.ToUpper(), albumOptions.ScannerQuality);
 			

@@ -5,10 +5,8 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BrileTor.DataCDWriter;
-using BrileTor.PhotoBrowser;
 using BrileTor.PhotoSecurity;
 using BrileTor.PhotoTAPI;
-using BrileTor.TwainGui;
 using Xunit;
 
 namespace BrileTor.Tests
@@ -76,31 +74,6 @@ namespace BrileTor.Tests
             Assert.Equal("home", File.ReadAllText(Path.Combine(dest, "2005", "home.jpg")));
             Directory.Delete(disc, true);
             Directory.Delete(dest, true);
-        }
-
-        [Fact]
-        public void ScannerDeliversAPageSavedInTheScannerFolder()
-        {
-            PhotoAlbumOptions opts = new PhotoAlbumOptions();
-            opts.FileType = FileType.JPEG;
-            opts.DateTimeSubfolderScanner = false;
-            string folder = Path.Combine(Path.GetTempPath(), "scanner-test");
-            if (Directory.Exists(folder))
-                Directory.Delete(folder, true);
-            using (PhotoTwainForm form = new PhotoTwainForm(opts))
-            {
-                ((Label)Get(form, "labelScannerFileName")).Text = folder;
-                Call(form, "xpButtonScan_Click", form, EventArgs.Empty);
-                Message m = new Message();
-                // Importing the page into PhotoList loads it back through ImageEntry, whose
-                // Bitmap.FromFile hands the backslash path to native GDI+, out of reach of Mono's
-                // path mapping; the scan itself is saved before that.
-                Exception import = Record.Exception(() => ((IMessageFilter)form).PreFilterMessage(ref m));
-                Assert.Single(Directory.GetFiles(folder, "scan_*.jpg"));
-                if (import == null)
-                    Assert.Single(form.PhotoList);
-            }
-            Directory.Delete(folder, true);
         }
 
         [Fact]

@@ -194,21 +194,29 @@ namespace BrileTor.Tests
         }
 
         [Fact]
-        public void SearchComputer_ImportsThePhotosOnTheChosenDrive()
+        public void SearchComputer_ImportsThePhotosOnTheChosenDrives()
         {
-            string drive = TempDir();
+            string first = TempDir(), drive = TempDir();
+            Directory.CreateDirectory(Path.Combine(first, "gone"));
             string photo = Picture(Path.Combine(drive, "Pictures", "found.bmp"), Color.Red, 40, 30);
             using (PhotoAlbumWindow window = NewWindow(TempDir()))
             {
                 Form form = OnDialog<SearchComputerForm>(() => Click(window, "FileMenuHandler", "menuItemFileGetPhotosBySearching"), f =>
                 {
-                    // The user picks one drive: the test's folder stands for it.
+                    // The user picks two drives: the test's folders stand for them.
                     CheckedListBox drives = (CheckedListBox)Get(f, "checkedListBoxDrives");
                     foreach (int i in drives.CheckedIndices.Cast<int>().ToArray())
                         drives.SetItemChecked(i, false);
+                    drives.Items.Add(first, true);
                     drives.Items.Add(drive, true);
                 }, DialogResult.OK);
                 Assert.NotNull(form);
+                // A folder of the first drive vanishes as the search enters it (as under /proc).
+                ((BrileTor.ApplicationFramework.DirectoryBrowser)Get(window, "m_DirBrowser")).Dir += d =>
+                {
+                    if (Path.GetFileName(d) == "gone")
+                        Directory.Delete(d);
+                };
                 for (int i = 0; i < 50 && (bool)Get(window, "bSearching"); i++)
                     Pump(1);
                 Pump(1);
@@ -227,7 +235,7 @@ namespace BrileTor.Tests
             using (PhotoAlbumWindow window = NewWindow(album))
             {
                 PhotoAlbumOptions opts = (PhotoAlbumOptions)Get(window, "options");
-                opts.CameraFilePath = album;
+                opts.CameraFilePath = new PhotoAlbumOptions().CameraFilePath;   // the default (the registry may hold another)
                 opts.DateTimeSubfolderCamera = false;
                 opts.DeletePhotoFromCamera = true;
                 opts.ImportAllPhoto = false;
@@ -239,12 +247,35 @@ namespace BrileTor.Tests
                     ((Button)Get(f, "buttonImport")).PerformClick();
                 }, DialogResult.OK);
                 Pump(2);
-                string copy = Path.Combine(album, "a.bmp");
+                string copy = Path.Combine(Application.StartupPath, "Data", "Digital Camera Photos", "a.bmp");
                 Assert.True(File.Exists(copy));
                 Assert.False(File.Exists(a));
                 TreeView tree = (TreeView)Get(window, "treeViewPhotoList");
+                File.Delete(copy);
                 Assert.Equal(copy, ((PhotoEntry)Find(tree.Nodes, "a.bmp").Tag).FileName);
                 Assert.Null(Find(tree.Nodes, "b.bmp"));
+            }
+        }
+
+        [Fact]
+        public void Scanner_ImportsTheScannedPageFromTheDefaultFolder()
+        {
+            using (PhotoAlbumWindow window = NewWindow(TempDir()))
+            {
+                PhotoAlbumOptions opts = (PhotoAlbumOptions)Get(window, "options");
+                opts.ScannerFilePath = new PhotoAlbumOptions().ScannerFilePath;   // the default (the registry may hold another)
+                opts.DateTimeSubfolderScanner = true;
+                Form form = OnDialog<BrileTor.TwainGui.PhotoTwainForm>(() => Click(window, "FileMenuHandler", "menuItemFileGetPhotosFromScanners"), f =>
+                {
+                    // The stand-in scanner delivers one page through the form's message filter.
+                    ((Button)Get(f, "xpButtonScan")).PerformClick();
+                    Pump(1);
+                }, DialogResult.OK);
+                Pump(2);
+                string scan = ((PhotoEntry)((BrileTor.TwainGui.PhotoTwainForm)form).PhotoList[0]).FileName;
+                Directory.Delete(Path.GetDirectoryName(scan), true);
+                Assert.Equal(opts.ScannerFilePath, Path.GetDirectoryName(Path.GetDirectoryName(scan)));
+                Assert.NotNull(Find(((TreeView)Get(window, "treeViewPhotoList")).Nodes, Path.GetFileName(scan)));
             }
         }
 
