@@ -562,7 +562,8 @@ namespace BrileTor.PhotoAlbum
         private void checkedListBoxHolidays_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
         {
 
-            if (checkedListBoxHolidays.CheckedItems.Count > 0)
+            // ItemCheck comes before the change: the item counts by its new value.
+            if (e.NewValue == CheckState.Checked || checkedListBoxHolidays.CheckedItems.Count > 1)
             {
                 xpButtonAddHolidays.Enabled = true;
             }

@@ -315,9 +315,9 @@ namespace BrileTor.PhotoAlbum
 						// in the date range.
 						if (strName.StartsWith(searchText) || (strName.IndexOf(searchText) > 0))
 						{
-							// Both ends of the range are inclusive, and the file date is compared
-							// with its time of day.
-							if ((photo.FileDate >= start) && (photo.FileDate <= end))
+							// Both ends of the range are inclusive; the end is a day (the date
+							// boxes set it to midnight), so the file's day is compared with it.
+							if ((photo.FileDate >= start) && (photo.FileDate.Date <= end))
 							{
 								TreeNode searchNode = GetSearchNode();
 								AddTreeNodeGivenTag(searchNode, photo);

@@ -678,12 +678,11 @@ namespace BrileTor.PhotoAlbum
 				view.SearchStart = options.SearchStartDate;
 				view.SearchEnd = options.SearchEndDate;
 				view.SearchText = textBoxSearchText.Text;
-				// Each child's Tag string is recorded as a result. A null search node throws and
-				// only logs.
+				// Each result's file name is recorded. A null search node throws and only logs.
 				TreeNode node = GetSearchNode();
 				for (int i = 0; i < node.Nodes.Count; i++)
 				{
-					view.PhotoList.Add(node.Nodes[i].Tag.ToString());
+					view.PhotoList.Add(((BrileTor.ApplicationFramework.Documents.PhotoEntry)node.Nodes[i].Tag).FileName);
 				}
 				undoList.Add((object)view);
 				CheckViewState();

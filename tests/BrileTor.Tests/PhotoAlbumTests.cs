@@ -470,11 +470,12 @@ namespace BrileTor.Tests
                 BrileTor.PhotoBrowser.PhotoAlbumOptions options = Field<BrileTor.PhotoBrowser.PhotoAlbumOptions>(window, "options");
                 TreeNode results = (TreeNode)Call(window, "GetSearchNode");
 
-                // Search: by file name in every folder, then by the daily note of the photo's day.
+                // Search: by file name in every folder, then by the daily note of the photo's day,
+                // up to the end date the date boxes make by default: today at midnight (the
+                // registry may hold an older one).
                 Click(window, "ViewMenuHandler", "menuItemViewSearch");
                 Assert.True(Field<ToolBarButton>(window, "toolBarButtonSearch").Pushed);
-                options.SearchStartDate = DateTime.Today.AddYears(-1);
-                options.SearchEndDate = DateTime.Today.AddYears(1);
+                options.SearchEndDate = DateTime.Today;
                 Field<TextBox>(window, "textBoxSearchText").Text = "*part*";
                 Call(window, "buttonSearch_Click", window, EventArgs.Empty);
                 Assert.Equal("party.jpg", results.Nodes[0].Text);
@@ -496,6 +497,7 @@ namespace BrileTor.Tests
                     Path.Combine(holidays, "United States.xml"), true);
                 CheckedListBox countries = Field<CheckedListBox>(window, "checkedListBoxHolidays");
                 countries.SetItemChecked(countries.Items.IndexOf("United States"), true);
+                Assert.True(Field<Control>(window, "xpButtonAddHolidays").Enabled);
                 Call(window, "xpButtonAddHolidays_Click", window, EventArgs.Empty);
                 Assert.Equal(new string[] { "United States" }, options.Holidays);
                 BrileTor.ApplicationFramework.Documents.HolidayClass[] shown = Field<BrileTor.ApplicationFramework.Documents.HolidayClass[]>(calendar, "m_holidays");
@@ -504,11 +506,13 @@ namespace BrileTor.Tests
                 Click(window, "ViewMenuHandler", "menuItemViewContact");
                 Assert.True(Field<ToolBarButton>(window, "toolBarButtonContact").Pushed);
 
-                // Back twice to the search view, forward once to the calendar.
+                // Back twice to the search view and its results, forward once to the calendar.
                 Click(window, "ViewMenuHandler", "menuItemViewGoToBack");
                 Assert.True(Field<ToolBarButton>(window, "toolBarButtonCalendar").Pushed);
+                results.Nodes.Clear();
                 Click(window, "ViewMenuHandler", "menuItemViewGoToBack");
                 Assert.True(Field<ToolBarButton>(window, "toolBarButtonSearch").Pushed);
+                Assert.Equal("party.jpg", results.Nodes[0].Text);
                 Click(window, "ViewMenuHandler", "menuItemViewGoToForward");
                 Assert.True(Field<ToolBarButton>(window, "toolBarButtonCalendar").Pushed);
                 Assert.False(Field<ToolBarButton>(window, "toolBarButtonSearch").Pushed);
