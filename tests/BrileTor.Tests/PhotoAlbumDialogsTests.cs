@@ -280,6 +280,22 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void ContactBook_ListsTheContactsOfTheContactView()
+        {
+            using (PhotoAlbumWindow window = NewWindow(TempDir()))
+            {
+                TreeNode ann = new TreeNode("Ann Lee");
+                ann.Tag = new Contact { FirstName = "Ann", LastName = "Lee" };
+                ((TreeView)Get(window, "treeViewContact")).Nodes[0].Nodes.Add(ann);
+                string listed = null;
+                Form form = OnDialog<BrileTor.PhotoDialog.PhotoContactForm>(() => Click(window, "ViewMenuHandler", "menuItemViewContactBook"),
+                    f => listed = ((GlacialComponents.Controls.GlacialList)Get(f, "glacialListAllContacts")).Items[0].SubItems[2].Text, DialogResult.Cancel);
+                Assert.NotNull(form);
+                Assert.Equal("Lee, Ann", listed);
+            }
+        }
+
+        [Fact]
         public void Properties_ShowTheSelectedPhotosFile()
         {
             string photo = Picture(Path.Combine(TempDir(), "p.bmp"), Color.Green, 40, 30);
