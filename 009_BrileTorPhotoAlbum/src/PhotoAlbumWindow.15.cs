@@ -904,9 +904,13 @@ namespace BrileTor.PhotoAlbum
         {
             try
             {
-                fileFound = 0;
                 statusBarPanelLeft.Text = "";
-                fileNames.Clear();
+                // The drives of a whole-computer search gather their files into one list.
+                if (!bSearchComputer || currentDrive == 0)
+                {
+                    fileFound = 0;
+                    fileNames.Clear();
+                }
                 // Whole-computer mode searches logicalDrives[currentDrive] and ignores myPath.
                 if (bSearchComputer)
                 {

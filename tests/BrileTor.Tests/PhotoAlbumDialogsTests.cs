@@ -198,6 +198,7 @@ namespace BrileTor.Tests
         {
             string first = TempDir(), drive = TempDir();
             Directory.CreateDirectory(Path.Combine(first, "gone"));
+            string other = Picture(Path.Combine(first, "other.bmp"), Color.Blue, 40, 30);
             string photo = Picture(Path.Combine(drive, "Pictures", "found.bmp"), Color.Red, 40, 30);
             using (PhotoAlbumWindow window = NewWindow(TempDir()))
             {
@@ -223,6 +224,7 @@ namespace BrileTor.Tests
                 TreeNode found = Find(((TreeView)Get(window, "treeViewPhotoList")).Nodes, "found.bmp");
                 Assert.NotNull(found);
                 Assert.Equal(photo, ((PhotoEntry)found.Tag).FileName);
+                Assert.NotNull(Find(((TreeView)Get(window, "treeViewPhotoList")).Nodes, "other.bmp"));
             }
         }
 
