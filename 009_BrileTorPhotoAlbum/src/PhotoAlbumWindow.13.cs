@@ -555,7 +555,9 @@ namespace BrileTor.PhotoAlbum
 				childNode.SelectedImageIndex = 13;
 				childNode.Text = deletingNode.Text;
 
-	            PhotoEntry tag = (PhotoEntry)deletingNode.Tag;
+				// A copy: every folder holding the photo shares its tag, and each bin entry keeps
+				// its own folder.
+	            PhotoEntry tag = (PhotoEntry)((PhotoEntry)deletingNode.Tag).Clone();
 				tag.NodePath = deletingNode.FullPath;
 				childNode.Tag = tag;
 
@@ -874,9 +876,8 @@ namespace BrileTor.PhotoAlbum
 				for (int i=0;i < treeViewPhotoList.Nodes.Count;i++)
 				{
 					TreeNode childNode = treeViewPhotoList.Nodes[i];
-					// Top-level picture nodes are skipped. Every top-level folder, the bin
-					// included, is searched.
-					if (childNode.ImageIndex != SEE_MASK_INVOKELIST)
+					// Top-level picture nodes are skipped, and the bin when photos move to it.
+					if (childNode.ImageIndex != SEE_MASK_INVOKELIST && !(bMoveToRecycle && childNode == GetRecyleBinNode()))
 					{
 		                RemoveNodeFromFolder(childNode, path, bMoveToRecycle);
 					}

@@ -246,6 +246,44 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void DeletePhoto_GoesToTheBinOnce_RestoreAndRestoreAllBringItBack()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("gone.jpg", out photoNode))
+            {
+                // Two photos in their month's folder; the imported one is in New Photos too.
+                TreeNode folder = photoNode.Parent;
+                Call(window, "AddTreeNode", folder, MakePhoto(Path.GetDirectoryName(((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).FileName), "also.jpg"));
+                TreeNode bin = (TreeNode)Call(window, "GetRecyleBinNode");
+                Type focus = window.GetType().GetNestedType("FocusedControl", BindingFlags.NonPublic);
+                Action delete = () =>
+                {
+                    Call(window, "PopulateListViewPreView", folder);
+                    Pump(1);
+                    SetField(window, "focusedControl", Enum.Parse(focus, "PhotoPreview"));
+                    Field<BrileTor.PhotoBrowser.PhotoAlbumBrowser>(window, "photoPreview").SelectImage(0);
+                    Answering(f => f.DialogResult = DialogResult.Yes,
+                        () => Click(window, "menuItemDeletePhotoList_Click", "menuItemContextDeleteFromFolder"));
+                };
+
+                delete();
+                Assert.Equal("also.jpg[]", Describe(bin.Nodes));
+                SetField(window, "selectedTreeNode", bin.Nodes[0]);
+                Click(window, "menuItemRestoreDeleted_Click", "menuItemContextRestore");
+                Assert.Equal(0, bin.Nodes.Count);
+                Assert.Equal("gone.jpg[]also.jpg[]", Describe(folder.Nodes));
+
+                delete();
+                delete();
+                Assert.Equal("also.jpg[]gone.jpg[]gone.jpg[]", Describe(bin.Nodes));
+                Click(window, "menuItemRestoreAll_Click", "menuItemContextRestoreALL");
+                Assert.Equal(0, bin.Nodes.Count);
+                Assert.Equal("also.jpg[]gone.jpg[]", Describe(folder.Nodes));
+                Assert.Equal("gone.jpg[]", Describe(Find(Field<TreeView>(window, "treeViewPhotoList").Nodes, "New Photos").Nodes));
+            }
+        }
+
+        [Fact]
         public void RenameFolder_OnlyFoldersAndNonEmptyNames()
         {
             TreeNode photoNode;
