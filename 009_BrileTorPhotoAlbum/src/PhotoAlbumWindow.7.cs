@@ -589,11 +589,11 @@ namespace BrileTor.PhotoAlbum
 				}
 				else if(m_item == menuItemFileBackup)
 				{
-					BackupPhotoAlbumLibrary();
+					BackupPhotoAlbum();
 				}
 				else if(m_item == menuItemFileRestoreFromFile)
 				{
-					RestorePhotoAlbumLibrary();
+					RestorePhotoAlbum();
 				}
 				else if(m_item == menuItemFileBackupCD)
 				{
@@ -652,7 +652,9 @@ namespace BrileTor.PhotoAlbum
 		{
 			TreeNode			treeNode = GetAutoPhotoListNode();
 			ConnectPhotoForm	aConnectPhotoForm = new ConnectPhotoForm(treeNode, options);
-			aConnectPhotoForm.ShowDialog();
+			// OK tells that entries were reconnected: the library is saved with them.
+			if (aConnectPhotoForm.ShowDialog() == DialogResult.OK)
+				bTreeViewModified = true;
 		}
 
 		private void PageSetup()

@@ -475,13 +475,18 @@ namespace BrileTor.Tests
             TreeNode photoNode;
             using (PhotoAlbumWindow window = WindowWithPhoto("kept.jpg", out photoNode))
             {
-                Call(window, "SavePhotoLibrary");
-                Click(window, "FileMenuHandler", "menuItemFileBackup");
-                Assert.True(File.Exists(Path.Combine(Application.CommonAppDataPath, "photo.albm")));
+                // Never saved: the backup saves the library, the notes and the photos itself.
+                string backup = Path.Combine(Application.CommonAppDataPath, "kept.jpg");
+                File.Delete(backup);
+                Answering(f => { if (!(f is BrileTor.ApplicationFramework.DialogBoxes.ProgressWindow)) f.DialogResult = DialogResult.Yes; },
+                    () => Click(window, "FileMenuHandler", "menuItemFileBackup"));
+                Assert.True(File.Exists(Path.Combine(Application.CommonAppDataPath, "PhotoTree.data")));
+                Assert.True(File.Exists(backup));
 
                 TreeView tree = Field<TreeView>(window, "treeViewPhotoList");
                 tree.Nodes.Clear();
-                Click(window, "FileMenuHandler", "menuItemFileRestoreFromFile");
+                Answering(f => { if (!(f is BrileTor.ApplicationFramework.DialogBoxes.ProgressWindow)) f.DialogResult = DialogResult.OK; },
+                    () => Click(window, "FileMenuHandler", "menuItemFileRestoreFromFile"));
                 Assert.NotNull(Find(tree.Nodes, "kept.jpg"));
             }
         }
@@ -703,6 +708,7 @@ namespace BrileTor.Tests
             using (PhotoAlbumWindow window = WindowWithPhoto("lost.jpg", out photoNode))
             {
                 BrileTor.ApplicationFramework.Documents.PhotoEntry entry = (BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag;
+                Call(window, "SavePhotoLibrary");
                 string moved = Path.Combine(Path.GetDirectoryName(entry.FileName), "moved");
                 Directory.CreateDirectory(moved);
                 File.Move(entry.FileName, Path.Combine(moved, "lost.jpg"));
@@ -725,6 +731,9 @@ namespace BrileTor.Tests
                 }, () => Click(window, "FileMenuHandler", "menuItemFileReconnect"));
                 Assert.Equal(1, missing);
                 Assert.Equal(Path.Combine(moved, "lost.jpg"), ((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).FileName);
+                // What the exit (or the idle handler) saves keeps the reconnected place.
+                Call(window, "SavePhotoLibrary");
+                Assert.Contains(Path.Combine("moved", "lost.jpg"), File.ReadAllText(Field<string>(window, "photoLibraryFileName")));
             }
         }
 
