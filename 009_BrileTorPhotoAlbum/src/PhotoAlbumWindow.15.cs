@@ -726,7 +726,7 @@ namespace BrileTor.PhotoAlbum
                 if (options.FristStart)
                 {
                     string commonAppDataPath = Application.CommonAppDataPath;
-                    char[] separators = new char[1] { '\\' };
+                    char[] separators = new char[2] { '\\', Path.DirectorySeparatorChar };
                     // Application.CommonAppDataPath ends in a per-version folder; removing its
                     // last segment leaves the parent, whose subfolders hold libraries from other
                     // builds.

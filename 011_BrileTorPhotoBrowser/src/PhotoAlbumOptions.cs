@@ -1097,8 +1097,8 @@ namespace BrileTor.PhotoBrowser
 				RegKey.Write("PrintCropToMatch", m_bCropToMatch.ToString());
 				RegKey.Write("PrintSinglePhoto", m_bSinglePhoto.ToString());
 				RegKey.Write("PrintIndividualPrints", m_bIndividualPrints.ToString());
-				// PaperSize starts null, so it must be set before saving or this line throws. The
-				// paper name is written only when non-empty; width and height are always written.
+				// The paper name is written only when non-empty; width and height are always
+				// written.
 				if (PaperSize.PaperName!=null && PaperSize.PaperName !="")
 					RegKey.Write("PrintPaperName", PaperSize.PaperName);
 				RegKey.Write("PrintPackageCropToFit", m_bPackageCrop.ToString());
@@ -1287,9 +1287,10 @@ namespace BrileTor.PhotoBrowser
 		private bool m_bSinglePhoto = false;
 		private bool m_bIndividualPrints = true;
 		/// <summary>
-		/// Starts null and is not set in the constructor.
+		/// Letter until a paper is chosen or read back: WriteToRegistry reads it, and with no
+		/// paper stored yet a null one stopped every save there.
 		/// </summary>
-		private System.Drawing.Printing.PaperSize m_paperSize;
+		private System.Drawing.Printing.PaperSize m_paperSize = new System.Drawing.Printing.PaperSize("letter", 850, 1100);
 		private System.Drawing.SizeF m_customSize = System.Drawing.SizeF.Empty;
 		/// <summary>
 		/// Default margin of 50 on each side, written as four separate values.

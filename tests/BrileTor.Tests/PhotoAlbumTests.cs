@@ -491,6 +491,22 @@ namespace BrileTor.Tests
             }
         }
 
+        [Fact]
+        public void FirstStart_OffersTheOldLibrary_AndTheClearedFlagIsSaved()
+        {
+            using (PhotoAlbumWindow window = NewWindow())
+            {
+                BrileTor.PhotoBrowser.PhotoAlbumOptions options = Field<BrileTor.PhotoBrowser.PhotoAlbumOptions>(window, "options");
+                options.FristStart = true;
+                string asked = "";
+                Answering(f => { asked += f.Text; f.DialogResult = DialogResult.No; }, () => Call(window, "ReinstallPhotoAlbum"));
+                Assert.Equal("Import PhotoAlbum Library", asked);
+                BrileTor.PhotoBrowser.PhotoAlbumOptions saved = new BrileTor.PhotoBrowser.PhotoAlbumOptions();
+                saved.ReadFromRegistry();
+                Assert.False(saved.FristStart);
+            }
+        }
+
         // The window shown as the program shows it, without its Load (trial reminder and licence
         // check), so that its panes are visible.
         static void Show(PhotoAlbumWindow window)
