@@ -32,6 +32,17 @@ namespace BrileTor.PhotoDialog
 			printPreview.Dock = DockStyle.Fill;
 			printPreview.Document = printDocument;
 			this.Controls.Add(printPreview);
+			Button buttonPrint = new Button();
+			buttonPrint.Text = "Print...";
+			buttonPrint.Dock = DockStyle.Bottom;
+			buttonPrint.Click += delegate
+			{
+				PrintDialog dialog = new PrintDialog();
+				dialog.Document = printDocument;
+				if (dialog.ShowDialog(this) == DialogResult.OK)
+					printDocument.Print();
+			};
+			this.Controls.Add(buttonPrint);
 		}
 
 		/// <summary>

@@ -290,8 +290,22 @@ namespace BrileTor.Tests
                 Assert.NotNull(OnDialog<BrileTor.PhotoDialog.ContactSheetForm>(() => Click(window, "FileMenuHandler", "menuItemFilePrintContactSheet"), f =>
                 {
                     f.AddPhotos(photos);
-                    f.Document.PrintController = preview;
-                    f.Document.Print();
+                    // The form's Print button; its print dialog (which sets the document's
+                    // controller) is answered OK, the pages go to a preview.
+                    Timer ok = new Timer();
+                    ok.Interval = 300;
+                    ok.Tick += delegate
+                    {
+                        foreach (Form d in Application.OpenForms.Cast<Form>().ToArray())
+                            if (d.Modal && d.Visible && d != f)
+                            {
+                                f.Document.PrintController = preview;
+                                d.DialogResult = DialogResult.OK;
+                            }
+                    };
+                    ok.Start();
+                    f.Controls.OfType<Button>().First(b => b.Text == "Print...").PerformClick();
+                    ok.Dispose();
                 }, DialogResult.OK));
                 Assert.Single(preview.GetPreviewPageInfo());
             }
