@@ -240,6 +240,44 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void DeletePhoto_GoesToTheBinOnce_RestoreAndRestoreAllBringItBack()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("gone.jpg", out photoNode))
+            {
+                // Two photos in their month's folder; the imported one is in New Photos too.
+                TreeNode folder = photoNode.Parent;
+                Call(window, "AddTreeNode", folder, MakePhoto(Path.GetDirectoryName(((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).FileName), "also.jpg"));
+                TreeNode bin = (TreeNode)Call(window, "GetRecyleBinNode");
+                Type focus = window.GetType().GetNestedType("FocusedControl", BindingFlags.NonPublic);
+                Action delete = () =>
+                {
+                    Call(window, "PopulateListViewPreView", folder);
+                    Pump(1);
+                    SetField(window, "focusedControl", Enum.Parse(focus, "PhotoPreview"));
+                    Field<BrileTor.PhotoBrowser.PhotoAlbumBrowser>(window, "photoPreview").SelectImage(0);
+                    Answering(f => f.DialogResult = DialogResult.Yes,
+                        () => Click(window, "menuItemDeletePhotoList_Click", "menuItemContextDeleteFromFolder"));
+                };
+
+                delete();
+                Assert.Equal("also.jpg[]", Describe(bin.Nodes));
+                SetField(window, "selectedTreeNode", bin.Nodes[0]);
+                Click(window, "menuItemRestoreDeleted_Click", "menuItemContextRestore");
+                Assert.Equal(0, bin.Nodes.Count);
+                Assert.Equal("gone.jpg[]also.jpg[]", Describe(folder.Nodes));
+
+                delete();
+                delete();
+                Assert.Equal("also.jpg[]gone.jpg[]gone.jpg[]", Describe(bin.Nodes));
+                Click(window, "menuItemRestoreAll_Click", "menuItemContextRestoreALL");
+                Assert.Equal(0, bin.Nodes.Count);
+                Assert.Equal("also.jpg[]gone.jpg[]", Describe(folder.Nodes));
+                Assert.Equal("gone.jpg[]", Describe(Find(Field<TreeView>(window, "treeViewPhotoList").Nodes, "New Photos").Nodes));
+            }
+        }
+
+        [Fact]
         public void RenameFolder_OnlyFoldersAndNonEmptyNames()
         {
             TreeNode photoNode;
@@ -431,14 +469,35 @@ namespace BrileTor.Tests
             TreeNode photoNode;
             using (PhotoAlbumWindow window = WindowWithPhoto("kept.jpg", out photoNode))
             {
-                Call(window, "SavePhotoLibrary");
-                Click(window, "FileMenuHandler", "menuItemFileBackup");
-                Assert.True(File.Exists(Path.Combine(Application.CommonAppDataPath, "photo.albm")));
+                // Never saved: the backup saves the library, the notes and the photos itself.
+                string backup = Path.Combine(Application.CommonAppDataPath, "kept.jpg");
+                File.Delete(backup);
+                Answering(f => { if (!(f is BrileTor.ApplicationFramework.DialogBoxes.ProgressWindow)) f.DialogResult = DialogResult.Yes; },
+                    () => Click(window, "FileMenuHandler", "menuItemFileBackup"));
+                Assert.True(File.Exists(Path.Combine(Application.CommonAppDataPath, "PhotoTree.data")));
+                Assert.True(File.Exists(backup));
 
                 TreeView tree = Field<TreeView>(window, "treeViewPhotoList");
                 tree.Nodes.Clear();
-                Click(window, "FileMenuHandler", "menuItemFileRestoreFromFile");
+                Answering(f => { if (!(f is BrileTor.ApplicationFramework.DialogBoxes.ProgressWindow)) f.DialogResult = DialogResult.OK; },
+                    () => Click(window, "FileMenuHandler", "menuItemFileRestoreFromFile"));
                 Assert.NotNull(Find(tree.Nodes, "kept.jpg"));
+            }
+        }
+
+        [Fact]
+        public void FirstStart_OffersTheOldLibrary_AndTheClearedFlagIsSaved()
+        {
+            using (PhotoAlbumWindow window = NewWindow())
+            {
+                BrileTor.PhotoBrowser.PhotoAlbumOptions options = Field<BrileTor.PhotoBrowser.PhotoAlbumOptions>(window, "options");
+                options.FristStart = true;
+                string asked = "";
+                Answering(f => { asked += f.Text; f.DialogResult = DialogResult.No; }, () => Call(window, "ReinstallPhotoAlbum"));
+                Assert.Equal("Import PhotoAlbum Library", asked);
+                BrileTor.PhotoBrowser.PhotoAlbumOptions saved = new BrileTor.PhotoBrowser.PhotoAlbumOptions();
+                saved.ReadFromRegistry();
+                Assert.False(saved.FristStart);
             }
         }
 
@@ -663,6 +722,7 @@ namespace BrileTor.Tests
             using (PhotoAlbumWindow window = WindowWithPhoto("lost.jpg", out photoNode))
             {
                 BrileTor.ApplicationFramework.Documents.PhotoEntry entry = (BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag;
+                Call(window, "SavePhotoLibrary");
                 string moved = Path.Combine(Path.GetDirectoryName(entry.FileName), "moved");
                 Directory.CreateDirectory(moved);
                 File.Move(entry.FileName, Path.Combine(moved, "lost.jpg"));
@@ -685,6 +745,9 @@ namespace BrileTor.Tests
                 }, () => Click(window, "FileMenuHandler", "menuItemFileReconnect"));
                 Assert.Equal(1, missing);
                 Assert.Equal(Path.Combine(moved, "lost.jpg"), ((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).FileName);
+                // What the exit (or the idle handler) saves keeps the reconnected place.
+                Call(window, "SavePhotoLibrary");
+                Assert.Contains(Path.Combine("moved", "lost.jpg"), File.ReadAllText(Field<string>(window, "photoLibraryFileName")));
             }
         }
 
