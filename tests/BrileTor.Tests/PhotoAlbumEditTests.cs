@@ -53,27 +53,6 @@ namespace BrileTor.Tests
             return window;
         }
 
-        // Works the modal dialog the edit opens, once, from a timer its modal loop runs.
-        static void Answering(Action<Form> answer, Action open)
-        {
-            bool answered = false;
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f.Modal && f.Visible && !answered)
-                    {
-                        answered = true;
-                        f.BeginInvoke(answer, f);
-                        return;
-                    }
-            };
-            timer.Start();
-            try { open(); }
-            finally { timer.Dispose(); }
-        }
-
         // Applies the edit in the dialog, waits for its worker to end (its undo history fills),
         // then presses OK, or the button named.
         static void ApplyAndOk(Form dialog, Action apply)

@@ -296,9 +296,10 @@ namespace BrileTor.Tests
             }
         }
 
-        // Answers each modal dialog that opens while open runs, once; the answer runs off the
-        // timer's tick so that a dialog it opens in turn is answered too.
-        static void Answering(Action<Form> answer, Action open)
+        // Answers each modal dialog that shows while open runs, once; the answer runs off the
+        // timer's tick so that a dialog it opens in turn is answered too. A closed modal dialog
+        // can stay in OpenForms under Mono: only shown ones are answered.
+        internal static void Answering(Action<Form> answer, Action open)
         {
             var seen = new System.Collections.Generic.List<Form>();
             Timer timer = new Timer();
@@ -306,7 +307,7 @@ namespace BrileTor.Tests
             timer.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms)
-                    if (f.Modal && !seen.Contains(f))
+                    if (f.Modal && f.Visible && !f.IsDisposed && !seen.Contains(f))
                     {
                         seen.Add(f);
                         f.BeginInvoke(answer, f);

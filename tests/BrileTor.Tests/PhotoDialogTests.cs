@@ -357,23 +357,6 @@ namespace BrileTor.Tests
             Assert.Equal(Path.Combine(moved, "beach.jpg"), entry.FileName);
         }
 
-        /// Hands the next modal dialog the code opens (a message box, a sub-dialog) to act, from a timer of its loop.
-        static void WhenDialogOpens(Action<Form> act)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f.Modal)
-                    {
-                        timer.Stop();
-                        act(f);
-                        return;
-                    }
-            };
-            timer.Start();
-        }
-
         [Fact]
         public void SlideShowStepsThroughThePhotosAndGoesOnWithoutMusicWhenDirectShowFails()
         {
@@ -385,8 +368,8 @@ namespace BrileTor.Tests
             using (var form = new SliderShowForm(doc, new[] { music }))
             {
                 form.ClientSize = new Size(200, 100);
-                WhenDialogOpens(f => { message = f.Text; f.Close(); });
-                Call(form, "SliderShowForm_Load", form, EventArgs.Empty);
+                PhotoAlbumTests.Answering(f => { message = f.Text; f.Close(); },
+                    () => Call(form, "SliderShowForm_Load", form, EventArgs.Empty));
                 Assert.Equal("DirectShow.NET", message); // "Could not get interfaces"
                 Assert.False(((Timer)Field(form, "timerMedia")).Enabled);
 
@@ -422,14 +405,13 @@ namespace BrileTor.Tests
                     var types = (CheckedListBox)Field(form, "checkedListBoxFileTypes");
                     Assert.Equal(new[] { 1 }, new ArrayList(types.CheckedIndices).ToArray(typeof(int)));
 
-                    WhenDialogOpens(f =>
+                    PhotoAlbumTests.Answering(f =>
                     {
                         Assert.IsType<MonitorFolderForm>(f);
                         ((ListBox)Field(f, "listBoxFolders")).SelectedIndex = 0;
                         Call(f, "buttonRemove_Click", f, EventArgs.Empty);
                         f.DialogResult = DialogResult.OK;
-                    });
-                    Call(form, "buttonMonitorFolders_Click", form, EventArgs.Empty);
+                    }, () => Call(form, "buttonMonitorFolders_Click", form, EventArgs.Empty));
                     Assert.Equal(new[] { "/photos/b" }, options.MonitorFolders);
 
                     types.SetItemChecked(0, true);
@@ -459,8 +441,8 @@ namespace BrileTor.Tests
             string message = null;
             using (var form = new YearCalendarForm())
             {
-                WhenDialogOpens(f => { message = f.Text; f.Close(); });
-                Call(form, "toolBar1_ButtonClick", form, null);
+                PhotoAlbumTests.Answering(f => { message = f.Text; f.Close(); },
+                    () => Call(form, "toolBar1_ButtonClick", form, null));
                 Assert.Equal(Cursors.Default, form.Cursor);
                 using (var page = new Bitmap(tif))
                     Assert.Equal(new Size(form.Width, form.Height + 30), page.Size); // the form and its page number
