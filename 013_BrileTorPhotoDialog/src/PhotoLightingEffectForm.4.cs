@@ -103,7 +103,7 @@ namespace BrileTor.PhotoDialog
 				{
 					// The managers receive both the last applied parameters and the new ones.
 					// previousParms only moves forward in DoEnd, after the command has run.
-					currentParms = (Object) BuildColorBalanceParms();
+					currentParms = BuildColorBalanceParms();
 					if ( cbManager == null )
 					{
 						cbManager = new ColorBalanceManager(this);
@@ -127,7 +127,7 @@ namespace BrileTor.PhotoDialog
 			{
 				lock(this)
 				{
-					currentParms = (Object) BuildHSLParms();
+					currentParms = BuildHSLParms();
 					if ( hslManager == null )
 					{
 						hslManager = new HSLManager(this);
@@ -643,7 +643,7 @@ namespace BrileTor.PhotoDialog
 		}
 
 		// Event handler when two photoviewers has focus
-		private void photoViewerBAAfter_SelectedObjectChanged(object sender, BrileTor.PhotoDialog.SelectChangedArgs e)
+		private void photoViewerBAAfter_SelectedObjectChanged(object sender, SelectChangedArgs e)
 		{
 			// Only a selection, not a deselection, is mirrored. This keeps both "after" viewers in
 			// crop mode on the same object.
@@ -657,7 +657,7 @@ namespace BrileTor.PhotoDialog
 		}
 
 		// Event handler when two photoviewers has focus
-		private void photoViewerAfter_SelectedObjectChanged(object sender, BrileTor.PhotoDialog.SelectChangedArgs e)
+		private void photoViewerAfter_SelectedObjectChanged(object sender, SelectChangedArgs e)
 		{
 			if ( e.Selected )
 			{
@@ -669,7 +669,7 @@ namespace BrileTor.PhotoDialog
 		}
 
 		// Event handler when two photoviewers has focus
-		private void photoViewerAfter_ObjectPositionChanged(object sender, BrileTor.PhotoDialog.MovedEventArgs e)
+		private void photoViewerAfter_ObjectPositionChanged(object sender, MovedEventArgs e)
 		{
 			// The other viewer's selection box is rebuilt so that both views show the moved or
 			// resized object in the same place.
@@ -678,21 +678,21 @@ namespace BrileTor.PhotoDialog
 		}
 
 		// Event handler when two photoviewers has focus
-		private void photoViewerAfter_ObjectSizeChanged(object sender, BrileTor.PhotoDialog.ResizedEventArgs e)
+		private void photoViewerAfter_ObjectSizeChanged(object sender, ResizedEventArgs e)
 		{
 			photoViewerBAAfter.ResetSelectionBoundBox();
 			photoViewerBAAfter.Invalidate(true);
 		}
 
 		// Event handler when two photoviewers has focus
-		private void photoViewerBAAfter_ObjectPositionChanged(object sender, BrileTor.PhotoDialog.MovedEventArgs e)
+		private void photoViewerBAAfter_ObjectPositionChanged(object sender, MovedEventArgs e)
 		{
 			photoViewerAfter.ResetSelectionBoundBox();
 			photoViewerAfter.Invalidate(true);
 		}
 
 		// Event handler when two photoviewers has focus
-		private void photoViewerBAAfter_ObjectSizeChanged(object sender, BrileTor.PhotoDialog.ResizedEventArgs e)
+		private void photoViewerBAAfter_ObjectSizeChanged(object sender, ResizedEventArgs e)
 		{
 			photoViewerAfter.ResetSelectionBoundBox();
 			photoViewerAfter.Invalidate(true);

@@ -7,7 +7,6 @@ using BrileTor.ExtendedInterface;
 using BrileTor.SystemFramework;
 
 using TD.Eyefinder;
-using TD.GUIComponents.Layout;
 
 namespace BrileTor.PhotoDialog
 {

@@ -13,7 +13,6 @@ using BrileTor.GraphicObjects;
 
 namespace BrileTor.PhotoDialog 
 {
-	[CLSCompliant(true)]
 	public partial class PhotoLightingEffectForm : ApplicationFramework.ProgressForm 	{
 
 		private System.Windows.Forms.GroupBox groupBoxBottom;

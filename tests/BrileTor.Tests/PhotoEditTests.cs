@@ -130,6 +130,7 @@ namespace BrileTor.Tests
         [InlineData(typeof(PhotoGeneralFixForm), "nudBrightness", 40)]
         [InlineData(typeof(PhotoBasicEditForm), "xpButtonAutoContrast_Click", 0)]
         [InlineData(typeof(PhotoAdvanceEditForm), "xpButtonDespeckle_Click", 0)]
+        [InlineData(typeof(PhotoLightingEffectForm), "nudRed", 60)]
         [InlineData(typeof(PhotoGlowEffectForm), "xpButtonApplyGlowEffect_Click", 0)]
         [InlineData(typeof(PhotoCanvasEffectForm), "xpButtonApplyCanvas_Click", 0)]
         [InlineData(typeof(PhotoArtisticEffectForm), "xpButtonApplyCanvas_Click", 0)]
