@@ -656,9 +656,9 @@ namespace BrileTor.SystemFramework.Logging {
 						timestampBuffer[bufferCount] = timestamp;
 						messageBuffer[bufferCount] = _message;
 						bufferCount++;
-						// Only the event that makes the count exactly BufferSize wakes the
-						// flushing thread. Later events rely on the timed wakeup or on another
-						// flush.
+						// Past BufferSize this never holds: the event that made the count
+						// BufferSize woke the flushing thread; later events rely on the timed
+						// wakeup or on another flush.
 						if (bufferCount == bufferSize) {
 							flushingThread.Awaken();
 						}

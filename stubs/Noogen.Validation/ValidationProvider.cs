@@ -65,11 +65,6 @@ namespace Noogen.Validation
 				rules[control] = rule;
 		}
 
-		public ValidationRule GetValidationRule(Control control)
-		{
-			return (ValidationRule)rules[control];
-		}
-
 		/// <summary>Checks every control against its rule; true when all pass.</summary>
 		public bool Validate()
 		{
