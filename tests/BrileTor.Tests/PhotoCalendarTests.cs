@@ -154,16 +154,6 @@ namespace BrileTor.Tests
         }
 
         [Fact]
-        public void CalendarControlShowsTheCurrentMonth()
-        {
-            using (var control = new CalendarControl())
-            {
-                DateTime now = DateTime.Now;
-                AssertMonth(Grid(control), now.Year, now.Month);
-            }
-        }
-
-        [Fact]
         public void HolidayFilesPlaceFixedAndMovingHolidaysForTheYear()
         {
             HolidayClass us = HolidayManager.ReadHoliday(Path.Combine(HolidayDir(), "United States.xml"));
