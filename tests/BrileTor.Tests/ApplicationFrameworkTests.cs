@@ -24,12 +24,17 @@ namespace BrileTor.Tests
         public void Edit(string body) { BeginUpdate(); Body = body; InternalState |= DocumentState.RequiresSave; EndUpdate(false); }
     }
 
-    public class ApplicationFrameworkTests
+    public class ApplicationFrameworkTests : IDisposable
     {
+        // The folders TempDir made, deleted after each test.
+        static readonly System.Collections.Generic.List<string> tempDirs = new System.Collections.Generic.List<string>();
+        public void Dispose() { foreach (string d in tempDirs) if (Directory.Exists(d)) Directory.Delete(d, true); tempDirs.Clear(); }
+
         static string TempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "fw" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            tempDirs.Add(dir);
             return dir;
         }
 

@@ -50,6 +50,7 @@ namespace BrileTor.Tests
             Assert.Equal("photo", File.ReadAllText(Path.Combine(disc, "cd-backup-photo.jpg")));
             Assert.True(File.Exists(Path.Combine(disc, "CDHashtable.data")));
             Directory.Delete(disc, true);
+            File.Delete(photo);
         }
 
         [Fact]

@@ -44,6 +44,7 @@ namespace BrileTor.Tests
             Assert.Equal(2, lines.Length);
             Assert.Equal("from another form", lines[0]);
             Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d{3}[+-]\d\d:\d\d  \[E\]  disk full $", lines[1]);
+            Directory.Delete(Path.GetDirectoryName(path), true);
         }
 
         [Fact]
@@ -216,6 +217,8 @@ namespace BrileTor.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", null);
+                if (Directory.Exists(store))
+                    Directory.Delete(store, true);
             }
         }
     }

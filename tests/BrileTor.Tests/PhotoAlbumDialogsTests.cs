@@ -22,8 +22,12 @@ namespace BrileTor.Tests
     /// (trial reminder, then the licence check that the stand-in always refuses) is not run.
     /// A modal dialog is worked and closed from a timer, which its modal loop runs.
     /// </summary>
-    public class PhotoAlbumDialogsTests
+    public class PhotoAlbumDialogsTests : IDisposable
     {
+        // The folders TempDir made, deleted after each test.
+        static readonly System.Collections.Generic.List<string> tempDirs = new System.Collections.Generic.List<string>();
+        public void Dispose() { foreach (string d in tempDirs) if (Directory.Exists(d)) Directory.Delete(d, true); tempDirs.Clear(); }
+
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         static object Get(object target, string field)
@@ -52,6 +56,7 @@ namespace BrileTor.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "menus-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            tempDirs.Add(dir);
             return dir;
         }
 

@@ -22,8 +22,11 @@ namespace BrileTor.Tests
     /// edited photo. The dialogs whose own Load checks the licence (one-click fix, HSL, basic and
     /// advanced fixes) end the program there and are left out.
     /// </summary>
-    public class PhotoAlbumEditTests
+    public class PhotoAlbumEditTests : IDisposable
     {
+        // The photo folder the tests made, deleted after each test.
+        public void Dispose() { Directory.Delete(Path.Combine(Path.GetTempPath(), "album-edits"), true); }
+
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         static void Click(PhotoAlbumWindow window, string handler, string menuItem)

@@ -15,8 +15,11 @@ namespace BrileTor.Tests
     /// reminder, then the licence check that the stand-in always refuses) is not run, so the
     /// jobs are reached through the window's own methods.
     /// </summary>
-    public class PhotoAlbumTests
+    public class PhotoAlbumTests : IDisposable
     {
+        // The photo folders the tests made, deleted after each test.
+        public void Dispose() { foreach (string d in new[] { "album-import", "album-jobs" }) if (Directory.Exists(Path.Combine(Path.GetTempPath(), d))) Directory.Delete(Path.Combine(Path.GetTempPath(), d), true); }
+
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         internal static object Call(object o, string name, params object[] args)

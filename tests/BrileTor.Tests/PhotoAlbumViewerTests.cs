@@ -17,8 +17,12 @@ namespace BrileTor.Tests
     /// The album viewer (010) driven through its own menu handler, one test per menu group,
     /// on a photo whose left half is red and right half blue.
     /// </summary>
-    public class PhotoAlbumViewerTests
+    public class PhotoAlbumViewerTests : IDisposable
     {
+        // The photos and albums the tests wrote, deleted after each test.
+        static readonly System.Collections.Generic.List<string> tempFiles = new System.Collections.Generic.List<string>();
+        public void Dispose() { tempFiles.ForEach(File.Delete); tempFiles.Clear(); }
+
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         static object Get(object target, string field)
@@ -119,6 +123,7 @@ namespace BrileTor.Tests
         static string Photo()
         {
             string file = Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N") + ".bmp");
+            tempFiles.Add(file);
             using (Bitmap b = new Bitmap(40, 30))
             {
                 using (Graphics g = Graphics.FromImage(b))
@@ -304,6 +309,7 @@ namespace BrileTor.Tests
             ZenteTixView view;
             PhotoAlbumForm form = Open(out view);
             string file = Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N") + extension);
+            tempFiles.Add(file);
             Press("CommonDialog", "Save", file);
             Menu(form, "menuItemFileSaveAs");
             WaitFor(() => !(bool)Get(form, "bSavedAs"));
@@ -624,6 +630,7 @@ namespace BrileTor.Tests
         static string AnimatedGif()
         {
             string file = Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N") + ".gif");
+            tempFiles.Add(file);
             byte[] frame0 = { 0x21, 0xF9, 4, 0, 10, 0, 0, 0, 0x2C, 0, 0, 0, 0, 1, 0, 1, 0, 0, 2, 2, 0x44, 1, 0 };
             byte[] frame1 = { 0x21, 0xF9, 4, 0, 10, 0, 0, 0, 0x2C, 0, 0, 0, 0, 1, 0, 1, 0, 0, 2, 2, 0x4C, 1, 0 };
             byte[] head = { (byte)'G', (byte)'I', (byte)'F', (byte)'8', (byte)'9', (byte)'a', 1, 0, 1, 0, 0x80, 0, 0, 255, 0, 0, 0, 0, 255 };
@@ -735,6 +742,7 @@ namespace BrileTor.Tests
         public void EffectRedEyeClearsTheRedInTheRectangleDraggedOverTheEye()
         {
             string file = Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N") + ".bmp");
+            tempFiles.Add(file);
             using (Bitmap b = new Bitmap(80, 60))
             using (Graphics g = Graphics.FromImage(b))
             using (Brush red = new SolidBrush(Color.FromArgb(220, 30, 30)))

@@ -15,8 +15,12 @@ using Xunit;
 
 namespace BrileTor.Tests
 {
-    public class PhotoPackageTests
+    public class PhotoPackageTests : IDisposable
     {
+        // The folders TempDir made, deleted after each test.
+        static readonly System.Collections.Generic.List<string> tempDirs = new System.Collections.Generic.List<string>();
+        public void Dispose() { foreach (string d in tempDirs) if (Directory.Exists(d)) Directory.Delete(d, true); tempDirs.Clear(); }
+
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         static object Get(object target, string field)
@@ -40,6 +44,7 @@ namespace BrileTor.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "pkg-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            tempDirs.Add(dir);
             return dir;
         }
 
