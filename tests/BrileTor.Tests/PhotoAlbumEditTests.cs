@@ -22,8 +22,11 @@ namespace BrileTor.Tests
     /// edited photo. The dialogs whose own Load checks the licence (one-click fix, HSL, basic and
     /// advanced fixes) end the program there and are left out.
     /// </summary>
-    public class PhotoAlbumEditTests
+    public class PhotoAlbumEditTests : IDisposable
     {
+        // The photo folder the tests made, deleted after each test.
+        public void Dispose() { Directory.Delete(Path.Combine(Path.GetTempPath(), "album-edits"), true); }
+
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         static void Click(PhotoAlbumWindow window, string handler, string menuItem)
@@ -51,27 +54,6 @@ namespace BrileTor.Tests
             PhotoAlbumWindow window = WindowOn(photo, out photoNode);
             Field<PhotoAlbumBrowser>(window, "photoPreview").SelectImage(0);
             return window;
-        }
-
-        // Works the modal dialog the edit opens, once, from a timer its modal loop runs.
-        static void Answering(Action<Form> answer, Action open)
-        {
-            bool answered = false;
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f.Modal && f.Visible && !answered)
-                    {
-                        answered = true;
-                        f.BeginInvoke(answer, f);
-                        return;
-                    }
-            };
-            timer.Start();
-            try { open(); }
-            finally { timer.Dispose(); }
         }
 
         // Applies the edit in the dialog, waits for its worker to end (its undo history fills),

@@ -14,8 +14,11 @@ namespace BrileTor.Tests
     /// reminder, then the licence check that the stand-in always refuses) is not run, so the
     /// jobs are reached through the window's own methods.
     /// </summary>
-    public class PhotoAlbumTests
+    public class PhotoAlbumTests : IDisposable
     {
+        // The photo folders the tests made, deleted after each test.
+        public void Dispose() { foreach (string d in new[] { "album-import", "album-jobs" }) if (Directory.Exists(Path.Combine(Path.GetTempPath(), d))) Directory.Delete(Path.Combine(Path.GetTempPath(), d), true); }
+
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         internal static object Call(object o, string name, params object[] args)
@@ -328,9 +331,10 @@ namespace BrileTor.Tests
             }
         }
 
-        // Answers each modal dialog that opens while open runs, once; the answer runs off the
-        // timer's tick so that a dialog it opens in turn is answered too.
-        static void Answering(Action<Form> answer, Action open)
+        // Answers each modal dialog that shows while open runs, once; the answer runs off the
+        // timer's tick so that a dialog it opens in turn is answered too. A closed modal dialog
+        // can stay in OpenForms under Mono: only shown ones are answered.
+        internal static void Answering(Action<Form> answer, Action open)
         {
             var seen = new System.Collections.Generic.List<Form>();
             Timer timer = new Timer();
@@ -338,7 +342,7 @@ namespace BrileTor.Tests
             timer.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms)
-                    if (f.Modal && !seen.Contains(f))
+                    if (f.Modal && f.Visible && !f.IsDisposed && !seen.Contains(f))
                     {
                         seen.Add(f);
                         f.BeginInvoke(answer, f);
