@@ -297,6 +297,21 @@ namespace BrileTor.PhotoAlbum
 		}
 
 		/// <summary>
+		/// Application.Exit (a dialog's licence refusal) closes the window as the tray's Quit does.
+		/// Under Mono it only raises the closing events and then disposes the window, so the
+		/// Closed work (saving the library) is run here.
+		/// </summary>
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			base.OnFormClosing (e);
+			if ( e.CloseReason == CloseReason.ApplicationExitCall && e.Cancel == false )
+			{
+				bShutdwon = true;
+				OnClosed(e);
+			}
+		}
+
+		/// <summary>
 		/// This is an application-wide message filter. Returning true consumes the message so no
 		/// window sees it; returning false lets normal dispatch continue.
 		/// </summary>
@@ -839,6 +854,11 @@ namespace BrileTor.PhotoAlbum
 					}
 				}				
 			}
+			catch(ObjectDisposedException) when (this.IsDisposed)
+			{
+				// The dialog's licence refusal ran Application.Exit, which under Mono disposes the
+				// dialog (so ShowDialog throws) and this window with its logger.
+			}
 			catch(Exception exc)
 			{
 				fileLogger.Log(SystemFramework.Logging.Level.Debug, "PhotoAlbumWindow:PrintPhotos - " + exc.ToString());
@@ -896,6 +916,10 @@ namespace BrileTor.PhotoAlbum
 				{
 					SaveEditedPhoto(newBmp, imageEntry);
 				}
+			}
+			catch(ObjectDisposedException) when (this.IsDisposed)
+			{
+				// As in PrintPhotos: the editor's licence refusal exited the application.
 			}
 			catch(Exception exc)
 			{

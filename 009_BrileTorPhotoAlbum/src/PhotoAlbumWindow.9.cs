@@ -212,6 +212,10 @@ namespace BrileTor.PhotoAlbum
                 }
 
             }
+            catch (ObjectDisposedException) when (this.IsDisposed)
+            {
+                // As in PrintPhotos: the editor's licence refusal exited the application.
+            }
             catch (Exception ex)
             {
                 fileLogger.Log(
@@ -400,6 +404,10 @@ namespace BrileTor.PhotoAlbum
                         imageEntry);
                 }
 
+            }
+            catch (ObjectDisposedException) when (this.IsDisposed)
+            {
+                // As in PrintPhotos: the editor's licence refusal exited the application.
             }
             catch (Exception ex)
             {
