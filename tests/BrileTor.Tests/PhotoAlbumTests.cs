@@ -644,6 +644,23 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void ApplicationExit_ClosesTheWindowAsTheTraysExitDoes()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("refused.jpg", out photoNode))
+            {
+                // A dialog's licence refusal runs Application.Exit; under Mono that raises only the
+                // window's closing events, then closes and disposes it without Closed.
+                string library = Field<string>(window, "photoLibraryFileName");
+                File.Delete(library);
+                Call(window, "OnFormClosing", new FormClosingEventArgs(CloseReason.ApplicationExitCall, false));
+                Pump(1);
+                Assert.Contains("refused.jpg", File.ReadAllText(library));
+                Assert.True(Field<bool>(window, "bShutdwon"));  // so its WM_CLOSE is not turned into a hide
+            }
+        }
+
+        [Fact]
         public void Email_SendsTheSelectedPhotoToTheOutbox()
         {
             TreeNode photoNode;
