@@ -29,6 +29,8 @@ namespace BrileTor.PhotoAlbumViewer
 			m_ProgressBar = new ProgressBar();
 
 			InitializeComponent();
+			// Mono makes its own MDI client for IsMdiContainer and puts the views there; it takes the designer's place.
+			Controls.Remove(mdiClient1);
 
 			parentWindow = this;
 			titleRoot = this.Text;
@@ -36,6 +38,9 @@ namespace BrileTor.PhotoAlbumViewer
 			initEvent = new System.Threading.ManualResetEvent(false);
 			abortEvent = new System.Threading.ManualResetEvent(false);
 			m_MagnifyingGlass = new MagnifyingGlassForm();
+			// The recent-file list (8 slots, as AddRecentFile keeps it) and its menu, from the registry.
+			arrayRecentFiles = new string[8];
+			UpdateRecentFileMenu();
 
 			// The auto play slide show: one page further at each tick, on this window's thread.
 			timerClock = new System.Timers.Timer(5000);
