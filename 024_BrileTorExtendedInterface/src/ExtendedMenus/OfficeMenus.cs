@@ -51,12 +51,12 @@ namespace BrileTor.ExtendedMenus
 
 		private void Hook(MenuItem item)
 		{
-			if (!item.OwnerDraw)
-			{
-				item.OwnerDraw = true;
-				item.MeasureItem += new MeasureItemEventHandler(OnMeasureItem);
-				item.DrawItem += new DrawItemEventHandler(OnDrawItem);
-			}
+			// Once per item, whether or not a designer already set OwnerDraw, and again on a second Start.
+			item.OwnerDraw = true;
+			item.MeasureItem -= new MeasureItemEventHandler(OnMeasureItem);
+			item.MeasureItem += new MeasureItemEventHandler(OnMeasureItem);
+			item.DrawItem -= new DrawItemEventHandler(OnDrawItem);
+			item.DrawItem += new DrawItemEventHandler(OnDrawItem);
 			foreach (MenuItem sub in item.MenuItems)
 				Hook(sub);
 		}
@@ -85,6 +85,8 @@ namespace BrileTor.ExtendedMenus
 		private void OnDrawItem(object sender, DrawItemEventArgs e)
 		{
 			MenuItem item = (MenuItem)sender;
+			if (!item.Visible)
+				return;	// Mono asks hidden items too, at no height
 			Graphics g = e.Graphics;
 			Rectangle r = e.Bounds;
 			g.FillRectangle(SystemBrushes.Menu, r);
