@@ -134,7 +134,7 @@ namespace BrileTor.ApplicationConfiguration
 		private bool m_BestFit;
 		private bool m_FitToPaper;
 		private bool m_Landscape;
-		private Margin m_Margin;
+		private Margin m_Margin = new Margin(100, 100, 100, 100);	// an inch each, as PageSettings starts; Page Setup reads it
 
 		// File Type Settings
 		private bool bBmp;
