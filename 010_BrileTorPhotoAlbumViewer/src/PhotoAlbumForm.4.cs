@@ -454,12 +454,16 @@ namespace BrileTor.PhotoAlbumViewer
       
                 IntPtr hdc = ev.Graphics.GetHdc();
 
-                int offx = GetDeviceCaps(hdc, PHYSICALOFFSETX);
-                int offy = GetDeviceCaps(hdc, PHYSICALOFFSETY);
-
-                // The HDC has to be released before ev.Graphics is used again, because GDI+ will
-                // not draw on a Graphics whose HDC is still held.
-                ev.Graphics.ReleaseHdc(hdc);
+                int offx, offy;
+                try {
+                    offx = GetDeviceCaps(hdc, PHYSICALOFFSETX);
+                    offy = GetDeviceCaps(hdc, PHYSICALOFFSETY);
+                }
+                finally {
+                    // The HDC has to be released before ev.Graphics is used again, because GDI+ will
+                    // not draw on a Graphics whose HDC is still held; also when gdi32 is missing (Mono).
+                    ev.Graphics.ReleaseHdc(hdc);
+                }
       
                 // GetDeviceCaps reports the unprintable offset in device pixels, while
                 // PrintPageEventArgs bounds are in hundredths of an inch. For example, 100 pixels

@@ -578,8 +578,7 @@ namespace BrileTor.PhotoAlbumViewer
 		private OfficeMenus officeMenus;
 
 		/// <summary>
-		/// Null until the recent-file list is loaded, so code that reads it must handle null as
-		/// well as an empty array.
+		/// Null until the constructor makes its 8 slots and loads the list from the registry.
 		/// </summary>
 		private string[] arrayRecentFiles = null;
 		/// <summary>
