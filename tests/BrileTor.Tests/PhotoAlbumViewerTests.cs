@@ -170,6 +170,62 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void FileOpenShowsTheViewInTheDesignersClientArea()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            Assert.True(view.Parent.Width > 100 && view.Parent.Height > 100, view.Parent.Bounds.ToString());
+            Close(form);
+        }
+
+        [Fact]
+        public void FileOpenListsThePhotoInRecentFilesAlsoAfterARestart()
+        {
+            PhotoAlbumForm form = new PhotoAlbumForm();
+            form.Show();
+            string photo = Photo();
+            ChooseFile(photo);
+            Menu(form, "menuItemFileOpen");
+            MenuItem recent = (MenuItem)Get(form, "menuItemRecentFiles");
+            WaitFor(() => form.Text == "Photo-Essence PhotoAlbum");    // the load's end, after the list is written
+            Assert.Equal("1. " + photo, recent.MenuItems[0].Text);
+            Close(form);
+            using (form = new PhotoAlbumForm())
+                Assert.Equal("1. " + photo, ((MenuItem)Get(form, "menuItemRecentFiles")).MenuItems[0].Text);
+            File.Delete(photo);
+        }
+
+        [Fact]
+        public void MenuItemsTheDesignerMadeOwnerDrawAreMeasured()
+        {
+            PhotoAlbumForm form = new PhotoAlbumForm();
+            form.Show();
+            using (Graphics g = form.CreateGraphics())
+            {
+                MeasureItemEventArgs e = new MeasureItemEventArgs(g, 0);
+                Call(Get(form, "menuItemFileOpen"), "OnMeasureItem", e);
+                Assert.True(e.ItemWidth > 0 && e.ItemHeight > 0);
+            }
+            Close(form);
+        }
+
+        [Fact]
+        public void FilePageSetupOpensAndKeepsTheMargins()
+        {
+            PhotoAlbumForm form = new PhotoAlbumForm();
+            form.Show();
+            Press("CommonDialog", "OK", null);
+            Menu(form, "menuItemFilePrintSetup");    // from the settings' start
+            BrileTor.ApplicationConfiguration.Margin first = form.AppSettings.Margin, margin;
+            Press("CommonDialog", "OK", null);
+            Menu(form, "menuItemFilePrintSetup");    // again, from the margins the first kept
+            margin = form.AppSettings.Margin;
+            Assert.NotSame(first, margin);
+            Assert.Equal(new[] { first.Bottom, first.Top, first.Left, first.Right }, new[] { margin.Bottom, margin.Top, margin.Left, margin.Right });
+            Close(form);
+        }
+
+        [Fact]
         public void ImageFlipIsUndoneByEditUndo()
         {
             ZenteTixView view;
@@ -703,6 +759,21 @@ namespace BrileTor.Tests
             WhenShown<PrintPreviewDialog>(dlg => WaitFor(() => (int)Get(form, "pageNumber") >= 2));
             Menu(form, "menuItemFilePreview");
             Assert.True((int)Get(form, "pageNumber") >= 2);
+            Close(form);
+        }
+
+        [Fact]
+        public void FilePrintPageGivesBackThePaperHdcThatGdi32CannotMeasure()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            using (Bitmap paper = new Bitmap(85, 110))
+            {
+                Graphics g = Graphics.FromImage(paper);
+                Call(form, "ZenteTixPrintPage", form, new System.Drawing.Printing.PrintPageEventArgs(g,
+                    new Rectangle(10, 10, 65, 90), new Rectangle(0, 0, 85, 110), new System.Drawing.Printing.PageSettings()));
+                g.Dispose();    // ObjectBusy while the HDC is held (and from the finalizer, the end of the process)
+            }
             Close(form);
         }
 
