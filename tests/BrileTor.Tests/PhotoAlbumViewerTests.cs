@@ -190,8 +190,10 @@ namespace BrileTor.Tests
             WaitFor(() => form.Text == "Photo-Essence PhotoAlbum");    // the load's end, after the list is written
             Assert.Equal("1. " + photo, recent.MenuItems[0].Text);
             Close(form);
-            using (form = new PhotoAlbumForm())
-                Assert.Equal("1. " + photo, ((MenuItem)Get(form, "menuItemRecentFiles")).MenuItems[0].Text);
+            form = new PhotoAlbumForm();
+            form.Show();
+            Assert.Equal("1. " + photo, ((MenuItem)Get(form, "menuItemRecentFiles")).MenuItems[0].Text);
+            Close(form);
             File.Delete(photo);
         }
 
