@@ -68,12 +68,13 @@ namespace BrileTor.SystemFramework
 		}
 
 		/// <summary>
-		/// Filter of an open-file dialog for the image files the program reads.
+		/// Filter of an open-file dialog for the image files the program reads, in either case
+		/// (Mono's file dialog matches case).
 		/// </summary>
 		public static string GetImageFilterString()
 		{
 			string list = "*." + string.Join(";*.", ImageExtensions);
-			return "Image Files (" + list + ")|" + list + "|All Files (*.*)|*.*";
+			return "Image Files (" + list + ")|" + list + ";" + list.ToLower() + "|All Files (*.*)|*.*";
 		}
 		#endregion
 

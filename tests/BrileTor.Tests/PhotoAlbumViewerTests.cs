@@ -77,20 +77,25 @@ namespace BrileTor.Tests
         }
 
         /// <summary>Presses the button of the next shown form whose type name holds kind (a file
-        /// dialog gets the file name first).</summary>
-        static void Press(string kind, string button, string file)
+        /// dialog gets the file name first; look sees its controls a second after it shows).</summary>
+        static void Press(string kind, string button, string file, Action<Control[]> look = null)
         {
             Timer timer = new Timer();
             timer.Interval = 50;
+            int ticks = 0;
             timer.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms)
                     if (f.Visible && f.GetType().FullName.Contains(kind))
                     {
+                        if (look != null && ticks++ < 20)
+                            return;    // Mono's dialog lists its folder on a thread: a press before that ends hangs
                         timer.Stop();
                         Control[] all = AllControls(f);
                         if (file != null)
                             Array.Find(all, c => c is ComboBox && c.Enabled && c.Visible && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        if (look != null)
+                            look(all);
                         ((Button)Array.Find(all, c => c is Button && c.Text.Replace("&", "") == button)).PerformClick();
                         return;
                     }
@@ -188,18 +193,23 @@ namespace BrileTor.Tests
         {
             PhotoAlbumForm form = new PhotoAlbumForm();
             form.Show();
-            string photo = Photo();
-            ChooseFile(photo);
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N"))).FullName;
+            string photo = Path.Combine(folder, "red.bmp"), listed = null;
+            File.Move(Photo(), photo);
+            form.AppSettings.DefaultDirectory = folder;
+            Press("CommonDialog", "Open", photo, all =>    // the dialog lists the lower-case photo
+                listed = string.Join(";", ((ListView)Array.Find(all, c => c is ListView)).Items.Cast<ListViewItem>().Select(i => i.Text)));
             Menu(form, "menuItemFileOpen");
             MenuItem recent = (MenuItem)Get(form, "menuItemRecentFiles");
             WaitFor(() => form.Text == "Photo-Essence PhotoAlbum");    // the load's end, after the list is written
+            Assert.Equal("red.bmp", listed);
             Assert.Equal("1. " + photo, recent.MenuItems[0].Text);
             Close(form);
             form = new PhotoAlbumForm();
             form.Show();
             Assert.Equal("1. " + photo, ((MenuItem)Get(form, "menuItemRecentFiles")).MenuItems[0].Text);
             Close(form);
-            File.Delete(photo);
+            Directory.Delete(folder, true);
         }
 
         [Fact]
