@@ -416,6 +416,28 @@ namespace BrileTor.Tests
             Close(form);
         }
 
+        [Fact]
+        public void LayerListRightPressOffersTheLayerMenuAndRemoveLayerRemovesIt()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            WhenShown<NewLayerForm>(dlg => dlg.LayerName = "Notes");
+            Menu(form, "menuItemLayerNewVectorLayer");
+            GraphicPage page = view.Document.GetCurrentPage();
+            int layers = page.LayerCount;
+            GlacialComponents.Controls.GlacialList list = (GlacialComponents.Controls.GlacialList)Get(form, "listViewLayerList");
+            Call(list, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 100, (layers - 1) * list.ItemHeight + 2, 0));
+            ContextMenu menu = (ContextMenu)Get(form, "contextMenuMain");
+            Call(menu, "OnPopup", EventArgs.Empty);
+            MenuItem remove = (MenuItem)Get(form, "menuItemRemoveLayer");
+            Assert.Contains(remove, menu.MenuItems.Cast<MenuItem>());
+            Press("MessageBox", "Yes", null);
+            remove.PerformClick();
+            Assert.Equal(layers - 1, page.LayerCount);
+            Assert.DoesNotContain("Notes", page.LayerList.Cast<GraphicLayer>().Select(l => l.Title));
+            Close(form);
+        }
+
         static object FieldOf(object target, string name)
         {
             for (Type t = target.GetType(); t != null; t = t.BaseType)
