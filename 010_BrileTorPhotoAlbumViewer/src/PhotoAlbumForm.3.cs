@@ -425,6 +425,7 @@ namespace BrileTor.PhotoAlbumViewer
                     return;
                 }
                 this.LayerNumber = (int) this.listViewLayerList.SelectedIndicies[0];
+                this.bLastLayer = (this.LayerNumber == this.listViewLayerList.Items.Count-1);
                 this.bShowContextMenu = true;
             }
         }

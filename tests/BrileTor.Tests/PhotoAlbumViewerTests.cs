@@ -431,6 +431,7 @@ namespace BrileTor.Tests
             Call(menu, "OnPopup", EventArgs.Empty);
             MenuItem remove = (MenuItem)Get(form, "menuItemRemoveLayer");
             Assert.Contains(remove, menu.MenuItems.Cast<MenuItem>());
+            Assert.False(((MenuItem)Get(form, "menuItemMoveDownLayer")).Enabled);
             Press("MessageBox", "Yes", null);
             remove.PerformClick();
             Assert.Equal(layers - 1, page.LayerCount);
