@@ -2319,8 +2319,8 @@ namespace BrileTor.PhotoDialog
 		}
 		/// <summary>
 		/// Stores the black and white input points for the selected channel only, once dragging
-		/// ends. The values are read from the up-downs, which RangeChanging keeps in step with the
-		/// markers.
+		/// ends or a point is typed. The values are read from the up-downs, which RangeChanging
+		/// keeps in step with the markers.
 		/// </summary>
 		private void rangeTrackBarInput_RangeChanged(object sender, System.EventArgs e)
 		{
@@ -2329,7 +2329,7 @@ namespace BrileTor.PhotoDialog
 		}
 		/// <summary>
 		/// Runs while a marker is dragged. Setting the up-downs raises their ValueChanged handlers,
-		/// which write the same values back to the track bar.
+		/// which write the same values back to the track bar and store them.
 		/// </summary>
 		private void rangeTrackBarInput_RangeChanging(object sender, System.EventArgs e)
 		{
@@ -2395,6 +2395,7 @@ namespace BrileTor.PhotoDialog
 		private void numericUpDownBlack_ValueChanged(object sender, System.EventArgs e)
 		{
 			this.rangeTrackBarInput.RangeMinimum = (int)this.numericUpDownBlack.Value;
+			this.rangeTrackBarInput_RangeChanged(sender, e);
 		}
 		/// <summary>
 		/// Moves the middle marker to match a typed gamma, using the current black and white
@@ -2409,14 +2410,17 @@ namespace BrileTor.PhotoDialog
 		private void numericUpDownWhite_ValueChanged(object sender, System.EventArgs e)
 		{
 			this.rangeTrackBarInput.RangeMaximum = (int)this.numericUpDownWhite.Value;
+			this.rangeTrackBarInput_RangeChanged(sender, e);
 		}
 		private void numericUpDownOutputBlack_ValueChanged(object sender, System.EventArgs e)
 		{
 			this.rangeTrackBarOutput.RangeMinimum = (int)this.numericUpDownOutputBlack.Value;
+			this.rangeTrackBarOutput_RangeChanged(sender, e);
 		}
 		private void numericUpDownOutputWhite_ValueChanged(object sender, System.EventArgs e)
 		{                        
 			this.rangeTrackBarOutput.RangeMaximum = (int)this.numericUpDownOutputWhite.Value;
+			this.rangeTrackBarOutput_RangeChanged(sender, e);
 		}
 		/// <summary>
 		/// The level manager is created once and reused. It runs with the current per-channel

@@ -257,6 +257,18 @@ namespace BrileTor.Tests
             Assert.Equal(0, result.GetPixel(2, 10).R);
             Assert.InRange(result.GetPixel(100, 10).R, 118, 122);
         }
+
+        /// The levels dialog's black point typed in its box (not dragged) is what Adjust Level
+        /// applies: red 42 under the black point 100 turns black.
+        [Fact]
+        public void LevelsApplyATypedBlackPoint()
+        {
+            PhotoLevelEditForm form = Open<PhotoLevelEditForm>(Photo());
+            ((NumericUpDown)Field(form, "numericUpDownBlack")).Value = 100;
+            Click(form, "xpButtonAdjustLevel_Click");
+            WaitForUndo(form);
+            Assert.Equal(0, Close(form).GetPixel(2, 10).R);
+        }
     
 
         /// Sets a range bar of the form the way a drag does (the value, RangeChanging, then
