@@ -534,17 +534,21 @@ namespace BrileTor.Tests
         }
 
         [Fact]
-        public void LayerFrameFromAPictureFileLiesOnTop()
+        public void LayerFrameChosenFromTheTilesLiesOnTop()
         {
             ZenteTixView view;
             PhotoAlbumForm form = Open(out view);
             GraphicPage page = view.Document.GetCurrentPage();
             int layers = page.LayerCount;
+            // The dialog reads the frames beside the program: the shipped first frame is put
+            // beside the test host.
+            string art = Path.Combine(Application.StartupPath, "Data", "Frames", "Frame0.png");
+            Directory.CreateDirectory(Path.GetDirectoryName(art));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Frames", "Frame0.png"), art, true);
+            tempFiles.Add(art);
             WhenShown<NewLayerForm>(dlg => { });
             WhenShown<BrileTor.ApplicationFramework.DialogBoxes.FrameEffectsForm>(dlg =>
             {
-                // No frame pictures ship in Data\Frames: the first texture is our photo.
-                ((string[])FieldOf(dlg, "textureNames"))[0] = Photo();
                 Call(dlg, "OnPanelClicked", FieldOf(dlg, "panel0"), EventArgs.Empty);
                 WaitFor(() => page.GetLayerAt(page.LayerCount - 1).ObjectCount == 1);
             });

@@ -187,8 +187,8 @@ namespace BrileTor.ApplicationFramework.DialogBoxes
 			textureBitmaps = new Bitmap[40];
 			for (int i = 0; i < 40; i++)
 			{
-				textureNames[i] = Path.Combine(Application.StartupPath,
-					(i < 20 ? @"Data\Frames\Frame" : @"Data\Frames\Edge") + (i % 20) + ".png");
+				textureNames[i] = Path.Combine(Application.StartupPath, "Data", "Frames",
+					(i < 20 ? "Frame" : "Edge") + (i % 20) + ".png");
 				textureBitmaps[i] = InitiliazeTextures(textureNames[i]);
 			}
 		}
