@@ -40,7 +40,11 @@ namespace BrileTor.PhotoDialog
 				PrintDialog dialog = new PrintDialog();
 				dialog.Document = printDocument;
 				if (dialog.ShowDialog(this) == DialogResult.OK)
+				{
+					// Mono's preview leaves its own controller in the document: print to the printer.
+					printDocument.PrintController = new StandardPrintController();
 					printDocument.Print();
+				}
 			};
 			this.Controls.Add(buttonPrint);
 		}

@@ -338,30 +338,34 @@ namespace BrileTor.Tests
         {
             string dir = TempDir();
             string[] photos = { Picture(Path.Combine(dir, "1.bmp"), Color.Red, 40, 30), Picture(Path.Combine(dir, "2.bmp"), Color.Blue, 40, 30) };
+            int printed = 0, previewed = 0;
             using (PhotoAlbumWindow window = NewWindow(dir))
             {
-                PreviewPrintController preview = new PreviewPrintController();
                 Assert.NotNull(OnDialog<BrileTor.PhotoDialog.ContactSheetForm>(() => Click(window, "FileMenuHandler", "menuItemFilePrintContactSheet"), f =>
                 {
+                    f.Document.PrintPage += delegate { if (f.Document.PrintController.IsPreview) previewed++; else printed++; };
                     f.AddPhotos(photos);
-                    // The form's Print button; its print dialog (which sets the document's
-                    // controller) is answered OK, the pages go to a preview.
+                    Pump(1);    // the preview draws its sheet
+                    // The form's Print button; its print dialog is answered OK, the pages go to
+                    // the default printer (the PDF printer).
                     Timer ok = new Timer();
                     ok.Interval = 300;
                     ok.Tick += delegate
                     {
                         foreach (Form d in Application.OpenForms.Cast<Form>().ToArray())
                             if (d.Modal && d.Visible && d != f)
-                            {
-                                f.Document.PrintController = preview;
                                 d.DialogResult = DialogResult.OK;
-                            }
                     };
                     ok.Start();
                     f.Controls.OfType<Button>().First(b => b.Text == "Print...").PerformClick();
                     ok.Dispose();
+                    // The preview still draws the sheets afterwards, into itself.
+                    previewed = 0;
+                    f.AddPhotos(photos);
+                    Pump(1);
                 }, DialogResult.OK));
-                Assert.Single(preview.GetPreviewPageInfo());
+                Assert.Equal(1, printed);
+                Assert.Equal(1, previewed);
             }
         }
 
