@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using BrileTor.PhotoBrowser;
@@ -101,7 +102,10 @@ namespace BrileTor.PhotoDialog
 					int w = (int)(b.Width * scale), h = (int)(b.Height * scale);
 					e.Graphics.DrawImage(b, box.X + (box.Width - w) / 2, box.Y + (box.Height - h) / 2, w, h);
 				}
-				e.Graphics.DrawString(entry.Name, this.Font, Brushes.Black, new RectangleF(cell.X, box.Bottom + 2, cell.Width, textH));
+				// As a path: Mono's printer graphics draw text at 100/72 of its place and size.
+				GraphicsPath name = new GraphicsPath();
+				name.AddString(entry.Name, this.Font.FontFamily, (int)this.Font.Style, this.Font.SizeInPoints * 100 / 72, new RectangleF(cell.X, box.Bottom + 2, cell.Width, textH), new StringFormat(StringFormatFlags.LineLimit));
+				e.Graphics.FillPath(Brushes.Black, name);
 			}
 			e.HasMorePages = nextImage < document.Images.Count;
 		}
