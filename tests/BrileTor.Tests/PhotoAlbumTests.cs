@@ -457,6 +457,7 @@ namespace BrileTor.Tests
         [Fact]
         public void HelpMenu_OpensAboutAndTipOfTheDay()
         {
+            PhotoDialogTests.CopyTips();
             using (PhotoAlbumWindow window = NewWindow())
             {
                 string opened = "";

@@ -111,14 +111,20 @@ namespace BrileTor.Tests
             }
         }
 
-        [Fact]
-        public void TipOftheDayFormShowsATipAndTheNextOne()
+        // the form reads Data/tips beside the program; under the test host that is its own folder
+        internal static string CopyTips()
         {
-            // the form reads Data/tips beside the program; under the test host that is its own folder
             string tips = Path.Combine(Application.StartupPath, "Data", "tips");
             Directory.CreateDirectory(tips);
             foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "tips")))
                 File.Copy(file, Path.Combine(tips, Path.GetFileName(file)), true);
+            return tips;
+        }
+
+        [Fact]
+        public void TipOftheDayFormShowsATipAndTheNextOne()
+        {
+            string tips = CopyTips();
             var options = new PhotoAlbumOptions { TipNumber = 1 };
             using (var form = new TipOftheDayForm(options))
             {
