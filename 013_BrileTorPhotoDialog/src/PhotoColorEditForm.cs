@@ -2808,6 +2808,7 @@ namespace BrileTor.PhotoDialog
 		private void numericUpDownBlack_ValueChanged(object sender, System.EventArgs e)
 		{
 			rangeTrackBarInput.RangeMinimum = (int)numericUpDownBlack.Value;
+			rangeTrackBarInput_RangeChanged(sender, e);
 		}
 
 		private void numericUpDownGamma_ValueChanged(object sender, System.EventArgs e)
@@ -2820,16 +2821,19 @@ namespace BrileTor.PhotoDialog
 		private void numericUpDownWhite_ValueChanged(object sender, System.EventArgs e)
 		{
 			rangeTrackBarInput.RangeMaximum = (int)numericUpDownWhite.Value;
+			rangeTrackBarInput_RangeChanged(sender, e);
 		}
 
 		private void numericUpDownOutputBlack_ValueChanged(object sender, System.EventArgs e)
 		{
 			rangeTrackBarOutput.RangeMinimum = (int)numericUpDownOutputBlack.Value;
+			rangeTrackBarOutput_RangeChanged(sender, e);
 		}
 
 		private void numericUpDownOutputWhite_ValueChanged(object sender, System.EventArgs e)
 		{
 			rangeTrackBarOutput.RangeMaximum = (int)numericUpDownOutputWhite.Value;
+			rangeTrackBarOutput_RangeChanged(sender, e);
 		}
 
 		/// <summary>

@@ -237,7 +237,7 @@ namespace BrileTor.Tests
         }
     
 
-        /// The colour dialog's levels: the input black point dragged to 100 on its range bar and
+        /// The colour dialog's levels: the input black point typed as 100 in its box and
         /// Adjust Level applied turn every channel value under 100 black, in the after view and
         /// in Result.
         [Fact]
@@ -245,10 +245,7 @@ namespace BrileTor.Tests
         {
             PhotoColorEditForm form = Open<PhotoColorEditForm>(Photo());
             Call(form, "PhotoEditForm_Load", EventArgs.Empty);
-            ((BrileTor.ExtendedInterface.RangeTrackBar)Field(form, "rangeTrackBarInput")).RangeMinimum = 100;
-            Click(form, "rangeTrackBarInput_RangeChanging");
-            Click(form, "rangeTrackBarInput_RangeChanged");
-
+            ((NumericUpDown)Field(form, "numericUpDownBlack")).Value = 100;    // typed, not dragged
             Click(form, "xpButtonAdjustLevel_Click");
             WaitForUndo(form);
             Assert.Equal(0, AfterBitmap(form).GetPixel(2, 10).R); // red 41
