@@ -225,7 +225,7 @@ namespace BrileTor.PhotoAlbumViewer
             }
             else
 			if (item == this.menuItemFileExit)
-				ClosingMainAppHander(null,null);
+				Close();
 			else
 			if (item == this.menuItemFileAssociate)
 				FileAssociate();

@@ -175,6 +175,15 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void FileExitClosesTheWindow()
+        {
+            PhotoAlbumForm form = new PhotoAlbumForm();
+            form.Show();
+            Menu(form, "menuItemFileExit");
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
         public void FileOpenShowsTheViewInTheDesignersClientArea()
         {
             ZenteTixView view;
