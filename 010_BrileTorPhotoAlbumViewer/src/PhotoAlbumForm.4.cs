@@ -242,6 +242,19 @@ namespace BrileTor.PhotoAlbumViewer
 		{
 			Exit();	
 		}
+
+		/// <summary>
+		/// Application.Exit (an edit dialog's licence refusal) runs the Closing handler above. Under
+		/// Mono its quit goes to the refusing dialog, gone by then, so Application.Run in
+		/// AlbumViewer.Main would wait on with no window; a thread without a loop posts its quit
+		/// to Run's loop.
+		/// </summary>
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			base.OnFormClosing(e);
+			if (e.CloseReason == CloseReason.ApplicationExitCall)
+				new System.Threading.Thread(Application.ExitThread).Start();
+		}
 		#endregion
 		#region MIDI Child Activate Routine
 		/// <summary>

@@ -89,7 +89,9 @@ namespace BrileTor.PhotoAlbumViewer
         }
         public void ClosingHandler(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (panelPhotoViewer.Document.isDirty && panelPhotoViewer.Document.ViewList.Count == 1)
+            // Application.Exit (a dialog's licence refusal) raises this on a view already disposed
+            // with the window, which can own no question.
+            if (!IsDisposed && panelPhotoViewer.Document.isDirty && panelPhotoViewer.Document.ViewList.Count == 1)
             {
                 FileSaveMessageBox fileSaveUI = new FileSaveMessageBox();
                 DialogResult result = fileSaveUI.ShowDialog(this);

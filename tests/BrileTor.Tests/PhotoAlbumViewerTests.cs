@@ -184,6 +184,26 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void ApplicationExitEndsTheRunOfTheWindow()
+        {
+            PhotoAlbumForm form = new PhotoAlbumForm();
+            Timer late = new Timer();
+            late.Interval = 5000;
+            late.Tick += delegate { late.Stop(); form.Close(); };
+            // An edit dialog's licence refusal runs Application.Exit, whose own quit Mono loses with
+            // the dialog: Run must end on the window's answer to it, before the late close.
+            form.Shown += delegate
+            {
+                Call(form, "OnFormClosing", new FormClosingEventArgs(CloseReason.ApplicationExitCall, false));
+                late.Start();
+            };
+            Application.Run(form);
+            late.Dispose();
+            Assert.False(form.IsDisposed);
+            Close(form);
+        }
+
+        [Fact]
         public void FileOpenShowsTheViewInTheDesignersClientArea()
         {
             ZenteTixView view;
