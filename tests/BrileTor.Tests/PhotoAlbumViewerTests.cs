@@ -180,6 +180,35 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void FileExitClosesTheWindow()
+        {
+            PhotoAlbumForm form = new PhotoAlbumForm();
+            form.Show();
+            Menu(form, "menuItemFileExit");
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void ApplicationExitEndsTheRunOfTheWindow()
+        {
+            PhotoAlbumForm form = new PhotoAlbumForm();
+            Timer late = new Timer();
+            late.Interval = 5000;
+            late.Tick += delegate { late.Stop(); form.Close(); };
+            // An edit dialog's licence refusal runs Application.Exit, whose own quit Mono loses with
+            // the dialog: Run must end on the window's answer to it, before the late close.
+            form.Shown += delegate
+            {
+                Call(form, "OnFormClosing", new FormClosingEventArgs(CloseReason.ApplicationExitCall, false));
+                late.Start();
+            };
+            Application.Run(form);
+            late.Dispose();
+            Assert.False(form.IsDisposed);
+            Close(form);
+        }
+
+        [Fact]
         public void FileOpenShowsTheViewInTheDesignersClientArea()
         {
             ZenteTixView view;
