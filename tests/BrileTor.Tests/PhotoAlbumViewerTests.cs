@@ -222,9 +222,11 @@ namespace BrileTor.Tests
         {
             PhotoAlbumForm form = new PhotoAlbumForm();
             form.Show();
-            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N"))).FullName;
+            // A folder of its own, kept: Mono's file dialogs start in the last one used.
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "viewer-open")).FullName;
             string photo = Path.Combine(folder, "red.bmp"), listed = null;
-            File.Move(Photo(), photo);
+            File.Copy(Photo(), photo, true);
+            tempFiles.Add(photo);
             form.AppSettings.DefaultDirectory = folder;
             Press("CommonDialog", "Open", photo, all =>    // the dialog lists the lower-case photo
                 listed = string.Join(";", ((ListView)Array.Find(all, c => c is ListView)).Items.Cast<ListViewItem>().Select(i => i.Text)));
@@ -238,7 +240,6 @@ namespace BrileTor.Tests
             form.Show();
             Assert.Equal("1. " + photo, ((MenuItem)Get(form, "menuItemRecentFiles")).MenuItems[0].Text);
             Close(form);
-            Directory.Delete(folder, true);
         }
 
         [Fact]
