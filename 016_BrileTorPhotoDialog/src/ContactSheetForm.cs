@@ -103,9 +103,12 @@ namespace BrileTor.PhotoDialog
 					e.Graphics.DrawImage(b, box.X + (box.Width - w) / 2, box.Y + (box.Height - h) / 2, w, h);
 				}
 				// As a path: Mono's printer graphics draw text at 100/72 of its place and size.
-				GraphicsPath name = new GraphicsPath();
-				name.AddString(entry.Name, this.Font.FontFamily, (int)this.Font.Style, this.Font.SizeInPoints * 100 / 72, new RectangleF(cell.X, box.Bottom + 2, cell.Width, textH), new StringFormat(StringFormatFlags.LineLimit));
-				e.Graphics.FillPath(Brushes.Black, name);
+				using (GraphicsPath name = new GraphicsPath())
+				using (StringFormat oneLine = new StringFormat(StringFormatFlags.LineLimit))
+				{
+					name.AddString(entry.Name, this.Font.FontFamily, (int)this.Font.Style, this.Font.SizeInPoints * 100 / 72, new RectangleF(cell.X, box.Bottom + 2, cell.Width, textH), oneLine);
+					e.Graphics.FillPath(Brushes.Black, name);
+				}
 			}
 			e.HasMorePages = nextImage < document.Images.Count;
 		}
