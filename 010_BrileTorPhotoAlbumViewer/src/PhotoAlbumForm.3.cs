@@ -259,6 +259,9 @@ namespace BrileTor.PhotoAlbumViewer
                             }
                             layer = (GraphicLayer) cp.LayerList[this.LayerNumber];
                             layer.IsActive = true;
+                            // As the row's left click: the edits use the page's active layer.
+                            cp.ActiveLayerNumber = this.LayerNumber;
+                            this.Menu_UpdateMainMenu();
                             
                             PopulateLayerListViewBox();
                             

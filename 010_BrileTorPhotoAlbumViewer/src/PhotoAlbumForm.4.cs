@@ -240,6 +240,9 @@ namespace BrileTor.PhotoAlbumViewer
 	    #region Closing Routines
 		public void ClosingMainAppHander(object sender, System.ComponentModel.CancelEventArgs e) 
 		{
+			// A view's Cancel at its save question reaches here; the window then stays open.
+			if (e.Cancel)
+				return;
 			Exit();	
 		}
 

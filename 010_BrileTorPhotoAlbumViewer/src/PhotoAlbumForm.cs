@@ -759,7 +759,7 @@ namespace BrileTor.PhotoAlbumViewer
 		/// </summary>
 		int startPage = 1;
 		int endPage = 0;
-		bool bSavedAs = false;
+		internal bool bSavedAs = false;
 		bool bSaved = false;
 		bool bPrintPreview = false;
 		bool bInitToolSettingPanels = false;

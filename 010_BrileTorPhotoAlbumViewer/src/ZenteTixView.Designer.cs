@@ -99,6 +99,10 @@ namespace BrileTor.PhotoAlbumViewer
                 if (result == DialogResult.Yes)
                 {
                     mainWin.SaveAs();
+                    // The save runs on a worker that calls back to this thread; it is let end
+                    // (its end clears isDirty) before the close goes on to dispose the document.
+                    while (mainWin.bSavedAs)
+                        Application.DoEvents();
                 }
                 else if (result == DialogResult.Cancel)
                 {

@@ -425,6 +425,51 @@ namespace BrileTor.Tests
             Close(form);
         }
 
+        /// A changed album's close: Cancel at the save question keeps the window working; Yes
+        /// asks once and writes the file chosen before the documents go.
+        [Fact]
+        public void ClosingAChangedAlbumCancelKeepsTheWindowAndYesSavesOnce()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            Menu(form, "menuItemImageInvert");
+            int asked = 0;
+            DialogResult next = DialogResult.Cancel;
+            Timer answer = new Timer();
+            answer.Interval = 50;
+            answer.Tick += delegate    // next to a close's first question, No to any other
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is FileSaveMessageBox && f.Visible && f.DialogResult == DialogResult.None)
+                    {
+                        asked++;
+                        f.DialogResult = next;
+                        next = DialogResult.No;
+                        return;
+                    }
+            };
+            answer.Start();
+            form.Close();
+            Assert.Equal(1, asked);
+            Assert.False(form.IsDisposed);
+            Menu(form, "menuItemImageFlipHorizontal");
+            Assert.Equal(Color.Yellow.ToArgb(), PageImage(view).GetPixel(0, 0).ToArgb());
+
+            string file = Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N") + ".Album");
+            tempFiles.Add(file);
+            Press("CommonDialog", "Save", file);
+            next = DialogResult.Yes;
+            form.Close();
+            answer.Dispose();
+            Assert.Equal(2, asked);
+            Assert.True(form.IsDisposed);
+            form = new PhotoAlbumForm();
+            form.Show();
+            form.HandleDroppedFiles(file);
+            Assert.Equal(Color.Yellow.ToArgb(), PageImage((ZenteTixView)form.MdiChildren[0]).GetPixel(0, 0).ToArgb());
+            Close(form);
+        }
+
         [Fact]
         public void LayerListActivateMoveUpDownAndRemove()
         {
@@ -436,10 +481,14 @@ namespace BrileTor.Tests
             int layers = page.LayerCount, undo = view.Document.UndoList.Count;
             FieldInfo number = typeof(PhotoAlbumForm).GetField("LayerNumber", Any);
 
+            MenuItem invert = (MenuItem)Get(form, "menuItemImageInvert");
+            Assert.False(invert.Enabled);
             number.SetValue(form, 0);
             Call(form, "menuItemActivateLayer_Click", form, EventArgs.Empty);
             Assert.True(page.GetLayerAt(0).IsActive);
             Assert.False(page.GetLayerAt(layers - 1).IsActive);
+            Assert.Same(page.GetLayerAt(0), page.GetCurrentLayer());
+            Assert.True(invert.Enabled);
 
             number.SetValue(form, layers - 1);
             Call(form, "menuItemMoveUpLayer_Click", form, EventArgs.Empty);
