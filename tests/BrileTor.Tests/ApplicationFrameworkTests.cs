@@ -109,6 +109,7 @@ namespace BrileTor.Tests
             found.Clear();
             done.Reset();
             browser.SearchSubdirectory = false;
+            Assert.True(SpinWait.SpinUntil(() => !browser.IsRunning, 5000));    // Completed comes just before the thread's end
             browser.Start();
             Assert.True(done.WaitOne(5000));
             Assert.Equal(new[] { "a.jpg" }, found.Cast<string>().ToArray());

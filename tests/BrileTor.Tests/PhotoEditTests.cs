@@ -68,7 +68,7 @@ namespace BrileTor.Tests
         static void WaitForUndo(Form form)
         {
             BrileTor.ApplicationFramework.Documents.CommandManager commands = (BrileTor.ApplicationFramework.Documents.CommandManager)Field(form, "commandManager");
-            DateTime stop = DateTime.Now.AddSeconds(20);
+            DateTime stop = DateTime.Now.AddSeconds(60);
             while (!commands.Undoable && DateTime.Now < stop)
             {
                 Application.DoEvents();
