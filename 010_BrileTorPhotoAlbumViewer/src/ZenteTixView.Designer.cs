@@ -102,7 +102,10 @@ namespace BrileTor.PhotoAlbumViewer
                     // The save runs on a worker that calls back to this thread; it is let end
                     // (its end clears isDirty) before the close goes on to dispose the document.
                     while (mainWin.bSavedAs)
+                    {
                         Application.DoEvents();
+                        System.Threading.Thread.Sleep(10);
+                    }
                 }
                 else if (result == DialogResult.Cancel)
                 {
