@@ -15,7 +15,8 @@ namespace BrileTor.ApplicationConfiguration
 {
 	/// <summary>
 	/// Preference bag shown in a property grid and stored with XmlSerializer, which writes and
-	/// reads every public read/write property; [Serializable] plays no part in that XML path.
+	/// reads every public read/write property not marked XmlIgnore; [Serializable] plays no part
+	/// in that XML path.
 	/// </summary>
 	[DefaultProperty("SaveOnClose"), Serializable(), CLSCompliant(true)]
 	public class ApplicationSettings
@@ -29,10 +30,9 @@ namespace BrileTor.ApplicationConfiguration
 		private bool m_AppSettingsChanged;
 		private string m_DefaultDirectory;
 		/// <summary>
-		/// Starts null; AddFileToMRUList and GetFileNameAt need it assigned first, either by
-		/// LoadAppSettings or through the MRUList setter.
+		/// Starts empty; LoadAppSettings or the MRUList setter may replace it.
 		/// </summary>
-		private ArrayList m_MRUList;
+		private ArrayList m_MRUList = new ArrayList();
 		/// <summary>
 		/// No constructor assigns these fields, so a new instance starts at CLR defaults (false, 0,
 		/// null) whatever the DefaultValue attributes say. Those attributes only drive the grid's
@@ -1406,24 +1406,23 @@ namespace BrileTor.ApplicationConfiguration
 		/// </summary>
 		public void AddFileToMRUList(string strFileName)
 		{
-			// Throws NullReferenceException if the list has not been assigned yet.
+			// Throws NullReferenceException if the list has been set to null.
 			int index = m_MRUList.IndexOf(strFileName);
 			if(index >= 0)
 			{
 				// Remove the file that will be put on the top shortly
 				m_MRUList.RemoveAt(index);
-
-				// Trimming happens only on this path, where the name was already present; a name
-				// not yet in the list is inserted with no length check.
-				if(m_MRUList.Count > m_ItemsInMRU)
-				{
-					// Remove the last item in the list
-					m_MRUList.RemoveAt(m_MRUList.Count - 1);
-				}
 			}
 
 			// Insert the file name to the top of the MRU list
 			m_MRUList.Insert(0, strFileName);
+
+			// Keep the list within the configured maximum
+			if(m_MRUList.Count > m_ItemsInMRU)
+			{
+				// Remove the last item in the list
+				m_MRUList.RemoveAt(m_MRUList.Count - 1);
+			}
 			m_AppSettingsChanged = true;
 		}
 
