@@ -57,8 +57,8 @@ namespace BrileTor.ApplicationFramework.DialogBoxes {
 		private Point m_MouseOffset ;
 		private Rectangle m_PreviewRect;
 		/// <summary>
-		/// Set by the handlers and cleared after each rebuild. Only the flagged filters are applied
-		/// to the fresh copy of the original.
+		/// Set by the handlers and cleared after each rebuild. The flagged filters, and any filter
+		/// whose bar is not at zero, are applied to the fresh copy of the original.
 		/// </summary>
 		private bool m_BrightnessChanged;
 		private bool m_ContrastChanged;
@@ -344,10 +344,10 @@ namespace BrileTor.ApplicationFramework.DialogBoxes {
 					if(m_PreviewImage != null)
 						m_PreviewImage.Dispose();
 					m_PreviewImage = (Bitmap)(m_OriginalImage.Clone());
-					if( m_BrightnessChanged == true && BitmapFilter.Brightness(m_PreviewImage, hScrollBarBrightness.Value) == true )
+					if( (m_BrightnessChanged == true || hScrollBarBrightness.Value != 0) && BitmapFilter.Brightness(m_PreviewImage, hScrollBarBrightness.Value) == true )
 						this.UpdatePreviewPans(m_PreviewRect);
 					// The contrast range -100..100 fits in sbyte, so the cast keeps the value.
-					if( m_ContrastChanged == true && BitmapFilter.Contrast(m_PreviewImage, (sbyte)hScrollBarContrast.Value) == true)
+					if( (m_ContrastChanged == true || hScrollBarContrast.Value != 0) && BitmapFilter.Contrast(m_PreviewImage, (sbyte)hScrollBarContrast.Value) == true)
 						this.UpdatePreviewPans(m_PreviewRect);
 
 					m_BrightnessChanged = false;
@@ -404,11 +404,11 @@ namespace BrileTor.ApplicationFramework.DialogBoxes {
 					Point pos = PointToClient(new Point(e.X, e.Y));
 					int xMove = pos.X - m_MousePoint.X;
 					int yMove = pos.Y - m_MousePoint.Y;
-					m_MouseOffset.Offset(xMove, yMove) ;
 					// Repaints only after the pointer moves more than 10 pixels on either axis
 					// from the anchor, which limits redraws during a drag.
 					if(System.Math.Abs(xMove)>10 || System.Math.Abs(yMove)>10)
 					{
+						m_MouseOffset.Offset(xMove, yMove) ;
 						m_MousePoint = PointToClient(new Point(e.X, e.Y));
 						this.UpdatePreviewPans();
 					}
@@ -429,9 +429,9 @@ namespace BrileTor.ApplicationFramework.DialogBoxes {
 					Point pos = PointToClient(new Point(e.X, e.Y));
 					int xMove = pos.X - m_MousePoint.X;
 					int yMove = pos.Y - m_MousePoint.Y;
-					m_MouseOffset.Offset(xMove, yMove) ;
 					if(System.Math.Abs(xMove)>10 || System.Math.Abs(yMove)>10)
 					{
+						m_MouseOffset.Offset(xMove, yMove) ;
 						m_MousePoint=PointToClient(new Point(e.X, e.Y));
 						this.UpdatePreviewPans();
 					}
@@ -549,6 +549,8 @@ namespace BrileTor.ApplicationFramework.DialogBoxes {
 				// leaves room for "-255".
 				if(!Int32.TryParse(textBoxBrightness.Text, out nValue))
 					return;
+				if(nValue < hScrollBarBrightness.Minimum || nValue > hScrollBarBrightness.Maximum)
+					return;
 				m_FromTextBox = true;
 				m_BrightnessChanged = true;
 				hScrollBarBrightness.Value = nValue;
@@ -571,6 +573,8 @@ namespace BrileTor.ApplicationFramework.DialogBoxes {
 				}
 				int nValue;
 				if(!Int32.TryParse(textBoxContrast.Text, out nValue))
+					return;
+				if(nValue < hScrollBarContrast.Minimum || nValue > hScrollBarContrast.Maximum)
 					return;
 				m_FromTextBox = true;
 				m_ContrastChanged = true;
