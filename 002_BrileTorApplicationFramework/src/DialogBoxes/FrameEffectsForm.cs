@@ -56,11 +56,12 @@ namespace BrileTor.ApplicationFramework.DialogBoxes
 
 			// A null entry means the texture file was missing or failed to load; an outline is
 			// drawn instead.
-			if (textureBitmaps[textureIndex] != null)
+			Bitmap texture = (this.graphicImage != null) ? this.graphicImage.Bitmap : textureBitmaps[textureIndex];
+			if (texture != null)
 			{
-				textureBitmaps[textureIndex].MakeTransparent(Color.White);
+				texture.MakeTransparent(Color.White);
 				// Draw the image to the Graphics Area
-				e.Graphics.DrawImage (textureBitmaps[textureIndex],e.ClipRectangle);
+				e.Graphics.DrawImage (texture,e.ClipRectangle);
 			}
 			else
 			{
@@ -1126,6 +1127,7 @@ namespace BrileTor.ApplicationFramework.DialogBoxes
 				// The old image is released before a new one replaces it; load errors are logged
 				// and not rethrown.
 				if (this.graphicImage != null) this.graphicImage.Dispose();
+				this.graphicImage = null;
 
 				this.graphicImage = new GraphicImage(fileName, true);
 				this.graphicImage.Bitmap.MakeTransparent(Color.White);
