@@ -309,7 +309,7 @@ namespace BrileTor.ApplicationFramework.DialogBoxes
 					if ( m_OriginalImage == null )
 						return;
 
-					if ( m_PreviewImage != null ) m_PreviewImage.Dispose( );
+					if ( m_ThresholdChanged == true && m_PreviewImage != null ) m_PreviewImage.Dispose( );
 					// This starts true, so the first OriginalImage assignment builds a preview.
 					if ( m_ThresholdChanged == true )
 					{
@@ -449,13 +449,12 @@ namespace BrileTor.ApplicationFramework.DialogBoxes
 
 					int OffX		= pnt.X - m_MousePoint.X;
 					int OffY		= pnt.Y - m_MousePoint.Y;
-					m_MouseOffset.Offset( OffX, OffY );
-
 					// The view is repainted only once the cursor has moved more than 10 pixels
 					// from the last anchor on either axis. This keeps redraws from happening on
 					// every mouse event.
 					if ( ( Math.Abs( OffX ) > 10 ) || ( Math.Abs( OffY ) > 10 ) )
 					{
+						m_MouseOffset.Offset( OffX, OffY );
 						m_MousePoint		= PointToClient( new Point( e.X, e.Y ) );
 						UpdatePreviewPans( );
 					}
@@ -477,10 +476,9 @@ namespace BrileTor.ApplicationFramework.DialogBoxes
 
 					int OffX		= pnt.X - m_MousePoint.X;
 					int OffY		= pnt.Y - m_MousePoint.Y;
-					m_MouseOffset.Offset( OffX, OffY );
-
 					if ( ( Math.Abs( OffX ) > 10 ) || ( Math.Abs( OffY ) > 10 ) )
 					{
+						m_MouseOffset.Offset( OffX, OffY );
 						m_MousePoint		= PointToClient( new Point( e.X, e.Y ) );
 						UpdatePreviewPans( );
 					}
@@ -583,6 +581,9 @@ namespace BrileTor.ApplicationFramework.DialogBoxes
 					m_FromTrackBar = false;
 					return;
 				}
+				// An emptied box, as while typing a new value, is left alone.
+				if ( textBoxThreshold.Text.TrimEnd( '%' ).Length == 0 )
+					return;
 				// Setting hScrollBarThreshold.Value below raises ValueChanged. This flag makes
 				// that handler skip its own text rewrite.
 				m_FromTextBox = true;
@@ -591,9 +592,9 @@ namespace BrileTor.ApplicationFramework.DialogBoxes
 				{
 					case FilterMode.Monochrome:
 						string sText = textBoxThreshold.Text;
-						// The last character is dropped as the "%" the scroll-bar handler appends,
-						// so "50%" gives 50.
-						hScrollBarThreshold.Value = Convert.ToInt32( sText.Substring( 0, sText.Length - 1 ) );
+						// A trailing "%" such as the scroll-bar handler appends is dropped,
+						// so "50%" and "50" both give 50.
+						hScrollBarThreshold.Value = Convert.ToInt32( sText.TrimEnd( '%' ) );
 						break;
 					case FilterMode.Swirl:
 						decimal dText = Convert.ToDecimal(textBoxThreshold.Text);
@@ -612,6 +613,8 @@ namespace BrileTor.ApplicationFramework.DialogBoxes
 			}
 			catch( Exception Ex )
 			{
+				// The bar did not change, so no ValueChanged will clear the flag.
+				m_FromTextBox = false;
 				MessageBox.Show( Ex.ToString( ) );
 			}
 		}
