@@ -39,6 +39,7 @@ namespace BrileTor.ApplicationFramework.Documents
 			catch (SerializationException e)
 			{
 				MessageBox.Show(string.Format("Serialization failed : {0}", e.Message));
+				streamWrite.Close();
 				return -1;
 			}	
 			
@@ -94,6 +95,7 @@ namespace BrileTor.ApplicationFramework.Documents
 			}
 			catch (SerializationException)
 			{
+				streamRead.Close();
 				return -1;
 			}	
 			streamRead.Close();
@@ -148,18 +150,24 @@ namespace BrileTor.ApplicationFramework.Documents
 		{
 			// the very last string actaully contains the text, so only need
 			// to check upto value parts.Length -2.
-			foreach (TreeNode t in nodes)
+			TreeNodeCollection level = nodes;
+			parentNode = null;
+			for (int i = 0; i < parts.Length - 1; i++)
 			{
-				if (t.Text.Equals(parts[parts.Length-2].ToString()))
+				TreeNode match = null;
+				foreach (TreeNode t in level)
 				{
-					parentNode = t;
+					if (t.Text.Equals(parts[i]))
+						match = t;
+				}
+				if (match == null)
+				{
+					parentNode = null;
 					return;
 				}
-				else
-				{
-					// recurse deeper into the stack.
-					searchNode(parts, ref parentNode, t.Nodes);
-				}
+				// step one level deeper along the path.
+				parentNode = match;
+				level = match.Nodes;
 			}
 		}
 
