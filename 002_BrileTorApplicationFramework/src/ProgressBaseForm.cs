@@ -111,6 +111,13 @@ namespace BrileTor.ApplicationFramework
 			InitializeComponent();
 		}
 
+		// ウィンドウハンドルが作成されたらスレッドに伝える
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			initEvent.Set();
+		}
+
 		// スレッドからダイアログ表示の開始を伝える
 		public void Begin(int minimum, int maximum)
 		{
@@ -122,14 +129,12 @@ namespace BrileTor.ApplicationFramework
 			_isThreadRunning = true;
 
 			// ダイアログが完成するまで待つ
-			initEvent.Set();
 			initEvent.WaitOne();
 
 			RangeInvoker invoker = new RangeInvoker(DoBegin);
 			// Invoke runs DoBegin on the thread that owns the window and blocks the worker until
 			// it returns, so the range is in place before the first Increment or StepTo. If the
-			// screen thread is itself waiting for this worker, both stop. Invoke also throws if
-			// the window handle does not exist yet.
+			// screen thread is itself waiting for this worker, both stop.
 			this.Invoke(invoker,new object[] { minimum,maximum });
 		}
 
@@ -144,7 +149,6 @@ namespace BrileTor.ApplicationFramework
 			_isThreadRunning = true;
 
 			// ダイアログが完成するまで待つ
-			initEvent.Set();
 			initEvent.WaitOne();
 
 			// Same handoff as the ranged Begin, but no minimum or maximum reaches the subclass;
@@ -156,7 +160,6 @@ namespace BrileTor.ApplicationFramework
 		public void SetRange(int minimum, int maximum)
 		{
 			// ダイアログが完成するまで待つ
-			initEvent.Set();
 			initEvent.WaitOne();
 
 			RangeInvoker invoker = new RangeInvoker(DoSetRange);

@@ -41,6 +41,7 @@ namespace BrileTor.Tests
                 Path.Combine(data, "PhotoProperties.xml"), true);
             File.Delete(Path.Combine(data, "photo.albm"));
             PhotoAlbumWindow window = new PhotoAlbumWindow();
+            IntPtr handle = window.Handle;  // as shown: its workers' progress waits for the handle
             Pump(1);    // the photo-properties definitions load in the background
             return window;
         }
