@@ -95,6 +95,10 @@ namespace BrileTor.DataCDWriter {
 
             if (bWinXP) {
                 GetRecorders();
+                // Without a disc master the form falls back to copying into a folder.
+                this.bWinXP = (this.discMaster != null);
+            }
+            if (bWinXP) {
                 this.discMaster.AddProgress += new vbAccelerator.Components.ImapiWrapper.ProgressEventHandler(this.discMaster_AddProgress);
                 this.discMaster.BlockProgress += new vbAccelerator.Components.ImapiWrapper.ProgressEventHandler(this.discMaster_BlockProgress);
                 this.discMaster.BurnComplete += new vbAccelerator.Components.ImapiWrapper.CompletionStatusEventHandler(this.discMaster_BurnComplete);
@@ -856,10 +860,18 @@ namespace BrileTor.DataCDWriter {
         #region DiscMaster Event
         private void discMaster_AddProgress(object sender, vbAccelerator.Components.ImapiWrapper.ProgressEventArgs e)
         {
+            if (this.InvokeRequired) {
+                this.BeginInvoke(new vbAccelerator.Components.ImapiWrapper.ProgressEventHandler(this.discMaster_AddProgress), new object[] { sender, e });
+                return;
+            }
             spStatus.Text = string.Format("Adding {0} of {1}", e.Completed, e.Total);
         }
         private void discMaster_BlockProgress(object sender, vbAccelerator.Components.ImapiWrapper.ProgressEventArgs e)
         {
+            if (this.InvokeRequired) {
+                this.BeginInvoke(new vbAccelerator.Components.ImapiWrapper.ProgressEventHandler(this.discMaster_BlockProgress), new object[] { sender, e });
+                return;
+            }
             spStatus.Text = string.Format("Block {0} of {1}", e.Completed, e.Total);
             // Integer percentage, multiplied before dividing so that small ratios do not truncate
             // to 0. Completed + 1 makes the first block show progress; Completed 49 of 200 gives
@@ -874,12 +886,20 @@ namespace BrileTor.DataCDWriter {
         }
         private void discMaster_BurnComplete(object sender, vbAccelerator.Components.ImapiWrapper.CompletionStatusEventArgs e)
         {
+            if (this.InvokeRequired) {
+                this.BeginInvoke(new vbAccelerator.Components.ImapiWrapper.CompletionStatusEventHandler(this.discMaster_BurnComplete), new object[] { sender, e });
+                return;
+            }
             spStatus.Text = string.Format("Burn Complete!", e.Succeeded, e.Status, e.Extended);
             
             progressBar.Visible = false;
         }
         private void discMaster_ClosingDisc(object sender, vbAccelerator.Components.ImapiWrapper.EstimatedTimeOperationEventArgs e)
         {
+            if (this.InvokeRequired) {
+                this.BeginInvoke(new vbAccelerator.Components.ImapiWrapper.EstimatedTimeOperationEventHandler(this.discMaster_ClosingDisc), new object[] { sender, e });
+                return;
+            }
             spStatus.Text = string.Format("Closing disc (estimated time {0}s)...", e.EstimatedSeconds);
             if (cboRecorder.Items.Count > 0) {
                 cboRecorder.SelectedIndex = 0;
@@ -887,6 +907,10 @@ namespace BrileTor.DataCDWriter {
         }
         private void discMaster_EraseComplete(object sender, vbAccelerator.Components.ImapiWrapper.CompletionStatusEventArgs e)
         {
+            if (this.InvokeRequired) {
+                this.BeginInvoke(new vbAccelerator.Components.ImapiWrapper.CompletionStatusEventHandler(this.discMaster_EraseComplete), new object[] { sender, e });
+                return;
+            }
             spStatus.Text = string.Format("Erase Complete!", e.Succeeded, e.Status, e.Extended);
         }
         private void discMaster_PnPActivity(object sender, System.EventArgs e)
@@ -895,6 +919,10 @@ namespace BrileTor.DataCDWriter {
         }
         private void discMaster_PreparingBurn(object sender, vbAccelerator.Components.ImapiWrapper.EstimatedTimeOperationEventArgs e)
         {
+            if (this.InvokeRequired) {
+                this.BeginInvoke(new vbAccelerator.Components.ImapiWrapper.EstimatedTimeOperationEventHandler(this.discMaster_PreparingBurn), new object[] { sender, e });
+                return;
+            }
             spStatus.Text = string.Format("Preparing to burn disc (estimated time {0}s)...", e.EstimatedSeconds);
         }
         private void discMaster_QueryCancel(object sender, vbAccelerator.Components.ImapiWrapper.QueryCancelEventArgs e)
@@ -905,6 +933,10 @@ namespace BrileTor.DataCDWriter {
         }
         private void discMaster_TrackProgress(object sender, vbAccelerator.Components.ImapiWrapper.ProgressEventArgs e)
         {
+            if (this.InvokeRequired) {
+                this.BeginInvoke(new vbAccelerator.Components.ImapiWrapper.ProgressEventHandler(this.discMaster_TrackProgress), new object[] { sender, e });
+                return;
+            }
             if (e.Completed < e.Total) {
                 // Completed is zero-based, so 1 is added to show the track being written.
                 spStatus.Text = string.Format("Track {0} of {1}", e.Completed + 1, e.Total);
@@ -1016,6 +1048,7 @@ namespace BrileTor.DataCDWriter {
                     createCDHandler = new CreateCDDelegate(creator.CreateCD);
                     AsyncCallback createCD_Tag = new AsyncCallback(this.createCD_Complete);
                     progressBar.Value = 0;
+                    progressBar.Maximum = 100;
                     progressBar.Visible = true;
                     // CreateCD runs on a thread-pool thread through BeginInvoke, which keeps the
                     // dialog responsive. createCD_Complete is called on that thread when it
@@ -1035,8 +1068,17 @@ namespace BrileTor.DataCDWriter {
         /// </summary>
         private void createCD_Complete(IAsyncResult ar)
         {
+            if (this.InvokeRequired) {
+                this.BeginInvoke(new AsyncCallback(this.createCD_Complete), new object[] { ar });
+                return;
+            }
             SetApplicationMode(false);
-            createCDHandler.EndInvoke(ar);
+            try {
+                createCDHandler.EndInvoke(ar);
+            }
+            catch (Exception ex) {
+                LoggingError("DateCDCreatorForm:createCD_Complete - " + ex.ToString());
+            }
         }
         private void SetApplicationMode(bool burning)
         {
@@ -1121,6 +1163,7 @@ namespace BrileTor.DataCDWriter {
                     item.SubItems.Add(Utils.ShortDateTime(fileInfo.LastWriteTime));
                     this.listViewFiles.Items.Add(item);
                     this.labelTotalSpaceUsed.Text = BrileTor.SystemFramework.Utils.FormatFileSize(this.fileSize, true);
+                    SetDiscSpace();
                     
                     return;
                 }
