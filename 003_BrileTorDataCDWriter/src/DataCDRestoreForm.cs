@@ -672,8 +672,9 @@ namespace BrileTor.DataCDWriter
 							}
 						} 
 					}
-					catch (Exception)
+					catch (Exception exc)
 					{
+						LoggingError("DataCDRestoreForm:RestorePhotoWorker - " + exc.ToString());
 					}
 					if(progress.IsAborting) return;
 				}
