@@ -226,9 +226,9 @@ namespace BrileTor.ScrollingAbout
             {
 				m_TempDrawing.Dispose();
 			}
-			// A margin larger than half the width or height gives a zero or negative size, and the
-			// Bitmap constructor throws for that.
-			m_TempDrawing = new Bitmap(Width - 2 * m_XMargin, Height - 2 * m_YMargin, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+			// A margin larger than half the width or height would give a zero or negative size, so
+			// each dimension is kept at least one pixel.
+			m_TempDrawing = new Bitmap(Math.Max(1, Width - 2 * m_XMargin), Math.Max(1, Height - 2 * m_YMargin), System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 			tmeScrolling.Enabled = bEnable;
 		}
 
@@ -303,8 +303,7 @@ namespace BrileTor.ScrollingAbout
 
 		private void ctlScrollAbout_Paint(object sender, PaintEventArgs e)
         {
-			// Disposing of e.Graphics here ends the graphics object that the paint event supplied.
-			using (e.Graphics)
+			// The graphics object supplied by the paint event belongs to the framework and is not disposed here.
             {
 				e.Graphics.DrawImage(m_TempDrawing, m_XMargin, m_YMargin, m_TempDrawing.Width, m_TempDrawing.Height);
 			}
