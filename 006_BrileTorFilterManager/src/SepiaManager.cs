@@ -166,6 +166,10 @@ namespace BrileTor.FilterManager {
             {
                 LoggingError("SepiaManager:SepiaWorker - " + ex1.ToString());
             }
+            catch (Exception ex2)
+            {
+                LoggingError("SepiaManager:SepiaWorker - " + ex2.ToString());
+            }
             finally
             {
                 // End is called on every path, including abort and error, so the progress display
