@@ -333,11 +333,11 @@ namespace BrileTor.FilterManager {
                             }
 
 
-                            // Dividing by the sum of weights used keeps edge pixels at full
-                            // strength even when taps were dropped.
-                            _red = _red / totals;
-                            _green = _green / totals;
-                            _blue = _blue / totals;
+                            // Dividing alpha by the sum of weights used keeps edge pixels at full
+                            // strength even when taps were dropped; colour is divided by the alpha sum.
+                            _red = _alpha > 0 ? _red * 255.0 / _alpha : 0;
+                            _green = _alpha > 0 ? _green * 255.0 / _alpha : 0;
+                            _blue = _alpha > 0 ? _blue * 255.0 / _alpha : 0;
                             _alpha = _alpha / totals;
 
                             byte red = (byte) Math.Round(_red);
@@ -419,9 +419,9 @@ namespace BrileTor.FilterManager {
                             }
 
 
-                            _red = _red / totals;
-                            _green = _green / totals;
-                            _blue = _blue / totals;
+                            _red = _alpha > 0 ? _red * 255.0 / _alpha : 0;
+                            _green = _alpha > 0 ? _green * 255.0 / _alpha : 0;
+                            _blue = _alpha > 0 ? _blue * 255.0 / _alpha : 0;
                             _alpha = _alpha / totals;
 
                             byte red = (byte) Math.Round(_red);
@@ -501,6 +501,10 @@ namespace BrileTor.FilterManager {
             catch (ThreadInterruptedException ex1)
             {
                 LoggingError("ShadowManager:AddShadowWorker - " + ex1.ToString());
+            }
+            catch (Exception ex2)
+            {
+                LoggingError("ShadowManager:AddShadowWorker - " + ex2.ToString());
             }
             finally
             {
