@@ -101,7 +101,7 @@ namespace BrileTor.FilterManager
                 // Blur vertically
                 for (int col_num = 0; col_num < width; col_num++)
                 {
-                    BitmapFilter.GetBitmapColumn(input, row, col_num, 0, height);
+                    BitmapFilter.GetBitmapColumn(fb, row, col_num, 0, height);
 
                     BlurLine(lut, matrix, matrix_length,
                         row, dst_row, height,
@@ -224,6 +224,8 @@ namespace BrileTor.FilterManager
         {
             IProgressCallback progress = status as IProgressCallback;
             BrileTor.ApplicationFramework.ProgressForm owner = (BrileTor.ApplicationFramework.ProgressForm)status;
+            if (owner == null)
+                return;
             // EditCommand stays null unless the run completes, so after an abort or a failure
             // there is nothing to apply or undo.
             owner.EditCommand = null;
@@ -309,7 +311,7 @@ namespace BrileTor.FilterManager
                 // Blur vertically
                 for (int col_num = 0; col_num < width; col_num++)
                 {
-                    BitmapFilter.GetBitmapColumn(input, row, col_num, 0, height);
+                    BitmapFilter.GetBitmapColumn(fb, row, col_num, 0, height);
 
                     BlurLine(lut, matrix, matrix_length,
                         row, dst_row, height,
