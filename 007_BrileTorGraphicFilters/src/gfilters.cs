@@ -67,9 +67,9 @@ namespace BrileTor.GraphicFilters
 			//
 			// Reset
 			//
-			for (channel = HistogramChannel.HISTOGRAM_VALUE; channel <= HistogramChannel.HISTOGRAM_ALPHA; channel++)
+			for (HistogramChannel ch = HistogramChannel.HISTOGRAM_VALUE; ch <= HistogramChannel.HISTOGRAM_ALPHA; ch++)
 			{
-				Levels_Channel_Reset(channel);
+				Levels_Channel_Reset(ch);
 			}
 		}
 
