@@ -66,9 +66,9 @@ namespace BrileTor.GraphicObjects
 				// The arc is built in unrotated coordinates, so the rotation has to be applied to
 				// the path before testing the point.
 				path.AddArc(Position,this.m_StartAngle,this.m_EndAngle); 
-				// Rotation pivots on the centre of the rectangle. With Position at (10,20) and
-				// Size 100x40, the pivot is (60,40).
-				matrix.RotateAt(Rotation,new PointF(Position.X + Size.Width/2f,Position.Y + Size.Height/2f),MatrixOrder.Append);
+				// Rotation pivots on the top-left corner of the rectangle. With Position at (10,20)
+				// and Size 100x40, the pivot is (10,20).
+				matrix.RotateAt(Rotation,new PointF(X,Y),MatrixOrder.Append);
 
 				path.Transform(matrix);
 				matrix.Dispose();
@@ -102,8 +102,8 @@ namespace BrileTor.GraphicObjects
 				Matrix matrix = g.Transform;
 				if(m_Rotation != 0.0F)
 				{
-					// The pivot here is (X,Y), not the rectangle centre that HitTest uses, so the
-					// drawn arc and the hit area can differ while Rotation is non-zero.
+					// The pivot here is (X,Y), the same top-left corner that HitTest uses, so the
+					// drawn arc and the hit area agree while Rotation is non-zero.
 					matrix.RotateAt(m_Rotation,new PointF(X,Y),MatrixOrder.Append);
 					g.Transform = matrix;
 				}
@@ -235,6 +235,8 @@ namespace BrileTor.GraphicObjects
 			graphic.IsDirty = IsDirty;
 			graphic.IsVisible = IsVisible;
 			graphic.LineWidth = LineWidth;
+			graphic.m_StartAngle = this.m_StartAngle;
+			graphic.m_EndAngle = this.m_EndAngle;
 			graphic.Position = Position;
 			graphic.Rotation = Rotation;
 
