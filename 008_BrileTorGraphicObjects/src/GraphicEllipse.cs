@@ -453,12 +453,20 @@ namespace BrileTor.GraphicObjects
 			try
 			{
 
-				// Unlike Move, MoveTo does not shift the gradient point lists. After a MoveTo the
-				// gradients stay at their old absolute coordinates.
+				// Like Move, MoveTo shifts the gradient point lists by the same offset as the
+				// shape, so the gradients travel with it.
+				float deltaX = pt.X - m_Position.X;
+				float deltaY = pt.Y - m_Position.Y;
 				m_Position.X = pt.X;
 				m_Position.Y = pt.Y;
 
 				ConvertRectangleToPoints( Position );
+
+				for(int i=0;i<m_LineGradientPointList.Count;i++)
+					m_LineGradientPointList[i] = new PointF( ((PointF)m_LineGradientPointList[i]).X + deltaX , ((PointF)m_LineGradientPointList[i]).Y + deltaY );
+
+				for(int i=0;i<m_FillGradientPointList.Count;i++)
+					m_FillGradientPointList[i] = new PointF( ((PointF)m_FillGradientPointList[i]).X + deltaX , ((PointF)m_FillGradientPointList[i]).Y + deltaY );
 
 			} // try
 			catch ( Exception ex )
@@ -485,8 +493,7 @@ namespace BrileTor.GraphicObjects
 				m_Angle %= 360.0f;
 
 				// The center parameter is not used. Rotation here is always about the ellipse's
-				// own center, and the new Position becomes the axis-aligned bounds of the rotated
-				// ellipse.
+				// own center, and Position keeps the unrotated rectangle.
 				GraphicsPath ellipsePath = new GraphicsPath();	
 				PointF[] lpPoint = PointArray();
 				// The path is built from the rectangle spanned by the current corner points, but
@@ -504,10 +511,9 @@ namespace BrileTor.GraphicObjects
 				ellipsePath.Transform(matrix);
 				matrix.Dispose();
 		
-				// The Position setter is given the rotated bounding box, which is larger than the
-				// ellipse itself for angles that are not multiples of 90 degrees. ellipsePath is
-				// not disposed here.
-				Position = ellipsePath.GetBounds();
+				// Position is left unrotated, because Draw turns the ellipse by m_Angle about
+				// its center.
+				ellipsePath.Dispose();
 			} 
 			catch ( Exception ex )
 			{
@@ -826,7 +832,7 @@ namespace BrileTor.GraphicObjects
 			try
 			{
 			// The parameterless constructor is used here, so every field that matters must be
-			// copied below. m_Angle is not among the fields copied.
+			// copied below.
 			GraphicEllipse o = new GraphicEllipse ();
 
 			o.AutoSize					= this.AutoSize;
@@ -840,6 +846,7 @@ namespace BrileTor.GraphicObjects
 			// Position is a value type, so the clone gets its own rectangle.
 			o.Position					= this.Position ;
 			o.Rotation					= this.Rotation;
+			o.m_Angle					= this.m_Angle;
 
 			o.m_LineColor				= this.m_LineColor	;
 			o.m_LineFillStyle			= this.m_LineFillStyle;
