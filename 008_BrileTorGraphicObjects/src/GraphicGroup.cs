@@ -45,8 +45,8 @@ namespace BrileTor.GraphicObjects
 		#region Private fields
 
 		/// <summary>
-		/// Children are held by reference. Dispose disposes each child, and Clone shares the same
-		/// child instances with the copy.
+		/// Children are held by reference. Dispose disposes each child, and Clone gives the copy
+		/// its own clones of the children.
 		/// </summary>
 		private GraphicObjectCollection m_ChildList;
 		private bool bHasRegion = false;
@@ -249,8 +249,7 @@ namespace BrileTor.GraphicObjects
 			// dispose all the elements of the m_ChildList
 			foreach ( GraphicObject o in m_ChildList )
 			{
-				// The children are disposed along with the group, so any clone that shares these
-				// child objects is affected too.
+				// The children are disposed along with the group.
 				o.Dispose();
 			} // for 
 
@@ -404,13 +403,13 @@ namespace BrileTor.GraphicObjects
 			o.Position					= this.Position ;
 			o.Rotation					= this.Rotation;
 
-			// Only the list is new. The children are the same objects as in the original, so
-			// moving or disposing one affects both groups.
+			// The list and the children are new, so moving or disposing one group leaves
+			// the other as it was.
 			o.m_ChildList				= new GraphicObjectCollection ();
 
 				foreach ( GraphicObject obj in m_ChildList )
 			{
-				o.m_ChildList.Add ( obj ) ;
+				o.m_ChildList.Add ( obj == null ? null : (GraphicObject) obj.Clone () ) ;
 			} // for 
 
 			return o;
@@ -479,9 +478,8 @@ namespace BrileTor.GraphicObjects
 			base.GetObjectData ( info , ctxt ) ;
 
 			info.AddValue( "GroupHasRegion" , bHasRegion );
-			// The count is written before null children are filtered out, so it can exceed the
+			// The count is written after null children are filtered out, so it matches the
 			// number of GroupObject keys actually written.
-			info.AddValue( "groupObjectCount" , m_ChildList.Count );
 		
 			//-----------------------------------------------------------
 			// save all the Graphic Objects in the collection to the Stream
@@ -497,6 +495,7 @@ namespace BrileTor.GraphicObjects
 					i++ ;
 				}// if 
 			} // for
+			info.AddValue( "groupObjectCount" , i );
 
 		} // GetObjectData
 
