@@ -50,6 +50,7 @@ namespace BrileTor.GraphicObjects
 		{
 			this.m_Caption = "Bitmap";
 			this.m_IIndex = IMAGE_INDEX.II_IMAGE;
+			this.Position = new RectangleF(position, size);
 		}
 		#endregion 
 
@@ -733,12 +734,10 @@ namespace BrileTor.GraphicObjects
 					m_angle -= 360;
 				}
 
-				if (this.m_CurrentBitmap != null)
-					this.m_CurrentBitmap.Dispose();
-
-				// The rotation is computed from a copy of the current m_Bitmap, so each call turns
-				// the already rotated image again.
-				this.m_CurrentBitmap = (Bitmap) m_Bitmap.Clone();
+				// The rotation is computed from the unrotated working copy, so each call turns
+				// the original image by the total angle.
+				if (this.m_CurrentBitmap == null)
+					this.m_CurrentBitmap = (Bitmap) m_Bitmap.Clone();
 
 				// release the bitmap
 				if (m_Bitmap != null) 
@@ -751,10 +750,8 @@ namespace BrileTor.GraphicObjects
 			{ LoggingError("GraphicImage:Rotate - " + excErr.ToString());}
 			finally 
 			{
-				// The working copy is disposed after every rotation. Later code that reads
-				// m_CurrentBitmap meets a disposed bitmap.
-				if (this.m_CurrentBitmap != null)
-					this.m_CurrentBitmap.Dispose();
+				// The working copy is kept as the unrotated source for later rotations and
+				// Regenerate.
 			}
 		}
 
@@ -778,9 +775,8 @@ namespace BrileTor.GraphicObjects
 				PointF center = new PointF (this.X + this.Width/2 , this.Y + this.Height/2);
 					
 				
-					if (this.m_CurrentBitmap != null) this.m_CurrentBitmap.Dispose();
-
-				this.m_CurrentBitmap = (Bitmap) m_Bitmap.Clone();
+				if (this.m_CurrentBitmap == null)
+					this.m_CurrentBitmap = (Bitmap) m_Bitmap.Clone();
 
 				// release the bitmap
 				if (m_Bitmap != null) m_Bitmap.Dispose();
@@ -803,8 +799,7 @@ namespace BrileTor.GraphicObjects
 			catch (Exception excErr) {LoggingError("GraphicImage:Rotate2 - " + excErr.ToString());}
 			finally 
 			{
-				if (this.m_CurrentBitmap != null)
-					this.m_CurrentBitmap.Dispose();
+				// The working copy is kept as the unrotated source.
 			}
 		}
 
@@ -1263,8 +1258,9 @@ namespace BrileTor.GraphicObjects
 				g.Position = this.Position;
 				g.Rotation = this.Rotation;
                 // A separate copy, so disposing either object does not affect the other's picture.
-                // The clone's m_CurrentBitmap stays null.
+                // The clone also gets its own copy of the working bitmap.
                 g.Bitmap = (Bitmap) this.m_Bitmap.Clone();
+                g.m_CurrentBitmap = (Bitmap) (this.m_CurrentBitmap != null ? this.m_CurrentBitmap : this.m_Bitmap).Clone();
 				return g;
 			}
 			catch (Exception excErr) {LoggingError("GraphicImage:Clone - " + excErr.ToString());}
@@ -1298,8 +1294,10 @@ namespace BrileTor.GraphicObjects
 		public GraphicImage (SerializationInfo info, StreamingContext ctxt) : base (info, ctxt)
 		{
 			// The key must match the one written in GetObjectData. Only m_Bitmap is stored, so
-			// m_CurrentBitmap is null after loading.
+			// m_CurrentBitmap is rebuilt from it after loading.
 			this.m_Bitmap = (Bitmap)info.GetValue( "Bitmap", typeof(Bitmap) );
+			if (this.m_Bitmap != null)
+				this.m_CurrentBitmap = (Bitmap) this.m_Bitmap.Clone();
 
 
 		}
