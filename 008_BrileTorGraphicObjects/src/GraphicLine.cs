@@ -149,6 +149,13 @@ namespace BrileTor.GraphicObjects
 				matrix.TransformPoints(points);
 				m_StartPoint = points[0];
 				m_EndPoint = points[1];
+				PointF[] gradPt = new PointF[1];
+				for (int i=0; i < m_LineGradientPointList.Count; i++)
+				{
+					gradPt[0] = (PointF)m_LineGradientPointList[i];
+					matrix.TransformPoints(gradPt);
+					m_LineGradientPointList[i] = gradPt[0];
+				}
 
 				matrix.Dispose();
 				CalculateMer();
@@ -363,10 +370,10 @@ namespace BrileTor.GraphicObjects
 			// 200x50 shape give min(0.5, 1) = 0.5.
 			float factor = Math.Min((float)(rect.Width/Width), (float)(rect.Height/Height));
 			g.DrawLine(new Pen(LineColor, LineWidth), 
-				StartPoint.X * factor, 
-				StartPoint.Y * factor, 
-				EndPoint.X * factor, 
-				EndPoint.Y * factor);
+				rect.X + (StartPoint.X - X) * factor, 
+				rect.Y + (StartPoint.Y - Y) * factor, 
+				rect.X + (EndPoint.X - X) * factor, 
+				rect.Y + (EndPoint.Y - Y) * factor);
 		}
 
 		public PointF StartPoint
@@ -422,6 +429,8 @@ namespace BrileTor.GraphicObjects
 			gline.IsDirty = this.IsDirty;
 			gline.IsVisible = this.IsVisible;
 			gline.LineWidth = this.LineWidth;
+			gline.m_StartPoint = this.m_StartPoint;
+			gline.m_EndPoint = this.m_EndPoint;
 			gline.Position = this.Position;
 			gline.Rotation = this.Rotation;
 			gline.m_LineColor = this.m_LineColor;
