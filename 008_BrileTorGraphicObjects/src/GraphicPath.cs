@@ -177,14 +177,27 @@ namespace BrileTor.GraphicObjects
         }
 
         /// <summary>
-        /// Only the path points are turned; the matrix transforms the array in place. There is no
-        /// exception handling here, so errors reach the caller.
+        /// The path points and the gradient points are turned; the matrix transforms the arrays in
+        /// place. There is no exception handling here, so errors reach the caller.
         /// </summary>
         public override void Rotate(float angle, PointF center) 
         {
             Matrix matrix = new Matrix();
             matrix.RotateAt(angle,center);
             matrix.TransformPoints(pathPoints);
+            PointF[] gradPt = new PointF[1];
+            for (int i=0; i<m_FillGradientPointList.Count; i++)
+            {
+                gradPt[0] = (PointF)m_FillGradientPointList[i];
+                matrix.TransformPoints(gradPt);
+                m_FillGradientPointList[i] = gradPt[0];
+            }
+            for (int i=0; i<m_LineGradientPointList.Count; i++)
+            {
+                gradPt[0] = (PointF)m_LineGradientPointList[i];
+                matrix.TransformPoints(gradPt);
+                m_LineGradientPointList[i] = gradPt[0];
+            }
             matrix.Dispose();
             CreateGraphicsPath();
         }
@@ -765,6 +778,14 @@ namespace BrileTor.GraphicObjects
                     gPath.FillGradientPointList.Add(this.FillGradientPointList[i]);
                 }
 
+                if (this.pathPoints != null)
+                {
+                    gPath.pathPoints = (PointF[])this.pathPoints.Clone();
+                    gPath.pathTypes = (byte[])this.pathTypes.Clone();
+                }
+                gPath.pathPointsCount = this.pathPointsCount;
+                gPath.CreateGraphicsPath();
+
                 return gPath;
             }
             catch (Exception ex)
@@ -823,7 +844,7 @@ namespace BrileTor.GraphicObjects
             // pathTypes0..pathTypes2.
             info.AddValue("pathPointsCount",pathPointsCount);
 
-            for (int i=0; i<pathPoints.Length; i++) 
+            for (int i=0; i<pathPointsCount; i++) 
             {
                 info.AddValue("pathPoints"+i,pathPoints[i]);
                 info.AddValue("pathTypes"+i,pathTypes[i]);
