@@ -183,6 +183,19 @@ namespace BrileTor.GraphicObjects
 				{
 					m_PointList[i] = logPoints[i];
 				}
+				if (m_LineGradientPointList.Count > 0)
+				{
+					PointF[] gradPoints = new PointF[m_LineGradientPointList.Count];
+					for(int i=0;i<m_LineGradientPointList.Count;i++)
+					{
+						gradPoints[i]=(PointF)m_LineGradientPointList[i];
+					}
+					mtx.TransformPoints(gradPoints);
+					for(int i=0;i<m_LineGradientPointList.Count;i++)
+					{
+						m_LineGradientPointList[i] = gradPoints[i];
+					}
+				}
 				mtx.Dispose();
 				// The new box is the axis-aligned bounds of the rotated points, so it usually
 				// grows.
