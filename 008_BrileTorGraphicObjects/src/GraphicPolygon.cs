@@ -150,6 +150,21 @@ namespace BrileTor.GraphicObjects
 					m_PointList[i] = pts[i];
 				}
 				
+				PointF[] gradPt = new PointF[1];
+				for(int i=0; i<m_FillGradientPointList.Count; i++)
+				{
+					gradPt[0] = (PointF)m_FillGradientPointList[i];
+					matrix.TransformPoints(gradPt);
+					m_FillGradientPointList[i] = gradPt[0];
+				}
+
+				for(int i=0; i<m_LineGradientPointList.Count; i++)
+				{
+					gradPt[0] = (PointF)m_LineGradientPointList[i];
+					matrix.TransformPoints(gradPt);
+					m_LineGradientPointList[i] = gradPt[0];
+				}
+
 				matrix.Dispose();
 				
 				// The rotated points span a different area, so the bounding rectangle has to be
