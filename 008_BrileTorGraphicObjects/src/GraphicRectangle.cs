@@ -452,13 +452,28 @@ namespace BrileTor.GraphicObjects
 				{
 					// Only the first four entries of m_PointList are rotated and written back. The
 					// list must hold at least four points, or the indexing throws and the failure
-					// is only logged. The gradient point lists and m_Rotation are not touched
-					// here.
+					// is only logged. m_Rotation is not touched here.
 					points[i] = (PointF) m_PointList[i];
 				}
 
 				// Transform the point list.
 				objMatrix.TransformPoints( points );
+
+				// Turn the gradient points with the shape, as Move and Resize shift them.
+				PointF[] gradPt = new PointF[1];
+				for ( int i=0; i<m_FillGradientPointList.Count; i++ )
+				{
+					gradPt[0] = (PointF) m_FillGradientPointList[i];
+					objMatrix.TransformPoints( gradPt );
+					m_FillGradientPointList[i] = gradPt[0];
+				}
+
+				for ( int i=0; i<m_LineGradientPointList.Count; i++ )
+				{
+					gradPt[0] = (PointF) m_LineGradientPointList[i];
+					objMatrix.TransformPoints( gradPt );
+					m_LineGradientPointList[i] = gradPt[0];
+				}
 
 				objMatrix.Dispose();
 
@@ -1131,8 +1146,6 @@ namespace BrileTor.GraphicObjects
 						// No Fill
 						break;
 				}
-
-				this.LineStyle = LineStyle.NullLine;
 
 				// Select the line style and fill the graphic object.
 				switch ( this.LineStyle )
