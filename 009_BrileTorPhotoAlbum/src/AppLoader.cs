@@ -80,10 +80,9 @@ namespace BrileTor.PhotoAlbum
                         System.Text.StringBuilder buf = new System.Text.StringBuilder();
                         buf.Append(ex.Message);
                         MessageBox.Show(buf.ToString(), "Application Startup Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        // After a startup failure, index 0 is the only process when this branch
-                        // was reached through the count test.
-                        arrProcesses[0].CloseMainWindow();
-                        arrProcesses[0].Kill();
+                        // After a startup failure, this process is closed.
+                        Process.GetCurrentProcess().CloseMainWindow();
+                        Process.GetCurrentProcess().Kill();
                     }
                 }
                 else
@@ -113,8 +112,8 @@ namespace BrileTor.PhotoAlbum
                     {
                         //	May not be visible, check
                         AppLoader.ShowWindow(windowHandle, 3);
-                        AppLoader.SetForegroundWindow(windowHandle);
                     }
+                    AppLoader.SetForegroundWindow(windowHandle);
                 }
             }
             catch (Exception ex)
