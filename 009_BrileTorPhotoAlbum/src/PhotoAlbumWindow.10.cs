@@ -293,6 +293,10 @@ namespace BrileTor.PhotoAlbum
 					}
 					else if (focusedControl == PhotoAlbumWindow.FocusedControl.PhotoPreview)
 					{
+						// In the largest view only the current photo is rated, as it is counted above.
+						if (options.ViewSize == BrileTor.PhotoBrowser.ViewSize.Largest)
+							ChangePreviewPhotoRating(ratingForm.Rating, this.photoPreview.CurrentIndex);
+						else
 						for (int i=0; i<this.photoPreview.SelectedIndices.Count; i++)
 						{
 							ChangePreviewPhotoRating(ratingForm.Rating, this.photoPreview.SelectedIndices[i]);
