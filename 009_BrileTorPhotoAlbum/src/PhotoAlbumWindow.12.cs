@@ -97,7 +97,7 @@ namespace BrileTor.PhotoAlbum
 		{
 			try
 			{
-				DialogResult result = DialogResult.No;
+				DialogResult result = DialogResult.Yes;
 
 				// Only the recycle-bin path asks for confirmation. Answering No returns before
 				// anything is changed.
@@ -935,6 +935,7 @@ namespace BrileTor.PhotoAlbum
 				// dropped. A null return makes every caller skip the file.
 				if(this.options.AddPhotoOnly && !im.FromCamera)
 				{
+					im.Dispose();
 					return null;
 				}
 
