@@ -883,8 +883,11 @@ namespace BrileTor.PhotoAlbum
 			{
 				sInitErrorMsg = "An unknown error occurred.";
 			}
-			MessageBox.Show(sInitErrorMsg, APPERRORTITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
-			this.Close();
+			this.BeginInvoke(new MethodInvoker(delegate
+			{
+				MessageBox.Show(sInitErrorMsg, APPERRORTITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				this.Close();
+			}));
 		}
 
 		private void ContinueLoadingEvent()
