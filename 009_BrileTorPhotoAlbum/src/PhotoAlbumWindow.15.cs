@@ -27,7 +27,7 @@ namespace BrileTor.PhotoAlbum
             // opened over it for loading.
             if (!memoryStream.CanRead)
             {
-                byte[] buffer = memoryStream.GetBuffer();
+                byte[] buffer = memoryStream.ToArray();
                 memoryStream = new MemoryStream(buffer);
             }
 
@@ -323,8 +323,9 @@ namespace BrileTor.PhotoAlbum
                 string[] files = progressWindow.fileNames;
                 int count = files.Length;
                 // The first slot holds the destination folder, ending in a backslash, rather than
-                // a photo, so copying starts at index 1 and each target is folder + file name.
+                // a photo, so copying starts at index 1 and each target is folder + backup name.
                 string destinationFolder = files[0];
+                Hashtable backupNames = new Hashtable(StringComparer.OrdinalIgnoreCase);
                 // The range starts at 1 to match the loop, so StepTo(i) stays inside the bar's
                 // range.
                 callback.Begin(1, count);
@@ -348,7 +349,7 @@ namespace BrileTor.PhotoAlbum
                             try
                             {
                                 FileInfo fileInfo = new FileInfo(files[i]);
-                                File.Copy(fileInfo.FullName, destinationFolder + fileInfo.Name, true);
+                                File.Copy(fileInfo.FullName, destinationFolder + GetBackupName(backupNames, fileInfo.FullName), true);
                             }
                             catch (Exception)
                             {
@@ -380,6 +381,19 @@ namespace BrileTor.PhotoAlbum
                     callback.End();
                 }
             }
+        }
+
+        private static string GetBackupName(Hashtable usedNames, string fileName)
+        {
+            string name = Path.GetFileName(fileName);
+            string candidate = name;
+            for (int n = 1; usedNames.ContainsKey(candidate); n++)
+            {
+                candidate = n + "_" + name;
+            }
+
+            usedNames[candidate] = candidate;
+            return candidate;
         }
 
         private void RestorePhotoFiles(string[] srcfileNames, string[] destfileNames)
@@ -562,20 +576,22 @@ namespace BrileTor.PhotoAlbum
                 // longer than the photo count.
                 srcfileNames[0] = commonAppDataPath + "\\";
                 Hashtable backup = new Hashtable();
+                Hashtable backupNames = new Hashtable(StringComparer.OrdinalIgnoreCase);
                 for (int i = 0; i < photoFiles.Count; i++)
                 {
                     FileInfo fileInfo = new FileInfo(photoFiles[i].ToString());
                     srcfileNames[i + 1] = fileInfo.FullName;
                     // Add throws on a path already present, which ends the whole backup in the
-                    // catch below. Files with the same name from different folders map to the same
-                    // copy path.
-                    backup.Add(fileInfo.FullName, commonAppDataPath + "\\" + fileInfo.Name);
+                    // catch below. Files with the same name from different folders get distinct
+                    // copy paths.
+                    backup.Add(fileInfo.FullName, commonAppDataPath + "\\" + GetBackupName(backupNames, fileInfo.FullName));
                 }
 
                 // The path tables and the tree are written before any file is copied.
                 text = commonAppDataPath + "\\PhotoHash.data";
                 BackupPhotoHashtable(backup, text);
                 Hashtable backup2 = new Hashtable();
+                Hashtable mediaBackupNames = new Hashtable(StringComparer.OrdinalIgnoreCase);
                 TreeNode audioVideoNode = GetAudioVideoNode();
                 ArrayList mediaFiles = new ArrayList();
                 GetAllFileNames(ref mediaFiles, audioVideoNode);
@@ -585,7 +601,7 @@ namespace BrileTor.PhotoAlbum
                 {
                     FileInfo fileInfo = new FileInfo(mediaFiles[i].ToString());
                     mediaFileNames[i + 1] = fileInfo.FullName;
-                    backup2.Add(fileInfo.FullName, commonAppDataPath + "\\" + fileInfo.Name);
+                    backup2.Add(fileInfo.FullName, commonAppDataPath + "\\" + GetBackupName(mediaBackupNames, fileInfo.FullName));
                 }
 
                 text = commonAppDataPath + "\\AvHash.data";
@@ -739,7 +755,7 @@ namespace BrileTor.PhotoAlbum
                         // The folder for the running build is created by CommonAppDataPath, so it
                         // is among these too.
                         DirectoryInfo[] directories = directoryInfo.GetDirectories();
-                        if (directories.Length > 0)
+                        if (directories.Length > 1)
                         {
                             DialogResult result = MessageBox.Show("PhotoAlbum found a library might be created by older versions of PhotoAlbum. It is recommended that you import this  libary so you don't loss it. Do you want to import the library now? ", "Import PhotoAlbum Library", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                             if (result == DialogResult.Yes)
@@ -751,7 +767,7 @@ namespace BrileTor.PhotoAlbum
                                     // Keeps the subfolder with the latest creation time; if every
                                     // time equals DateTime.MinValue, none is chosen and nothing is
                                     // imported.
-                                    if (dateTime < directory.CreationTime)
+                                    if (string.Compare(directory.FullName, commonAppDataPath, true) != 0 && dateTime < directory.CreationTime)
                                     {
                                         dateTime = directory.CreationTime;
                                         newestDirectory = directory;
@@ -922,13 +938,17 @@ namespace BrileTor.PhotoAlbum
                     }
                     else
                     {
-                        // Drives whose root does not exist are skipped; if none remain, the method
-                        // returns without starting a browser.
+                        // Drives whose root does not exist are skipped; if none remain, the search
+                        // ends as it does after the last drive.
                         do
                         {
                             currentDrive++;
                             if (currentDrive == logicalDrives.Length)
                             {
+                                ResetCtls();
+                                buttonCancel.Visible = false;
+                                GenerateTreeViewAutoNodes();
+                                bSearching = false;
                                 return;
                             }
 

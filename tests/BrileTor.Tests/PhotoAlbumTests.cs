@@ -499,7 +499,11 @@ namespace BrileTor.Tests
                 BrileTor.PhotoBrowser.PhotoAlbumOptions options = Field<BrileTor.PhotoBrowser.PhotoAlbumOptions>(window, "options");
                 options.FristStart = true;
                 string asked = "";
-                Answering(f => { asked += f.Text; f.DialogResult = DialogResult.No; }, () => Call(window, "ReinstallPhotoAlbum"));
+                // An older build's folder beside this build's: the library the question offers.
+                string older = Path.Combine(Path.GetDirectoryName(Application.CommonAppDataPath), "0.9.0.0");
+                Directory.CreateDirectory(older);
+                try { Answering(f => { asked += f.Text; f.DialogResult = DialogResult.No; }, () => Call(window, "ReinstallPhotoAlbum")); }
+                finally { Directory.Delete(older, true); }
                 Assert.Equal("Import PhotoAlbum Library", asked);
                 BrileTor.PhotoBrowser.PhotoAlbumOptions saved = new BrileTor.PhotoBrowser.PhotoAlbumOptions();
                 saved.ReadFromRegistry();
