@@ -140,7 +140,7 @@ namespace BrileTor.PhotoAlbum
 			if(openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
 				// The old character is unloaded before the new one loads. If Load throws, nothing
-				// is loaded under "agentAssistant" and agent1 still refers to the unloaded one.
+				// is loaded under "agentAssistant" and agent1 is cleared.
 				axAgent1.Characters.Unload("agentAssistant");
 				try
 				{
@@ -171,15 +171,16 @@ namespace BrileTor.PhotoAlbum
 					textBoxSpeechAccuracy.Text = "Accuracy 0%"; 
 
 					FileInfo fi = new FileInfo(openFileDialog1.FileName);
-					// Only the file name is kept. agent_Loade looks it up under
-					// %windir%\msagent\chars on the next start.
-					options.CharacterName = fi.Name;
+					// The full path is kept; at the next start agent_Loade uses it as is, while a
+					// bare file name is still looked for under %windir%\msagent\chars.
+					options.CharacterName = fi.FullName;
 
 					agent1Started = true;
 
 				}
 				catch
 				{
+					agent1 = null;
 					agent1Started = false;
 					MessageBox.Show("Error loading character", "Error - character");
 				}
@@ -437,7 +438,7 @@ namespace BrileTor.PhotoAlbum
 			try
 			{
 				//assign drive path to windows to load all the characters
-				string msAgentchr = Environment.GetEnvironmentVariable("windir") + @"\msagent\chars\" + options.CharacterName;
+				string msAgentchr = Path.Combine(Environment.GetEnvironmentVariable("windir") + @"\msagent\chars\", options.CharacterName);
 				axAgent1.Characters.Load("agentAssistant", msAgentchr);
 			
 				agent1 = axAgent1.Characters.Character("agentAssistant");
