@@ -586,7 +586,7 @@ namespace BrileTor.PhotoAlbum
 
         private void xpButtonRemoveChild_Click(object sender, System.EventArgs e)
         {
-            for (int i = 0; i < this.glacialListChildren.SelectedItems.Count; i++)
+            for (int i = this.glacialListChildren.SelectedItems.Count - 1; i >= 0; i--)
             {
                 GlacialComponents.Controls.GLItem item = (GlacialComponents.Controls.GLItem)this.glacialListChildren.SelectedItems[i];
                 this.glacialListChildren.Items.Remove(item);
