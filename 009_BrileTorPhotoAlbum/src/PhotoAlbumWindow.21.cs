@@ -55,17 +55,20 @@ namespace BrileTor.PhotoAlbum
                 textBoxSpouse.Text = "";
                 glacialListChildren.Items.Clear();
                 GlacialComponents.Controls.GLItem glacialItem;
-                // These lists are not cleared here. Each call appends one more row.
+                // Each list is cleared first, so it holds one row after each call.
+                this.glacialListBirthday.Items.Clear();
                 glacialItem = this.glacialListBirthday.Items.Add("");
                 glacialItem.SubItems[0].ImageIndex = 26;
                 glacialItem.SubItems[0].ImageAlignment = HorizontalAlignment.Center;
                 // ToLongDateString follows the current culture, so the shown date format depends
                 // on the machine's settings.
                 glacialItem.SubItems[1].Text = DateTime.Today.ToLongDateString();
+                this.glacialListSpouseBirthday.Items.Clear();
                 glacialItem = this.glacialListSpouseBirthday.Items.Add("");
                 glacialItem.SubItems[0].ImageIndex = 26;
                 glacialItem.SubItems[0].ImageAlignment = HorizontalAlignment.Center;
                 glacialItem.SubItems[1].Text = DateTime.Today.ToLongDateString();
+                this.glacialListAnniversary.Items.Clear();
                 glacialItem = this.glacialListAnniversary.Items.Add("");
                 glacialItem.SubItems[0].ImageIndex = 26;
                 glacialItem.SubItems[0].ImageAlignment = HorizontalAlignment.Center;
@@ -601,8 +604,12 @@ namespace BrileTor.PhotoAlbum
                         MessageBoxIcon.Warning);
                     if(mesResult == DialogResult.OK)
                     {
-                        // Removing a group node also removes its member nodes. The Group objects
-                        // elsewhere are not touched.
+                        // Removing a group node also removes its member nodes. Removing a member
+                        // node also removes that contact from its Group object.
+                        TreeNode parentNode = this.selectedContactNode.Parent;
+                        if(parentNode != null && parentNode.Tag is Group
+                            && ((Group)parentNode.Tag).Items.Contains((Contact)this.selectedContactNode.Tag))
+                            ((Group)parentNode.Tag).RemoveItem((Contact)this.selectedContactNode.Tag);
                         this.treeViewContact.Nodes.Remove(this.selectedContactNode);
                         this.treeViewContact.Invalidate(true);
                         bContactModified = true;
