@@ -646,7 +646,7 @@ namespace BrileTor.PhotoAlbum
             // menuItemFileAttach
             // 
             this.menuItemFileAttach.Index = 10;
-            this.menuItemFileAttach.Shortcut = System.Windows.Forms.Shortcut.CtrlA;
+            this.menuItemFileAttach.Shortcut = System.Windows.Forms.Shortcut.None;
             this.menuItemFileAttach.Text = "&Attach Photo To Email...";
             this.menuItemFileAttach.Click += new System.EventHandler(this.FileMenuHandler);
             // 
