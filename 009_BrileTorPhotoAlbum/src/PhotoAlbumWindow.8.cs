@@ -312,7 +312,8 @@ namespace BrileTor.PhotoAlbum
 			FindReplaceTreeView(selectedEntry.Tag, originalEntry.Tag);
 
 			// Without this check a file already gone would not be deleted again.
-			if (File.Exists(selectedEntry.FileName))
+			if (File.Exists(selectedEntry.FileName)
+				&& String.Compare(selectedEntry.FileName, selectedEntry.OriginalFileName, true) != 0)
 			{
 				File.Delete(selectedEntry.FileName);
 			}
