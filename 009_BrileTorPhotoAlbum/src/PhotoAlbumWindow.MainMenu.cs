@@ -1248,8 +1248,8 @@ namespace BrileTor.PhotoAlbum
 								break;
 							case 152: //Underline
 								keybd_event((byte)Keys.LShiftKey, 0, 0, 0);
-								keybd_event(VK_SUBTRACT, 0, 0, 0);
-								keybd_event(VK_SUBTRACT, 0, KEYEVENTF_KEYUP, 0);
+								keybd_event((byte)Keys.OemMinus, 0, 0, 0);
+								keybd_event((byte)Keys.OemMinus, 0, KEYEVENTF_KEYUP, 0);
 								keybd_event((byte)Keys.LShiftKey, 0, KEYEVENTF_KEYUP, 0);
 								break;
 							case 153: //Dash
@@ -1261,8 +1261,8 @@ namespace BrileTor.PhotoAlbum
 								keybd_event(VK_OEM_PERIOD, 0, KEYEVENTF_KEYUP, 0);
 								break;
 							case 155: //BackSlash
-								keybd_event(VK_DIVIDE, 0, 0, 0);
-								keybd_event(VK_DIVIDE, 0, KEYEVENTF_KEYUP, 0);
+								keybd_event((byte)Keys.OemPipe, 0, 0, 0);
+								keybd_event((byte)Keys.OemPipe, 0, KEYEVENTF_KEYUP, 0);
 								break;							
 							case 156: //AlphabeticStateNo
 								// Alphabetic-state correction. Backspace erases the letter just
