@@ -127,13 +127,13 @@ namespace BrileTor.PhotoAlbumViewer
                 {
                     FileInfo fileInfo = new FileInfo(fileNames[fn]);
 
-                    progress.SetText(string.Format("Opening " + fileInfo.Name));
+                    progress.SetText("Opening " + fileInfo.Name);
                     
                     progress.StepTo(fn);
 
                     if (progress.IsAborting)
                     {
-                        mainWin.DocumentList.RemoveRange(doc_Start+fn, mainWin.DocumentList.Count - 1);
+                        mainWin.DocumentList.RemoveRange(doc_Start+fn, mainWin.DocumentList.Count - (doc_Start+fn));
                         return;
                     }
                     
@@ -152,7 +152,7 @@ namespace BrileTor.PhotoAlbumViewer
 
                     if (progress.IsAborting)
                     {
-                        mainWin.DocumentList.RemoveRange(doc_Start+fn+1, mainWin.DocumentList.Count - 1);
+                        mainWin.DocumentList.RemoveRange(doc_Start+fn+1, mainWin.DocumentList.Count - (doc_Start+fn+1));
                         return;
                     }
                 }
@@ -165,6 +165,11 @@ namespace BrileTor.PhotoAlbumViewer
                 fileLogger.Log(Level.Exception, "DocumentManager:LoadAlbumWorker - Error");    
             }
             catch (ThreadInterruptedException ex)
+            {
+                fileLogger.Log(Level.Debug, "DocumentManager:LoadAlbumWorker - " + ex.ToString());
+                fileLogger.Log(Level.Exception, "DocumentManager:LoadAlbumWorker - Error");
+            }
+            catch (Exception ex)
             {
                 fileLogger.Log(Level.Debug, "DocumentManager:LoadAlbumWorker - " + ex.ToString());
                 fileLogger.Log(Level.Exception, "DocumentManager:LoadAlbumWorker - Error");
@@ -193,7 +198,7 @@ namespace BrileTor.PhotoAlbumViewer
                 {
                     FileInfo fileInfo = new FileInfo(fileName);
                 
-                    progress.SetText(string.Format("Opening " + fileInfo.Name));
+                    progress.SetText("Opening " + fileInfo.Name);
                 }
                 else
                     progress.SetText(string.Format("Adding new window"));
@@ -234,6 +239,11 @@ namespace BrileTor.PhotoAlbumViewer
                 fileLogger.Log(Level.Debug, "DocumentManager:LoadSingleImageWorker - " + ex.ToString());
                 fileLogger.Log(Level.Exception, "DocumentManager:LoadSingleImageWorker - Error");
             }
+            catch (Exception ex)
+            {
+                fileLogger.Log(Level.Debug, "DocumentManager:LoadSingleImageWorker - " + ex.ToString());
+                fileLogger.Log(Level.Exception, "DocumentManager:LoadSingleImageWorker - Error");
+            }
             finally
             {
                 mainWin.UpdateRecentFileRegistry();
@@ -270,7 +280,7 @@ namespace BrileTor.PhotoAlbumViewer
                     {
                         FileInfo fileInfo = new FileInfo(fileNames[fn]);
 
-                        progress.SetText(string.Format("Opening " + fileInfo.Name));
+                        progress.SetText("Opening " + fileInfo.Name);
 
                         progress.StepTo(fn);
 
@@ -308,13 +318,13 @@ namespace BrileTor.PhotoAlbumViewer
                     {
                         FileInfo fileInfo = new FileInfo(fileNames[fn]);
 
-                        progress.SetText(string.Format("Opening " + fileInfo.Name));
+                        progress.SetText("Opening " + fileInfo.Name);
                         
                         progress.StepTo(fn);
 
                         if (progress.IsAborting)
                         {
-                            mainWin.DocumentList.RemoveRange(doc_First+fn, doc_Start);
+                            mainWin.DocumentList.RemoveRange(doc_First+fn, mainWin.DocumentList.Count - (doc_First+fn));
                             
                             break;
                         }
@@ -334,7 +344,7 @@ namespace BrileTor.PhotoAlbumViewer
 
                         if (progress.IsAborting)
                         {
-                            mainWin.DocumentList.RemoveRange(doc_First+fn+1, doc_Start);
+                            mainWin.DocumentList.RemoveRange(doc_First+fn+1, mainWin.DocumentList.Count - (doc_First+fn+1));
                                 
                             break;
                         }
@@ -347,6 +357,11 @@ namespace BrileTor.PhotoAlbumViewer
                 fileLogger.Log(Level.Exception, "DocumentManager:LoadImageWorker - Error");    
             }
             catch (ThreadInterruptedException ex)
+            {
+                fileLogger.Log(Level.Debug, "DocumentManager:LoadImageWorker - " + ex.ToString());
+                fileLogger.Log(Level.Exception, "DocumentManager:LoadImageWorker - Error");
+            }
+            catch (Exception ex)
             {
                 fileLogger.Log(Level.Debug, "DocumentManager:LoadImageWorker - " + ex.ToString());
                 fileLogger.Log(Level.Exception, "DocumentManager:LoadImageWorker - Error");
@@ -577,6 +592,23 @@ namespace BrileTor.PhotoAlbumViewer
                             if (progress.IsAborting)
                                 return;
                         }
+
+                        if (!savefirst)
+                        {
+                            // Close the multi-frame file. libgdiplus (Mono) lacks SaveAdd; there the
+                            // Dispose below closes the file.
+                            try
+                            {
+                                EncoderParameters flushParameters = new EncoderParameters(1);
+                                flushParameters.Param[0] = new EncoderParameter(Encoder.SaveFlag, (long)EncoderValue.Flush);
+                                bmp.SaveAdd(flushParameters);
+                            }
+                            catch (NotImplementedException)
+                            {
+                            }
+                        }
+
+                        bmp.Dispose();
 
                         ReplaceDocument(Doc, fileName);
                     }
@@ -886,6 +918,8 @@ namespace BrileTor.PhotoAlbumViewer
                 }
                 
                 FreeImage.FreeImage_Save(FIF.FIF_BMP, bitmap, rndOut, 0);
+
+                FreeImage.FreeImage_Unload(bitmap);
                 
                 img = new GraphicImage(rndOut, true, true);
 

@@ -1,5 +1,5 @@
 // Stand-in for the FreeImage wrapper (BrileTor.FreeImageWrapper.FreeImage over the native FreeImage
-// DLL) as 010 DocumentManager.OpenFreeImages calls it: find a file's format, load it, save it as BMP.
+// DLL) as 010 DocumentManager.OpenFreeImages calls it: find a file's format, load it, save it as BMP, free it.
 // The native library can't be had, so this one is managed: it tells the formats by their signature or
 // extension and decodes the netpbm family (PBM, PGM, PPM, plain and raw); other formats it knows by
 // name but can't decode, and loading them throws NotSupportedException (the caller catches it).
@@ -109,6 +109,19 @@ namespace BrileTor.FreeImageWrapper
 				return false;
 			bitmap.Save(fileName, ImageFormat.Bmp);
 			return true;
+		}
+
+		/// <summary>Frees the image of the handle.</summary>
+		public static void FreeImage_Unload(int dib)
+		{
+			Bitmap bitmap;
+			lock (bitmaps)
+			{
+				bitmap = (Bitmap)bitmaps[dib];
+				bitmaps.Remove(dib);
+			}
+			if (bitmap != null)
+				bitmap.Dispose();
 		}
 
 		// P1-P6: magic, width, height, maxval (not for PBM), then samples in ASCII (P1-P3) or binary (P4-P6).
