@@ -175,6 +175,7 @@ namespace BrileTor.PhotoAlbumViewer
 								buttonFillColor2.BackColor = (Color)app.FillGradientColorList[1];
 								}
 							this.textBoxGradientRepeats.Text = app.FillGradientRepeats.ToString();
+							this.cmbGradientMode.SelectedIndex = (int)app.FillLinearGradientMode;
 							}
 						else if(cmbFillStyle.SelectedIndex == 5)
 							{
