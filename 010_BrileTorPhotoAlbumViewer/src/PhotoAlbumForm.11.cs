@@ -551,11 +551,12 @@ namespace BrileTor.PhotoAlbumViewer
 
         private void textBoxGradientRepeats_TextChanged(object sender, System.EventArgs e)
         {
-            // Empty text is ignored so the box can be cleared while typing. Other text must parse
-            // as a 16-bit integer: "abc" throws FormatException, "40000" throws OverflowException.
-            if (this.textBoxGradientRepeats.Text.Length > 0)
+            // Empty text is ignored so the box can be cleared while typing. Other text is stored
+            // only when it parses as a 16-bit integer: "abc" or "40000" is ignored.
+            short repeats;
+            if (this.textBoxGradientRepeats.Text.Length > 0 && Int16.TryParse(this.textBoxGradientRepeats.Text, out repeats))
             {
-                this.AppSettings.FillGradientRepeats = (int)Convert.ToInt16(this.textBoxGradientRepeats.Text);
+                this.AppSettings.FillGradientRepeats = (int)repeats;
             }
         }
 
