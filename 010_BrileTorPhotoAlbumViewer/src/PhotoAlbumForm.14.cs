@@ -144,15 +144,16 @@ namespace BrileTor.PhotoAlbumViewer
 					textBoxSpeechAccuracy.Text = "Accuracy 0%";
 
                     FileInfo fi = new FileInfo(openFileDialog1.FileName);
-                    // Only the file name is saved; at the next start agent_Loade looks for it
-                    // under %windir%\msagent\chars.
-                    m_SettingsManager.AppSettings.CharacterName = fi.Name;
+                    // The full path is saved; at the next start agent_Loade uses it as is, while a
+                    // bare file name is still looked for under %windir%\msagent\chars.
+                    m_SettingsManager.AppSettings.CharacterName = fi.FullName;
 
 					// Set only after every step above has succeeded.
 					agent1Started = true;
 				}
 				catch
 				{
+					agent1 = null;
 					agent1Started = false;
 					MessageBox.Show("Error loading character", "Error - character");
 				}
@@ -368,8 +369,8 @@ namespace BrileTor.PhotoAlbumViewer
 			textBoxSpeechText.Text = "Deactivate";
 			try
 			{
-				string strPath = System.Environment.GetEnvironmentVariable("windir") + "\\msagent\\chars\\" + 
-                    m_SettingsManager.AppSettings.CharacterName;
+				string strPath = Path.Combine(System.Environment.GetEnvironmentVariable("windir") + "\\msagent\\chars\\", 
+                    m_SettingsManager.AppSettings.CharacterName ?? "");
 				axAgent1.Characters.Load("agentAssistant", strPath);
 				agent1 = axAgent1.Characters.Character("agentAssistant");
 				agent1.Left = 900;
