@@ -2612,7 +2612,7 @@ namespace BrileTor.PhotoAlbumViewer
 			// openFileDialogMain
 			// 
 			this.openFileDialogMain.DefaultExt = "Album";
-			this.openFileDialogMain.Filter = "All Image Files|*.bmp & *.jpg|Bitmap Files(*.bmp)|*.bmp |All Files(*.*)|*.*";
+			this.openFileDialogMain.Filter = "All Image Files|*.bmp;*.jpg|Bitmap Files(*.bmp)|*.bmp |All Files(*.*)|*.*";
 			this.openFileDialogMain.Multiselect = true;
 			this.openFileDialogMain.ShowHelp = true;
 			this.openFileDialogMain.Title = "Open Image Files...";
