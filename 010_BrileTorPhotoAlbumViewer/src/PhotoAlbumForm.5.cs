@@ -134,8 +134,8 @@ namespace BrileTor.PhotoAlbumViewer
 
                 if(result == DialogResult.OK)
                 {
-                    this.bSavedAs = true;
                     this.documentManager.SaveDocument(pDoc, saveFileDialog.FileName, saveMode);
+                    this.bSavedAs = true;
 
                     pInfo = new FileInfo(saveFileDialog.FileName);
                     // Only a confirmed save moves DefaultDirectory. Cancelling leaves the next
@@ -151,6 +151,10 @@ namespace BrileTor.PhotoAlbumViewer
                 // Exception level. The exception is not rethrown, so the menu action simply ends.
                 this.fileLogger.Log(Level.Debug, "MainWin:SaveAs - " + ex.ToString());
                 this.fileLogger.Log(Level.Exception, "MainWin:SaveAs - Error");
+                MessageBox.Show("The file cannot be saved",
+                    "BrileTor",
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Exclamation);
             }
 		}
 
