@@ -89,19 +89,26 @@ namespace BrileTor.PhotoBrowser
 			if (oldValue != null) ((ImageEntry)oldValue).Document = null;
             if (newValue != null) ((ImageEntry)newValue).Document = doc;
             // Notifies only after Document is set, so the album sees the entries already attached.
-            doc.ImagesUpdated();
+            if (doc != null) doc.ImagesUpdated();
         }
 
         protected override void OnInsertComplete(int index, Object value) {
 			// Add and AddRange go through Insert, so every entry added by any route is attached to
 			// this album. A null entry is stored but not attached.
 			if (value != null) ((ImageEntry)value).Document = doc;
-            doc.ImagesUpdated();
+            if (doc != null) doc.ImagesUpdated();
+        }
+
+        protected override void OnRemoveComplete(int index, Object value) {
+			// Detaches an entry removed from the album's photos and notifies the album. SelectedItems
+			// shares the album: an entry deselected there stays attached.
+			if (value != null && doc != null && this == doc.Images) ((ImageEntry)value).Document = null;
+            if (doc != null) doc.ImagesUpdated();
         }
 
         protected override void OnClearComplete() {
             // Clear passes no items to this hook, so the only action here is the notification.
-            doc.ImagesUpdated();
+            if (doc != null) doc.ImagesUpdated();
        }
 
     }
