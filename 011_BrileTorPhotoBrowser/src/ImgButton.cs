@@ -72,12 +72,13 @@ namespace BrileTor.PhotoBrowser
         {
 			try
 			{ 
-			    // The old bitmap is disposed before each reload so that repeated clicks do not
+			    // The old bitmap is disposed once the new one is loaded so that repeated clicks do not
 			    // pile up undisposed bitmaps.
+			    Bitmap next = new Bitmap(pictureDownName);
+                this.Image = next;
 			    if (picture!=null)
                 { picture.Dispose( );}
-                picture = new Bitmap(pictureDownName);
-                this.Image = picture; 
+                picture = next;
 			}
 			catch 
 			{
@@ -88,10 +89,11 @@ namespace BrileTor.PhotoBrowser
         {
 			try
 			{ 
+			    Bitmap next = new Bitmap(pictureName);
+                this.Image = next;
 			    if (picture!=null)
                 { picture.Dispose( );}
-                picture = new Bitmap(pictureName);
-                this.Image = picture;
+                picture = next;
 			}
 			catch 
 			{
