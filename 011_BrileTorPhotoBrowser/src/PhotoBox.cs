@@ -483,7 +483,7 @@ namespace BrileTor.PhotoBrowser
 				
 			
 				//now reverse the selected
-				Size s=new Size(ListWidth,bottom-((ButtonHeight+2)*arrTabs.Count-YOffset));
+				Size s=new Size(ListWidth,bottom-((ButtonHeight+2)*arrTabs.Count)-YOffset);
 				// The newly opened list starts at zero height and is then animated up to s.
 				VisibleLV.Size=new Size(ListWidth,0);
 				
@@ -877,6 +877,7 @@ namespace BrileTor.PhotoBrowser
 				Controls.Remove(GetTab(Index).button);
 				Controls.Remove(GetTab(Index).ListV);
 				arrTabs.RemoveAt(Index);
+				VisibleLV=new ListView();
 			}
 			else
 			{
