@@ -564,7 +564,7 @@ namespace BrileTor.PhotoBrowser
 					else
 					{
 						if (e.X-offs.Width+thumbSize> this.Width ) return;
-						nImgListIdx=e.X/nImgStep;
+						nImgListIdx=Math.Min(photoCount-1, nImgStep>0 ? e.X/nImgStep : e.X*photoCount/Math.Max(1,Size.Width-thumbSize/2));
 
 						Point TLthumbPic2 = new Point(e.X,e.Y);
 						Point TLthumbPic3 = new Point( TLthumbPic2.X-offs.Width,0);
