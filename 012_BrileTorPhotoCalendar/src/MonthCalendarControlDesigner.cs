@@ -17,6 +17,7 @@ namespace BrileTor.PhotoCalendar
 		/// </summary>
 		protected override void PreFilterProperties(IDictionary properties)
 		{
+			base.PreFilterProperties(properties);
 			properties.Remove("BorderStyle");
 		}
 	}
