@@ -12,6 +12,7 @@ namespace BrileTor.PhotoCalendar
 
 		protected override void PreFilterProperties(IDictionary properties)
 		{
+			base.PreFilterProperties(properties);
 			// Hides BorderStyle from the property grid for this control.
 			properties.Remove("BorderStyle");
 		}
