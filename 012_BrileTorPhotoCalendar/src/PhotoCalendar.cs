@@ -88,7 +88,7 @@ namespace BrileTor.PhotoCalendar {
 
         /// <summary>
         /// Unlike the default constructor, this one builds the grid and fills dates immediately.
-        /// The Load handler then calls LoadGridControl again, and RegistryKey is never set here.
+        /// The Load handler builds the grid only when it has no rows yet, and RegistryKey is never set here.
         /// </summary>
         public PhotoCalendar(System.DateTime date) 
 		{
@@ -531,6 +531,7 @@ namespace BrileTor.PhotoCalendar {
             {
                 startDate = value;
                 SetCalendarBody();
+                PopulateCalendarBody();
             }
 
             get
@@ -729,29 +730,32 @@ namespace BrileTor.PhotoCalendar {
                 columns = (int)sSunday;
                 totalDays = System.DateTime.DaysInMonth(startDate.Year, startDate.Month);
 
-                int daysLastMonth, lastmonth, nextmonth;
+                int daysLastMonth, lastmonth, nextmonth, lastyear, nextyear;
             
-                // Because startDate.Year is also used for the neighbouring months, a January grid
-                // takes its leading days from December of the same year, and a December grid gives
-                // its trailing cells January dates of the same year.
+                // A January grid takes its leading days from December of the previous year, and a
+                // December grid gives its trailing cells January dates of the next year.
                 if (startDate.Month == 1)
                 {
                     lastmonth = 12;
+                    lastyear = startDate.Year - 1;
                     daysLastMonth = System.DateTime.DaysInMonth(startDate.Year, 12);
                 }
                 else
                 {
                     lastmonth = startDate.Month-1;
+                    lastyear = startDate.Year;
                     daysLastMonth = System.DateTime.DaysInMonth(startDate.Year, startDate.Month-1);
                 }
 
                 if (startDate.Month == 12)
                 {
                     nextmonth = 1;
+                    nextyear = startDate.Year + 1;
                 }
                 else
                 {
                     nextmonth = startDate.Month+1;
+                    nextyear = startDate.Year;
                 }
 
                 int index = (int)sSunday;
@@ -784,7 +788,7 @@ namespace BrileTor.PhotoCalendar {
                         {
                             if (index == 0)
                             {
-                                gridControl.GetCell(row,col).Tag = new DateTime(startDate.Year, lastmonth, day);
+                                gridControl.GetCell(row,col).Tag = new DateTime(lastyear, lastmonth, day);
                                 gridControl.GetCell(row,col).Value = day++;
                                 gridControl.GetCell(row,col).TextColor = Color.Gray;
                             }
@@ -798,7 +802,7 @@ namespace BrileTor.PhotoCalendar {
                                 }
                                 else
                                 {
-                                    gridControl.GetCell(row,col).Tag = new DateTime(startDate.Year, lastmonth, day);
+                                    gridControl.GetCell(row,col).Tag = new DateTime(lastyear, lastmonth, day);
                                     gridControl.GetCell(row,col).Value = day++;
                                     gridControl.GetCell(row,col).TextColor = Color.Gray;
                                 }
@@ -814,7 +818,7 @@ namespace BrileTor.PhotoCalendar {
                             }
                             else
                             {
-                                gridControl.GetCell(row,col).Tag = new DateTime(startDate.Year, nextmonth, counter2);
+                                gridControl.GetCell(row,col).Tag = new DateTime(nextyear, nextmonth, counter2);
                                 gridControl.GetCell(row,col).TextColor = Color.Gray;
                                 gridControl.GetCell(row,col).Value = counter2++;
                             }
@@ -1054,7 +1058,7 @@ namespace BrileTor.PhotoCalendar {
                     return;
             
                 // Notes are loaded only for a single-day pick, whatever year the two ends carry;
-                // for a real range the box keeps its text.
+                // for a real range the previous notes are saved and the box is cleared.
                 if ((start.Month == end.Month) && (start.Day == end.Day))
                 {
                     if (richTextBoxPhotos.Text.Length > 0)
@@ -1066,6 +1070,11 @@ namespace BrileTor.PhotoCalendar {
                 
                     // Display daily notes 
                     richTextBoxPhotos.Text = GetDailyNotes(start);
+                }
+                else if (richTextBoxPhotos.Text.Length > 0)
+                {
+                    AddDailyNotes(richTextBoxPhotos.Text.ToString(), startDate);
+                    richTextBoxPhotos.Clear();
                 }
                 startDate = start;
                 endDate = end;
@@ -1135,7 +1144,10 @@ namespace BrileTor.PhotoCalendar {
                 splitterHorizontal.Left = (int)(this.Width * 0.75);
                 groupBoxLeft.Width = (int)(this.Width * 0.75);
                 groupBoxRightTop.Height = (int)(this.Height * 0.45);
-                LoadGridControl();
+                if ((gridControl.rowList == null) || (gridControl.rowList.Count == 0))
+                {
+                    LoadGridControl();
+                }
                 SetCalendarBody();
                 OpenDailNotes();
             }
@@ -1276,20 +1288,16 @@ namespace BrileTor.PhotoCalendar {
                     try
                     {
                         PhotoEntry photoentry = (PhotoEntry) photoList[i];
-                        // Year is not checked and only startDate's month is used, so a range
-                        // crossing into the next month picks up photos from the first month only.
-                        // For example, 30 Jan to 2 Feb matches January days from 30 up to 2, which
-                        // is none.
-                        if (startDate.Month == photoentry.FileDate.Month)
+                        // Year is not checked; month and day are compared as one number, and a
+                        // range whose end lies in a later year wraps past 31 December.
+                        int photoDay = photoentry.FileDate.Month * 100 + photoentry.FileDate.Day;
+                        int firstDay = startDate.Month * 100 + startDate.Day;
+                        int lastDay = endDate.Month * 100 + endDate.Day;
+                        bool inRange = (endDate.Year > startDate.Year) ? ((photoDay >= firstDay) || (photoDay <= lastDay)) : ((photoDay >= firstDay) && (photoDay <= lastDay));
+                        if (inRange)
                         {
-                            if (photoentry.FileDate.Day >= startDate.Day)
-                            {
-                                if (photoentry.FileDate.Day <= endDate.Day)
-                                {
-                                    BrileTor.PhotoBrowser.ImageEntry imgEntry = new BrileTor.PhotoBrowser.ImageEntry(photoentry);
-                                    m_document.Images.Add(imgEntry);
-                                }
-                            }
+                            BrileTor.PhotoBrowser.ImageEntry imgEntry = new BrileTor.PhotoBrowser.ImageEntry(photoentry);
+                            m_document.Images.Add(imgEntry);
                         }
                     }
                     catch (Exception excpsrc)
