@@ -251,7 +251,22 @@ namespace BrileTor.PhotoDialog
 
 			// The tag is updated only after the move succeeds; if the move throws, it keeps the
 			// old path.
-			File.Move(entry.Tag.FileName, _fileName);
+			try
+			{
+				File.Move(entry.Tag.FileName, _fileName);
+			}
+			catch (IOException ex)
+			{
+				MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				this.DialogResult = DialogResult.None;
+				return;
+			}
+			catch (ArgumentException ex)
+			{
+				MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				this.DialogResult = DialogResult.None;
+				return;
+			}
 			entry.Tag.FileName = _fileName;
 		}
 	}
