@@ -76,6 +76,7 @@ namespace BrileTor.PhotoDialog
         private ImageCheckedListBox listBoxMissingFiles;
 		private bool bMatchedMissing = false;
 		private PhotoEntry savedEntry = null;
+		private PhotoEntry connectedEntry = null;
         private System.Windows.Forms.CheckBox checkBoxReconnect;
 		private System.Collections.ArrayList fileNames = new System.Collections.ArrayList();
 		private bool bConnected = false;
@@ -868,10 +869,12 @@ namespace BrileTor.PhotoDialog
 			PhotoEntry pe = null;
 			if (this.bMatchedMissing && this.listBoxMissingFiles.SelectedIndex >= 0)
 			{
-				// In matched mode both lists were filled from the same match result, so one index
-				// selects the missing entry and its candidate together.
-				pe = (PhotoEntry)this.matchedEntryList[this.listBoxMissingFiles.SelectedIndex];
-				ViewMatchingFile(this.listViewMatching.Items[this.listBoxMissingFiles.SelectedIndex]);
+				// In matched mode both lists were filled from the same match result, so the entry's
+				// position in matchedEntryList also selects its candidate.
+				pe = (PhotoEntry)((ExtendedInterface.ImageCheckedListBoxItem)this.listBoxMissingFiles.SelectedItem).Tag;
+				int matchIndex = this.matchedEntryList.IndexOf(pe);
+				if (matchIndex >= 0)
+					ViewMatchingFile(this.listViewMatching.Items[matchIndex]);
 			}
 			else
 			{
@@ -1070,8 +1073,8 @@ namespace BrileTor.PhotoDialog
 					{
 						this.FillMatchingListview(this.matchedDoc);
 						this.FillMissingListbox(this.matchedEntryList);
-						// From here the selected index in the missing list also indexes
-						// matchedEntryList and listViewMatching, which ViewMissingFile relies on.
+						// From here ViewMissingFile finds the candidate of the selected missing
+						// entry by that entry's position in matchedEntryList.
 						this.bMatchedMissing = true;
 						this.xpButtonUndoAll.Enabled = true;
 						this.xpButtonCommit.Enabled = true;
@@ -1256,6 +1259,7 @@ namespace BrileTor.PhotoDialog
 			// Clone before overwriting FileName so Undo can put back the entry with its old path.
 			// Only the last reconnect is kept.
 			this.savedEntry = (PhotoEntry)missingEntry.Clone();
+			this.connectedEntry = missingEntry;
 
 			// Rewrites the album's own PhotoEntry in place, so the tree node sees the new path
 			// with no further copying.
@@ -1400,10 +1404,9 @@ namespace BrileTor.PhotoDialog
 			{
 				BrileTor.ExtendedInterface.ImageCheckedListBoxItem mclbItem = (BrileTor.ExtendedInterface.ImageCheckedListBoxItem)this.listBoxMissingFiles.CheckedItems[i];
 				PhotoEntry missingEntry = (PhotoEntry)mclbItem.Tag;
-                // Pairs the i-th checked missing entry with the i-th image of matchedDoc by
-                // position. This holds only while the list box is built from matchedEntryList in
-                // the same order as matchedDoc.Images and every item is checked.
-                ImageEntry matchingEntry = this.matchedDoc.Images[i];
+                // Pairs each checked missing entry with the image of matchedDoc at the entry's
+                // position in matchedEntryList, which is built in the same order as matchedDoc.Images.
+                ImageEntry matchingEntry = this.matchedDoc.Images[this.matchedEntryList.IndexOf(missingEntry)];
 
                 missingEntry.FileName = matchingEntry.FileName;
 			}
@@ -1431,10 +1434,11 @@ namespace BrileTor.PhotoDialog
 		{
 			this.xpButtonUndoConnect.Enabled = false;
 
-            // Re-adds the saved copy, not the album's entry, at the end of the list, checked and
-            // selected like its neighbours.
-            ExtendedInterface.ImageCheckedListBoxItem mclbItem = new ImageCheckedListBoxItem(this.savedEntry.FileName, 0);
-            mclbItem.Tag = this.savedEntry;
+            // Puts the old path back on the album's entry and re-adds it at the end of the list,
+            // checked and selected like its neighbours.
+            this.connectedEntry.FileName = this.savedEntry.FileName;
+            ExtendedInterface.ImageCheckedListBoxItem mclbItem = new ImageCheckedListBoxItem(this.connectedEntry.FileName, 0);
+            mclbItem.Tag = this.connectedEntry;
 			this.listBoxMissingFiles.Items.Add(mclbItem);
 			this.listBoxMissingFiles.SetItemChecked(this.listBoxMissingFiles.Items.Count-1, true);
 			this.listBoxMissingFiles.SetSelected(this.listBoxMissingFiles.Items.Count-1, true);
