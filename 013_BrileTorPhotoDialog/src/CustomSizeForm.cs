@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -57,13 +58,18 @@ namespace BrileTor.PhotoDialog
         public CustomSizeForm(float width, float height)
 		{
 			InitializeComponent();
-            // If either value is zero, both boxes keep the designer defaults of 3.5 and 5.0.
+            // If either value is zero, both boxes show the designer defaults of 3.5 and 5.0 in the current culture.
             if( ( width != 0 ) && ( height != 0 ) )
             {
                 // ToString uses the current culture, the same one the OK handler parses with.
                 this.textBoxWidth.Text = width.ToString();
                 this.textBoxHeight.Text = height.ToString();
 
+            }
+            else
+            {
+                this.textBoxWidth.Text = Double.Parse(this.textBoxWidth.Text, CultureInfo.InvariantCulture).ToString();
+                this.textBoxHeight.Text = Double.Parse(this.textBoxHeight.Text, CultureInfo.InvariantCulture).ToString();
             }
         }
 
@@ -240,13 +246,23 @@ namespace BrileTor.PhotoDialog
 
         #region event handling
 
+        private static float ToInches(float value, ComboBox unit)
+        {
+            switch (unit.Text)
+            {
+                case "centermeters": return value / 2.54f;
+                case "millimeters": return value / 25.4f;
+                default: return value;
+            }
+        }
+
         private void xpButtonOk_Click(object sender, System.EventArgs e)
         {
 
             try
             {
-                m_width = (float)Convert.ToDouble(this.textBoxWidth.Text);
-                m_height = (float)Convert.ToDouble(this.textBoxHeight.Text);
+                m_width = ToInches((float)Convert.ToDouble(this.textBoxWidth.Text), this.comboBoxWidthUnit);
+                m_height = ToInches((float)Convert.ToDouble(this.textBoxHeight.Text), this.comboBoxHeightUnit);
             }
             catch (Exception)
             {
