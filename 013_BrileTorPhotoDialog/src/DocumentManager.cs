@@ -25,6 +25,7 @@ namespace BrileTor.PhotoDialog
 
 		private ProgressForm _owner;
 		private PhotoProperties _photoProps;
+		private IAsyncResult _photoPropsInit;
 		private ResultOptions _resultOptions;
 
 		#endregion
@@ -333,7 +334,7 @@ namespace BrileTor.PhotoDialog
 
 			// The delegate itself is passed as the state so the completion callback can call
 			// EndInvoke on it. The constructor returns before Initialize finishes.
-			initializer.BeginInvoke(initXmlFileName, initializerCompleted, initializer);
+			_photoPropsInit = initializer.BeginInvoke(initXmlFileName, initializerCompleted, initializer);
 		}
 
 		public void InitializePhotoPropertiesCompleted(IAsyncResult call)
@@ -370,7 +371,7 @@ namespace BrileTor.PhotoDialog
 			// it if WriteXml closed it.
 			if (!ms.CanRead)
 			{
-				byte[] arr = ms.GetBuffer();
+				byte[] arr = ms.ToArray();
 				ms = new MemoryStream(arr);
 			}
 
@@ -462,6 +463,7 @@ namespace BrileTor.PhotoDialog
 			{
 				// Only InvalidOperationException is shown here. Anything else propagates to
 				// GenerateProperty, which shows it as well.
+				_photoPropsInit.AsyncWaitHandle.WaitOne();
 				_photoProps.Analyze(fileName);
 				Success = true;
 			}
