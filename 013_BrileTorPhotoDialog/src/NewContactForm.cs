@@ -1867,13 +1867,18 @@ namespace BrileTor.PhotoDialog
 
         private void BuildPhotoContact()
         {
+            // In group mode only the group name is taken from the form. The member list is
+            // filled from the group itself, so its members are already in place.
+            if (_photoContact is BrileTor.PhotoBrowser.Group)
+            {
+                ((BrileTor.PhotoBrowser.Group) _photoContact).GroupName = this.textBoxGroupName.Text;
+                return;
+            }
             // When validation fails, nothing is written and the contact keeps its earlier values.
-            // The dialog still closes with OK, because the button's DialogResult is set in the
-            // designer.
+            // The dialog stays open and the user is told which fields are required.
             if (ValidContact())
             {
-                // This step is valid only when _photoContact holds a Contact. A Group makes this
-                // cast throw.
+                // A Group has returned above, so _photoContact holds a Contact here.
                 BrileTor.PhotoBrowser.Contact contact = (BrileTor.PhotoBrowser.Contact) _photoContact;
                 contact.FirstName = textBoxFirstName.Text;
                 contact.MiddleName = this.textBoxMiddleName.Text;
@@ -1937,6 +1942,11 @@ namespace BrileTor.PhotoDialog
                 time = DateTime.Parse(this.glacialListBirthday.Items[0].SubItems[1].Text);
                 contact.Birthday = time;
             }
+            else
+            {
+                this.DialogResult = DialogResult.None;
+                MessageBox.Show(this, "Please fill in the first name, last name, street address, city and home phone.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
         #endregion
 
@@ -1994,7 +2004,7 @@ namespace BrileTor.PhotoDialog
 
         private void xpButtonRemoveChild_Click(object sender, System.EventArgs e)
         {
-            for (int i=0; i<this.glacialListChildren.SelectedItems.Count; i++)
+            for (int i=this.glacialListChildren.SelectedItems.Count-1; i>=0; i--)
             {
                 GlacialComponents.Controls.GLItem item = (GlacialComponents.Controls.GLItem) this.glacialListChildren.SelectedItems[i];
                 this.glacialListChildren.Items.Remove(item);
