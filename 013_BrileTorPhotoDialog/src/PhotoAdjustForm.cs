@@ -1665,8 +1665,8 @@ namespace BrileTor.PhotoDialog
 			int c = comboBoxChannel.SelectedIndex;
 			bool isColorChannel = (c != 0);
 			_levels.gamma[c] = (double)(double)numericUpDownGamma.Value;
-			_levels.low_output[c] = (int)(int)numericUpDownBlack.Value;
-			_levels.high_output[c] = (int)(int)numericUpDownWhite.Value;
+			_levels.low_input[c] = (int)(int)numericUpDownBlack.Value;
+			_levels.high_input[c] = (int)(int)numericUpDownWhite.Value;
 			_levels.low_output[c] = (int)(int)numericUpDownOutputBlack.Value;
 			_levels.high_output[c] = (int)(int)numericUpDownOutputWhite.Value;
 			_levels.channel = (HistogramChannel)c;
@@ -1751,14 +1751,14 @@ namespace BrileTor.PhotoDialog
 			low_high /= 2.0;
 			double gamma;
 
-			if (mid == low_high)
+			if (mid - min == low_high)
 			{
 				gamma = 1.0;
 			}
 
-			if (mid < low_high)
+			if (mid - min < low_high)
 			{
-				gamma = 1.0 + 10.0*(low_high - mid)/low_high;
+				gamma = 1.0 + 10.0*(low_high - (mid - min))/low_high;
 			}
 			else
 			{
@@ -1781,13 +1781,13 @@ namespace BrileTor.PhotoDialog
 
 			if (gamma == 1.0)
 			{
-				mid = (int)low_high;
+				mid = (int)(min + low_high);
 			}
 			else
 			{
 				if (gamma > 1.0)
 				{
-					mid = (int)(low_high - ((gamma - 1)*low_high/10.0));
+					mid = (int)(min + low_high - ((gamma - 1)*low_high/10.0));
 				}
 				else
 				{
@@ -2797,7 +2797,14 @@ namespace BrileTor.PhotoDialog
 			{
 				this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 				this.useOriginal = this.checkBoxUseOriginal.Checked;
+				GraphicPage sourcePage = useOriginal ? OriginalPage : BeforePage;
+				photoViewerBABefore.Page = sourcePage;
 				this.RevertPhotoViewers();
+				this.InitTabPages();
+				_hist.Dispose();
+				_hist = new Histogram(((GraphicImage)sourcePage.GetLayerAt(0).GetObjectAt(0)).Bitmap, 4);
+				_hist.Calculate();
+				CreateHistogramCurve();
 				this.xpButtonOk.Enabled = true;
 			}
 			catch (System.Exception)
