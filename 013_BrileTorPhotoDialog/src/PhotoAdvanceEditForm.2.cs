@@ -329,9 +329,13 @@ namespace BrileTor.PhotoDialog
 						this.photoViewerOriginal.DisplayMode = DisplayMode.Fit;
 						break;
 
-					// ActualSize switches to ZoomFactor mode but leaves each viewer's current
-					// factor as it is.
+					// ActualSize sets each viewer's factor to 1.0 and switches to ZoomFactor mode.
 					case ZoomLevel.ActualSize:
+						this.photoViewerAfter.ZoomFactor = 1.0f;
+						this.photoViewerBAAfter.ZoomFactor = 1.0f;
+						this.photoViewerBABefore.ZoomFactor = 1.0f;
+						this.photoViewerBefore.ZoomFactor = 1.0f;
+						this.photoViewerOriginal.ZoomFactor = 1.0f;
 						this.photoViewerAfter.DisplayMode = DisplayMode.ZoomFactor;
 						this.photoViewerBAAfter.DisplayMode = DisplayMode.ZoomFactor;
 						this.photoViewerBABefore.DisplayMode = DisplayMode.ZoomFactor;
