@@ -491,8 +491,8 @@ namespace BrileTor.PhotoDialog
 		}
 
 		/// <summary>
-		/// Redo moves previousParms back to the command's starting values and shows its resulting
-		/// values. Despeckle is disabled again because the despeckle edit is back in place.
+		/// Redo moves previousParms to the command's resulting values and shows those values.
+		/// Despeckle is disabled again because the despeckle edit is back in place.
 		/// </summary>
 		private void xpButtonRedo_Click(object sender, System.EventArgs e)
 		{
@@ -504,7 +504,7 @@ namespace BrileTor.PhotoDialog
 				{
 					ColorBalanceCommand cbc = (ColorBalanceCommand) uc;
 				
-					previousParms = cbc.PreviousParms;
+					previousParms = cbc.CurrentParms;
 					ResetImageParms(cbc.CurrentParms); 
 				}
 				else if ( uc is DespeckleCommand )
@@ -516,7 +516,7 @@ namespace BrileTor.PhotoDialog
 				{
 					HSLCommand hslc = (HSLCommand) uc;
 					
-					previousParms = hslc.PreviousParms;
+					previousParms = hslc.CurrentParms;
 					ResetImageParms(hslc.CurrentParms); 
 				}
 				else if ( uc is ShadowCommand )
@@ -708,6 +708,7 @@ namespace BrileTor.PhotoDialog
 			{
 				Cursor = Cursors.WaitCursor;
 				useOriginal = checkBoxUseOriginal.Checked;
+				photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
 
 				RevertPhotoViewers();
 				xpButtonOk.Enabled = true;
