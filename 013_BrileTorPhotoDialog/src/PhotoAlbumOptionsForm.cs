@@ -1737,8 +1737,8 @@ namespace BrileTor.PhotoDialog
 				checkBoxEnableLogging.Checked = albumOptions.EnableLogging;
                 checkBoxEnableTooltip.Checked = albumOptions.EnableTooltip;
                 // The spin box accepts only 2 to 1000 (KB). A stored size outside that range
-                // throws here, and through the catch below every later control stays unloaded.
-                nudFileSize.Value = (Decimal) albumOptions.MinimumFileSize;
+                // is shown at the nearest limit.
+                nudFileSize.Value = Math.Min(nudFileSize.Maximum, Math.Max(nudFileSize.Minimum, (Decimal) albumOptions.MinimumFileSize));
                 checkBoxDefaultApp.Checked = albumOptions.BecomeDefaultApp;
 				checkBoxUsePreview.Checked = albumOptions.AlwaysUsePreview;
 				checkBoxDeletePhotos.Checked = albumOptions.DeletePhotoFromCamera;
@@ -1883,6 +1883,17 @@ namespace BrileTor.PhotoDialog
 						albumOptions.AlarmSoundList.Add(s);
 					}
 				}
+
+				albumOptions.AlarmEmailList.Clear();
+				foreach (string s in listBoxEmails.Items)
+				{
+					albumOptions.AlarmEmailList.Add(s);
+				}
+				albumOptions.AlarmPhoneList.Clear();
+				foreach (string p in listBoxPhones.Items)
+				{
+					albumOptions.AlarmPhoneList.Add(p);
+				}
 			}
 
 		}
@@ -1936,9 +1947,8 @@ namespace BrileTor.PhotoDialog
 		{
 			listBoxMonitorFolders.Items.Clear();
 
-			// MonitorFolders must not be null here. Reading Length would throw, and inside
-			// InitControls that skips the alarm settings.
-			if ( albumOptions.MonitorFolders.Length > 0)
+			// A null MonitorFolders leaves the list empty.
+			if ( albumOptions.MonitorFolders != null && albumOptions.MonitorFolders.Length > 0)
 			{
 				listBoxMonitorFolders.Items.AddRange(albumOptions.MonitorFolders);
 			}
@@ -2496,7 +2506,20 @@ namespace BrileTor.PhotoDialog
 			if (bOptionChanged)
 			{
 				albumOptions.ReadFromRegistry();
+				bOptionChanged = false;
 			}
+		}
+
+		protected override void OnClosing(CancelEventArgs e)
+		{
+			// Closing any way other than Ok, such as the title-bar close box, also undoes the
+			// in-place edits.
+			if (this.DialogResult != DialogResult.OK && bOptionChanged)
+			{
+				albumOptions.ReadFromRegistry();
+				bOptionChanged = false;
+			}
+			base.OnClosing(e);
 		}
 
 		private void trackBarEmailQuality_ValueChanged(object sender, System.EventArgs e)
