@@ -1429,9 +1429,11 @@ namespace BrileTor.PhotoDialog {
                 if(useOriginal) {
                     tempPage = (GraphicPage)OriginalPage.Clone();
                     tempPage2 = (GraphicPage)OriginalPage.Clone();
+                    photoViewerBABefore.Page = OriginalPage;
                 } else {
                     tempPage = (GraphicPage)BeforePage.Clone();
                     tempPage2 = (GraphicPage)BeforePage.Clone();
+                    photoViewerBABefore.Page = BeforePage;
                 }
                 GraphicLayer tempLayer = new GraphicLayer();
                 tempLayer.IsActive = true;
@@ -1564,8 +1566,8 @@ namespace BrileTor.PhotoDialog {
         }
 
         /// <summary>
-        /// Steps the zoom of all five viewers by 0.1 together. There is no lower bound here, so
-        /// repeated zoom-out can reach zero or go negative.
+        /// Steps the zoom of all five viewers by 0.1 together. PhotoViewer keeps each factor at
+        /// 0.01 or more, so repeated zoom-out stops there.
         /// </summary>
         private void ZoomPhotoViewers(bool bZoomIn) {
             try {
