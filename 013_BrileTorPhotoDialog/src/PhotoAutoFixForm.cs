@@ -1249,6 +1249,11 @@ namespace BrileTor.PhotoDialog
 				this.xpButtonRevert.Enabled = false;
 				this.xpButtonUndo.Enabled = false;
 				this.commandManager.Clear();
+				this.xpButtonAutoColor.Enabled = true;
+				this.xpButtonHSVStretch.Enabled = true;
+				this.xpButtonNormalize.Enabled = true;
+				this.xpButtonAutoContrast.Enabled = true;
+				this.xpButtonAutoLevel.Enabled = true;
 				RefreshActivePanels();
 			} 
 			catch (Exception ex)
@@ -1547,6 +1552,12 @@ namespace BrileTor.PhotoDialog
 		// Save page to member before form dispose.
 		private void PhotoEditForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			// The form stays open while a fix is still running in the background.
+			if (base.IsThreadRunning)
+			{
+				e.Cancel = true;
+				return;
+			}
 			// Save page to member variable.
 			if (!e.Cancel && this.AfterPage != null)
 			{
@@ -1770,8 +1781,8 @@ namespace BrileTor.PhotoDialog
 					this.xpButtonAutoLevel.Enabled = true;
 					this.SavedPage = (GraphicPage)cmd.Page.Clone();
 				}
-				// The After view is always reset from the command's page. SavedPage is reset only
-				// for the five fix command types listed above.
+				// The After view and SavedPage are always reset from the command's page.
+				this.SavedPage = (GraphicPage)cmd.Page.Clone();
 				this.AfterPage = (GraphicPage)cmd.Page.Clone();
 				CheckUndoRedoStatus();
 				this.panelAfter.Invalidate(true);	
@@ -1973,6 +1984,7 @@ namespace BrileTor.PhotoDialog
 				// Changing the base image throws away all edits and the undo history, and starts
 				// again from the chosen image.
 				this.useOriginal = this.checkBoxUseOriginal.Checked;
+				this.photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
 				this.RevertPhotoViewers();
 				// Ok is enabled even though nothing is on the undo stack, so switching the base
 				// image alone counts as a result.
