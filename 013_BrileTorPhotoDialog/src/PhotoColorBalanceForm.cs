@@ -1383,6 +1383,7 @@ namespace BrileTor.PhotoDialog
 				this.xpButtonUndo.Enabled = false;
 				this.commandManager.Clear();
 				this.ResetImageParms();
+				this.previousParms = BuildColorBalanceParms();
 				RefreshActivePanels();
 			}
 			catch( Exception ex )
@@ -2002,7 +2003,7 @@ namespace BrileTor.PhotoDialog
 		}
 
 		/// <summary>
-		/// Redo restores previousParms to the command's starting point and shows its resulting
+		/// Redo advances previousParms to the command's applied result and shows its resulting
 		/// parameters. This keeps the next adjustment chained from the right baseline.
 		/// </summary>
 		private void xpButtonRedo_Click(object sender, System.EventArgs e)
@@ -2013,7 +2014,7 @@ namespace BrileTor.PhotoDialog
 				if( command is ColorBalanceCommand )
 				{
 					ColorBalanceCommand cbCommand = ( ColorBalanceCommand) command;
-					this.previousParms = cbCommand.PreviousParms;
+					this.previousParms = cbCommand.CurrentParms;
 					this.ResetImageParms( cbCommand.CurrentParms );
 				}
 				this.AfterPage = (GraphicPage)command.Page.Clone();
@@ -2186,6 +2187,7 @@ namespace BrileTor.PhotoDialog
 			{
 				this.Cursor = Cursors.WaitCursor;
 				this.useOriginal = this.checkBoxUseOriginal.Checked;
+				this.photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
 				RevertPhotoViewers();
 				this.xpButtonOk.Enabled = true;
 			}
