@@ -1259,6 +1259,8 @@ namespace BrileTor.PhotoDialog
 
 				//kind of a hack
 				this.xpButtonOk.Enabled = false;
+				this.xpButtonSepia.Enabled = true;
+				this.xpButtonGrayScale.Enabled = true;
 				this.xpButtonRedo.Enabled = false;
 				this.xpButtonRevert.Enabled = false;
 				this.xpButtonUndo.Enabled = false;
@@ -2030,6 +2032,8 @@ namespace BrileTor.PhotoDialog
 				// the newly chosen source. OK stays enabled so the switch can be accepted without
 				// any edit.
 				useOriginal = this.checkBoxUseOriginal.Checked;
+				this.photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
+				InitTabPages();
 				RevertPhotoViewers();
 				this.xpButtonOk.Enabled = true;
 			}
