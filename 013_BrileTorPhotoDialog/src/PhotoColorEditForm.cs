@@ -317,12 +317,12 @@ namespace BrileTor.PhotoDialog
 			range /= 2;
 
 			double gamma;
-			// The half range is measured from zero, not from min, so min only shifts the result
-			// through range. The example numbers above assume min is 0.
-			if (mid == range)
+			// The marker is measured from min, so the half-range point lies midway between min
+			// and max.
+			if (mid - min == range)
 				gamma = 1.0;
-			else if (mid < range)
-				gamma = 1.0 + 10 * (double)(range - mid) / range;
+			else if (mid - min < range)
+				gamma = 1.0 + 10 * (double)(range - (mid - min)) / range;
 			else
 				gamma = ((double)(max - mid)) / range;
 
@@ -341,9 +341,9 @@ namespace BrileTor.PhotoDialog
 
 			int mid;
 			if (gamma == 1.0)
-				mid = (int)range;
+				mid = (int)(min + range);
 			else if (gamma > 1.0)
-				mid = (int)(range - (gamma - 1) * range / 10);
+				mid = (int)(min + range - (gamma - 1) * range / 10);
 			else
 				mid = (int)(max - gamma * range);
 
@@ -484,6 +484,8 @@ namespace BrileTor.PhotoDialog
 
 				SavedPage = saved;
 				AfterPage = after;
+
+				RegenerateHistogram();
 
 				photoViewerAfter.DisplayMode = DisplayMode.ZoomFit;
 				photoViewerBAAfter.DisplayMode = DisplayMode.ZoomFit;
@@ -2684,6 +2686,7 @@ namespace BrileTor.PhotoDialog
 			{
 				this.Cursor = Cursors.WaitCursor;
 				useOriginal = checkBoxUseOriginal.Checked;
+				photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
 				RevertPhotoViewers();
 				xpButtonOk.Enabled = true;
 			}
