@@ -285,8 +285,8 @@ namespace BrileTor.PhotoDialog {
         // constructor.
         glacialListAllContacts.Items.Clear();
         for (int i = 0; i < contacts.Count; i++) {
-          // One CheckBox is made per top-level entry. For a group it is shared by the group row
-          // and all of its member rows, whose loop below reuses it.
+          // One CheckBox is made per top-level entry. Each member row of a group gets its own
+          // CheckBox in the loop below.
           CheckBox checkBox = new CheckBox ();
           PhotoContact photoContact = (PhotoContact) contacts [i];
           // Only IndividualContact is tested. Any other type is taken to be a Group, and the cast
@@ -321,9 +321,9 @@ namespace BrileTor.PhotoDialog {
               Contact oneContact = (Contact) oneGroup.Items [j];
               arrItem = glacialListAllContacts.Items.Add ("");
               arrItem.Tag = oneContact;
-              // Member rows reuse the group's CheckBox instance, not a new one. Every row of one
-              // group therefore reads the same Checked value as the group row.
-              arrItem.SubItems[0].Control = checkBox;
+              // Member rows get their own CheckBox instance, so each is ticked independently of
+              // the group row.
+              arrItem.SubItems[0].Control = new CheckBox ();
               arrItem.SubItems[1].ImageIndex = (int) PhotoContactForm.ImageIndex.User;
               arrItem.SubItems[2].Text = oneContact.FullName();
               arrItem.SubItems[3].Text = oneContact.DefaultEmail();
@@ -375,8 +375,8 @@ namespace BrileTor.PhotoDialog {
             }
           }
           else {
-            // A ticked group adds the addresses of all its current members. Because the member
-            // rows share the group's CheckBox, those rows are also read as checked by this loop.
+            // A ticked group adds the addresses of all its current members. Member rows have
+            // their own CheckBox and are read separately by this loop.
             Group group = (Group) item.Tag;
             for (int i = 0; i < group.Items.Count; i++) {
               Contact contact = (Contact) group.Items [i];
