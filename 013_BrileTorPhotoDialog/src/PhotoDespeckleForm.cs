@@ -1275,6 +1275,7 @@ namespace BrileTor.PhotoDialog
 				photoViewerOriginal.DisplayMode = DisplayMode.Fit;
 
 				//reset button states
+				xpButtonDespeckle.Enabled = true;
 				xpButtonOk.Enabled = false;
 				xpButtonRedo.Enabled = false;
 				xpButtonRevert.Enabled = false;
@@ -1935,6 +1936,7 @@ namespace BrileTor.PhotoDialog
 				Cursor = Cursors.WaitCursor;
 
 				useOriginal = checkBoxUseOriginal.Checked;
+				photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
 				RevertPhotoViewers();
 				// Ok stays enabled after a source switch, even though the revert cleared the
 				// history, so the switch alone can be accepted.
