@@ -1111,13 +1111,13 @@ namespace BrileTor.PhotoDialog
 		}
 
 		/// <summary>
-		/// The base DoBegin and DoSetRange dispatch to the overrides here, so the progress bar is
+		/// This calls the DoBegin and DoSetRange overrides here, so the progress bar is
 		/// shown first and then given its range.
 		/// </summary>
 		protected override void DoBegin(int minimum, int maximum)
 		{
-			base.DoBegin ();
-			base.DoSetRange ( minimum, maximum );
+			this.DoBegin ();
+			this.DoSetRange ( minimum, maximum );
 		}
 
 		/// <summary>
@@ -1688,6 +1688,7 @@ namespace BrileTor.PhotoDialog
 			{
 				this.Cursor = Cursors.WaitCursor;
 				useOriginal = this.checkBoxUseOriginal.Checked;				
+				this.photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
 				RevertPhotoViewers();
 				// Ok stays available after switching the source, even though no command was
 				// recorded, so the reverted image can be returned.
@@ -1779,7 +1780,9 @@ namespace BrileTor.PhotoDialog
 		private void xpButtonProgressCancel_Click(object sender, System.EventArgs e)
 		{
 			// reset to previous parms
-			ResetImageParms ( previousParms );
+			ImageParms baselineParms = previousParms;
+			ResetImageParms ( baselineParms );
+			previousParms = baselineParms;
 			// The controls are reset before aborting, so DoEnd, when it runs, sees the values that
 			// were in force before the cancelled adjustment.
 			base.AbortWork();
