@@ -2250,6 +2250,7 @@ namespace BrileTor.PhotoDialog
 			{
 				this.Cursor = Cursors.WaitCursor;
 				useOriginal = checkBoxUseOriginal.Checked;
+				photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
 				RevertPhotoViewers();
 				// OK is enabled even though the undo history was just cleared, because switching
 				// the source alone changes the result.
