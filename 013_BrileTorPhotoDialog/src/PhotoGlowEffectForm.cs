@@ -1792,6 +1792,7 @@ namespace BrileTor.PhotoDialog
           // so a later cancel reverts to the right values.
           previousParms = cmd.PreviousParms;
           ResetImageParms(cmd.CurrentParms);
+          this.SavedPage = (GraphicPage)command.Page.Clone();
         }
         this.AfterPage = (GraphicPage)command.Page.Clone();
         
@@ -1946,6 +1947,7 @@ namespace BrileTor.PhotoDialog
       // Changing the source discards the current edits by reverting all views to the newly chosen
       // base image.
       useOriginal = checkBoxUseOriginal.Checked;
+      photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
       RevertPhotoViewers();
       this.xpButtonOk.Enabled = true;
     }
