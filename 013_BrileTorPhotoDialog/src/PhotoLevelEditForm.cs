@@ -1323,7 +1323,7 @@ namespace BrileTor.PhotoDialog
 		}
 		/// <summary>
 		/// Maps the input track bar's middle marker to a gamma value. The range is (max - min) / 2
-		/// and assumes min is 0. A marker below that half range gives a gamma above 1, rising to 11
+		/// and the marker is measured from min. A marker below that half range gives a gamma above 1, rising to 11
 		/// at mid 0. A marker above it gives a gamma below 1. For example, with min 0 and max 255
 		/// the half range is 127.5. Mid 64 gives 1 + 10 * 63.5 / 127.5 ≈ 5.98, and mid 200 gives
 		/// (255 - 200) / 127.5 ≈ 0.43.
@@ -1331,16 +1331,16 @@ namespace BrileTor.PhotoDialog
 		private double CalcGamma( int min, int max, int mid )
 		{
 			double range = max - min;
-			// assume min has been normalized to 0
+			// half of the span between min and max
 			range /= 2.0;
 			double gamma;
-			if (mid == range)
+			if (mid - min == range)
 			{
 				gamma = 1;
 			}
-			if (mid < range)
+			if (mid - min < range)
 			{
-				gamma = 1.0 + 10.0 * (range - mid) / range;
+				gamma = 1.0 + 10.0 * (range - (mid - min)) / range;
 			}
 			else
 			{
@@ -1361,16 +1361,16 @@ namespace BrileTor.PhotoDialog
 		private int CalcMedian( int min, int max, double gamma )
 		{
 			double range = max - min;
-			// assume min has been normalized to 0
+			// half of the span between min and max
 			range /= 2.0;
 			int mid;
 			if (gamma == 1.0)
 			{
-				mid = (int)range;
+				mid = (int)(min + range);
 			}
 			else if (gamma > 1.0)
 			{
-				mid = (int)(range - (gamma - 1) * range / 10.0);
+				mid = (int)(min + range - (gamma - 1) * range / 10.0);
 			}
 			else
 			{
@@ -1479,6 +1479,7 @@ namespace BrileTor.PhotoDialog
 				GraphicPage scrOriginalPage, scrBeforePage;
 				if (this.useOriginal == true)
 				{
+					this.photoViewerBABefore.Page = this.OriginalPage;
 					scrOriginalPage = (GraphicPage)this.OriginalPage.Clone();
 					scrBeforePage = (GraphicPage)this.OriginalPage.Clone();
 				}
@@ -1486,6 +1487,7 @@ namespace BrileTor.PhotoDialog
 				{
 					// Both names end up holding copies of the same starting image. SavedPage and
 					// AfterPage each get their own clone so they can be disposed separately.
+					this.photoViewerBABefore.Page = this.BeforePage;
 					scrOriginalPage = (GraphicPage)this.BeforePage.Clone();
 					scrBeforePage = (GraphicPage)this.BeforePage.Clone();
 				}
