@@ -386,9 +386,9 @@ namespace BrileTor.PhotoDialog
 						if(photoFileName.IndexOf(strSearch) >= 0)
 						{
 							System.IO.FileInfo file = new System.IO.FileInfo(photo.FileName);
-							// Both bounds are inclusive and are compared with the time of day
-							// included.
-							if(file.CreationTime >= start && file.CreationTime <= end)
+							// Both bounds are inclusive. The start is compared with the time of day
+							// included, and the end covers the whole end day.
+							if(file.CreationTime >= start && file.CreationTime.Date <= end.Date)
 								_fileFound.Add(photo);
 						}
 					}
@@ -491,9 +491,9 @@ namespace BrileTor.PhotoDialog
 				// The day lists are rebuilt before the stored date changes, because
 				// SetDayComboBoxes compares the new month with the stored one.
 				SetDayComboBoxes(comboBoxFromMonth.SelectedIndex + 1, comboBoxToMonth.SelectedIndex + 1);
-				// If the stored day does not exist in the new month (31 with Apr), the DateTime
-				// constructor throws and the stored date keeps its old month.
-				_options.SearchStartDate = new DateTime(_options.SearchStartDate.Year, comboBoxFromMonth.SelectedIndex + 1, _options.SearchStartDate.Day);
+				// If the stored day does not exist in the new month (31 with Apr), the day is
+				// moved to the last day of the new month.
+				_options.SearchStartDate = new DateTime(_options.SearchStartDate.Year, comboBoxFromMonth.SelectedIndex + 1, Math.Min(_options.SearchStartDate.Day, DateTime.DaysInMonth(_options.SearchStartDate.Year, comboBoxFromMonth.SelectedIndex + 1)));
 			}
 			catch(Exception err)
 			{
@@ -542,6 +542,7 @@ namespace BrileTor.PhotoDialog
 				if(endMonth != _options.SearchEndDate.Month || comboBoxToDay.Items.Count < 28) 
 				{
 					comboBoxToDay.Items.Clear();
+					count = 0;
 					switch(endMonth)
 					{
 						case 1:
@@ -580,7 +581,7 @@ namespace BrileTor.PhotoDialog
 			try
 			{
 				SetDayComboBoxes(comboBoxFromMonth.SelectedIndex + 1, comboBoxToMonth.SelectedIndex + 1);
-				_options.SearchEndDate = new DateTime(_options.SearchEndDate.Year, comboBoxToMonth.SelectedIndex + 1, _options.SearchEndDate.Day);
+				_options.SearchEndDate = new DateTime(_options.SearchEndDate.Year, comboBoxToMonth.SelectedIndex + 1, Math.Min(_options.SearchEndDate.Day, DateTime.DaysInMonth(_options.SearchEndDate.Year, comboBoxToMonth.SelectedIndex + 1)));
 			}
 			catch(Exception err)
 			{
