@@ -18,8 +18,8 @@ namespace BrileTor.PhotoDialog
 	public class PhotoSearchOptionsForm : Form
 	{
 		/// <summary>
-		/// Set by edits to the file size, the file type list and Select All / Deselect All. OK
-		/// saves only when it is true.
+		/// Set by edits to the file size, the file type list, the monitor folders and Select All /
+		/// Deselect All. OK saves only when it is true.
 		/// </summary>
 		bool bOptionChanged = false;
 		private System.Windows.Forms.TabControl tabControlOptions;
@@ -675,6 +675,7 @@ namespace BrileTor.PhotoDialog
 				
 				// commit the changes to the options
 				ChangeOptionsFolders();
+				bOptionChanged = true;
 			}
 		}
 
@@ -687,6 +688,7 @@ namespace BrileTor.PhotoDialog
 
 				// commit the changes to the options
 				ChangeOptionsFolders();
+				bOptionChanged = true;
 			}
 		}
 
@@ -698,7 +700,18 @@ namespace BrileTor.PhotoDialog
 			if(this.bOptionChanged)
 			{
 				// file size option
-				organizerOptions.MinimumFileSize = Convert.ToInt32(this.textBoxFileSize.Text);
+				try
+				{
+					organizerOptions.MinimumFileSize = Convert.ToInt32(this.textBoxFileSize.Text);
+				}
+				catch(FormatException)
+				{
+					// keep the previous size
+				}
+				catch(OverflowException)
+				{
+					// keep the previous size
+				}
 				
 				// file filter option
 				this.BuildFormatFilter();
@@ -719,6 +732,14 @@ namespace BrileTor.PhotoDialog
 		{
 			// discard any user change
 			organizerOptions.ReadFromRegistry();
+		}
+
+		protected override void OnClosed(EventArgs e)
+		{
+			// any close other than OK discards user changes
+			if(this.DialogResult != DialogResult.OK && organizerOptions != null)
+				organizerOptions.ReadFromRegistry();
+			base.OnClosed(e);
 		}
 
 		private void textBoxFileSize_TextChanged(object sender, System.EventArgs e)
