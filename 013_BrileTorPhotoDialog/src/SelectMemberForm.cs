@@ -369,6 +369,18 @@ namespace BrileTor.PhotoDialog
 			for (int i=0; i<glacialListContacts.SelectedItems.Count; i++)
 			{
 				GlacialComponents.Controls.GLItem item	=	(GlacialComponents.Controls.GLItem)glacialListContacts.SelectedItems[i];
+				bool alreadyMember	=	false;
+				for (int j=0; j<glacialListMembers.Items.Count; j++)
+				{
+					if (item.Tag.Equals(glacialListMembers.Items[j].Tag))
+					{
+						alreadyMember	=	true;
+					}
+				}
+				if (alreadyMember)
+				{
+					continue;
+				}
 				GlacialComponents.Controls.GLItem newItem = CreateNewListItem((PhotoContact)item.Tag);
 				glacialListMembers.Items.Add(newItem);
 				_members.Add((PhotoContact)item.Tag);
@@ -486,11 +498,11 @@ namespace BrileTor.PhotoDialog
 		{
 			try
 			{
-				// A null or empty contact collection returns before anything loads, including the
-				// group's current members.
-				if (photoContacts == null || photoContacts.Count == 0)
+				// A null or empty contact collection leaves the contact list empty, but the
+				// group's current members still load.
+				if (photoContacts == null)
 				{
-					return;
+					photoContacts	=	new PhotoContactCollection();
 				}
 
 				glacialListContacts.Items.Clear();
