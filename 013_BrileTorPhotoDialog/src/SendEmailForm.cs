@@ -305,6 +305,7 @@ namespace BrileTor.PhotoDialog {
 			try {
 
 				System.IO.FileInfo fileInfo = new System.IO.FileInfo(fileName);
+				long length = fileInfo.Length;
 				GlacialComponents.Controls.GLItem item = glacialListAttachment.Items.Add("");
 				item.SubItems[0].ImageIndex = 3;
 				item.SubItems[0].ImageAlignment = HorizontalAlignment.Center;
@@ -313,7 +314,7 @@ namespace BrileTor.PhotoDialog {
 				
 				// Sizes are truncated to whole KB, so 1536 bytes shows as 1. The "###,###" format
 				// prints nothing for 0, so files under 1024 bytes get a blank size.
-				int size = (int)(fileInfo.Length/1024f);
+				int size = (int)(length/1024f);
 				item.SubItems[2].Text = String.Format("{0, 10:###,###}", size);
 
 				// Send attaches whatever path is stored here.
