@@ -785,7 +785,10 @@ namespace BrileTor.PhotoDialog
             nextRotation = imageEntry.Rotation;
             nextRectangle = CalculateDisplayRect(nextBitmap, nextRotation);
              
-            Cursor.Hide();
+            if (this.FormBorderStyle != FormBorderStyle.None)
+            {
+                Cursor.Hide();
+            }
             this.timerMedia.Enabled = false;
 
             if (musicClips.Length > 0)
