@@ -196,6 +196,13 @@ namespace BrileTor.PhotoDialog
             {
                 LoggingError("PhotoVariationForm:GenerateVariations - " + eis.ToString());
             }
+            catch (Exception)
+            {
+                if (!progressCallback.IsAborting)
+                {
+                    throw;
+                }
+            }
             finally
             {
                 // This runs on success, cancellation or error, so the edit command is always
