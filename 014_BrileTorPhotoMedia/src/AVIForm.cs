@@ -253,9 +253,9 @@ namespace BrileTor.PhotoMedia {
 							VideoStream aviStream = aviManager.GetVideoStream();
 							System.IO.FileInfo fileInfo = new System.IO.FileInfo(fileName);
 		
-							// currentFrame is not reset when a new file opens, so the new video is
-							// shown at the frame index left over from the last one, which may be
-							// past its end.
+							// currentFrame is reset when a new file opens, so the new video is
+							// shown from its first frame.
+							currentFrame = 0;
 							this.statusBarPanelCurrentFrame.Text = currentFrame.ToString();
 							this.statusBarPanelHeight.Text = "Height: " + aviStream.Height.ToString();
 							this.statusBarPanelName.Text = fileInfo.Name;
