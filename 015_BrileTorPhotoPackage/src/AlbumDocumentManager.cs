@@ -200,6 +200,10 @@ namespace BrileTor.PhotoPackage
 			{
 				//We don't do anything here as normal situation
 			}
+			catch (System.Exception ex)
+			{
+				SystemFramework.Utils.LogginError("AlbumDocumentManager:SaveSingePageWorker - " + ex.ToString());
+			}
 			finally
 			{
 				if (ipc != null)
@@ -347,8 +351,9 @@ namespace BrileTor.PhotoPackage
 						if (ipc.IsAborting) return;
 
 						}
-						catch(System.Exception)
+						catch(System.Exception ex)
 						{
+							SystemFramework.Utils.LogginError("AlbumDocumentManager:SavePackageWorker - " + ex.ToString());
 						}
 
 						if (ipc.IsAborting) return;
