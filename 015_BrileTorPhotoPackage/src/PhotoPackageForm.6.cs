@@ -156,18 +156,26 @@ namespace BrileTor.PhotoPackage
 					gResult.Clear(Color.White);
 				}
 				Rectangle rcResult;
-				// Two large prints side by side on the top row. The second starts at
+				// Two large prints side by side on the top row in portrait, or stacked down the
+				// left side in landscape. In portrait the second starts at
 				// 2*packageOffset + width, for example 40 + 1200 = 1240 at 300 DPI with offset 20.
 				for ( int k = 0; k < 2; k++ )
 				{
-					rcResult = new Rectangle( new Point((k+1)*packageOffset + k*tmp4in,packageOffset), new Size(tmp4in,tmp6in) );
+					if ( bLanscape )
+						rcResult = new Rectangle( new Point(packageOffset,(k+1)*packageOffset + k*tmp6in), new Size(tmp4in,tmp6in) );
+					else
+						rcResult = new Rectangle( new Point((k+1)*packageOffset + k*tmp4in,packageOffset), new Size(tmp4in,tmp6in) );
 					RenderObjects( gResult, page, rcResult, i++, bNewObj );
 				}
 				for ( int k = 0; k < 2; k++ )
 				{
-					// The second row starts one gap below the large prints, at tmp6in +
-					// 2*packageOffset.
-					rcResult = new Rectangle( new Point(k*tmp3_5in + (k+1)*packageOffset,tmp6in + 2*packageOffset), new Size(tmp3_5in,tmp5in));
+					// In portrait the second row starts one gap below the large prints, at
+					// tmp6in + 2*packageOffset. In landscape the column starts one gap to the
+					// right of them, at tmp4in + 2*packageOffset.
+					if ( bLanscape )
+						rcResult = new Rectangle( new Point(tmp4in + 2*packageOffset,k*tmp5in + (k+1)*packageOffset), new Size(tmp3_5in,tmp5in));
+					else
+						rcResult = new Rectangle( new Point(k*tmp3_5in + (k+1)*packageOffset,tmp6in + 2*packageOffset), new Size(tmp3_5in,tmp5in));
 					RenderObjects( gResult, page, rcResult, i++, bNewObj );
 				}
 			}
