@@ -548,18 +548,32 @@ namespace BrileTor.PhotoDialog
 				Rectangle r4x6;
 				for(int i=0;i<2;i++) 
 				{
-					// Both 4x6 prints run across the top in one row, whatever the orientation;
-					// only their sizes change with bLanscape.
-					r4x6 = new Rectangle(new Point((int)((i+1)*packageOffset + i*w4x6), (int)packageOffset), new Size(w4x6, h4x6));
+					// Portrait runs both 4x6 prints across the top in one row; landscape stacks
+					// them in a column at the left edge.
+					if(bLanscape) 
+					{
+						r4x6 = new Rectangle(new Point((int)packageOffset, (int)((i+1)*packageOffset + i*h4x6)), new Size(w4x6, h4x6));
+					}
+					else 
+					{
+						r4x6 = new Rectangle(new Point((int)((i+1)*packageOffset + i*w4x6), (int)packageOffset), new Size(w4x6, h4x6));
+					}
 					DrawPhoto(gTemp, b, r4x6);
 				}
 
 				Rectangle r3x5;
 				for(int i=0;i<2;i++) 
 				{
-					// The 3.5x5 row starts under the 4x6 row: one 4x6 height plus two gaps from
-					// the top.
-					r3x5 = new Rectangle(new Point((int)(i*(w3x5) + (i+1)*packageOffset), (int)(h4x6 + 2*packageOffset)), new Size(w3x5, h3x5));
+					// In portrait the 3.5x5 row starts under the 4x6 row: one 4x6 height plus two
+					// gaps from the top. In landscape they form a column right of the 4x6 column.
+					if(bLanscape) 
+					{
+						r3x5 = new Rectangle(new Point((int)(w4x6 + 2*packageOffset), (int)(i*(h3x5) + (i+1)*packageOffset)), new Size(w3x5, h3x5));
+					}
+					else 
+					{
+						r3x5 = new Rectangle(new Point((int)(i*(w3x5) + (i+1)*packageOffset), (int)(h4x6 + 2*packageOffset)), new Size(w3x5, h3x5));
+					}
 					DrawPhoto(gTemp, b, r3x5);
 				}
 			}
