@@ -427,6 +427,7 @@ namespace BrileTor.PhotoDialog
 				gDest = Graphics.FromImage(bitmap);
 				gDest.SmoothingMode = SmoothingMode.AntiAlias;
 				gDest.InterpolationMode = InterpolationMode.Bicubic;
+				gDest.Clear(Color.White);
 
 				// Determine Device Orientation
 				if (page.Width > page.Height)
@@ -501,8 +502,8 @@ namespace BrileTor.PhotoDialog
 		}
 
 		/// <summary>
-		/// The image, not a page, decides the orientation. It is drawn onto g with the computed
-		/// transform.
+		/// The image, not a page, decides the orientation. It is drawn onto the new bitmap with the
+		/// computed transform.
 		/// </summary>
 		private Bitmap PrintOn4x6Paper(Graphics g, System.Drawing.Image b, float dipX, float dipY, bool bBorderless)
 		{
@@ -525,6 +526,7 @@ namespace BrileTor.PhotoDialog
 				gDest = Graphics.FromImage(bitmap);
 				gDest.SmoothingMode = SmoothingMode.AntiAlias;
 				gDest.InterpolationMode = InterpolationMode.Bicubic;
+				gDest.Clear(Color.White);
 
 				// Determine Image Orientation
 				if (b.Width > b.Height)
@@ -577,9 +579,9 @@ namespace BrileTor.PhotoDialog
 				drawRect.Y = (destRect.Height - drawRect.Height) / 2;
 
 				if (!matrix.IsIdentity)
-					g.Transform = matrix;
+					gDest.Transform = matrix;
 
-				g.DrawImage(b, drawRect);
+				gDest.DrawImage(b, drawRect);
 			}
 			catch (Exception ex)
 			{
@@ -620,6 +622,7 @@ namespace BrileTor.PhotoDialog
 				gDest = Graphics.FromImage(bitmap);
 				gDest.SmoothingMode = SmoothingMode.AntiAlias;
 				gDest.InterpolationMode = InterpolationMode.Bicubic;
+				gDest.Clear(Color.White);
 
 				// Determine Image Orientation
 				if (b.Width > b.Height)
@@ -670,9 +673,9 @@ namespace BrileTor.PhotoDialog
 				drawRect.Y = (destRect.Height - drawRect.Height) / 2;
 
 				if (!matrix.IsIdentity)
-					g.Transform = matrix;
+					gDest.Transform = matrix;
 
-				g.DrawImage(b, drawRect);
+				gDest.DrawImage(b, drawRect);
 			}
 			catch (Exception ex)
 			{
