@@ -109,11 +109,11 @@ namespace BrileTor.PhotoTAPI
 					break;
 				case TAPI_EVENT.TE_DIGITEVENT : 
 					ITDigitDetectionEvent idevent=(ITDigitDetectionEvent) target;
-					OnDigit(idevent.Digit,idevent.DigitMode);
+					if(OnDigit!=null) OnDigit(idevent.Digit,idevent.DigitMode);
 					break;
 				case TAPI_EVENT.TE_GATHERDIGITS : 
 					ITDigitsGatheredEvent igevent=((ITDigitsGatheredEvent)target);
-					OnGatherDigits(igevent.Digits);
+					if(OnGatherDigits!=null) OnGatherDigits(igevent.Digits);
 					break;
 				case TAPI_EVENT.TE_MEDIAEVENT : 
 					ITCallMediaEvent imevent=(ITCallMediaEvent) target;
@@ -134,7 +134,7 @@ namespace BrileTor.PhotoTAPI
 		//Private method to log tones events
 		private void CallToneEvent(ITToneDetectionEvent tev)
 		{
-			OnToneEvent();
+			if(OnToneEvent!=null) OnToneEvent();
 		}
 		//Private method to log call info events
 		private void CallInfoChanged(ITCallInfoChangeEvent ev)
@@ -196,7 +196,7 @@ namespace BrileTor.PhotoTAPI
 				case CALLINFOCHANGE_CAUSE.CIC_USERUSERINFO:m_strInfoChange="The user-user information buffer has changed";
 					break;
 			}
-			OnCallInfoChanged(m_strInfoChange);
+			if(OnCallInfoChanged!=null) OnCallInfoChanged(m_strInfoChange);
 
 		}
 		//Private method to log Media step events
@@ -240,7 +240,7 @@ namespace BrileTor.PhotoTAPI
 				case CALL_MEDIA_EVENT.CME_TERMINAL_FAIL:mediaevent="A terminal has failed";break;
 				default :mediaevent="Unknown";break;
 			}
-			OnMediaChanged(mediaevent,cause);
+			if(OnMediaChanged!=null) OnMediaChanged(mediaevent,cause);
 		}
 
 		//Private method to report call state changes
@@ -251,37 +251,37 @@ namespace BrileTor.PhotoTAPI
 				//call has been connected
 				case CALL_STATE.CS_CONNECTED:
 					m_bConnected=true;
-					OnConnect();
+					if(OnConnect!=null) OnConnect();
 					break;
 				//The call has been torn down by either this or the remote party (or a third party)
 				case CALL_STATE.CS_DISCONNECTED:
 					m_bConnected=false;
-					OnDisconnect();
+					if(OnDisconnect!=null) OnDisconnect();
 					break;
 				//The call has been temporarily placed on hold
 				case CALL_STATE.CS_HOLD:
-					OnHold();
+					if(OnHold!=null) OnHold();
 					break;
 				//The call is idle and does not exist
 				case CALL_STATE.CS_IDLE:
-					OnIdle();
+					if(OnIdle!=null) OnIdle();
 					break;
 				//The call is dialing and has not yet been connected
 				case CALL_STATE.CS_INPROGRESS:
 					m_bConnected=true;
-					OnProgress();
+					if(OnProgress!=null) OnProgress();
 					break;
 				//The call is being presented to the called party for him or her to take some action
 				case CALL_STATE.CS_OFFERING:
-					OnOffering();
+					if(OnOffering!=null) OnOffering();
 					break;
 				//The call request has been accepted but cannot be immediately serviced because of some temporary reason such as unavailable equipment
 				case CALL_STATE.CS_QUEUED:
-					OnQueued();
+					if(OnQueued!=null) OnQueued();
 					break;
 				//The call is in an unknown state
 				default :
-					OnUnknownCallStatus();
+					if(OnUnknownCallStatus!=null) OnUnknownCallStatus();
 					break;
 			}
 
@@ -554,8 +554,8 @@ namespace BrileTor.PhotoTAPI
 					{
 						
 						IsSupported=ms.QueryMediaType((m_bVoiceMode==true?8:16));
-						// A null m_PreferredDevice passes both checks, so no address is selected.
-						if(IsSupported && (m_PreferredDevice != ""))
+						// A null or empty m_PreferredDevice selects the first supported address.
+						if(IsSupported && !string.IsNullOrEmpty(m_PreferredDevice))
 						{
 							if(lpAddress.AddressName.ToString() == m_PreferredDevice)
 							{								
@@ -564,7 +564,7 @@ namespace BrileTor.PhotoTAPI
 							}
 
 						}
-						if(IsSupported && (m_PreferredDevice == ""))
+						if(IsSupported && string.IsNullOrEmpty(m_PreferredDevice))
 						{
 							m_address=lpAddress;
 							break;
