@@ -1113,7 +1113,7 @@ namespace BrileTor.PhotoVideo
 					{
 						if(x == 0)
 						{
-							nIndex = 1;
+							nIndex = filters.AudioInputDevices.Count > 1 ? 1 : 0;
 						}
 						else
 						{
@@ -1509,9 +1509,7 @@ namespace BrileTor.PhotoVideo
 				string rate = comboBoxVideoFrameRate.Text;
 				string[] words = rate.Split(' ');
 				// The first word of the entry is parsed; "25 fps (PAL)" gives 25, then 0.025.
-				// double.Parse uses the current culture, so a comma-decimal culture fails on
-				// "29.997" and lands in the catch.
-				capture.FrameRate = double.Parse(words[0]) / 1000.0;
+				capture.FrameRate = double.Parse(words[0], System.Globalization.CultureInfo.InvariantCulture) / 1000.0;
 				if(bInitializing)
 					return;
 				InitializeVideoDevice();
@@ -1608,7 +1606,7 @@ namespace BrileTor.PhotoVideo
 				string[] words = rate.Split(' ');
 				// "11.025 kHz" gives 11025 and "22.05 kHz" gives 22050; the cast truncates any
 				// fraction.
-				int nrate = (int)(double.Parse(words[0]) * 1000);
+				int nrate = (int)(double.Parse(words[0], System.Globalization.CultureInfo.InvariantCulture) * 1000);
 				capture.AudioSamplingRate = nrate;
 				if(bInitializing)
 					return;
@@ -1700,9 +1698,9 @@ namespace BrileTor.PhotoVideo
 				StartCapture();
 			}
 
-	        // With Capture Once checked, bCapturing is cleared at the end of the first tick, so no
-	        // later tick calls StartCapture.
-	        if (radioButtonCaptureOnce.Checked)
+	        // With Capture Once checked, bCapturing is cleared at the end of the tick that takes the
+	        // snapshot, so no later tick calls StartCapture.
+	        if (radioButtonCaptureOnce.Checked && duration % captureInterval == 0)
 	        {
 	            bCapturing = false;
 	        }
@@ -2018,6 +2016,7 @@ namespace BrileTor.PhotoVideo
 			// EnableVideoDevice sets Checked to the value it already has, so CheckedChanged is not
 			// raised again.
 			EnableVideoDevice(checkBoxVideo.Checked);
+			checkBoxVideo.Enabled = true;
 
 			// restart codecs and devices
 			RestartDevices();
@@ -2041,9 +2040,10 @@ namespace BrileTor.PhotoVideo
 
 			try
 			{
-				// Uses the first video and first audio device. If either list is empty this
-				// throws; the catch leaves capture null and the device controls unfilled.
-				capture = new DirectX.Capture.Capture(filters.VideoInputDevices[0],filters.AudioInputDevices[0]);
+				// Uses the first video device and the first audio device, if any. If the video
+				// list is empty this throws; the catch leaves capture null and the device controls
+				// unfilled.
+				capture = new DirectX.Capture.Capture(filters.VideoInputDevices[0], filters.AudioInputDevices.Count > 0 ? filters.AudioInputDevices[0] : null);
 				bInitializing = true;
 				Initialize();
 				bInitializing = false;
@@ -2108,7 +2108,8 @@ namespace BrileTor.PhotoVideo
 				
 			xpButtonStopCapture.Enabled = false;
 			timerVideo.Enabled = false;
-			capture.Stop();
+			if (capture != null)
+				capture.Stop();
 		}
 
 		#region Start and Test capture
@@ -2199,6 +2200,7 @@ namespace BrileTor.PhotoVideo
 						if (gr != null)
 							gr.Dispose();
 					}
+					e.Dispose();
 				}
 				else
 				{
@@ -2614,7 +2616,7 @@ namespace BrileTor.PhotoVideo
 
 			if(strFolder.Length > 0)
 			{
-				labelMotionDirectory.Text = strFolder;
+				labelMotionDirectory.Text = strFolder.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()) ? strFolder : strFolder + System.IO.Path.DirectorySeparatorChar;
 			}		
 		}
 
