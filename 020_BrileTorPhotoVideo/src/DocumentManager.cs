@@ -86,7 +86,7 @@ namespace BrileTor.PhotoVideo
 			{
 				((CaptureForm)this.mainWin2).FrameFileName = fileName;
 				((CaptureForm)this.mainWin2).FrameBitmap = bitmap;
-				ThreadPool.QueueUserWorkItem(new WaitCallback(SaveDocumentWorker2), mainWin2);
+				ThreadPool.QueueUserWorkItem(new WaitCallback(SaveDocumentWorker2), new object[] { fileName, bitmap });
 			}
 			catch (Exception ex)
 			{
@@ -98,9 +98,11 @@ namespace BrileTor.PhotoVideo
 		{
 			try
 			{
-				CaptureForm mwin = (CaptureForm)status;
-				BitmapConverter.ResizeSaveBitmapToJpeg(mwin.FrameFileName, mwin.FrameBitmap,
-					   mwin.FrameBitmap.Size, 50);
+				object[] frame = (object[])status;
+				string frameFileName = (string)frame[0];
+				Bitmap frameBitmap = (Bitmap)frame[1];
+				BitmapConverter.ResizeSaveBitmapToJpeg(frameFileName, frameBitmap,
+					   frameBitmap.Size, 50);
 			}
 			catch (System.Threading.ThreadAbortException tae)
 			{
