@@ -61,7 +61,7 @@ namespace BrileTor.PhotoVideo
 			validationRule1.ErrorMessage = "%ControlName%  is not a valid email address, mailbox@domain";
 			validationRule1.IsCaseSensitive = false;
 			validationRule1.IsRequired = true;
-			validationRule1.RegExPattern = "^([0-9a-zA-Z]([-.\\w]*[0-9a-zA-Z])*@([0-9a-zA-Z][-\\w]*[0-9a-zA-Z]\\.)+[a-zA-Z]{2," +
+			validationRule1.RegExPattern = "^([0-9a-zA-Z]([-.\\w]*[0-9a-zA-Z])?@([0-9a-zA-Z][-\\w]*[0-9a-zA-Z]\\.)+[a-zA-Z]{2," +
 				"9})$";
 			this.validationProvider.SetValidationRule(this.textBoxEmail, validationRule1);
 			this.textBoxEmail.TextChanged += new System.EventHandler(this.textBoxEmail_TextChanged);
