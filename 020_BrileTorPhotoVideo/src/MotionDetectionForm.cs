@@ -1059,7 +1059,7 @@ namespace BrileTor.PhotoVideo
 
 		private void EnableVideoDevice(bool bEnable)
 		{
-			this.checkBoxVideo.Enabled = bEnable;
+			this.checkBoxVideo.Enabled = (this.filters.VideoInputDevices.Count > 0);
 			this.checkBoxVideo.Checked = bEnable;
 			this.comboBoxVideoDevice.Enabled = bEnable;
 			this.comboBoxVideoFrameRate.Enabled = bEnable;
@@ -1068,7 +1068,7 @@ namespace BrileTor.PhotoVideo
 		}
 		private void EnableAudioDevice(bool bEnable)
 		{
-			this.checkBoxAudio.Enabled = bEnable;
+			this.checkBoxAudio.Enabled = (this.filters.AudioInputDevices.Count > 0);
 			this.checkBoxAudio.Checked = bEnable;
 			this.comboBoxAudioDevice.Enabled = bEnable;
 			this.comboBoxAudioSamplingRate.Enabled = bEnable;
@@ -1112,7 +1112,7 @@ namespace BrileTor.PhotoVideo
 					if(fname.IndexOf("MODEM")>0 || fname.StartsWith("MODEM"))
 					{
 						if(j2==0)
-							selectedIndex = 1;
+							selectedIndex = this.filters.AudioInputDevices.Count > 1 ? 1 : 0;
 						else
 							selectedIndex = j2-1;
 					}
@@ -1407,7 +1407,7 @@ namespace BrileTor.PhotoVideo
 			{
 				string str = this.comboBoxVideoFrameRate.Text;
 				string [] strList = str.Split(' ');
-				this.capture.FrameRate = double.Parse(strList[0]) / 1000.0;
+				this.capture.FrameRate = double.Parse(strList[0], System.Globalization.CultureInfo.InvariantCulture) / 1000.0;
 			}
 			catch (Exception exc)
 			{
@@ -1489,7 +1489,7 @@ namespace BrileTor.PhotoVideo
 				string str = this.comboBoxAudioSamplingRate.Text;
 				string [] strList = str.Split(' ');
 				// "11.025 kHz" becomes 11.025 × 1000 = 11025 Hz. The cast truncates any fraction.
-				int n = (int) (double.Parse(strList[0])*1000);
+				int n = (int) (double.Parse(strList[0], System.Globalization.CultureInfo.InvariantCulture)*1000);
 				this.capture.AudioSamplingRate = n;
 			}
 			catch (Exception exc)
@@ -1875,7 +1875,7 @@ namespace BrileTor.PhotoVideo
 			try
 			{
 				DirectX.Capture.Filter f1,f2;
-				// Uses the first video and first audio device. Any failure here is swallowed,
+				// Uses the first video and first audio device. Any failure here is reported,
 				// leaving the form without a working capture.
 				f1= filters.VideoInputDevices[0];
 				f2= filters.AudioInputDevices[0];
@@ -1887,6 +1887,11 @@ namespace BrileTor.PhotoVideo
 			}
 			catch(Exception exc)
 			{
+				this.LoggingError("MotionDetectionForm:MotionDetectionForm_Load - " + exc.ToString());
+				this.xpButtonStartDetect.Enabled = (this.capture != null);
+				this.xpButtonStopDetect.Enabled = false;
+				this.xpButtonVideoSetup.Enabled = this.xpButtonAudioSetup.Enabled = (this.capture != null);
+				System.Windows.Forms.MessageBox.Show("Unable to open the video or audio capture device.\n\n", "Webcam Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 
 		}
@@ -2138,9 +2143,9 @@ namespace BrileTor.PhotoVideo
 				// clear it.
 				if(this.bPhoneDialed == false && albumOptions.AlarmPhone == true)
 				{
-					szDson = albumOptions.AlarmSoundList[0].ToString();
-					if(albumOptions.AlarmPhoneList.Count > 0)
+					if(albumOptions.AlarmPhoneList.Count > 0 && albumOptions.AlarmSoundList.Count > 0)
 					{
+						szDson = albumOptions.AlarmSoundList[0].ToString();
 						szAddress = albumOptions.AlarmPhoneList[0].ToString();
 						// The line is opened with the first alarm sound file before dialling the
 						// first number in the phone list.
@@ -2454,7 +2459,7 @@ namespace BrileTor.PhotoVideo
 			string str = myFoldBrowse.BrowseForFolder("Select a folder");
 			// An empty result keeps the current folder.
 			if(str.Length > 0)
-				this.labelMotionDirectory.Text = str;
+				this.labelMotionDirectory.Text = str.EndsWith(Path.DirectorySeparatorChar.ToString()) ? str : str + Path.DirectorySeparatorChar;
 		}
 
 		private void xpButtonAlarmSettings_Click(object sender, System.EventArgs e)
@@ -2587,15 +2592,13 @@ namespace BrileTor.PhotoVideo
 			}
 			else if(this.albumOptions.AlarmTimerMode == AlarmTimerMode.Work)
 			{
-				// DayOfWeek values 1 to 5 are Monday to Friday. On a weekend tick the timer is
-				// disabled and stays off until something re-enables it.
+				// DayOfWeek values 1 to 5 are Monday to Friday. A weekend tick does nothing, so the
+				// timer keeps running for Monday's window.
 				if((int)timeNow.DayOfWeek >= 1 && (int)timeNow.DayOfWeek <= 5)
 				{
 					// check after span
 					this.CheckTimeSpan(timeNow);
 				}
-				else
-					this.timerAlarm.Enabled = false;
 			}
 			else
 				this.CheckTimeSpan(timeNow);
@@ -2609,13 +2612,17 @@ namespace BrileTor.PhotoVideo
 			TimeSpan tsStart = new TimeSpan(dt.Hour, dt.Minute, dt.Second);
 			if(tsStart > this.albumOptions.AlarmStartTime && tsStart < this.albumOptions.AlarmEndTime)
 			{   // start the machine
-				xpButtonStartDetect_Click(null, null);
+				if(this.bDetection == false)
+					xpButtonStartDetect_Click(null, null);
 			}
 			else if(tsStart > this.albumOptions.AlarmEndTime)
 			{
-				this.timerAlarm.Enabled = false;
 				if(this.bDetection == true)
-					this.xpButtonStopAlarm_Click(null, null);
+				{
+					this.xpButtonStopDetect_Click(null, null);
+					// Stopping detection turns the timer off; keep it running for later windows.
+					this.timerAlarm.Enabled = true;
+				}
 			}
 		}
 
