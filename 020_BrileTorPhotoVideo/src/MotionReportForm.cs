@@ -373,8 +373,18 @@ namespace BrileTor.PhotoVideo
 				Stream openStream = File.Open(openFileDialog.FileName, FileMode.Open);
 				BinaryFormatter bFormatter = new BinaryFormatter();
 				bFormatter.Binder = new MotionReportBinder();
-				System.Collections.ArrayList lis = (System.Collections.ArrayList)
-					bFormatter.Deserialize(openStream);
+				System.Collections.ArrayList lis;
+				try
+				{
+					lis = (System.Collections.ArrayList)
+						bFormatter.Deserialize(openStream);
+				}
+				catch (Exception ex)
+				{
+					openStream.Close();
+					MessageBox.Show(this, "Cannot load motion report: " + ex.Message, "Motion Report", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					return;
+				}
 
 				openStream.Close();
 
@@ -402,8 +412,8 @@ namespace BrileTor.PhotoVideo
 			{
 				// Types are matched by full name only, and the assembly name is ignored. ArrayList
 				// stores its items through an object[], and MotionReport's fields are DateTime and
-				// int. Any other type throws SerializationException, which the load handler does
-				// not catch.
+				// int. Any other type throws SerializationException, which the load handler
+				// reports to the user.
 				if (typeName == typeof(MotionReport).FullName)
 					return typeof(MotionReport);
 				if (typeName == typeof(System.Collections.ArrayList).FullName)
