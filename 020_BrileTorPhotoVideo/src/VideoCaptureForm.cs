@@ -731,7 +731,7 @@ namespace BrileTor.PhotoVideo
         /// </summary>
         private void EnableVideoDevice(bool bEnable)
         {
-            checkBoxVideo.Enabled = bEnable;
+            checkBoxVideo.Enabled = (filters.VideoInputDevices.Count > 0);
             checkBoxVideo.Checked = bEnable;
             comboBoxVideoCompressor.Enabled = bEnable;
             comboBoxVideoDevice.Enabled = bEnable;
@@ -742,7 +742,7 @@ namespace BrileTor.PhotoVideo
 
         private void EnableAudioDevice(bool bEnable)
         {
-            checkBoxAudio.Enabled = bEnable;
+            checkBoxAudio.Enabled = (filters.AudioInputDevices.Count > 0);
             checkBoxAudio.Checked = bEnable;
             comboBoxAudioCompressor.Enabled = bEnable;
             comboBoxAudioDevice.Enabled = bEnable;
@@ -1306,6 +1306,10 @@ namespace BrileTor.PhotoVideo
                 return;
             }
 
+            if (capture == null){
+                return;
+            }
+
             this.Cursor = Cursors.WaitCursor;
 
             // Saved so the catch can restore the previous rate if the new one is rejected.
@@ -1316,7 +1320,7 @@ namespace BrileTor.PhotoVideo
                 string[] parts = comboBoxVideoFrameRate.Text.Split(' ');
                 // Item text such as "29.997 fps (NTSC)" splits on spaces, and only the first part,
                 // "29.997", is parsed.
-                capture.FrameRate = double.Parse(parts[0]);
+                capture.FrameRate = double.Parse(parts[0], System.Globalization.CultureInfo.InvariantCulture);
                 InitializeVideoDevice();
             } catch (Exception ex){
                 string errmsg = "Frame rate not supported.\n\n" + ex.Message + "\n\n" + ex.ToString();
@@ -1355,6 +1359,10 @@ namespace BrileTor.PhotoVideo
         /// </summary>
         private void xpButtonVideoSetup_Click(object sender, System.EventArgs e)
         {
+            if (capture == null){
+                return;
+            }
+
             foreach (DirectX.Capture.PropertyPage ppg in capture.PropertyPages){
                 if (ppg.Name == "Video Capture Device"){
                     ppg.Show(this);
@@ -1413,7 +1421,7 @@ namespace BrileTor.PhotoVideo
                 string[] parts = comboBoxAudioSamplingRate.Text.Split(' ');
                 // Item text is in kHz, so "22.05 kHz" becomes 22.05 * 1000 = 22050 Hz. The cast
                 // truncates any fraction.
-                int toSet = (int)(double.Parse(parts[0]) * (double)1000);
+                int toSet = (int)(double.Parse(parts[0], System.Globalization.CultureInfo.InvariantCulture) * (double)1000);
                 capture.AudioSamplingRate = toSet;
             } catch (Exception ex){
                 string errmsg = "Audio sampling rate not supported.\n\n" + ex.Message + "\n\n" + ex.ToString();
@@ -1560,6 +1568,11 @@ namespace BrileTor.PhotoVideo
         private void VideoCaptureForm_Closed(object sender, System.EventArgs e)
         {
             this.xpButtonStop_Click(sender, e);
+            CloseInterfaces();
+            if (capture != null){
+                capture.Dispose();
+                capture = null;
+            }
         }
 
         /// <summary>
@@ -1985,9 +1998,10 @@ namespace BrileTor.PhotoVideo
         private void VideoCaptureForm_Load(object sender, System.EventArgs e)
         {
             try{
-                // Opens the first video device and the first audio device. If either list is
-                // empty, the index throws, the exception is swallowed, and capture stays null.
-                capture = new DirectX.Capture.Capture(this.filters.VideoInputDevices[0], this.filters.AudioInputDevices[0]);
+                // Opens the first video device and, if there is one, the first audio device. If
+                // the video list is empty, the index throws, the exception is swallowed, and
+                // capture stays null.
+                capture = new DirectX.Capture.Capture(this.filters.VideoInputDevices[0], (this.filters.AudioInputDevices.Count > 0) ? this.filters.AudioInputDevices[0] : null);
                 capture.CaptureComplete += new EventHandler(this.OnCaptureComplete);
 
                 // Set around Initialize so that filling the lists does not trigger the device
