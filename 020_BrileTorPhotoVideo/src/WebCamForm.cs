@@ -709,9 +709,9 @@ namespace BrileTor.PhotoVideo {
         }
 
         private void EnableVideoDevice(bool bEnable) {
-            this.checkBoxVideo.Enabled = bEnable;
+            this.checkBoxVideo.Enabled = (filters.VideoInputDevices.Count > 0);
             // Setting Checked raises CheckedChanged, which rebuilds the capture unless
-            // bInitializing is set. Passing false also disables the check box itself.
+            // bInitializing is set.
             this.checkBoxVideo.Checked = bEnable;
             this.comboBoxVideoDevice.Enabled = bEnable;
             this.comboBoxVideoFrameRate.Enabled = bEnable;
@@ -719,7 +719,7 @@ namespace BrileTor.PhotoVideo {
             this.xpButtonVideoSetup.Enabled = bEnable;
         }
         private void EnableAudioDevice(bool bEnable) {
-            this.checkBoxAudio.Enabled = bEnable;
+            this.checkBoxAudio.Enabled = (filters.AudioInputDevices.Count > 0);
             this.checkBoxAudio.Checked = bEnable;
             this.comboBoxAudioDevice.Enabled = bEnable;
             this.comboBoxAudioSamplingRate.Enabled = bEnable;
@@ -761,15 +761,21 @@ namespace BrileTor.PhotoVideo {
                     // with none the selection stays 0.
                     if (strFName.IndexOf("MODEM") > 0 || strFName.StartsWith("MODEM")) {
                         if (i == 0)
-                            numAudioDevices = 1;
+                            numAudioDevices = filters.AudioInputDevices.Count > 1 ? 1 : 0;
                         else
                             numAudioDevices = i - 1;
                     }
                     this.comboBoxAudioDevice.Items.Add(f.Name);
                 }
-                // While initializing, the audio device handler returns at once, so this selection
-                // does not rebuild the capture; it keeps the audio device it was created with.
+                // While initializing, the audio device handler returns at once, so the capture is
+                // rebuilt here when the selection differs from the device it was created with.
                 this.comboBoxAudioDevice.SelectedIndex = numAudioDevices;
+                if (capture != null && numAudioDevices != 0) {
+                    Filter vidDevice = capture.VideoDevice;
+                    capture.Dispose();
+                    capture = new Capture(vidDevice, (Filter)filters.AudioInputDevices[numAudioDevices]);
+                    capture.CaptureComplete += new EventHandler(OnCaptureComplete);
+                }
             }
             EnableAudioDevice(filters.AudioInputDevices.Count > 0);
             
@@ -879,17 +885,21 @@ namespace BrileTor.PhotoVideo {
                 this.comboBoxAudioSource.Enabled = false;
             }
 
-            frameSize = capture.FrameSize;
-            numVideoDevices = 0;
-            if (frameSize == new Size(160, 120))
+            try {
+                frameSize = capture.FrameSize;
                 numVideoDevices = 0;
-            else if (frameSize == new Size(320, 240))
-                numVideoDevices = 1;
-            else if (frameSize == new Size(640, 480))
-                numVideoDevices = 2;
-            else if (frameSize == new Size(1280, 960))
-                numVideoDevices = 3;
-            this.comboBoxVideoFrameSize.SelectedIndex = numVideoDevices;
+                if (frameSize == new Size(160, 120))
+                    numVideoDevices = 0;
+                else if (frameSize == new Size(320, 240))
+                    numVideoDevices = 1;
+                else if (frameSize == new Size(640, 480))
+                    numVideoDevices = 2;
+                else if (frameSize == new Size(1280, 960))
+                    numVideoDevices = 3;
+                this.comboBoxVideoFrameSize.SelectedIndex = numVideoDevices;
+            } catch {
+                this.comboBoxVideoFrameSize.Enabled = false;
+            }
 
             if (capture != null) {
                 // Input
@@ -977,7 +987,7 @@ namespace BrileTor.PhotoVideo {
                 // The number before the first space is divided by 1000, so "25 fps (PAL)" sets
                 // 0.025 and "29.997 fps (NTSC)" sets 0.029997. The rate is applied before the
                 // initializing check, so it takes effect during setup too.
-                capture.FrameRate = (double.Parse(strFrameRate[0])) / 1000.0;
+                capture.FrameRate = (double.Parse(strFrameRate[0], System.Globalization.CultureInfo.InvariantCulture)) / 1000.0;
                 if (bInitializing) {
                     return;
                 }
@@ -1058,7 +1068,7 @@ namespace BrileTor.PhotoVideo {
                 // The number before the first space is scaled from kHz to Hz, so "8 kHz" gives
                 // 8000; the int cast truncates any fraction. The rate is applied before the
                 // initializing check.
-                int SamplingRate = (int)((double.Parse(strSamplingRate[0])) * 1000.0);
+                int SamplingRate = (int)((double.Parse(strSamplingRate[0], System.Globalization.CultureInfo.InvariantCulture)) * 1000.0);
                 capture.AudioSamplingRate = SamplingRate;
                 if (bInitializing) {
                     return;
@@ -1109,6 +1119,7 @@ namespace BrileTor.PhotoVideo {
                 this.xpButtonPlay.Enabled = false;
                 this.xpButtonRecord.Enabled= false;
                 this.xpButtonStop.Enabled = true;
+                EnableControls(false);
             } catch (Exception exc) {
                 LoggingError("WebCamForm:xpButtonRecord_Click - " + exc.ToString());
                 MessageBox.Show("Unable to record video. Please submit a bug report.\n\n", "Webcam Error",
@@ -1118,9 +1129,7 @@ namespace BrileTor.PhotoVideo {
                     capture.PreviewWindow = this.panelPreview;
             } finally {
                 // This finally runs on every path, including the early returns for an empty name
-                // or a declined overwrite, so those paths also leave the settings controls
-                // disabled.
-                EnableControls(false);
+                // or a declined overwrite.
                 Cursor = Cursors.Default;
             }
         }
@@ -1595,14 +1604,18 @@ namespace BrileTor.PhotoVideo {
         }
         private void WebCamForm_Load(object sender, EventArgs e) {
             try {
-                // The first video and audio devices are opened. If either list is empty the
-                // indexer throws; the exception is swallowed and Initialize does not run.
-                capture = new Capture(filters.VideoInputDevices[0], filters.AudioInputDevices[0]);
+                // The first video and audio devices are opened; an empty list gives a null device.
+                // On failure the error is logged and reported, and Initialize does not run.
+                capture = new Capture(filters.VideoInputDevices.Count > 0 ? filters.VideoInputDevices[0] : null,
+                    filters.AudioInputDevices.Count > 0 ? filters.AudioInputDevices[0] : null);
                 bInitializing = true;
                 Initialize();
                 bInitializing = false;
                 this.xpButtonStop.Enabled = false;
-            } catch (Exception) {
+            } catch (Exception exc) {
+                LoggingError("WebCamForm:WebCamForm_Load - " + exc.ToString());
+                MessageBox.Show("Unable to open the capture devices.\n\n", "Webcam Error",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }
