@@ -57,7 +57,7 @@ public string Suffix{get{return suffix;}set{suffix=value;} }
 /// Negative margins are clamped to zero before being used as an index into padding.
 /// </summary>
 public int LeftMarginWidth{get{return leftMarginWidth;}set{leftMarginWidth
-=Math.Min(padding.Length,Math.Max(0,value)); } } public override
+=Math.Min(padding.Length - 1,Math.Max(0,value)); } } public override
 DataFormatter Copy(){TreeDataFormatter copy=new TreeDataFormatter();
 // Each type formatter is copied, so changing the copy's formatters leaves this instance alone.
 foreach(TypeFormatter tf in TypeFormatters){copy.AddTypeFormatter(tf.Copy());
