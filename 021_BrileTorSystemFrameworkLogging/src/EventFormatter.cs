@@ -333,17 +333,17 @@ namespace BrileTor.SystemFramework.Logging
 				case 1:
 				case 2:
 				case 3:
-					return daylightSavingsTimeZone;
+					return timeZone;
 
 					// April has the first 2 days in non-daylight savings
 				case 4:
 					if (day > 2)
 					{
-						return timeZone;
+						return daylightSavingsTimeZone;
 					}
 					else
 					{
-						return daylightSavingsTimeZone;
+						return timeZone;
 					}
 
 					// These mohths are daylight savings all the way thru
@@ -352,23 +352,23 @@ namespace BrileTor.SystemFramework.Logging
 				case 7:
 				case 8:
 				case 9:
-					return timeZone;
+					return daylightSavingsTimeZone;
 
 					// October has daylight savings until the last day of the month
 				case 10:
 					if (day < 30)
 					{
-						return timeZone;
+						return daylightSavingsTimeZone;
 					}
 					else
 					{
-						return daylightSavingsTimeZone;
+						return timeZone;
 					}
 
 					// November and December have non-daylight savings all the way thru
 				case 11:
 				case 12:
-					return daylightSavingsTimeZone;
+					return timeZone;
 			}
 			return timeZone;
 		}
