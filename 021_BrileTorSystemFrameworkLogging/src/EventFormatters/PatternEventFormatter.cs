@@ -99,9 +99,8 @@ namespace BrileTor.SystemFramework.Logging.EventFormatters
 		protected override bool UpdateSuffix(string _newSuffix)
 		{
 			IPatternParser patternParserInstance = new PatternParser(true, true, false, true, true);
-			// This reads m_suffix, which the base setter assigns only after this hook returns. The
-			// parse therefore uses the suffix that was in place before the change.
-			tokens = patternParserInstance.Parse(patternSource+m_suffix);
+			// The suffix is appended in Format, so only the pattern is parsed here.
+			tokens = patternParserInstance.Parse(patternSource);
 
 			return true;
 		}
@@ -194,7 +193,7 @@ namespace BrileTor.SystemFramework.Logging.EventFormatters
 					IPatternParser patternParserInstance = new PatternParser(true, true, false, true, true);
 					// Parsing into a temporary array first means a parse that throws leaves the
 					// old tokens and pattern unchanged.
-					Token[] tmpTokens = patternParserInstance.Parse(value+m_suffix);
+					Token[] tmpTokens = patternParserInstance.Parse(value);
 					tokens = tmpTokens;
 					patternSource = value;
 				}
