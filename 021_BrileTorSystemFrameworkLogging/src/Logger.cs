@@ -586,6 +586,10 @@ namespace BrileTor.SystemFramework.Logging {
 
 		public void Log(string _message) {
 
+			if (defaultEventLevel.Priority < levelPriority) {
+				return;
+			}
+
 			Context context;
 
 			if (isContextEnabled) {
@@ -731,8 +735,10 @@ namespace BrileTor.SystemFramework.Logging {
 				}
 				catch {}
 				Monitor.Enter(monitor);
-				if (isClosed)
+				if (isClosed) {
+					Monitor.Exit(monitor);
 					return;
+				}
 			}
 			
 			try {
@@ -914,8 +920,10 @@ namespace BrileTor.SystemFramework.Logging {
 				}
 				catch {}
 				Monitor.Enter(monitor);
-				if (isClosed)
+				if (isClosed) {
+					Monitor.Exit(monitor);
 					return;
+				}
 			}
 			
 			try {
@@ -1139,8 +1147,10 @@ namespace BrileTor.SystemFramework.Logging {
 				 }
 				 catch {}
 				 Monitor.Enter(monitor);
-				 if (isClosed)
+				 if (isClosed) {
+					 Monitor.Exit(monitor);
 					 return;
+				 }
 			 }
 			 
 			 try {
@@ -1318,8 +1328,10 @@ namespace BrileTor.SystemFramework.Logging {
 				}
 				catch {}
 				Monitor.Enter(monitor);
-				if (isClosed)
+				if (isClosed) {
+					Monitor.Exit(monitor);
 					return;
+				}
 			}
 			
 			try {
@@ -1539,8 +1551,10 @@ namespace BrileTor.SystemFramework.Logging {
 				}
 				catch {}
 				Monitor.Enter(monitor);
-				if (isClosed)
+				if (isClosed) {
+					Monitor.Exit(monitor);
 					return;
+				}
 			}
 			
 			try {
@@ -1716,8 +1730,10 @@ namespace BrileTor.SystemFramework.Logging {
 				}
 				catch {}
 				Monitor.Enter(monitor);
-				if (isClosed)
+				if (isClosed) {
+					Monitor.Exit(monitor);
 					return;
+				}
 			}
 			
 			try {
@@ -2043,8 +2059,10 @@ namespace BrileTor.SystemFramework.Logging {
 				}
 				catch {}
 				Monitor.Enter(monitor);
-				if (isClosed)
+				if (isClosed) {
+					Monitor.Exit(monitor);
 					return;
+				}
 			}
 			
 			try {
@@ -2171,7 +2189,7 @@ namespace BrileTor.SystemFramework.Logging {
 				if (isBufferingEnabled) {
 					while(flushingThread.IsRunning()) {
 						try {
-							Thread.Sleep(10);
+							Monitor.Wait(monitor, 10);
 						} catch {}
 					}
 				}
@@ -2528,6 +2546,8 @@ namespace BrileTor.SystemFramework.Logging {
 						id = new string(charArray2);
 					}
 					theEvent.ID = id;
+				} else {
+					theEvent.ID = idWriteBuffer[i];
 				}
 				if (tempFilter != null) {
 					try {
