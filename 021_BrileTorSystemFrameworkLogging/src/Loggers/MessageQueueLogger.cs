@@ -86,8 +86,8 @@ namespace BrileTor.SystemFramework.Logging.Loggers
 			}
             
 			// ServerAddress is set before QueueName so that the path built by the QueueName setter
-			// already includes the server. Until then the queue name is still null, so the path
-			// built here ends in a bare backslash.
+			// already includes the server. Until then the queue name is still null, so the
+			// ServerAddress setter records the server without opening a queue.
 			this.ServerAddress = _serverAddress;
 			this.QueueName = _queueName;
 			this.m_eventFormatter = new XMLEventFormatter();
@@ -175,7 +175,10 @@ namespace BrileTor.SystemFramework.Logging.Loggers
 					// example, "host1" and "logs" give "host1\logs", and "." names the local
 					// machine.
 					queuePath = String.Concat( serverAddress, '\\', queueName );
-					InitializeQueue();
+					if( null != queueName )
+					{
+						InitializeQueue();
+					}
 				}
 			}
 		}
