@@ -58,8 +58,9 @@ namespace TalraRel.UnitTest.Attributes
 
 			title = elm.GetAttribute("Enable");
 			// Convert.ToBoolean throws FormatException for anything other than "true" or "false"
-			// in any letter case, so a missing Enable attribute makes deserialization fail.
-			itAtt.Enable = System.Convert.ToBoolean(title);
+			// in any letter case, so a missing Enable attribute keeps the default value.
+			if (title.Length > 0)
+				itAtt.Enable = System.Convert.ToBoolean(title);
 
 			return itAtt;
 		}
