@@ -354,11 +354,10 @@ namespace BrileTor.ApplicationFramework.DialogBoxes {
                     int deltaY = mouse.Y - m_MousePoint.Y;
                     // Both panels draw with this shared offset, so dragging either one pans both
                     // views together.
-                    m_MouseOffset.Offset( deltaX, deltaY );
-                    // The offset grows on every move, but the anchor is reset and the views
-                    // repainted only past 10 pixels on either axis, which limits redraws while
-                    // dragging.
+                    // The offset moves, the anchor is reset and the views are repainted only past
+                    // 10 pixels on either axis, which limits redraws while dragging.
                     if ( Math.Abs(deltaX) > 10 || Math.Abs(deltaY) > 10 ) {
+                        m_MouseOffset.Offset( deltaX, deltaY );
                         m_MousePoint = PointToClient(new Point(e.X,e.Y));
                         UpdatePreviewPans();
                     }
@@ -395,8 +394,8 @@ namespace BrileTor.ApplicationFramework.DialogBoxes {
 
                     int deltaX = mouse.X - m_MousePoint.X;
                     int deltaY = mouse.Y - m_MousePoint.Y;
-                    m_MouseOffset.Offset( deltaX, deltaY );
                     if ( Math.Abs(deltaX) > 10 || Math.Abs(deltaY) > 10 ) {
+                        m_MouseOffset.Offset( deltaX, deltaY );
                         m_MousePoint = PointToClient(new Point(e.X,e.Y));
                         UpdatePreviewPans();
                     }
@@ -484,6 +483,7 @@ namespace BrileTor.ApplicationFramework.DialogBoxes {
                 AdjustColorBalance();
             }
             catch(Exception ex) {
+                m_FromTextBox = false;
                 MessageBox.Show( ex.ToString() );
             }
         }
@@ -499,6 +499,7 @@ namespace BrileTor.ApplicationFramework.DialogBoxes {
                 AdjustColorBalance();
             }
             catch(Exception ex) {
+                m_FromTextBox = false;
                 MessageBox.Show( ex.ToString() );
             }
         }            
@@ -513,6 +514,7 @@ namespace BrileTor.ApplicationFramework.DialogBoxes {
                 AdjustColorBalance();
             }
             catch(Exception ex) {
+                m_FromTextBox = false;
                 MessageBox.Show( ex.ToString() );
             }
         }
