@@ -229,6 +229,52 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void MonochromeThresholdTypedWithoutPercentIsTakenWhole()
+        {
+            using (MonochromeProbe form = new MonochromeProbe(FilterMode.Monochrome))
+            {
+                form.OriginalImage = Sample();
+                ((TextBox)Find(form, "textBoxThreshold")).Text = "30";
+                Assert.Equal(0.3f, form.Value);
+            }
+        }
+
+        class BrightnessContrastProbe : BrightnessContrastForm
+        {
+            public Bitmap Preview { get { return m_PreviewImage; } }
+        }
+
+        [Fact]
+        public void BrightnessContrastPreviewKeepsTheBrightnessWhenContrastMoves()
+        {
+            using (BrightnessContrastProbe form = new BrightnessContrastProbe())
+            {
+                form.OriginalImage = Sample();
+                ((HScrollBar)Find(form, "hScrollBarBrightness")).Value = 100;
+                ((HScrollBar)Find(form, "hScrollBarContrast")).Value = 5;
+                Assert.True(form.Preview.GetPixel(0, 7).G > 150);
+            }
+        }
+
+        [Fact]
+        public void TreeViewLoadPutsEachNodeUnderItsOwnParent()
+        {
+            string file = Path.Combine(TempDir(), "tree.dat");
+            using (TreeView tree = new TreeView())
+            {
+                tree.Nodes.Add("Jan");
+                tree.Nodes.Add("2024").Nodes.Add("Jan").Nodes.Add("photo");
+                Assert.Equal(0, TreeViewManager.SaveTreeView(tree, file));
+            }
+            using (TreeView tree = new TreeView())
+            {
+                Assert.Equal(0, TreeViewManager.LoadTreeView(tree, file));
+                Assert.Empty(tree.Nodes[0].Nodes);
+                Assert.Equal("photo", tree.Nodes[1].Nodes[0].Nodes[0].Text);
+            }
+        }
+
+        [Fact]
         public void GammaAndColourDialogsPreviewAndReturnTheirLevels()
         {
             using (GammaForm form = new GammaForm(FilterMode.RGB))
