@@ -230,6 +230,37 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void SoftShadowFadesToTheBackgroundWithoutDarkening()
+        {
+            // A red shadow on white: where it fades only green and blue may change.
+            Bitmap white = new Bitmap(24, 16, PixelFormat.Format32bppArgb);
+            using (Graphics g = Graphics.FromImage(white))
+                g.Clear(Color.White);
+            var owner = new Owner(white);
+            var parms = new ShadowParms { ShadowWidth = 20, Margin = 4, ShadowTransparency = 100, SoftShadow = true, ShadowColor = Color.Red };
+            Bitmap b = owner.Run(() => new ShadowManager(owner).AddShadow(parms));
+            Assert.True(Min(b, c => c.G) < 255);
+            int red = Min(b, c => c.R);
+            Assert.True(red >= 254, red.ToString());
+        }
+
+        [Fact]
+        public void UnsharpMaskSharpensAnUprightEdge()
+        {
+            // Dark left half, light right half: only the horizontal blur sees this edge.
+            Bitmap edge = new Bitmap(16, 8, PixelFormat.Format32bppArgb);
+            for (int x = 0; x < 16; x++)
+                for (int y = 0; y < 8; y++)
+                    edge.SetPixel(x, y, x < 8 ? Color.FromArgb(80, 80, 80) : Color.FromArgb(160, 160, 160));
+            var owner = new Owner(edge);
+            owner.ImageParam = new UnsharpMaskParam { radius = 2, amount = 1, threshold = 0 };
+            Bitmap b = owner.Run(() => new UnsharpenMaskManager(owner).UnsharpMask());
+            Assert.True(b.GetPixel(7, 4).R < 80, b.GetPixel(7, 4).ToString());
+            Assert.True(b.GetPixel(8, 4).R > 160, b.GetPixel(8, 4).ToString());
+            Assert.IsType<UnsharpMaskCommand>(owner.EditCommand);
+        }
+
+        [Fact]
         public void NeighbourhoodFiltersGiveTheirEffect()
         {
             // Despeckle takes a lone speck away.

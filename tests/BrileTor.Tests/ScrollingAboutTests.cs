@@ -34,5 +34,19 @@ namespace BrileTor.Tests
                 Assert.Equal(items[1].DisplayYOffset + control.ScrollingStep + 100 - 2 * control.YMargin + control.LineSpacing, items[0].DisplayYOffset);
             }
         }
+
+        [Fact]
+        public void ShrinkingBelowItsMarginsKeepsTheCreditsRunning()
+        {
+            using (var control = new ScrollingAboutControl())
+            {
+                control.Size = new Size(200, 100);
+                control.CreateControl();
+                control.InitScrollingView();
+                control.AddDisplayText("Photo Album", "Tahoma", 10, FontStyle.Bold, Brushes.White);
+                control.Size = new Size(40, 30);
+                Tick(control);
+            }
+        }
     }
 }
