@@ -9,8 +9,8 @@ namespace BrileTor.PhotoCalendar
         protected override void PreFilterProperties(System.Collections.IDictionary properties)
 
         {
-            // Dropping the key hides BorderStyle from the designer's property grid;
-            // base.PreFilterProperties isn't called.
+            base.PreFilterProperties(properties);
+            // Dropping the key hides BorderStyle from the designer's property grid.
             properties.Remove("BorderStyle");
         }
 
