@@ -189,10 +189,13 @@ namespace BrileTor.PhotoCalendar
                 // Last Month ending day
                 int daysInLastMonth;
                 int lastMonth;
-                // January's previous month wraps to 12 and December's next month to 1.
+                int lastYear = startDate.Year;
+                // January's previous month wraps to 12 of the year before, and December's next
+                // month to 1 of the year after.
                 if(startDate.Month == 1) 
                 {
                     lastMonth = 12;
+                    lastYear--;
                     daysInLastMonth = DateTime.DaysInMonth(startDate.Year, 12);
                 } 
                 else 
@@ -202,9 +205,11 @@ namespace BrileTor.PhotoCalendar
                 }
                 // Next Month
                 int nextMonth;
+                int nextYear = startDate.Year;
                 if(startDate.Month == 12) 
                 {
                     nextMonth = 1;
+                    nextYear++;
                 } 
                 else 
                 {
@@ -267,7 +272,7 @@ namespace BrileTor.PhotoCalendar
                         {
                             if (col == 0) 
                             {
-                                this.gridControl.GetCell(row,column).Tag = new DateTime(startDate.Year, lastMonth, thisCol);
+                                this.gridControl.GetCell(row,column).Tag = new DateTime(lastYear, lastMonth, thisCol);
                                 this.gridControl.GetCell(row,column).Value = thisCol++;
                                 this.gridControl.GetCell(row,column).TextColor = Color.Gray;
                             } 
@@ -280,7 +285,7 @@ namespace BrileTor.PhotoCalendar
                             }
                             else
                             {
-                                this.gridControl.GetCell(row,column).Tag = new DateTime(startDate.Year,lastMonth, thisCol);
+                                this.gridControl.GetCell(row,column).Tag = new DateTime(lastYear,lastMonth, thisCol);
                                 this.gridControl.GetCell(row,column).Value = thisCol++;
                                 this.gridControl.GetCell(row,column).TextColor = Color.Gray;
                             }
@@ -295,7 +300,7 @@ namespace BrileTor.PhotoCalendar
                         //Next Month
                         else
                         {
-                            this.gridControl.GetCell(row,column).Tag = new DateTime(startDate.Year, nextMonth, counter2);
+                            this.gridControl.GetCell(row,column).Tag = new DateTime(nextYear, nextMonth, counter2);
                             this.gridControl.GetCell(row,column).TextColor = Color.Gray;
                             this.gridControl.GetCell(row,column).Value = counter2++;
                         }
