@@ -648,6 +648,7 @@ namespace BrileTor.PhotoDialog
 			{
 				this.Cursor = Cursors.WaitCursor;
 				this.useOriginal = this.checkBoxUseOriginal.Checked;
+				this.photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
 				// Changing the original source rebuilds the views, so the red eye rectangle is
 				// created again and OK is enabled.
 				this.RevertPhotoViewers ();
