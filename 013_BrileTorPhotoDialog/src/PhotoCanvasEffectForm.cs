@@ -1844,6 +1844,7 @@ namespace BrileTor.PhotoDialog {
 			try {
 				this.Cursor = Cursors.WaitCursor;
 				useOriginal = checkBoxUseOriginal.Checked;
+				photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
 				RevertPhotoViewers();
 				xpButtonOk.Enabled = true;
 			} catch(Exception) {
