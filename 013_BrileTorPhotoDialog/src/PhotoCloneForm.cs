@@ -1940,6 +1940,7 @@ namespace BrileTor.PhotoDialog
 				// Switching the source throws away all edits and the undo history; Ok is enabled
 				// afterwards so the switch can be confirmed without a further edit.
 				useOriginal = this.checkBoxUseOriginal.Checked;
+				photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
 				RevertPhotoViewers();			
 				StartCloneTool();				
 				this.xpButtonOk.Enabled = true;				
