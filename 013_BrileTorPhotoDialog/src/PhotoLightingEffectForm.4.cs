@@ -777,6 +777,7 @@ namespace BrileTor.PhotoDialog
 		private void checkBoxUseOriginal_CheckedChanged(object sender, System.EventArgs e)
 		{
 			useOriginal = checkBoxUseOriginal.Checked;
+			photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
 			RevertPhotoViewers();
 			// Toggling the original changes the result even with nothing to undo, so OK is enabled
 			// here.
