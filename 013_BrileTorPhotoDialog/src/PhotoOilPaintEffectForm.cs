@@ -1920,6 +1920,7 @@ namespace BrileTor.PhotoDialog
 			{
 				Cursor = Cursors.WaitCursor;
 				useOriginal = checkBoxUseOriginal.Checked;
+				photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
 				RevertPhotoViewers();
 				// Switching the source counts as a change the user may accept, so Ok is re-enabled
 				// even though revert disabled it.
