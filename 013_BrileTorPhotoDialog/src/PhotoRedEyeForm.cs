@@ -1997,6 +1997,7 @@ namespace BrileTor.PhotoDialog
                 this.Cursor = Cursors.WaitCursor;
 
                 useOriginal = checkBoxUseOriginal.Checked;
+                photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
                 RevertPhotoViewers();
                 ActivateRedEyeTool();
                 this.xpButtonOk.Enabled = true;
