@@ -2010,6 +2010,7 @@ namespace BrileTor.PhotoDialog
 			{
 				this.Cursor	= Cursors.WaitCursor;
 				useOriginal = checkBoxUseOriginal.Checked;
+				photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
 				// Changing the source rebuilds the after and saved pages from the chosen page and
 				// clears all undo history.
 				RevertPhotoViewers();
