@@ -2710,6 +2710,7 @@ namespace BrileTor.PhotoDialog
 				this.Cursor = Cursors.WaitCursor;
 				// Switching the source rebuilds both pages from it and discards earlier edits.
 				this.useOriginal = this.checkBoxUseOriginal.Checked;
+				this.photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
 				this.RevertPhotoViewers();
 				this.varManager.GenerateVariations();
 				// This must follow RevertPhotoViewers, which disables OK. Switching the source
