@@ -206,6 +206,29 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void JanuaryAndDecemberGridsGiveTheNeighbouringMonthsTheirOwnYear()
+        {
+            using (CalendarView view = MonthView(2023, 1))
+                Assert.Equal(new DateTime(2022, 12, 25), Grid(view).GetCell(1, 0).Tag);
+            using (CalendarView view = MonthView(2023, 12))
+                Assert.Equal(new DateTime(2024, 1, 6), Grid(view).GetCell(6, 6).Tag);
+        }
+
+        [Fact]
+        public void RangeIntoTheNextMonthShowsThePhotosOfBothMonths()
+        {
+            using (CalendarView view = MonthView(2024, 1))
+            {
+                view.EndDate = new DateTime(2024, 1, 1);
+                view.PhotoList = new ArrayList(new object[] { Photo(2024, 1, 15), Photo(2024, 1, 30), Photo(2024, 2, 1) });
+                view.DateSelected(new DateTime(2024, 1, 30), new DateTime(2024, 2, 2));
+                ArrayList previews = new ArrayList();
+                FindAll<BrileTor.PhotoBrowser.PhotoAlbumBrowser>(view, previews);
+                Assert.Equal(2, ((BrileTor.PhotoBrowser.PhotoAlbumBrowser)previews[0]).Album.Images.Count);
+            }
+        }
+
+        [Fact]
         public void DailyNoteIsKeptForItsDaySavedAndReadBack()
         {
             string file = Path.GetTempFileName();

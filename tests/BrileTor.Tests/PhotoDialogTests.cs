@@ -288,6 +288,18 @@ namespace BrileTor.Tests
             }
         }
 
+        [Fact]
+        public void GroupFormSavesTheGroupName()
+        {
+            var group = new Group { GroupName = "Family" };
+            using (var form = new NewContactForm(group, false))
+            {
+                Type(form, "textBoxGroupName", "Friends");
+                Call(form, "xpButtonAdd_Click", form, EventArgs.Empty);
+            }
+            Assert.Equal("Friends", group.GroupName);
+        }
+
         static void Pump(Func<bool> done)
         {
             for (int i = 0; i < 1000 && !done(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
