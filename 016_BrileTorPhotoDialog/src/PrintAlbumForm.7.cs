@@ -668,7 +668,7 @@ namespace BrileTor.PhotoDialog
 
         /// <summary>
         /// Chooses rotation, fit or crop scaling and centring for an image against the paper size
-        /// from CalcPaperSize(g), then draws it with g.DrawImage. It returns null when b is null,
+        /// from CalcPaperSize(g), then draws it into the returned bitmap. It returns null when b is null,
         /// and the returned bitmap belongs to the caller.
         /// </summary>
         private System.Drawing.Bitmap PrintOn4x6Paper(System.Drawing.Graphics g, Image b, float dipX, float dipY, bool bBorderless)
@@ -748,9 +748,9 @@ namespace BrileTor.PhotoDialog
                     destRect.Y = (r.Height - destRect.Height) / 2f;
                     if (!matrix.IsIdentity)
                     {
-                        g.Transform = matrix;
+                        graphics.Transform = matrix;
                     }
-                    g.DrawImage(b, destRect);
+                    graphics.DrawImage(b, destRect);
                     result = cachedBitmap;
                 }
                 return result;
@@ -851,9 +851,9 @@ namespace BrileTor.PhotoDialog
                     destRect.Y = (r.Height - destRect.Height) / 2f;
                     if (!matrix.IsIdentity)
                     {
-                        g.Transform = matrix;
+                        graphics.Transform = matrix;
                     }
-                    g.DrawImage(b, destRect);
+                    graphics.DrawImage(b, destRect);
                     result = cachedBitmap;
                 }
                 return result;
