@@ -329,15 +329,22 @@ namespace BrileTor.PhotoDialog
                 Rectangle printRect;
                 for (int i = 0; i < 2; i++)
                 {
-                    // Cells start at (i + 1) gaps plus i widths from the left, like the other
-                    // packages.
-                    printRect = new Rectangle(new Point((i + 1) * packageOffset + i * width_4x6, packageOffset), new Size(width_4x6, height_4x6));
+                    // Portrait cells start at (i + 1) gaps plus i widths from the left, like the
+                    // other packages; landscape stacks them in a column at the left edge.
+                    if (bLanscape)
+                        printRect = new Rectangle(new Point(packageOffset, (i + 1) * packageOffset + i * height_4x6), new Size(width_4x6, height_4x6));
+                    else
+                        printRect = new Rectangle(new Point((i + 1) * packageOffset + i * width_4x6, packageOffset), new Size(width_4x6, height_4x6));
                     DrawPhoto(gpPrint, b, printRect);
                 }
                 for (int i = 0; i < 2; i++)
                 {
-                    // The second row starts one gap below the 4x6 row, whatever the orientation.
-                    printRect = new Rectangle(new Point(i * width_3_5x5 + (i + 1) * packageOffset, height_4x6 + 2 * packageOffset), new Size(width_3_5x5, height_3_5x5));
+                    // In portrait the second row starts one gap below the 4x6 row; in landscape
+                    // the column starts one gap right of the 4x6 column.
+                    if (bLanscape)
+                        printRect = new Rectangle(new Point(width_4x6 + 2 * packageOffset, i * height_3_5x5 + (i + 1) * packageOffset), new Size(width_3_5x5, height_3_5x5));
+                    else
+                        printRect = new Rectangle(new Point(i * width_3_5x5 + (i + 1) * packageOffset, height_4x6 + 2 * packageOffset), new Size(width_3_5x5, height_3_5x5));
                     DrawPhoto(gpPrint, b, printRect);
                 }
 
