@@ -194,6 +194,11 @@ namespace BrileTor.Tests
                 SelectItem(form, "comboBoxPhotoPackage", "(1)8x10in.");
                 using (Bitmap shown = Preview(form, "panelPackagePreview", "panelPackagePreview_Paint"))
                     Assert.True(Near(shown.GetPixel(shown.Width / 2, shown.Height / 2), Color.Silver));
+                // Landscape (2)4x6in.,(2)3.5x5in.: the 6 x 4 in photos one above the other at the left.
+                Choose(form, "radioButtonLandscape");
+                SelectItem(form, "comboBoxPhotoPackage", "(2)4x6in.,(2)3.5x5in.");
+                using (Bitmap page = Page(form, Photo(doc, 0)))
+                    Assert.True(Near(page.GetPixel(300, 780), Color.Blue));
             }
         }
 
@@ -250,6 +255,7 @@ namespace BrileTor.Tests
                     Assert.True(Near(page.GetPixel(55, 70), Color.Red));
                     Assert.False(Near(page.GetPixel(425, 45), Color.Red));
                     Assert.False(Near(page.GetPixel(45, 300), Color.Red));
+                    Assert.True(Near(page.GetPixel(45, 300), Color.White));
                     Assert.False(Near(page.GetPixel(425, 800), Color.Red));
                 }
                 Assert.Equal("Page 1 of 12", ((Label)Get(form, "labelPageCountStatus")).Text);
