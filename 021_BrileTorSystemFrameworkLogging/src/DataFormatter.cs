@@ -465,28 +465,28 @@ namespace BrileTor.SystemFramework.Logging {
             case 1: // January
             case 2: // February
             case 3: // March
-               return daylightSavingsTimeZone;
+               return timeZone;
             case 4: // April
                if (day > 2) {
-                  return timeZone;
-               } else {
                   return daylightSavingsTimeZone;
+               } else {
+                  return timeZone;
                }
             case 5: // May
             case 6: // June
             case 7: // July
             case 8: // August
             case 9: // September
-               return timeZone;
+               return daylightSavingsTimeZone;
             case 10: // October
                if (day < 30) {
-                  return timeZone;
-               } else {
                   return daylightSavingsTimeZone;
+               } else {
+                  return timeZone;
                }
             case 11: // November
             case 12: // December
-               return daylightSavingsTimeZone;
+               return timeZone;
          }
          return timeZone;
       }
