@@ -96,6 +96,26 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void PlainMessageBelowTheThresholdIsDropped()
+        {
+            MemoryStream stream = new MemoryStream();
+            Logger logger = Logger.CreateStreamLogger(stream);
+            logger.Level = Level.Exception;
+            logger.Open();
+            logger.Log("info detail");
+            logger.Close();
+            Assert.Equal(0, Lines(stream));
+        }
+
+        [Fact]
+        public void TreeDataFormatterTakesAWideLeftMargin()
+        {
+            TreeDataFormatter formatter = new TreeDataFormatter();
+            formatter.LeftMarginWidth = 40;
+            Assert.Contains("a", formatter.Format(new object[] { "a" }));
+        }
+
+        [Fact]
         public void PatternFieldsAndOptionsShapeTheText()
         {
             Event e = new Event(new DateTime(2024, 3, 5, 7, 8, 9, 10), Level.Debug, "message text", null, "cat", "c1", "id9");

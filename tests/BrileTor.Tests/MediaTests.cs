@@ -189,6 +189,25 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void CaptureOnceTakesOneSnapshotAtTheInterval()
+        {
+            using (CaptureForm form = new CaptureForm(new PhotoAlbumOptions()))
+            {
+                Call(form, "CaptureForm_Load", form, EventArgs.Empty);
+                ((RadioButton)Get(form, "radioButtonCaptureOnce")).Checked = true;
+                ((NumericUpDown)Get(form, "numericUpDownInterval")).Value = 3;
+                Call(form, "xpButtonStartCapture_Click", form, EventArgs.Empty);
+                for (int i = 0; i < 6; i++)
+                    Call(form, "timerVideo_Tick", form, EventArgs.Empty);
+                Call(form, "xpButtonStopCapture_Click", form, EventArgs.Empty);
+                Assert.Equal("1", ((Label)Get(form, "labelPercentage")).Text);
+                Pump(1000);
+                Call(form, "CaptureForm_Closed", form, EventArgs.Empty);
+                File.Delete(form.FrameFileName);
+            }
+        }
+
+        [Fact]
         public void VideoCaptureFormRecordsIntoTheChosenFile()
         {
             string file = Path.Combine(Path.GetTempPath(), "videocapture-test.avi");
