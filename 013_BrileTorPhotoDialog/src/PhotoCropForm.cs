@@ -2220,6 +2220,7 @@ namespace BrileTor.PhotoDialog
             {
                 this.Cursor = Cursors.WaitCursor;
                 useOriginal = checkBoxUseOriginal.Checked;
+                photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
 
                 RevertPhotoViewers();
                 this.xpButtonOk.Enabled = true;
