@@ -2217,6 +2217,7 @@ namespace BrileTor.PhotoDialog
 				// Changing the source rebuilds every page from the newly chosen image and discards
 				// all edits and the undo history.
 				useOriginal = checkBoxUseOriginal.Checked;
+				photoViewerBABefore.Page = useOriginal ? OriginalPage : BeforePage;
 				this.RevertPhotoViewers();
 				// Ok is enabled even though nothing has been undone yet, so the user can accept
 				// the newly chosen source as it is.
