@@ -111,6 +111,19 @@ namespace BrileTor.Tests
             }
         }
 
+        [Fact]
+        public void PhotoSearchFormFindsPhotosMadeOnTheEndDay()
+        {
+            var root = new TreeNode();
+            root.Nodes.Add(new TreeNode("Beach.jpg") { ImageIndex = 12, Tag = new PhotoEntry { FileName = MakeJpeg("Beach.jpg", Color.Green) } });
+            using (var form = new PhotoSearchForm(root, new PhotoAlbumOptions()))
+            {
+                // the day lists give the end date at midnight
+                Call(form, "SearchTreeView", root, "Beach", new DateTime(2000, 1, 1), DateTime.Today, false);
+                Assert.Equal(1, form.TreeNodeFound.Count);
+            }
+        }
+
         // the form reads Data/tips beside the program; under the test host that is its own folder
         internal static string CopyTips()
         {
@@ -298,6 +311,24 @@ namespace BrileTor.Tests
                 Call(form, "xpButtonAdd_Click", form, EventArgs.Empty);
             }
             Assert.Equal("Friends", group.GroupName);
+        }
+
+        [Fact]
+        public void ContactFormMailsATickedGroupsMembersOnce()
+        {
+            var ann = new Contact { FirstName = "Ann", LastName = "Lee" };
+            ann.EmailAddresses.Add(new EmailAddress("ann@mail.example"));
+            var friends = new Group { GroupName = "Friends" };
+            friends.AddItem(ann);
+            var contacts = new PhotoContactCollection();
+            contacts.Add(friends);
+            using (var form = new PhotoContactForm(contacts))
+            {
+                var list = (GlacialComponents.Controls.GlacialList)Field(form, "glacialListAllContacts");
+                ((CheckBox)list.Items[0].SubItems[0].Control).Checked = true;
+                Call(form, "xpButtonOk_Click", form, EventArgs.Empty);
+                Assert.Equal("ann@mail.example;", form.Emails);
+            }
         }
 
         static void Pump(Func<bool> done)

@@ -266,6 +266,18 @@ namespace BrileTor.Tests
             WaitForUndo(form);
             Assert.Equal(0, Close(form).GetPixel(2, 10).R);
         }
+
+        /// A typed gamma puts the levels' middle marker between the black and white points:
+        /// gamma 2 with black 100 and white 255 sits at 100 + 77.5 - 7.75.
+        [Fact]
+        public void LevelsPlaceATypedGammaBetweenTheBlackAndWhitePoints()
+        {
+            PhotoLevelEditForm form = Open<PhotoLevelEditForm>(Photo());
+            ((NumericUpDown)Field(form, "numericUpDownBlack")).Value = 100;
+            ((NumericUpDown)Field(form, "numericUpDownGamma")).Value = 2;
+            Assert.Equal(169, ((BrileTor.ExtendedInterface.RangeTrackBar)Field(form, "rangeTrackBarInput")).RangeMedian);
+            form.Dispose();
+        }
     
 
         /// Sets a range bar of the form the way a drag does (the value, RangeChanging, then
