@@ -148,7 +148,7 @@ namespace BrileTor.GraphicObjects
 
 
 		/// <summary>
-		/// The copy carries the point and type arrays but not pathPointsCount, m_combineMode or a
+		/// The copy carries the point and type arrays, pathPointsCount and m_combineMode but not a
 		/// built path; Draw on the copy builds the path lazily from the arrays.
 		/// </summary>
 		public override object Clone()
@@ -168,6 +168,8 @@ namespace BrileTor.GraphicObjects
 				newObject.Position				= this.Position;
 				newObject.Rotation				= this.Rotation;
 				
+				newObject.pathPointsCount = this.pathPointsCount;
+				newObject.m_combineMode = this.m_combineMode;
 				newObject.pathPoints = new PointF[pathPoints.Length];
 				newObject.pathTypes = new byte[pathTypes.Length];
 
@@ -278,9 +280,8 @@ namespace BrileTor.GraphicObjects
 
 			info.AddValue("pathPointsCountRegion",	pathPointsCount);
 
-			// Writes pathPoints.Length entries while the count key holds pathPointsCount;
-			// restoring reads back only count entries.
-			for (int i=0; i<pathPoints.Length; ++i)
+			// Writes as many entries as the count key holds, so restoring reads them all back.
+			for (int i=0; i<pathPointsCount; ++i)
 			{
 				info.AddValue("pathPointsRegion" + i.ToString(), pathPoints[i]);
 				info.AddValue("pathTypesRegion"  + i.ToString(), pathTypes[i]);
@@ -775,6 +776,8 @@ namespace BrileTor.GraphicObjects
 				// The font and texture are cloned so disposing one object does not release
 				// resources the other still uses.
 				newObject.Font						= (Font)this.Font.Clone();
+				newObject.m_Text					= this.m_Text;
+				newObject.m_Color					= this.m_Color;
 
 				if (this.LineStyle == LineStyle.TextureLine)
 				{
