@@ -681,7 +681,6 @@ namespace BrileTor.GraphicObjects
             info.AddValue("LayerOpacity", Convert.ToInt16(this.m_LayerOpacity * 100.0f));
             info.AddValue("LayerMode", this.m_LayerType);
 
-            info.AddValue("ObjectCount", this.m_ObjectList.Count);
             int i = 0;
             foreach (GraphicObject g in this.m_ObjectList)
             {
@@ -694,6 +693,8 @@ namespace BrileTor.GraphicObjects
                 }
 
             }
+            // The count is written after null objects are skipped, so it matches the keys written.
+            info.AddValue("ObjectCount", i);
         }
         #endregion (deal with serialization)
 
