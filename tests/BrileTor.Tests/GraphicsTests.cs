@@ -142,6 +142,56 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void AnUndoCopyOfAPageDrawsItsLineArcAndText()
+        {
+            var page = new GraphicPage(new RectangleF(0, 0, 200, 100));
+            var layer = new GraphicLayer();
+            page.AddLayer(layer);
+            layer.AddObject(new GraphicLine(new PointF(10, 90), new PointF(190, 90)));
+            layer.AddObject(new GraphicArc(new RectangleF(20, 10, 100, 60), 0, 180));
+            layer.AddObject(new GraphicText(new PointF(140, 10), "MMMM", new Font(FontFamily.GenericSansSerif, 20), Color.Black, 0));
+
+            GraphicPage copy = (GraphicPage)page.Clone();
+            using (Bitmap bmp = copy.Rasterize(200, 100, PixelFormat.Format32bppArgb))
+            {
+                Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(100, 90).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(70, 70).ToArgb());
+                bool text = false;
+                for (int x = 140; x < 200; x++)
+                    for (int y = 10; y < 40; y++)
+                        text |= bmp.GetPixel(x, y).ToArgb() != Color.White.ToArgb();
+                Assert.True(text);
+            }
+        }
+
+        [Fact]
+        public void MovingAGroupLeavesItsUndoCopyWhereItWas()
+        {
+            var page = new GraphicPage(new RectangleF(0, 0, 200, 100));
+            var layer = new GraphicLayer();
+            page.AddLayer(layer);
+            var rect = new GraphicRectangle(new RectangleF(10, 10, 30, 20));
+            layer.AddObject(rect);
+            page.SelectedObjects.Add(rect);
+            page.GroupingSelected();
+
+            GraphicPage copy = (GraphicPage)page.Clone();
+            GraphicObject copied = ((GraphicGroup)copy.GetLayerAt(0).GetObjectAt(0)).GetObjectAt(0);
+            RectangleF before = copied.Position;
+            layer.GetObjectAt(0).Move(100, 0);
+            Assert.Equal(before, copied.Position);
+        }
+
+        [Fact]
+        public void ALoadedImageIsFittedToANewFrame()
+        {
+            GraphicImage image = RoundTrip(new GraphicImage(Solid(40, 20, Color.Red)));
+            image.Regenerate(new RectangleF(0, 0, 20, 10), false, false);
+            Assert.Equal(new Size(20, 10), image.Bitmap.Size);
+            Assert.Equal(Color.Red.ToArgb(), image.Bitmap.GetPixel(10, 5).ToArgb());
+        }
+
+        [Fact]
         public void ClipboardDataCarriesCopiesOfTheSelectedObjects()
         {
             var list = new System.Collections.ArrayList();
