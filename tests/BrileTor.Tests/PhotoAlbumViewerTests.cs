@@ -179,6 +179,21 @@ namespace BrileTor.Tests
             Close(form);
         }
 
+        /// A photo whose name holds braces opens like any other: the name is no format string.
+        [Fact]
+        public void FileWithBracesInItsNameOpens()
+        {
+            PhotoAlbumForm form = new PhotoAlbumForm();
+            form.Show();
+            string photo = Path.Combine(Path.GetTempPath(), "viewer-{0}-" + Guid.NewGuid().ToString("N") + ".bmp");
+            File.Copy(Photo(), photo);
+            tempFiles.Add(photo);
+            Call(form, "OpenRecentFile", photo);
+            WaitFor(() => form.MdiChildren.Length == 1 && form.MdiChildren[0].Visible);
+            Assert.Equal(new Size(40, 30), PageImage((ZenteTixView)form.MdiChildren[0]).Size);
+            Close(form);
+        }
+
         [Fact]
         public void FileExitClosesTheWindow()
         {

@@ -261,6 +261,27 @@ namespace BrileTor.Tests
             }
         }
 
+        /// More photos than pixels (a step of 0 between them): dragging the thumbnail to the right
+        /// end shows the last photo.
+        [Fact]
+        public void TrackerDraggedToTheEndShowsTheLastOfManyPhotos()
+        {
+            using (var tracker = new PhotoTracker(100, 20, 16))
+            {
+                tracker.Intialize(2, Color.Black);
+                tracker.LoadDocument(AlbumOf(100));
+                int changed = -1;
+                tracker.PhotoChanged += (s, e) => changed = e.Index;
+                Control area = tracker.Controls[0];
+                Action<string, int> mouse = (name, x) => area.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(area, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0) });
+                mouse("OnMouseDown", 19);    // the thumbnail's right edge
+                mouse("OnMouseMove", 99);
+                mouse("OnMouseUp", 99);
+                Assert.Equal(99, changed);
+            }
+        }
+
         [Fact]
         public void AudioFileImportedIntoTheAlbumShowsTheMusicThumbnail()
         {
