@@ -623,6 +623,58 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void Revert_OfAPhotoNeverEdited_KeepsItsFile()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("plain.jpg", out photoNode))
+            {
+                string file = ((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).FileName;
+                // Revert is offered while an edit can be undone, whichever photo is selected.
+                Field<BrileTor.PhotoBrowser.PhotoAlbumBrowser>(window, "photoPreview").SelectImage(0);
+                Click(window, "EditMenuHandler", "menuItemEditRevert");
+                Pump(1);
+                Assert.True(File.Exists(file));
+            }
+        }
+
+        [Fact]
+        public void DeleteFromComputer_Confirmed_DeletesThePhotoFile()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("erased.jpg", out photoNode))
+            {
+                string file = ((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).FileName;
+                Type focus = window.GetType().GetNestedType("FocusedControl", BindingFlags.NonPublic);
+                SetField(window, "focusedControl", Enum.Parse(focus, "PhotoPreview"));
+                Field<BrileTor.PhotoBrowser.PhotoAlbumBrowser>(window, "photoPreview").SelectImage(0);
+                Answering(f => f.DialogResult = DialogResult.Yes,
+                    () => Click(window, "menuItemDeleteFromComputer_Click", "menuItemContextDeleteFromComputer"));
+                Assert.False(File.Exists(file));
+            }
+        }
+
+        [Fact]
+        public void Backup_OfSameNamedPhotos_RestoresEachOne()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("twin.jpg", out photoNode))
+            {
+                string first = ((BrileTor.ApplicationFramework.Documents.PhotoEntry)photoNode.Tag).FileName;
+                string second = MakePhoto(Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(first), "other")).FullName, "twin.jpg");
+                Call(window, "AddTreeNode", photoNode.Parent, second);
+                byte[] firstBytes = File.ReadAllBytes(first), secondBytes = File.ReadAllBytes(second);
+                Answering(f => { if (!(f is BrileTor.ApplicationFramework.DialogBoxes.ProgressWindow)) f.DialogResult = DialogResult.Yes; },
+                    () => Click(window, "FileMenuHandler", "menuItemFileBackup"));
+                File.Delete(first);
+                File.Delete(second);
+                Answering(f => { if (!(f is BrileTor.ApplicationFramework.DialogBoxes.ProgressWindow)) f.DialogResult = DialogResult.OK; },
+                    () => Click(window, "FileMenuHandler", "menuItemFileRestoreFromFile"));
+                Assert.Equal(firstBytes, File.ReadAllBytes(first));
+                Assert.Equal(secondBytes, File.ReadAllBytes(second));
+            }
+        }
+
+        [Fact]
         public void TrayMenu_HidesAndShows_About_AndExitSavesTheLibrary()
         {
             TreeNode photoNode;
