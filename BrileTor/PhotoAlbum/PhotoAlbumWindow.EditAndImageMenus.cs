@@ -806,8 +806,7 @@ namespace BrileTor.PhotoAlbum
 			try
 			{
 				ImageEntry entry;
-				bool flag = this.GetEditingBitmaps(out entry, out original, out before);
-				if (!flag)
+				if (!this.GetEditingBitmaps(out entry, out original, out before))
 				{
 					return;
 				}
@@ -876,8 +875,7 @@ namespace BrileTor.PhotoAlbum
 			try
 			{
 				ImageEntry entry;
-				bool flag = this.GetEditingBitmaps(out entry, out original, out before);
-				if (!flag)
+				if (!this.GetEditingBitmaps(out entry, out original, out before))
 				{
 					return;
 				}
@@ -923,8 +921,7 @@ namespace BrileTor.PhotoAlbum
 			try
 			{
 				ImageEntry entry;
-				bool flag = this.GetEditingBitmaps(out entry, out original, out before);
-				if (!flag)
+				if (!this.GetEditingBitmaps(out entry, out original, out before))
 				{
 					return;
 				}
@@ -968,8 +965,7 @@ namespace BrileTor.PhotoAlbum
 			try
 			{
 				ImageEntry entry;
-				bool flag = this.GetEditingBitmaps(out entry, out original, out before);
-				if (!flag)
+				if (!this.GetEditingBitmaps(out entry, out original, out before))
 				{
 					return;
 				}
@@ -1012,8 +1008,7 @@ namespace BrileTor.PhotoAlbum
 			try
 			{
 				ImageEntry entry;
-				bool flag = this.GetEditingBitmaps(out entry, out original, out before);
-				if (!flag)
+				if (!this.GetEditingBitmaps(out entry, out original, out before))
 				{
 					return;
 				}
@@ -1057,8 +1052,7 @@ namespace BrileTor.PhotoAlbum
 			try
 			{
 				ImageEntry entry;
-				bool flag = this.GetEditingBitmaps(out entry, out original, out before);
-				if (!flag)
+				if (!this.GetEditingBitmaps(out entry, out original, out before))
 				{
 					return;
 				}

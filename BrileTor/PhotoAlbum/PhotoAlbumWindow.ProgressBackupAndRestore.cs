@@ -133,8 +133,7 @@ namespace BrileTor.PhotoAlbum
             {
                 try
                 {
-                    bool flag = AnalyzeImageFile(entry.FileName);
-                    if (flag)
+                    if (AnalyzeImageFile(entry.FileName))
                     {
                         SetProperty(entry);
                     }
