@@ -304,9 +304,7 @@ namespace BrileTor.ScrollingAbout
 		private void ctlScrollAbout_Paint(object sender, PaintEventArgs e)
         {
 			// The graphics object supplied by the paint event belongs to the framework and is not disposed here.
-            {
-				e.Graphics.DrawImage(m_TempDrawing, m_XMargin, m_YMargin, m_TempDrawing.Width, m_TempDrawing.Height);
-			}
+			e.Graphics.DrawImage(m_TempDrawing, m_XMargin, m_YMargin, m_TempDrawing.Width, m_TempDrawing.Height);
 		}
 
 		private void ctlScrollAbout_SizeChanged(object sender, EventArgs e)
