@@ -162,13 +162,9 @@ namespace BrileTor.FilterManager {
             {
                 LoggingError("SepiaManager:SepiaWorker - " + ex.ToString());
             }
-            catch (ThreadInterruptedException ex1)
+            catch (Exception ex1)
             {
                 LoggingError("SepiaManager:SepiaWorker - " + ex1.ToString());
-            }
-            catch (Exception ex2)
-            {
-                LoggingError("SepiaManager:SepiaWorker - " + ex2.ToString());
             }
             finally
             {

@@ -498,13 +498,9 @@ namespace BrileTor.FilterManager {
             {
                 LoggingError("ShadowManager:AddShadowWorker - " + ex.ToString());
             }
-            catch (ThreadInterruptedException ex1)
+            catch (Exception ex1)
             {
                 LoggingError("ShadowManager:AddShadowWorker - " + ex1.ToString());
-            }
-            catch (Exception ex2)
-            {
-                LoggingError("ShadowManager:AddShadowWorker - " + ex2.ToString());
             }
             finally
             {

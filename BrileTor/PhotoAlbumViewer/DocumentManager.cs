@@ -164,11 +164,6 @@ namespace BrileTor.PhotoAlbumViewer
                 fileLogger.Log(Level.Debug, "DocumentManager:LoadAlbumWorker - " + ex.ToString());
                 fileLogger.Log(Level.Exception, "DocumentManager:LoadAlbumWorker - Error");    
             }
-            catch (ThreadInterruptedException ex)
-            {
-                fileLogger.Log(Level.Debug, "DocumentManager:LoadAlbumWorker - " + ex.ToString());
-                fileLogger.Log(Level.Exception, "DocumentManager:LoadAlbumWorker - Error");
-            }
             catch (Exception ex)
             {
                 fileLogger.Log(Level.Debug, "DocumentManager:LoadAlbumWorker - " + ex.ToString());
@@ -233,11 +228,6 @@ namespace BrileTor.PhotoAlbumViewer
             {
                 fileLogger.Log(Level.Debug, "DocumentManager:LoadSingleImageWorker - " + ex.ToString());
                 fileLogger.Log(Level.Exception, "DocumentManager:LoadSingleImageWorker - Error");    
-            }
-            catch (ThreadInterruptedException ex)
-            {
-                fileLogger.Log(Level.Debug, "DocumentManager:LoadSingleImageWorker - " + ex.ToString());
-                fileLogger.Log(Level.Exception, "DocumentManager:LoadSingleImageWorker - Error");
             }
             catch (Exception ex)
             {
@@ -355,11 +345,6 @@ namespace BrileTor.PhotoAlbumViewer
             {
                 fileLogger.Log(Level.Debug, "DocumentManager:LoadImageWorker - " + ex.ToString());
                 fileLogger.Log(Level.Exception, "DocumentManager:LoadImageWorker - Error");    
-            }
-            catch (ThreadInterruptedException ex)
-            {
-                fileLogger.Log(Level.Debug, "DocumentManager:LoadImageWorker - " + ex.ToString());
-                fileLogger.Log(Level.Exception, "DocumentManager:LoadImageWorker - Error");
             }
             catch (Exception ex)
             {
