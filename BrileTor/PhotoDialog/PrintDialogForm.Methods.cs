@@ -249,7 +249,7 @@ namespace BrileTor.PhotoDialog
 					}
 					else
 					{
-						if( printDocument.PrinterSettings.IsDefaultPrinter == true )
+						if( printer == printDocument.PrinterSettings.PrinterName )
 						{
 							PrinterIndex = count;
 						}

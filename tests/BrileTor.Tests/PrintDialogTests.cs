@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
@@ -199,6 +200,37 @@ namespace BrileTor.Tests
                 SelectItem(form, "comboBoxPhotoPackage", "(2)4x6in.,(2)3.5x5in.");
                 using (Bitmap page = Page(form, Photo(doc, 0)))
                     Assert.True(Near(page.GetPixel(300, 780), Color.Blue));
+            }
+        }
+
+        static void Lpadmin(string arguments)
+        {
+            var start = new ProcessStartInfo("lpadmin", arguments) { UseShellExecute = false, RedirectStandardError = true };
+            using (Process lpadmin = Process.Start(start))
+            {
+                lpadmin.StandardError.ReadToEnd();
+                lpadmin.WaitForExit();
+                Assert.Equal(0, lpadmin.ExitCode);
+            }
+        }
+
+        [Fact]
+        public void PrinterListStartsAtTheDefaultPrinterWhenNoneIsSaved()
+        {
+            // A second queue beside CI's PDF printer (the default), listed after it, for this case only.
+            Lpadmin("-p PDF2 -v cups-pdf:/ -E -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd");
+            try
+            {
+                using (var form = new PrintDialogForm(Album(Color.Red), new PhotoAlbumOptions()))
+                {
+                    var box = (ComboBox)Get(form, "comboBoxPrinter");
+                    Assert.True(box.Items.Contains("PDF2"));
+                    Assert.Equal(new PrinterSettings().PrinterName, box.Text);
+                }
+            }
+            finally
+            {
+                Lpadmin("-x PDF2");
             }
         }
 
