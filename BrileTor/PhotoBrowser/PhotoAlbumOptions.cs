@@ -1164,9 +1164,7 @@ namespace BrileTor.PhotoBrowser
 				RegKey.DeleteSubKeyTree();
 				// List entries are stored as values named by their array index. Null entries are
 				// skipped, so indices can have gaps: {"a", null, "c"} writes "0" = "a" and "2" =
-				// "c". MonitorFolders and Holidays must be assigned before this runs. Both fields
-				// start null, so reading Length throws, the catch logs it, and no list subkey is
-				// written.
+				// "c".
 				for (int i = 0; i < MonitorFolders.Length; i++)
 				{
 					if (MonitorFolders[i] != null)
@@ -1242,10 +1240,10 @@ namespace BrileTor.PhotoBrowser
 		private bool bHidePhotoStudio = true;
 				
 		/// <summary>
-		/// Both arrays start null and have no default; WriteToRegistry needs them assigned.
+		/// Both arrays start empty, as a first start reads them back; WriteToRegistry reads them.
 		/// </summary>
-		private string[] strHolidays;
-		private string[] monitorFolders;
+		private string[] strHolidays = new string[0];
+		private string[] monitorFolders = new string[0];
 		private int minimumFileSize = 10;
 		private bool bAddPhotoOnly = false;
 		private string fileFilters;

@@ -140,6 +140,15 @@ namespace BrileTor.Tests
             Assert.Equal("A4", back.PaperSize.PaperName);
             Assert.Equal(1169, back.PaperSize.Height);
             Assert.Equal("saved.album", back.SavedFiles[0]);
+
+            // Options whose folders and holidays were never assigned save their lists too.
+            var fresh = new PhotoAlbumOptions();
+            fresh.SavedFiles.Add("fresh.album");
+            fresh.WriteToRegistry();
+            back = new PhotoAlbumOptions();
+            back.ReadFromRegistry();
+            Assert.Empty(back.MonitorFolders);
+            Assert.Equal("fresh.album", back.SavedFiles[0]);
         }
 
         [Fact]
