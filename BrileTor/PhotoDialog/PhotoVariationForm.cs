@@ -2408,14 +2408,15 @@ namespace BrileTor.PhotoDialog
 		{
 			try
 			{
+				this.cbParam = new ColorBalanceParam();
 				this.cbParam.Green = this.green;
 				// Both the current and previous parameters refer to the one cbParam instance, so a
 				// later change to cbParam shows through either.
 				base.ImageParam = this.cbParam;
 				base.PrevImageParam = this.cbParam;
-				// The colour change runs through cbManager, which reports through the progress
-				// overrides above. DoEnd then rebuilds the grid.
-				this.cbManager.ColorBalance();
+				// The colour change runs through cbManager on the after view, as the thumbnail shows
+				// it, and reports through the progress overrides above. DoEnd then rebuilds the grid.
+				this.cbManager.SmartFix(this.cbParam);
 			}
 			catch (Exception ex)
 			{
@@ -2427,10 +2428,11 @@ namespace BrileTor.PhotoDialog
 		{
 			try
 			{
+				this.cbParam = new ColorBalanceParam();
 				this.cbParam.Green = this.magenta;
 				base.ImageParam = this.cbParam;
 				base.PrevImageParam = this.cbParam;
-				this.cbManager.ColorBalance();
+				this.cbManager.SmartFix(this.cbParam);
 			}
 			catch (Exception ex)
 			{
@@ -2442,10 +2444,11 @@ namespace BrileTor.PhotoDialog
 		{
 			try
 			{
+				this.cbParam = new ColorBalanceParam();
 				this.cbParam.Blue = this.blue;
 				base.ImageParam = this.cbParam;
 				base.PrevImageParam = this.cbParam;
-				this.cbManager.ColorBalance();
+				this.cbManager.SmartFix(this.cbParam);
 			}
 			catch (Exception ex)
 			{
@@ -2457,10 +2460,11 @@ namespace BrileTor.PhotoDialog
 		{
 			try
 			{
+				this.cbParam = new ColorBalanceParam();
 				this.cbParam.Blue = this.yellow;
 				base.ImageParam = this.cbParam;
 				base.PrevImageParam = this.cbParam;
-				this.cbManager.ColorBalance();
+				this.cbManager.SmartFix(this.cbParam);
 			}
 			catch (Exception ex)
 			{
@@ -2472,10 +2476,11 @@ namespace BrileTor.PhotoDialog
 		{
 			try
 			{
+				this.cbParam = new ColorBalanceParam();
 				this.cbParam.Red = this.red;
 				base.ImageParam = this.cbParam;
 				base.PrevImageParam = this.cbParam;
-				this.cbManager.ColorBalance();
+				this.cbManager.SmartFix(this.cbParam);
 			}
 			catch (Exception ex)
 			{
@@ -2487,10 +2492,11 @@ namespace BrileTor.PhotoDialog
 		{
 			try
 			{
+				this.cbParam = new ColorBalanceParam();
 				this.cbParam.Red = this.cyan;
 				base.ImageParam = this.cbParam;
 				base.PrevImageParam = this.cbParam;
-				this.cbManager.ColorBalance();
+				this.cbManager.SmartFix(this.cbParam);
 			}
 			catch (Exception ex)
 			{

@@ -370,6 +370,30 @@ namespace BrileTor.Tests
             Assert.True(lighter.R > red.R && lighter.G > red.G && lighter.R - lighter.G > before.R - before.G, red + " to " + lighter);
             Assert.Equal(lighter.ToArgb(), Close(form).GetPixel(60, 40).ToArgb());
         }
+
+        /// Variations: a colour click works on the after view, so clicking Lighter then More
+        /// Green keeps the photo lighter, and after Revert, More Green brings back no red from a
+        /// More Red clicked before it.
+        [Fact]
+        public void VariationsColourClickKeepsEarlierClicksAndNothingFromBeforeRevert()
+        {
+            Bitmap photo = Photo();
+            PhotoVariationForm form = Open<PhotoVariationForm>(photo);
+            PickVariation(form, "PhotoVariationForm_Load");
+            Color before = photo.GetPixel(60, 40);
+
+            PickVariation(form, "panelLighter_Click");
+            PickVariation(form, "panelMoreGreen_Click");
+            Color green = AfterBitmap(form).GetPixel(60, 40);
+            Assert.True(green.R > before.R && green.G > before.G && green.B > before.B, before + " to " + green);
+
+            PickVariation(form, "panelMoreRed_Click");
+            PickVariation(form, "xpButtonRevert_Click");
+            PickVariation(form, "panelMoreGreen_Click");
+            Color reverted = AfterBitmap(form).GetPixel(60, 40);
+            Assert.True(reverted.R == before.R && reverted.G > before.G && reverted.B == before.B, before + " to " + reverted);
+            Close(form);
+        }
     
 
         /// The basic edit dialog's red eye pane puts a selection rectangle at a quarter of the
