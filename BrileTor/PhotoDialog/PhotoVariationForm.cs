@@ -2552,9 +2552,9 @@ namespace BrileTor.PhotoDialog
 			System.Drawing.Bitmap layerBitmap = null;
 			try
 			{
-				// This reads from BeforePage, not AfterPage, so it discards every change made in
-				// this dialog.
-				GraphicLayer layer = (GraphicLayer)this.BeforePage.GetLayerAt(0);
+				// This reads from the source page, as Revert does, not AfterPage, so it discards
+				// every change made in this dialog.
+				GraphicLayer layer = (GraphicLayer)(this.useOriginal ? this.OriginalPage : this.BeforePage).GetLayerAt(0);
 				GraphicImage image = (GraphicImage)layer.GetObjectAt(0);
 				layerBitmap = (Bitmap)image.Bitmap.Clone();
 				GraphicImage curImage = new GraphicImage(layerBitmap);

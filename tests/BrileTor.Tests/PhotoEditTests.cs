@@ -394,6 +394,22 @@ namespace BrileTor.Tests
             Assert.True(reverted.R == before.R && reverted.G > before.G && reverted.B == before.B, before + " to " + reverted);
             Close(form);
         }
+
+        /// Variations of a photo without a before image: clicking the Normal thumbnail after More
+        /// Red puts the photo back as it came.
+        [Fact]
+        public void VariationsNormalPutsBackThePhotoAsItCame()
+        {
+            Bitmap photo = Photo();
+            PhotoVariationForm form = Open<PhotoVariationForm>(photo);
+            PickVariation(form, "PhotoVariationForm_Load");
+            Color before = photo.GetPixel(60, 40);
+
+            PickVariation(form, "panelMoreRed_Click");
+            PickVariation(form, "panelNormal_Click");
+            Assert.Equal(before.ToArgb(), AfterBitmap(form).GetPixel(60, 40).ToArgb());
+            Close(form);
+        }
     
 
         /// The basic edit dialog's red eye pane puts a selection rectangle at a quarter of the
