@@ -461,8 +461,8 @@ namespace BrileTor.GraphicObjects
 								GraphicObject	child = group.GetObjectAt(j);
 								layer.AddObject( (GraphicObject)child.Clone());
 							}
+							layer.RemoveObject(objecttoadd);				
 						}
-						layer.RemoveObject(objecttoadd);				
 					}
 		
 				

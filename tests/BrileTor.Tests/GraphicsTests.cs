@@ -183,6 +183,26 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void UngroupingKeepsAPlainObjectSelectedBesideTheGroup()
+        {
+            var page = new GraphicPage(new RectangleF(0, 0, 200, 100));
+            var layer = new GraphicLayer();
+            page.AddLayer(layer);
+            layer.AddObject(new GraphicRectangle(new RectangleF(10, 10, 30, 20)));
+            page.SelectedObjects.Add(layer.GetObjectAt(0));
+            page.GroupingSelected();
+            var plain = new GraphicEllipse(new RectangleF(100, 50, 40, 30));
+            layer.AddObject(plain);
+
+            page.SelectedObjects.Add(layer.GetObjectAt(0));
+            page.SelectedObjects.Add(plain);
+            page.UngroupingSelected();
+            Assert.Equal(2, layer.ObjectCount);
+            Assert.Same(plain, layer.GetObjectAt(0));
+            Assert.IsType<GraphicRectangle>(layer.GetObjectAt(1));
+        }
+
+        [Fact]
         public void ALoadedImageIsFittedToANewFrame()
         {
             GraphicImage image = RoundTrip(new GraphicImage(Solid(40, 20, Color.Red)));
