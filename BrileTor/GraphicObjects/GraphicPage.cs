@@ -176,7 +176,8 @@ namespace BrileTor.GraphicObjects
 				// the shortened list.
 				GraphicLayer layer = GetLayerAt(m_nActiveLayer);
 				m_LayerList.RemoveAt(m_nActiveLayer);
-				--m_nActiveLayer;
+				if (m_nActiveLayer > 0)
+					--m_nActiveLayer;
 				m_LayerList.Insert(m_nActiveLayer, layer);
 				m_bIsDirty = true;
 			}
@@ -192,7 +193,7 @@ namespace BrileTor.GraphicObjects
 			{
 				GraphicLayer layer = GetLayerAt(m_nActiveLayer);
 				m_LayerList.RemoveAt(m_nActiveLayer);
-				--m_nActiveLayer;
+				m_nActiveLayer = 0;
 				m_LayerList.Insert(m_nActiveLayer, layer);
 				m_bIsDirty = true;
 			}
@@ -226,7 +227,8 @@ namespace BrileTor.GraphicObjects
 				// moves the layer exactly one step toward the front.
 				GraphicLayer layer = GetLayerAt(m_nActiveLayer);
 				m_LayerList.RemoveAt(m_nActiveLayer);
-				++m_nActiveLayer;
+				if (m_nActiveLayer < m_LayerList.Count)
+					++m_nActiveLayer;
 				m_LayerList.Insert(m_nActiveLayer, layer);
 				m_bIsDirty = true;
 			}

@@ -203,6 +203,36 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void MovingTheFirstLayerBackOrTheLastForwardKeepsIt()
+        {
+            var page = new GraphicPage(new RectangleF(0, 0, 200, 100));
+            var first = new GraphicLayer();
+            var middle = new GraphicLayer();
+            var last = new GraphicLayer();
+            page.AddLayer(first);
+            page.AddLayer(middle);
+            page.AddLayer(last);
+
+            page.ActiveLayerNumber = 0;
+            page.MoveLayerBack();
+            page.MoveLayerToBack();
+            Assert.Equal(3, page.LayerCount);
+            Assert.Same(first, page.GetLayerAt(0));
+            Assert.Same(first, page.GetCurrentLayer());
+
+            page.ActiveLayerNumber = 2;
+            page.MoveLayerForward();
+            Assert.Equal(3, page.LayerCount);
+            Assert.Same(last, page.GetLayerAt(2));
+            Assert.Same(last, page.GetCurrentLayer());
+
+            page.MoveLayerToBack();
+            Assert.Same(last, page.GetLayerAt(0));
+            Assert.Same(first, page.GetLayerAt(1));
+            Assert.Same(last, page.GetCurrentLayer());
+        }
+
+        [Fact]
         public void ALoadedImageIsFittedToANewFrame()
         {
             GraphicImage image = RoundTrip(new GraphicImage(Solid(40, 20, Color.Red)));
