@@ -210,7 +210,7 @@ namespace BrileTor.GraphicObjects
 				GraphicLayer layer = GetLayerAt(m_nActiveLayer);
 				m_LayerList.RemoveAt(m_nActiveLayer);
 				m_LayerList.Add(layer);
-				m_nActiveLayer = m_LayerList.Count;
+				m_nActiveLayer = m_LayerList.Count - 1;
 				m_bIsDirty = true;
 			}
 			catch(Exception err)	

@@ -230,6 +230,10 @@ namespace BrileTor.Tests
             Assert.Same(last, page.GetLayerAt(0));
             Assert.Same(first, page.GetLayerAt(1));
             Assert.Same(last, page.GetCurrentLayer());
+
+            page.MoveLayerToFront();
+            Assert.Same(last, page.GetLayerAt(2));
+            Assert.Same(last, page.GetCurrentLayer());
         }
 
         [Fact]
