@@ -117,7 +117,7 @@ namespace BrileTor.GraphicObjects
 			try
 			{
 				int nIndex = m_LayerList.IndexOf(oldLayer);
-				m_LayerList.Insert(nIndex-1, newLayer);
+				m_LayerList.Insert(nIndex, newLayer);
 				m_bIsDirty = true;
 			}
 			catch(Exception err)	

@@ -237,6 +237,26 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void ALayerInsertedBeforeAnotherLandsRightBeforeIt()
+        {
+            var page = new GraphicPage(new RectangleF(0, 0, 200, 100));
+            var first = new GraphicLayer();
+            var second = new GraphicLayer();
+            page.AddLayer(first);
+            page.AddLayer(second);
+
+            var before = new GraphicLayer();
+            page.InsertLayerBefore(before, first);
+            Assert.Equal(3, page.LayerCount);
+            Assert.Same(before, page.GetLayerAt(0));
+
+            var middle = new GraphicLayer();
+            page.InsertLayerBefore(middle, second);
+            Assert.Same(middle, page.GetLayerAt(2));
+            Assert.Same(second, page.GetLayerAt(3));
+        }
+
+        [Fact]
         public void ALoadedImageIsFittedToANewFrame()
         {
             GraphicImage image = RoundTrip(new GraphicImage(Solid(40, 20, Color.Red)));
