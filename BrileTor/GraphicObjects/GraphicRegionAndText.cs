@@ -778,6 +778,7 @@ namespace BrileTor.GraphicObjects
 				newObject.Font						= (Font)this.Font.Clone();
 				newObject.m_Text					= this.m_Text;
 				newObject.m_Color					= this.m_Color;
+				newObject.bVertical					= this.bVertical;
 
 				if (this.LineStyle == LineStyle.TextureLine)
 				{

@@ -165,6 +165,17 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void ACopyOfVerticalTextStaysVertical()
+        {
+            var text = new GraphicText(new PointF(10, 10), "MMMM", new Font(FontFamily.GenericSansSerif, 20), Color.Red, 0);
+            text.VerticalText = true;
+            var copy = (GraphicText)text.Clone();
+            Assert.True(copy.VerticalText);
+            Assert.Equal("MMMM", copy.Text);
+            Assert.Equal(Color.Red, copy.Color);
+        }
+
+        [Fact]
         public void MovingAGroupLeavesItsUndoCopyWhereItWas()
         {
             var page = new GraphicPage(new RectangleF(0, 0, 200, 100));
