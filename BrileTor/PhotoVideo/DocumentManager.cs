@@ -36,9 +36,8 @@ namespace BrileTor.PhotoVideo
 		}
 
 		/// <summary>
-		/// Stores the frame on the form and returns at once. The worker reads the file name and
-		/// bitmap from the form when it runs, so a later call made before then replaces what gets
-		/// written.
+		/// Stores the frame on the form and returns at once. The worker is handed this call's file
+		/// name and bitmap, so a later call made before it runs doesn't change what it writes.
 		/// </summary>
 		public void SaveDocument(Bitmap bitmap, string fileName)
 		{
@@ -46,7 +45,7 @@ namespace BrileTor.PhotoVideo
 			{
 				((MotionDetectionForm)this.mainWin).FrameFileName = fileName;
 				((MotionDetectionForm)this.mainWin).FrameBitmap = bitmap;
-				ThreadPool.QueueUserWorkItem(new WaitCallback(SaveDocumentWorker), mainWin);
+				ThreadPool.QueueUserWorkItem(new WaitCallback(SaveDocumentWorker), new object[] { fileName, bitmap });
 			}
 			catch (Exception ex)
 			{
@@ -58,11 +57,13 @@ namespace BrileTor.PhotoVideo
 		{
 			try
 			{
-				MotionDetectionForm mwin = (MotionDetectionForm)status;
+				object[] frame = (object[])status;
+				string frameFileName = (string)frame[0];
+				Bitmap frameBitmap = (Bitmap)frame[1];
 				// Passing the bitmap's own size keeps the frame's dimensions, and 50 sets medium
 				// JPEG quality.
-				BitmapConverter.ResizeSaveBitmapToJpeg(mwin.FrameFileName, mwin.FrameBitmap,
-					   mwin.FrameBitmap.Size, 50);
+				BitmapConverter.ResizeSaveBitmapToJpeg(frameFileName, frameBitmap,
+					   frameBitmap.Size, 50);
 			}
 			catch (System.Threading.ThreadAbortException tae)
 			{

@@ -127,6 +127,33 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void SnapshotsSavedInQuickSuccessionKeepTheirOwnFrameAndName()
+        {
+            string[] files = new string[4];
+            Bitmap[] frames = new Bitmap[4];
+            for (int i = 0; i < 4; i++)
+            {
+                files[i] = Path.Combine(Path.GetTempPath(), "motion-snapshot-" + i + ".JPG");
+                File.Delete(files[i]);
+                frames[i] = Frame(i % 2 == 0 ? Color.White : Color.Black, Color.Black);
+            }
+            using (MotionDetectionForm form = new MotionDetectionForm(new PhotoAlbumOptions()))
+            {
+                DocumentManager manager = new DocumentManager(form);
+                for (int i = 0; i < 4; i++)
+                    manager.SaveDocument(frames[i], files[i]);
+                Pump(1000);
+            }
+            for (int i = 0; i < 4; i++)
+            {
+                Assert.True(File.Exists(files[i]), files[i]);
+                using (Bitmap saved = new Bitmap(files[i]))
+                    Assert.Equal(i % 2 == 0, saved.GetPixel(10, 10).R > 128);
+                File.Delete(files[i]);
+            }
+        }
+
+        [Fact]
         public void AviFormStepsThroughFramesAndWrapsAtTheEnd()
         {
             string file = Path.Combine(Path.GetTempPath(), "aviform-test.avi");
