@@ -409,6 +409,7 @@ namespace BrileTor.TwainGui
 			}
 			catch(Exception)
 			{
+				EndingScan();
 				MessageBox.Show("The scanner cannot be started. Please choose another scanner.","Scan Warning",MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}

@@ -97,6 +97,33 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void ScannerThatCannotStartLeavesTheFormUsable()
+        {
+            using (BrileTor.TwainGui.PhotoTwainForm form = new BrileTor.TwainGui.PhotoTwainForm(new BrileTor.PhotoBrowser.PhotoAlbumOptions()))
+            {
+                form.Show();
+                // A scanner that fails to start: a source never set up throws from Acquire.
+                form.GetType().GetField("tw", Any).SetValue(form, new BrileTor.TwainLib.Twain());
+                System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer();
+                ok.Interval = 100;
+                ok.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f != form && f.Visible)
+                        {
+                            f.DialogResult = DialogResult.OK;
+                            return;
+                        }
+                };
+                ok.Start();
+                ((Button)Get(form, "xpButtonScan")).PerformClick();
+                ok.Dispose();
+                Assert.True(form.Enabled);
+                Assert.False((bool)Get(form, "msgfilter"));
+            }
+        }
+
+        [Fact]
         public void PhotoSecureRefusesWithoutAKey()
         {
             Assert.False(File.Exists(Path.Combine(Application.StartupPath, "MyKeyFile.dat")));
