@@ -417,10 +417,11 @@ namespace BrileTor.PhotoAlbumViewer
 				DialogResult result = printDialog1.ShowDialog();
 				if (result == DialogResult.OK)
 				{
-					// FromPage and ToPage come straight from the dialog and are used as the page
-					// index range that ZenteTixPrintPage walks through.
-					startPage = printDialog1.PrinterSettings.FromPage;
-					endPage = printDialog1.PrinterSettings.ToPage;
+					// A range of pages chosen in the dialog is one-based, ZenteTixPrintPage walks
+					// page indices; any other choice prints every page.
+					bool somePages = printDialog1.PrinterSettings.PrintRange == System.Drawing.Printing.PrintRange.SomePages;
+					startPage = somePages ? printDialog1.PrinterSettings.FromPage - 1 : 0;
+					endPage = somePages ? printDialog1.PrinterSettings.ToPage - 1 : ActiveDocument().PageList.Count - 1;
 					pageNumber = startPage;
 
 					ZenteTixDoc document = ActiveDocument();

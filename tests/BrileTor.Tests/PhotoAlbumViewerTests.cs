@@ -902,6 +902,37 @@ namespace BrileTor.Tests
             Close(form);
         }
 
+        /// File > Print of a three-page album to the PDF printer: All prints pages 1 to 3, the
+        /// range 2 to 3 prints those two.
+        [Fact]
+        public void FilePrintPrintsEveryPageOrTheRangeChosen()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            for (int i = 0; i < 2; i++)
+            {
+                ChooseFile(Photo());
+                Menu(form, "menuItemPageNewPageEnd");
+            }
+            Assert.Equal(3, view.Document.PageCount);
+            System.Collections.Generic.List<int> printed = new System.Collections.Generic.List<int>();
+            ((System.Drawing.Printing.PrintDocument)Get(form, "printDoc")).PrintPage += delegate { printed.Add((int)Get(form, "pageNumber")); };
+            Press("CommonDialog", "OK", null);
+            Menu(form, "menuItemFilePrint");
+            Assert.Equal(new[] { 1, 2, 3 }, printed);
+            printed.Clear();
+            Press("CommonDialog", "OK", null, all =>
+            {
+                ((RadioButton)Array.Find(all, c => c is RadioButton && c.Text.Replace("&", "") == "Pages")).Checked = true;
+                TextBox[] range = Array.ConvertAll(Array.FindAll(all, c => c is TextBox && c.Enabled), c => (TextBox)c);
+                range[0].Text = "2";
+                range[1].Text = "3";
+            });
+            Menu(form, "menuItemFilePrint");
+            Assert.Equal(new[] { 2, 3 }, printed);
+            Close(form);
+        }
+
         [Fact]
         public void FilePrintPageGivesBackThePaperHdcThatGdi32CannotMeasure()
         {
