@@ -67,8 +67,8 @@ namespace BrileTor.PhotoAlbumViewer
 					this.CheckPageMenuItemState();
 					this.PopulateLayerListViewBox();
 				}
-				isThreadRunning = false;
 			}
+			isThreadRunning = false;
 		}
 		
 		private void DoPreviewEnd()

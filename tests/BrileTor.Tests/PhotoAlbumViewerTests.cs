@@ -440,6 +440,24 @@ namespace BrileTor.Tests
             Close(form);
         }
 
+        /// A save whose work ends after its window was closed, with no window left, still ends
+        /// the form's running work.
+        [Fact]
+        public void FileSaveAsEndingAfterTheWindowClosedLeavesNoWorkRunning()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            string file = Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N") + ".png");
+            tempFiles.Add(file);
+            Press("CommonDialog", "Save", file);
+            Menu(form, "menuItemFileSaveAs");
+            Menu(form, "menuItemFileClose");
+            Assert.Empty(form.MdiChildren);
+            WaitFor(() => (bool)Get(form, "isThreadRunning"));    // the save's work has begun
+            WaitFor(() => !(bool)Get(form, "isThreadRunning"));
+            Close(form);
+        }
+
         /// A changed album's close: Cancel at the save question keeps the window working; Yes
         /// asks once and writes the file chosen before the documents go.
         [Fact]
