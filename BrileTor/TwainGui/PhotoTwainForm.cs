@@ -349,7 +349,7 @@ namespace BrileTor.TwainGui
 				return false;
 
 			if (cmd == TwainCommand.Null)
-				return false;
+				return true;
 
 			switch(cmd)
 			{
