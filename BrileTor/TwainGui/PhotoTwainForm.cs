@@ -461,8 +461,10 @@ namespace BrileTor.TwainGui
 			if(this.comboBoxScannerFileType.SelectedIndex == 1)
 				ftype = ".tif";
 			// The number is the count of all files already in the folder, so four existing files
-			// give "scan_<date>_4.jpg".
+			// give "scan_<date>_4.jpg"; a number already taken moves on to the next free one.
 			string fileName = System.IO.Path.Combine(albumPath, "scan_" + folderName + "_" + fileNames.Length.ToString() + ftype);
+			for (int fileSeq = fileNames.Length + 1; System.IO.File.Exists(fileName); fileSeq++)
+				fileName = System.IO.Path.Combine(albumPath, "scan_" + folderName + "_" + fileSeq.ToString() + ftype);
 
 			bool bRet = Gdip.SaveDIBAs(image, fileName, ftype.ToUpper(), albumOptions.ScannerQuality);
 			

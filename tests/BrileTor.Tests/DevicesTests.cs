@@ -124,6 +124,34 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void ScanIntoAFolderWhoseScanWasDeletedKeepsTheOtherScans()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "scans-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            DateTime now = DateTime.Now;
+            // Today's scans 0 and 1, of which 0 was deleted: the next name counts one file.
+            string kept = Path.Combine(folder, "scan_" + now.Month + "-" + now.Day + "-" + now.Year + "_1.jpg");
+            File.WriteAllText(kept, "scan 1");
+            BrileTor.PhotoBrowser.PhotoAlbumOptions opts = new BrileTor.PhotoBrowser.PhotoAlbumOptions();
+            opts.ScannerFilePath = folder;
+            opts.DateTimeSubfolderScanner = false;
+            opts.FileType = BrileTor.PhotoBrowser.FileType.JPEG;
+            using (BrileTor.TwainGui.PhotoTwainForm form = new BrileTor.TwainGui.PhotoTwainForm(opts))
+            {
+                form.Show();
+                ((Button)Get(form, "xpButtonScan")).PerformClick();
+                for (int wait = 0; wait < 50 && form.PhotoList.Count == 0; wait++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+            }
+            Assert.Equal("scan 1", File.ReadAllText(kept));
+            Assert.Equal(2, Directory.GetFiles(folder).Length);
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void PhotoSecureRefusesWithoutAKey()
         {
             Assert.False(File.Exists(Path.Combine(Application.StartupPath, "MyKeyFile.dat")));
