@@ -440,10 +440,10 @@ namespace BrileTor.PhotoAlbumViewer
 			try {
 				ZenteTixDoc document = ActiveDocument();
 				// pageNumber is a zero-based page index that is post-incremented below, and
-				// printing continues while it is below endPage. For example, PrintPreview on a
-				// 3-page album sets endPage to 2, so indices 0 and 1 request more pages and index
-				// 2 is the last.
-				if (pageNumber < document.PageList.Count)
+				// printing continues while it is below endPage and the album's last index. For
+				// example, PrintPreview on a 3-page album sets endPage to 2, so indices 0 and 1
+				// request more pages and index 2 is the last.
+				if (pageNumber < document.PageList.Count - 1)
 				{
 					if (pageNumber < endPage)
 						ev.HasMorePages = true;

@@ -921,7 +921,7 @@ namespace BrileTor.Tests
         }
 
         /// File > Print of a three-page album to the PDF printer: All prints pages 1 to 3, the
-        /// range 2 to 3 prints those two.
+        /// range 2 to 3 prints those two, and so does 2 to 5.
         [Fact]
         public void FilePrintPrintsEveryPageOrTheRangeChosen()
         {
@@ -938,16 +938,19 @@ namespace BrileTor.Tests
             Press("CommonDialog", "OK", null);
             Menu(form, "menuItemFilePrint");
             Assert.Equal(new[] { 1, 2, 3 }, printed);
-            printed.Clear();
-            Press("CommonDialog", "OK", null, all =>
+            foreach (string last in new[] { "3", "5" })    // a range past the last page ends with it
             {
-                ((RadioButton)Array.Find(all, c => c is RadioButton && c.Text.Replace("&", "") == "Pages")).Checked = true;
-                TextBox[] range = Array.ConvertAll(Array.FindAll(all, c => c is TextBox && c.Enabled), c => (TextBox)c);
-                range[0].Text = "2";
-                range[1].Text = "3";
-            });
-            Menu(form, "menuItemFilePrint");
-            Assert.Equal(new[] { 2, 3 }, printed);
+                printed.Clear();
+                Press("CommonDialog", "OK", null, all =>
+                {
+                    ((RadioButton)Array.Find(all, c => c is RadioButton && c.Text.Replace("&", "") == "Pages")).Checked = true;
+                    TextBox[] range = Array.ConvertAll(Array.FindAll(all, c => c is TextBox && c.Enabled), c => (TextBox)c);
+                    range[0].Text = "2";
+                    range[1].Text = last;
+                });
+                Menu(form, "menuItemFilePrint");
+                Assert.Equal(new[] { 2, 3 }, printed);
+            }
             Close(form);
         }
 
