@@ -104,20 +104,7 @@ namespace BrileTor.Tests
                 form.Show();
                 // A scanner that fails to start: a source never set up throws from Acquire.
                 form.GetType().GetField("tw", Any).SetValue(form, new BrileTor.TwainLib.Twain());
-                System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer();
-                ok.Interval = 100;
-                ok.Tick += delegate
-                {
-                    foreach (Form f in Application.OpenForms)
-                        if (f != form && f.Visible)
-                        {
-                            f.DialogResult = DialogResult.OK;
-                            return;
-                        }
-                };
-                ok.Start();
-                ((Button)Get(form, "xpButtonScan")).PerformClick();
-                ok.Dispose();
+                PhotoAlbumTests.Answering(f => f.Close(), () => ((Button)Get(form, "xpButtonScan")).PerformClick());
                 Assert.True(form.Enabled);
                 Assert.False((bool)Get(form, "msgfilter"));
             }
