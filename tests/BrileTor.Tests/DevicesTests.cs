@@ -127,7 +127,7 @@ namespace BrileTor.Tests
             {
                 form.Show();
                 ((Button)Get(form, "xpButtonScan")).PerformClick();
-                for (int wait = 0; wait < 50 && form.PhotoList.Count == 0; wait++)
+                for (int wait = 0; wait < 50 && (bool)Get(form, "msgfilter"); wait++)   // until the scan has ended
                 {
                     Application.DoEvents();
                     Thread.Sleep(20);
