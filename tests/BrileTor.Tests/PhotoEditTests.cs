@@ -351,15 +351,24 @@ namespace BrileTor.Tests
             Assert.NotSame(thumbnail, Field(form, "bitmapNormal"));
         }
 
+        /// Variations opened on a fresh photo, its thumbnails made; before is the photo's pixel
+        /// at 60,40.
+        static PhotoVariationForm OpenVariations(out Color before)
+        {
+            Bitmap photo = Photo();
+            PhotoVariationForm form = Open<PhotoVariationForm>(photo);
+            PickVariation(form, "PhotoVariationForm_Load");
+            before = photo.GetPixel(60, 40);
+            return form;
+        }
+
         /// Variations: clicking More Red makes the photo redder (only red), clicking Lighter then
         /// makes it lighter too; the after view and Result show both.
         [Fact]
         public void VariationsMoreRedThenLighterReachTheAfterViewAndResult()
         {
-            Bitmap photo = Photo();
-            PhotoVariationForm form = Open<PhotoVariationForm>(photo);
-            PickVariation(form, "PhotoVariationForm_Load");
-            Color before = photo.GetPixel(60, 40);
+            Color before;
+            PhotoVariationForm form = OpenVariations(out before);
 
             PickVariation(form, "panelMoreRed_Click");
             Color red = AfterBitmap(form).GetPixel(60, 40);
@@ -377,10 +386,8 @@ namespace BrileTor.Tests
         [Fact]
         public void VariationsColourClickKeepsEarlierClicksAndNothingFromBeforeRevert()
         {
-            Bitmap photo = Photo();
-            PhotoVariationForm form = Open<PhotoVariationForm>(photo);
-            PickVariation(form, "PhotoVariationForm_Load");
-            Color before = photo.GetPixel(60, 40);
+            Color before;
+            PhotoVariationForm form = OpenVariations(out before);
 
             PickVariation(form, "panelLighter_Click");
             PickVariation(form, "panelMoreGreen_Click");
@@ -400,10 +407,8 @@ namespace BrileTor.Tests
         [Fact]
         public void VariationsNormalPutsBackThePhotoAsItCame()
         {
-            Bitmap photo = Photo();
-            PhotoVariationForm form = Open<PhotoVariationForm>(photo);
-            PickVariation(form, "PhotoVariationForm_Load");
-            Color before = photo.GetPixel(60, 40);
+            Color before;
+            PhotoVariationForm form = OpenVariations(out before);
 
             PickVariation(form, "panelMoreRed_Click");
             PickVariation(form, "panelNormal_Click");
