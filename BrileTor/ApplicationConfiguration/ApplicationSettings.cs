@@ -1494,7 +1494,7 @@ namespace BrileTor.ApplicationConfiguration
 		}
 
 		/// <summary>
-		/// Reads the config file into a temporary instance and copies a few values into this one.
+		/// Reads the config file into a temporary instance and copies every stored value into this one.
 		/// Returns true only when the file existed and parsed. A missing file is silent and returns
 		/// false; any read error is shown in a message box and also returns false.
 		/// </summary>
@@ -1518,13 +1518,17 @@ namespace BrileTor.ApplicationConfiguration
 					readerSettings.XmlResolver = null;
 					ApplicationSettings appsettings = (ApplicationSettings) xs.Deserialize(XmlReader.Create(fs, readerSettings));
 
-					// Only these four values are taken from the file; every other stored property
-					// is parsed and then dropped, and the temporary instance's dirty flag is not
-					// copied.
+					// Every property the file stores is copied; the temporary instance's dirty flag
+					// is not, so the setters' flag is put back afterwards.
 					m_BackColor = appsettings.BackColor;
 					m_WindowLocation = appsettings.WindowLocation;
 					m_DefaultDirectory = appsettings.DefaultDirectory;
 					m_MRUList = appsettings.MRUList;
+					bool bChanged = m_AppSettingsChanged;
+					foreach(System.Reflection.PropertyInfo pi in typeof(ApplicationSettings).GetProperties())
+						if(pi.GetSetMethod() != null && pi.GetIndexParameters().Length == 0 && !pi.IsDefined(typeof(XmlIgnoreAttribute), false))
+							pi.SetValue(this, pi.GetValue(appsettings, null), null);
+					m_AppSettingsChanged = bChanged;
 					bLoaded = true;
 				}
 			}

@@ -479,6 +479,7 @@ namespace BrileTor.Tests
             settings.DefaultDirectory = "/photos";
             settings.WindowLocation = new Point(12, 34);
             settings.Margin = new Margin(1, 2, 3, 4);
+            settings.AccuracyLimit = 40;
             Assert.True(settings.SaveAppSettings());
 
             ApplicationSettings read = new ApplicationSettings();
@@ -488,6 +489,8 @@ namespace BrileTor.Tests
             Assert.Null(read.GetFileNameAt(5));
             Assert.Equal("/photos", read.DefaultDirectory);
             Assert.Equal(new Point(12, 34), read.WindowLocation);
+            Assert.Equal(4, read.Margin.Right);
+            Assert.Equal(40, read.AccuracyLimit);
         }
     }
 }
