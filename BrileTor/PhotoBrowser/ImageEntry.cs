@@ -453,7 +453,8 @@ namespace BrileTor.PhotoBrowser
 
         /// <summary>
         /// Disposes the full photo and the large preview only. The thumbnail in _tag is left alone,
-        /// because _tag may be shared. Clone copies the reference.
+        /// because _tag may be shared: Tag hands it out. A clone shares the photo and the large
+        /// preview.
         /// </summary>
         public void Dispose() 
         {
@@ -636,8 +637,7 @@ namespace BrileTor.PhotoBrowser
 
             set
             {
-                // Any assignment, including false, sets Edited to true.
-                _tag.Edited = true;
+                _tag.Edited = value;
             }
         }
 
@@ -1022,19 +1022,25 @@ namespace BrileTor.PhotoBrowser
         }	//end method PreviewSize
 
         /// <summary>
-        /// The size computed here is discarded. The net effect is to clear the dirty flag and drop
-        /// the thumbnail, and a null thumbnail reads as dirty again through PreviewDirty.
+        /// Rebuilds the thumbnail to fit width x height, drawn from the loaded photo, else from an
+        /// image's file, else (song, video) from the current thumbnail.
         /// </summary>
         public void PopulatePreview(int width, int height)
         {
             m_previewDirty = false;
-            PreviewSize(width, height);
+            Size size = PreviewSize(width, height);
+
+            Image source = m_photo != null ? m_photo
+                : _tag.MediaType == MediaType.IMAGE ? Image.FromFile(_tag.FileName) : (Image)_tag.Thumnail;
+            Bitmap thumbnail = (Bitmap)source.GetThumbnailImage(size.Width, size.Height, null, IntPtr.Zero);
+            if (source != m_photo && source != _tag.Thumnail)
+                source.Dispose();
 
             if( this._tag.Thumnail != null )
             {
                 this._tag.Thumnail.Dispose();
-                this._tag.Thumnail = null;
             }
+            this._tag.Thumnail = thumbnail;
 
             if (m_doc != null)
             {
@@ -1047,12 +1053,11 @@ namespace BrileTor.PhotoBrowser
             try
             {
                 ImageEntry img = new ImageEntry();
-                // The shallow copy shares _tag, the EXIF list, m_photo and m_preview with this
-                // entry. Setting Preview replaces the thumbnail on the shared _tag, so both
-                // entries end up holding the cloned bitmap.
+                // The shallow copy shares the EXIF list, m_photo and m_preview with this entry;
+                // it gets its own PhotoEntry, with its own copy of the thumbnail.
                 img = (ImageEntry)this.MemberwiseClone();
-                img.Preview = (Bitmap)this.Preview.Clone();
-                // Any exception, including a null Preview, makes Clone return null.
+                img.Tag = (PhotoEntry)this._tag.Clone();
+                // Any exception makes Clone return null.
                 img.PhotoCreated = false;
 
                 return img;

@@ -83,6 +83,33 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void EntryEditedFlagIsClearedAndItsThumbnailRebuiltToASize()
+        {
+            var entry = new ImageEntry(MakeJpeg("e.jpg", Color.Red, null));
+            entry.Edited = true;
+            entry.Edited = false;
+            Assert.False(entry.Edited);
+
+            entry.PopulatePreview(32, 32);
+            Assert.Equal(new Size(32, 24), entry.Preview.Size);
+            Assert.False(entry.PreviewDirty);
+        }
+
+        [Fact]
+        public void ClonedEntryKeepsItsOwnDetailsAndThumbnail()
+        {
+            var entry = new ImageEntry(MakeJpeg("c.jpg", Color.Red, null));
+            var copy = (ImageEntry)entry.Clone();
+            copy.Rating = 5;
+            copy.ClearPreview();
+            Assert.Equal(3, entry.Rating);
+            Assert.Equal(new Size(180, 135), entry.Preview.Size);
+
+            // An entry read back without a thumbnail is copied too.
+            Assert.NotNull(new ImageEntry(new BrileTor.ApplicationFramework.Documents.PhotoEntry()).Clone());
+        }
+
+        [Fact]
         public void AlbumAddsRemovesSavesAndOpensItsPhotos()
         {
             var doc = new PhotoAlbumDocument();
