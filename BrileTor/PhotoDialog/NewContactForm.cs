@@ -1885,7 +1885,9 @@ namespace BrileTor.PhotoDialog
                 contact.LastName = this.textBoxLastName.Text;
                 contact.StreetAddress = this.textBoxHomeAddress.Text;
                 contact.City = this.textBoxHomeCity.Text;
-                contact.State = this.textBoxHomeCountry.Text;
+                contact.State = this.textBoxHomeState.Text;
+                contact.PostalCode = this.textBoxHomePostalCode.Text;
+                contact.Country = this.textBoxHomeCountry.Text;
                 contact.HomePhoneNumber = this.textBoxHomePhone.Text;
                 contact.HomeFaxNumber = this.textBoxHomeFax.Text;
                 contact.MobilePhotoNumber = this.textBoxHomeMobilePhone.Text;
@@ -2142,7 +2144,9 @@ namespace BrileTor.PhotoDialog
             this.textBoxLastName.Text = contact.LastName;
             this.textBoxHomeAddress.Text = contact.StreetAddress;
             this.textBoxHomeCity.Text = contact.City;
-            this.textBoxHomeCountry.Text = contact.State;
+            this.textBoxHomeState.Text = contact.State;
+            this.textBoxHomePostalCode.Text = contact.PostalCode;
+            this.textBoxHomeCountry.Text = contact.Country;
             this.textBoxHomePhone.Text = contact.HomePhoneNumber;
             this.textBoxHomeFax.Text = contact.HomeFaxNumber;
             this.textBoxHomeMobilePhone.Text = contact.MobilePhotoNumber;

@@ -301,6 +301,28 @@ namespace BrileTor.Tests
             }
         }
 
+        /// The home state, postal code and country are kept each from its own box, and shown again
+        /// in their boxes when the contact is edited.
+        [Fact]
+        public void ContactKeepsHomeStatePostalCodeAndCountry()
+        {
+            var ann = new Contact { FirstName = "Ann", LastName = "Lee", StreetAddress = "1 Main St", City = "Springfield", HomePhoneNumber = "555-0100" };
+            using (var form = new NewContactForm(ann, true))
+            {
+                Type(form, "textBoxHomeState", "IL");
+                Type(form, "textBoxHomePostalCode", "62701");
+                Type(form, "textBoxHomeCountry", "USA");
+                Call(form, "xpButtonAdd_Click", form, EventArgs.Empty);
+            }
+            Assert.Equal(new[] { "IL", "62701", "USA" }, new[] { ann.State, ann.PostalCode, ann.Country });
+            using (var form = new NewContactForm(ann, true))
+            {
+                Assert.Equal("IL", ((TextBox)Field(form, "textBoxHomeState")).Text);
+                Assert.Equal("62701", ((TextBox)Field(form, "textBoxHomePostalCode")).Text);
+                Assert.Equal("USA", ((TextBox)Field(form, "textBoxHomeCountry")).Text);
+            }
+        }
+
         [Fact]
         public void GroupFormSavesTheGroupName()
         {
