@@ -333,14 +333,16 @@ namespace BrileTor.PhotoDialog
 						bLandscapeDevice = true;
 				}
 
+				// Bounds is the paper on g, its corner at minus the printer's hard margin; destRect
+				// is the paper, or its part inside the margins, in g's coordinates.
 				RectangleF destRect = Bounds;
 				if (!bBorderless)
 				{
-					destRect = new RectangleF(new PointF(sizeMarginLeft, sizeMarginTop), new SizeF(destRect.Width - sizeMarginLeft - sizeMarginRight, destRect.Height - sizeMarginTop - sizeMarginBottom));
-					// The translation subtracts twice the Bounds offset and adds the margin. For
-					// example, with Bounds.X = 50 and a left margin of 30, the shift is -70.
-					matrix.Translate(-2 * Bounds.X + sizeMarginLeft, -2 * Bounds.Y + sizeMarginTop);
+					destRect = new RectangleF(new PointF(destRect.X + sizeMarginLeft, destRect.Y + sizeMarginTop), new SizeF(destRect.Width - sizeMarginLeft - sizeMarginRight, destRect.Height - sizeMarginTop - sizeMarginBottom));
 				}
+				// The translation moves the origin to destRect's corner, e.g. a hard margin of 25
+				// and a left margin of 50 give -25 + 50 = 25.
+				matrix.Translate(destRect.X, destRect.Y);
 
 				// Adjust for Print Image Orientation
 				if (bLandscapeDevice)
@@ -378,14 +380,14 @@ namespace BrileTor.PhotoDialog
 				drawRect.Y = (destRect.Height - drawRect.Height) / 2;
 
 				// The transform is assigned only when it differs from identity, so an unrotated
-				// borderless draw leaves g untouched.
+				// borderless draw with no hard margin leaves g untouched.
 				if (!matrix.IsIdentity)
 					g.Transform = matrix;
 
 				// IsPrinting is true only during Draw, so the page can render differently for
 				// output than on screen.
 				page.IsPrinting = true;
-				page.Draw(g);
+				page.Draw(g, drawRect);
 				page.IsPrinting = false;
 			}
 			catch (Exception ex)
@@ -483,7 +485,7 @@ namespace BrileTor.PhotoDialog
 					gDest.Transform = matrix;
 
 				page.IsPrinting = true;
-				// Unlike the overload above, the page is drawn into the centred, scaled rectangle.
+				// As in the overload above, the page is drawn into the centred, scaled rectangle.
 				page.Draw(gDest, drawRect);
 				page.IsPrinting = false;
 			}

@@ -450,8 +450,9 @@ namespace BrileTor.PhotoDialog
         }
 
         /// <summary>
-        /// Draws a page straight onto the printer Graphics g. Bounds is the printable area. When
-        /// bBorderless is false, the page is kept inside the form's margins. The finally block
+        /// Draws a page straight onto the printer Graphics g. Bounds is the paper on g, its corner
+        /// at minus the printer's hard margin. When bBorderless is false, the page is kept inside
+        /// the form's margins. The finally block
         /// resets g's transform so later drawing on the same Graphics starts from identity.
         /// </summary>
         private void PrintBestFitPage(System.Drawing.Graphics g, GraphicPage page, float dipX, float dipY, System.Drawing.Rectangle Bounds, bool bBorderless)
@@ -483,18 +484,15 @@ namespace BrileTor.PhotoDialog
                 {
                     rotate = true;
                 }
+                // r is the paper, or its part inside the margins, in g's coordinates.
                 System.Drawing.RectangleF r = (System.Drawing.RectangleF)Bounds;
                 if (!bBorderless)
                 {
-                    r = new System.Drawing.RectangleF(new PointF((float)left, (float)top), new SizeF(r.Width - (float)left - (float)right, r.Height - (float)top - (float)bottom));
-                    checked
-                        {
-                            // This translation subtracts twice the Bounds offset and adds the left
-                            // and top margins. For example, Bounds.X = 25 with a left margin of 50
-                            // gives -2*25 + 50 = 0.
-                            matrix.Translate((float)(-2 * Bounds.X + left), (float)(-2 * Bounds.Y + top));
-                        }
+                    r = new System.Drawing.RectangleF(new PointF(r.X + (float)left, r.Y + (float)top), new SizeF(r.Width - (float)left - (float)right, r.Height - (float)top - (float)bottom));
                 }
+                // The translation moves the origin to r's corner, e.g. a hard margin of 25 and a
+                // left margin of 50 give -25 + 50 = 25.
+                matrix.Translate(r.X, r.Y);
                 if (rotate)
                 {
                     // The rotation turns about the centre of the usable rectangle. Append makes it

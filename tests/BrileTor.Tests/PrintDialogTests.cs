@@ -304,6 +304,50 @@ namespace BrileTor.Tests
             }
         }
 
+        /// <summary>What a print handler draws on a white 100 dpi letter sheet.</summary>
+        static Bitmap Printed(Action<Graphics> print)
+        {
+            var sheet = new Bitmap(850, 1100);
+            sheet.SetResolution(100, 100);
+            using (var g = Graphics.FromImage(sheet))
+            {
+                g.Clear(Color.White);
+                print(g);
+            }
+            return sheet;
+        }
+
+        /// On a printer with a quarter-inch hard margin PrintPage hands over the paper at -25,-25:
+        /// the photo and the calendar page lie inside the half-inch margins, from 25 on.
+        [Fact]
+        public void PrintingWithAHardMarginKeepsThePageInsideTheMargins()
+        {
+            PhotoAlbumDocument doc = Album(Color.Red);
+            var paper = new Rectangle(-25, -25, 850, 1100);
+            using (var form = new PrintDialogForm(doc, new PhotoAlbumOptions()))
+            {
+                ((CheckBox)Get(form, "checkBoxCropToMatch")).Checked = false;
+                Handler(form, "checkBoxCropToMatch_CheckedChanged");
+                using (Bitmap sheet = Printed(g => Call(form, "PrintToPrinter", new[] { typeof(Graphics), typeof(Bitmap), typeof(Rectangle) }, g, Photo(doc, 0), paper)))
+                {
+                    // the 3:2 photo turned: 6.67 x 10 in from 25 to 1025
+                    Assert.True(Near(sheet.GetPixel(400, 30), Color.Red));
+                    Assert.False(Near(sheet.GetPixel(400, 1035), Color.Red));
+                }
+            }
+            var pages = new GraphicPageCollection();
+            pages.Add(MonthPage(Photo(doc, 0), new DateTime(2026, 5, 1)));
+            using (var form = new PrintCalendarForm(doc, pages, new PrintDocument(), new PhotoAlbumOptions()))
+            {
+                using (Bitmap sheet = Printed(g => Call(form, "PrintToPrinter", new[] { typeof(Graphics), typeof(GraphicPage), typeof(Rectangle) }, g, pages[0], paper)))
+                {
+                    // the month fitted: 7.5 x 9.7 in from 40, its photo the top half, to 525
+                    Assert.True(Near(sheet.GetPixel(400, 45), Color.Red));
+                    Assert.False(Near(sheet.GetPixel(400, 560), Color.Red));
+                }
+            }
+        }
+
         [Fact]
         public void PrintButtonPrintsEveryPageTheFormHolds()
         {
