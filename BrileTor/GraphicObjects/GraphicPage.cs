@@ -338,9 +338,9 @@ namespace BrileTor.GraphicObjects
 						break;
 					case InsertMode.BEFORE:
 						// The guard keeps the insert index from going below 0.
-						if ((m_nActiveLayer-1) >= 0)
+						if (m_nActiveLayer >= 0)
 						{
-							m_LayerList.Insert(m_nActiveLayer-1, layer);
+							m_LayerList.Insert(m_nActiveLayer, layer);
 						}
 						else
 						{
@@ -348,7 +348,7 @@ namespace BrileTor.GraphicObjects
 						}
 						break;
 					case InsertMode.AFTER:
-						m_LayerList.Insert(m_nActiveLayer, layer);
+						m_LayerList.Insert(m_nActiveLayer+1, layer);
 						break;
 					case InsertMode.END:
 						m_LayerList.Add(layer);

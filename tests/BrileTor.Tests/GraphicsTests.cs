@@ -268,6 +268,31 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void ANewLayerGoesRightBeforeOrAfterTheActiveLayer()
+        {
+            var page = new GraphicPage(new RectangleF(0, 0, 200, 100));
+            var a = new GraphicLayer();
+            var b = new GraphicLayer();
+            var c = new GraphicLayer();
+            page.AddLayer(a);
+            page.AddLayer(b);
+            page.AddLayer(c);
+
+            page.ActiveLayerNumber = 1;
+            var before = new GraphicLayer();
+            page.InsertNewLayer(before, InsertMode.Before);
+            Assert.Same(before, page.GetLayerAt(1));
+            Assert.Same(b, page.GetLayerAt(2));
+
+            page.ActiveLayerNumber = 2;
+            var after = new GraphicLayer();
+            page.InsertNewLayer(after, InsertMode.After);
+            Assert.Same(b, page.GetLayerAt(2));
+            Assert.Same(after, page.GetLayerAt(3));
+            Assert.Same(c, page.GetLayerAt(4));
+        }
+
+        [Fact]
         public void ALoadedImageIsFittedToANewFrame()
         {
             GraphicImage image = RoundTrip(new GraphicImage(Solid(40, 20, Color.Red)));
