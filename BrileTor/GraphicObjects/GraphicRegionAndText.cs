@@ -336,10 +336,6 @@ namespace BrileTor.GraphicObjects
 			Color			= textColor;
 		}
 
-		/// <summary>
-		/// The Rotation argument is not applied in this overload, unlike the float X/Y overload
-		/// below.
-		/// </summary>
 		public GraphicText(PointF graphicPosition, string text, Font textFont, Color textColor, float Rotation)
 			: this()
 		{
@@ -347,6 +343,7 @@ namespace BrileTor.GraphicObjects
 			Text			= text;
 			Font			= textFont;
 			Color			= textColor;
+			this.Rotation	= Rotation;
 		}
 
 		public GraphicText(float posX, float posY, string text, Font textFont, Color textColor, float Rotation)
@@ -854,9 +851,8 @@ namespace BrileTor.GraphicObjects
 
 				if (m_Rotation != 0)
 				{
-					// This centre is half the sum of X and Width rather than the box midpoint, and
-					// differs from the pivot (X, Y) used in Draw.
-					PointF	center		= new PointF((X+Width)/2, (Y+Height)/2);
+					// The same pivot (X, Y) as Draw, so the hit area turns with the drawn text.
+					PointF	center		= new PointF(X, Y);
 					
 					using(Matrix theMatrix = new Matrix())
 					{

@@ -293,6 +293,24 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void RotatedTextIsDrawnTurnedAndHitWhereItIsDrawn()
+        {
+            var text = new GraphicText(new PointF(100, 100), "MMMM", new Font(FontFamily.GenericSansSerif, 20), Color.Black, 90);
+            using (Bitmap bmp = Solid(300, 300, Color.White))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                    text.Draw(g);
+                bool turned = false;
+                for (int x = 60; x < 100; x++)
+                    for (int y = 100; y < 200; y++)
+                        turned |= bmp.GetPixel(x, y).ToArgb() != Color.White.ToArgb();
+                Assert.True(turned);
+            }
+            Assert.True(text.HitTest(new PointF(100 - text.Height / 2, 100 + text.Width / 2)));
+            Assert.False(text.HitTest(new PointF(100 + text.Width / 2, 100 + text.Height / 2)));
+        }
+
+        [Fact]
         public void ALoadedImageIsFittedToANewFrame()
         {
             GraphicImage image = RoundTrip(new GraphicImage(Solid(40, 20, Color.Red)));
