@@ -17,9 +17,8 @@ namespace BrileTor.GraphicObjects
 		//fill attributes
 		protected Color m_FillColor=Color.White;
 		/// <summary>
-		/// Not every field is written by GetObjectData. Angles, interpolation, blend positions,
-		/// path and linear modes, texture and wrap mode fall back to these defaults after
-		/// deserialization.
+		/// Angles, interpolation, blend positions, path and linear modes, texture and wrap mode
+		/// keep these defaults when read from a file saved before they were written.
 		/// </summary>
 		protected FillStyle m_FillStyle=FillStyle.SolidFill;
 		protected HatchStyle m_FillHatchStyle=HatchStyle.BackwardDiagonal;
@@ -408,7 +407,20 @@ namespace BrileTor.GraphicObjects
 				m_FillGradientPointList.Add(point);
 			}
 
-
+			try
+			{
+				m_FillBlendPositions = (ArrayList)info.GetValue("FillBlendPositions",typeof(ArrayList));
+				m_useFillInterpolation = info.GetBoolean("UseFillInterpolation");
+				m_useFillBrushAngle = info.GetBoolean("UseFillBrushAngle");
+				m_FillBrushAngle = info.GetSingle("FillBrushAngle");
+				m_FillPathGradientMode = (PathGradientMode)info.GetValue("FillPathGradientMode",typeof(PathGradientMode));
+				m_FillLinearGradientMode = (LinearGradientMode)info.GetValue("FillLinearGradientMode",typeof(LinearGradientMode));
+				m_FillTexture = (Bitmap)info.GetValue("FillTexture",typeof(Bitmap));
+				m_WrapMode = (WrapMode)info.GetValue("WrapMode",typeof(WrapMode));
+			}
+			catch (SerializationException)
+			{
+			}
 		} 
 
 		/// <summary> 
@@ -446,6 +458,15 @@ namespace BrileTor.GraphicObjects
 				PointF point = (PointF)m_FillGradientPointList[i];
 				info.AddValue("FillGradientPointList"+i,point);
 			}
+
+			info.AddValue("FillBlendPositions",m_FillBlendPositions);
+			info.AddValue("UseFillInterpolation",m_useFillInterpolation);
+			info.AddValue("UseFillBrushAngle",m_useFillBrushAngle);
+			info.AddValue("FillBrushAngle",m_FillBrushAngle);
+			info.AddValue("FillPathGradientMode",m_FillPathGradientMode);
+			info.AddValue("FillLinearGradientMode",m_FillLinearGradientMode);
+			info.AddValue("FillTexture",m_FillTexture);
+			info.AddValue("WrapMode",m_WrapMode);
 		} 
 		#endregion
 	}

@@ -272,6 +272,13 @@ namespace BrileTor.GraphicObjects
 
 			CreateGraphicsPath();
 
+			try
+			{
+				m_combineMode = (CombineMode)info.GetValue("CombineModeRegion", typeof(CombineMode));
+			}
+			catch (SerializationException)
+			{
+			}
 		}
 
 		public override void GetObjectData(SerializationInfo info, StreamingContext ctxt)
@@ -279,6 +286,7 @@ namespace BrileTor.GraphicObjects
 			base.GetObjectData(info,ctxt);
 
 			info.AddValue("pathPointsCountRegion",	pathPointsCount);
+			info.AddValue("CombineModeRegion",		m_combineMode);
 
 			// Writes as many entries as the count key holds, so restoring reads them all back.
 			for (int i=0; i<pathPointsCount; ++i)
@@ -776,6 +784,8 @@ namespace BrileTor.GraphicObjects
 				newObject.m_Text					= this.m_Text;
 				newObject.m_Color					= this.m_Color;
 				newObject.bVertical					= this.bVertical;
+				newObject.sx						= this.sx;
+				newObject.sy						= this.sy;
 
 				if (this.LineStyle == LineStyle.TextureLine)
 				{
@@ -829,6 +839,15 @@ namespace BrileTor.GraphicObjects
 			m_Font	= (Font)		info.GetValue("Font",		typeof(Font));
 			m_Text	= (string)		info.GetString("Text");
 			m_Color = (Color)		info.GetValue("TextColor",	typeof(Color));
+			try
+			{
+				bVertical	= info.GetBoolean("VerticalText");
+				sx			= info.GetSingle("ScaleX");
+				sy			= info.GetSingle("ScaleY");
+			}
+			catch (SerializationException)
+			{
+			}
 		}
 
 		public override void GetObjectData(SerializationInfo info, StreamingContext ctxt)
@@ -838,6 +857,9 @@ namespace BrileTor.GraphicObjects
 			info.AddValue("Font",		m_Font);
 			info.AddValue("Text",		m_Text);
 			info.AddValue("TextColor",	m_Color);
+			info.AddValue("VerticalText",	bVertical);
+			info.AddValue("ScaleX",		sx);
+			info.AddValue("ScaleY",		sy);
 		}
 		#endregion
 

@@ -701,8 +701,8 @@ namespace BrileTor.GraphicObjects
 		/// Rebuilds the stroke settings and point lists written by GetObjectData. Each key read
 		/// here must match the key and type written there, or GetValue throws
 		/// SerializationException. Line brush angle, interpolation, blend positions, linear
-		/// gradient mode, path gradient mode and texture are not read back, so they keep their
-		/// field defaults after deserialization.
+		/// gradient mode, path gradient mode and texture keep their field defaults when read from
+		/// a file saved before they were written.
 		/// </summary>
 		public GraphicShape(SerializationInfo info, StreamingContext ctxt) : base(info, ctxt)
 		{
@@ -758,6 +758,20 @@ namespace BrileTor.GraphicObjects
 				PointF pt = (PointF)info.GetValue("LineGradientPointList"+i, typeof(PointF) );					
 				m_LineGradientPointList.Add(pt);					
 			}
+
+			try
+			{
+				m_UseLineBrushAngle = info.GetBoolean("UseLineBrushAngle");
+				m_LineBrushAngle = info.GetSingle("LineBrushAngle");
+				m_UseLineInterpolation = info.GetBoolean("UseLineInterpolation");
+				m_LineLinearGradientMode = (LinearGradientMode)info.GetValue("LineLinearGradientMode", typeof(LinearGradientMode));
+				m_LineBlendPositions = (ArrayList)info.GetValue("LineBlendPositions", typeof(ArrayList));
+				m_LinePathGradientMode = (PathGradientMode)info.GetValue("LinePathGradientMode", typeof(PathGradientMode));
+				m_LineTexture = (Bitmap)info.GetValue("LineTexture", typeof(Bitmap));
+			}
+			catch (SerializationException)
+			{
+			}
 		}
 		
 		/// <summary>
@@ -811,6 +825,14 @@ namespace BrileTor.GraphicObjects
 				PointF pt	= (PointF)m_LineGradientPointList[i];
 				info.AddValue("LineGradientPointList"+i,pt);
 			}
+
+			info.AddValue("UseLineBrushAngle",m_UseLineBrushAngle);
+			info.AddValue("LineBrushAngle",m_LineBrushAngle);
+			info.AddValue("UseLineInterpolation",m_UseLineInterpolation);
+			info.AddValue("LineLinearGradientMode",m_LineLinearGradientMode);
+			info.AddValue("LineBlendPositions",m_LineBlendPositions);
+			info.AddValue("LinePathGradientMode",m_LinePathGradientMode);
+			info.AddValue("LineTexture",m_LineTexture);
 		}
 		#endregion
 	}

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -308,6 +309,68 @@ namespace BrileTor.Tests
             }
             Assert.True(text.HitTest(new PointF(100 - text.Height / 2, 100 + text.Width / 2)));
             Assert.False(text.HitTest(new PointF(100 + text.Width / 2, 100 + text.Height / 2)));
+        }
+
+        [Fact]
+        public void FillStrokeTextAndRegionSettingsSurviveSavingAndLoading()
+        {
+            var rect = new GraphicRectangle(new RectangleF(10, 10, 30, 20));
+            rect.UseFillBrushAngle = true;
+            rect.FillBrushAngle = 45;
+            rect.FillBlendPositions.Add(0.25f);
+            rect.FillLinearGradientMode = LinearGradientMode.Vertical;
+            rect.FillPathGradientMode = PathGradientMode.ELLIPTICAL;
+            rect.FillTexture = Solid(2, 2, Color.Red);
+            rect.WrapMode = WrapMode.Clamp;
+            rect.LineBrushAngle = 30;
+            rect.LineTexture = Solid(2, 2, Color.Blue);
+
+            var text = new GraphicText(new PointF(10, 10), "MMMM", new Font(FontFamily.GenericSansSerif, 20), Color.Red, 0);
+            text.VerticalText = true;
+            var path = new GraphicsPath();
+            path.AddRectangle(new RectangleF(0, 0, 10, 10));
+            var region = new GraphicRegion(path, CombineMode.Exclude);
+
+            var page = new GraphicPage(new RectangleF(0, 0, 200, 100));
+            var layer = new GraphicLayer();
+            page.AddLayer(layer);
+            layer.AddObject(rect);
+            layer.AddObject(text);
+            layer.AddObject(region);
+            GraphicLayer back = RoundTrip(page).GetLayerAt(0);
+
+            var r = (GraphicRectangle)back.GetObjectAt(0);
+            Assert.True(r.UseFillBrushAngle);
+            Assert.Equal(45f, r.FillBrushAngle);
+            Assert.Equal(0.25f, r.FillBlendPositions[0]);
+            Assert.Equal(LinearGradientMode.Vertical, r.FillLinearGradientMode);
+            Assert.Equal(PathGradientMode.ELLIPTICAL, r.FillPathGradientMode);
+            Assert.Equal(Color.Red.ToArgb(), r.FillTexture.GetPixel(1, 1).ToArgb());
+            Assert.Equal(WrapMode.Clamp, r.WrapMode);
+            Assert.Equal(30f, r.LineBrushAngle);
+            Assert.Equal(Color.Blue.ToArgb(), r.LineTexture.GetPixel(1, 1).ToArgb());
+
+            using (Bitmap bmp = Solid(200, 100, Color.White))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                text.Draw(g);
+                text.Resize(text.Width, 0, RESIZE_BORDER.RB_RIGHTCENTER);
+                text.Draw(g);
+                var loaded = (GraphicText)RoundTrip(text);
+                var copy = (GraphicText)text.Clone();
+                loaded.Draw(g);
+                copy.Draw(g);
+                Assert.True(loaded.VerticalText);
+                Assert.Equal(text.Position.Size, loaded.Position.Size);
+                Assert.Equal(text.Position.Size, copy.Position.Size);
+
+                g.Clear(Color.White);
+                g.SetClip(new Rectangle(0, 0, 200, 100));
+                back.GetObjectAt(2).Draw(g);
+                g.FillRectangle(Brushes.Black, 0, 0, 200, 100);
+                Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(5, 5).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(50, 50).ToArgb());
+            }
         }
 
         [Fact]
