@@ -601,6 +601,7 @@ namespace BrileTor.PhotoAlbum
 		private void RestoreFromRecycleBin(TreeNode node, bool bDeleteNode)
 		{
 			try {
+				bool restored = false;
 
 	            // Folders in the bin are marked with image 17, and pictures with image 13. A
 	            // restored folder gets image 11.
@@ -619,6 +620,7 @@ namespace BrileTor.PhotoAlbum
 		                CopyTreeNode(childNode1, node);
 
 						parent1.Nodes.Add(childNode1);
+						restored = true;
 					}
 	            }
 	            else
@@ -635,12 +637,12 @@ namespace BrileTor.PhotoAlbum
 		                childNode2.Tag = tag2;
 		                childNode2.Text = finfo.Name;
 						parent2.Nodes.Add(childNode2);
+						restored = true;
 					}
 	            }
 				
-				// The bin entry is removed even when its original place could not be found, so in
-				// that case the item leaves both the bin and the album.
-				if (bDeleteNode)
+				// The bin entry stays when its original place could not be found.
+				if (bDeleteNode && restored)
 				{
 					node.Remove();
 
@@ -680,7 +682,7 @@ namespace BrileTor.PhotoAlbum
 						parent2.Nodes.Add(childNode2);
 					}
 
-					if (bDeleteNode)
+					if (bDeleteNode && parent2 != null)
 					{
 		                TreeNode recycleNode = GetRecyleBinNode();
 						// The bin entry is found again by file name, not by node.
@@ -705,16 +707,12 @@ namespace BrileTor.PhotoAlbum
 			try {
 
 	            TreeNode recycleNode = GetRecyleBinNode();
-				for (int i = 0;i < recycleNode.Nodes.Count;++i)
+				// A copy of the bin's nodes is walked, so each restored entry can leave the bin at
+				// once; those whose place could not be found stay.
+				foreach (TreeNode node in new ArrayList(recycleNode.Nodes))
 				{
-					// False is passed so that no node is removed while the loop walks the
-					// collection by index. The whole bin is cleared once afterward instead.
-					RestoreFromRecycleBin(recycleNode.Nodes[i], false);
+					RestoreFromRecycleBin(node, true);
 				}
-
-				recycleNode.Nodes.Clear();
-				recycleNode.ImageIndex = 14;
-				recycleNode.SelectedImageIndex = 14;
 
 			} catch (Exception e) {
 				fileLogger.Log (Level.Debug, "PhotoAlbumWindow:RestoreAllFromRecycleBin - " + e.ToString());

@@ -282,6 +282,32 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void Restore_OfAPhotoWhoseFolderIsGone_KeepsItInTheBin()
+        {
+            TreeNode photoNode;
+            using (PhotoAlbumWindow window = WindowWithPhoto("orphan.jpg", out photoNode))
+            {
+                TreeNode bin = (TreeNode)Call(window, "GetRecyleBinNode");
+                // The photo is deleted, then the folder it was deleted from leaves the album.
+                Call(window, "AddToRecycleBin", photoNode);
+                photoNode.Parent.Remove();
+
+                SetField(window, "selectedTreeNode", bin.Nodes[0]);
+                Click(window, "menuItemRestoreDeleted_Click", "menuItemContextRestore");
+                Assert.Equal("orphan.jpg[]", Describe(bin.Nodes));
+                Click(window, "menuItemRestoreAll_Click", "menuItemContextRestoreALL");
+                Assert.Equal("orphan.jpg[]", Describe(bin.Nodes));
+                Assert.Equal(15, bin.ImageIndex);
+                // The restore of the photos selected in the bin's preview.
+                Call(window, "PopulateListViewPreView", bin);
+                Pump(1);
+                Field<BrileTor.PhotoBrowser.PhotoAlbumBrowser>(window, "photoPreview").SelectImage(0);
+                Call(window, "RestoreFromRecycleBin", true);
+                Assert.Equal("orphan.jpg[]", Describe(bin.Nodes));
+            }
+        }
+
+        [Fact]
         public void RenameFolder_OnlyFoldersAndNonEmptyNames()
         {
             TreeNode photoNode;
