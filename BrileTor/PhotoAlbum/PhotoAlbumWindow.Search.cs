@@ -170,6 +170,8 @@ namespace BrileTor.PhotoAlbum
 		
 				//populate months
 				string[] strMonths = {"Jan", "Feb", "Mar", "Apr", "May", "Jun", "Jul", "Aug", "Sep", "Oct", "Nov", "Dec"};
+				comboBoxFromMonth.Items.Clear();
+				comboBoxToMonth.Items.Clear();
 				comboBoxFromMonth.Items.AddRange(strMonths);
 				comboBoxToMonth.Items.AddRange(strMonths);
 				// Months 1 to 12 map to indexes 0 to 11 in strMonths.
@@ -177,6 +179,8 @@ namespace BrileTor.PhotoAlbum
 				comboBoxToMonth.SelectedIndex = options.SearchEndDate.Month - 1;
 
 				//set the days of a month
+				comboBoxFromDay.Items.Clear();
+				comboBoxToDay.Items.Clear();
 				SetDayComboBoxes(options.SearchStartDate.Month, options.SearchEndDate.Month);
 		
 				//set day
@@ -570,10 +574,8 @@ namespace BrileTor.PhotoAlbum
 				// The day lists must be adjusted before the stored date changes, because
 				// SetDayComboBoxes compares against the month still held in options.
 				SetDayComboBoxes(comboBoxFromMonth.SelectedIndex + 1, comboBoxToMonth.SelectedIndex + 1);
-				// This keeps the old day. Moving from day 31 to a 30-day month, or from day 29 or
-				// later to February, makes DateTime throw. The catch below then leaves the stored
-				// start date unchanged.
-				options.SearchStartDate = new DateTime(options.SearchStartDate.Year, comboBoxFromMonth.SelectedIndex + 1, options.SearchStartDate.Day);
+				// The old day is kept, cut to the new month's last day (31 becomes 30 in April).
+				options.SearchStartDate = new DateTime(options.SearchStartDate.Year, comboBoxFromMonth.SelectedIndex + 1, Math.Min(options.SearchStartDate.Day, DateTime.DaysInMonth(options.SearchStartDate.Year, comboBoxFromMonth.SelectedIndex + 1)));
 			}
 			catch(Exception ex)
 			{
@@ -593,7 +595,7 @@ namespace BrileTor.PhotoAlbum
 			try
 			{
 				SetDayComboBoxes(comboBoxFromMonth.SelectedIndex + 1, comboBoxToMonth.SelectedIndex + 1);
-				options.SearchEndDate = new DateTime(options.SearchEndDate.Year, comboBoxToMonth.SelectedIndex + 1, options.SearchEndDate.Day);
+				options.SearchEndDate = new DateTime(options.SearchEndDate.Year, comboBoxToMonth.SelectedIndex + 1, Math.Min(options.SearchEndDate.Day, DateTime.DaysInMonth(options.SearchEndDate.Year, comboBoxToMonth.SelectedIndex + 1)));
 			}
 			catch(Exception ex)
 			{

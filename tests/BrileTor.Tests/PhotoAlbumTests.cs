@@ -308,6 +308,32 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void SearchDates_AMonthShorterThanTheDay_TakesItsLastDay_AndARestoredRangeRefillsTheBoxes()
+        {
+            using (PhotoAlbumWindow window = NewWindow())
+            {
+                BrileTor.PhotoBrowser.PhotoAlbumOptions options = Field<BrileTor.PhotoBrowser.PhotoAlbumOptions>(window, "options");
+                options.SearchStartDate = new DateTime(2023, 1, 31);
+                options.SearchEndDate = new DateTime(2024, 3, 31);
+                Field<ComboBox>(window, "comboBoxFromMonth").SelectedIndex = 3;
+                Field<ComboBox>(window, "comboBoxToMonth").SelectedIndex = 1;
+                Assert.Equal(new DateTime(2023, 4, 30), options.SearchStartDate);
+                Assert.Equal(new DateTime(2024, 2, 29), options.SearchEndDate);
+
+                // Going back to a search view: its saved range goes into options, then the boxes
+                // are filled again.
+                options.SearchStartDate = new DateTime(2023, 1, 31);
+                options.SearchEndDate = new DateTime(2023, 11, 5);
+                Call(window, "InitializeSearchControls");
+                ComboBox fromDay = Field<ComboBox>(window, "comboBoxFromDay"), toDay = Field<ComboBox>(window, "comboBoxToDay");
+                Assert.Equal(12, Field<ComboBox>(window, "comboBoxFromMonth").Items.Count);
+                Assert.Equal("31", fromDay.Text);
+                Assert.Equal(30, toDay.Items.Count);
+                Assert.Equal("5", toDay.Text);
+            }
+        }
+
+        [Fact]
         public void RenameFolder_OnlyFoldersAndNonEmptyNames()
         {
             TreeNode photoNode;
