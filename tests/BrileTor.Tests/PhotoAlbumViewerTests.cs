@@ -975,6 +975,7 @@ namespace BrileTor.Tests
             // The shipped grammars, beside the program as the start reads them.
             foreach (string grammar in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "XML*.xml"))
                 File.Copy(grammar, Path.Combine(Application.StartupPath, Path.GetFileName(grammar)), true);
+            File.Delete(Path.Combine(Application.LocalUserAppDataPath, "BrileTor.config"));    // an earlier close's settings would turn it off
             PhotoAlbumForm form = new PhotoAlbumForm();
             ((BrileTor.SystemFramework.SettingsManager)Get(form, "m_SettingsManager")).AppSettings.MicrophoneEnable = true;
             form.Show();    // with the microphone on, the start loads the agent and speech
