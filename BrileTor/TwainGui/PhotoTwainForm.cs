@@ -42,6 +42,7 @@ namespace BrileTor.TwainGui
 		private ArrayList photoEntry = new ArrayList();
 		private PhotoAlbumOptions albumOptions;
 		private System.Drawing.Bitmap currentImage = null;
+		private string transferFolder = null;
 		
 		public PhotoTwainForm(PhotoAlbumOptions opts)
 		{
@@ -366,7 +367,8 @@ namespace BrileTor.TwainGui
 				case TwainCommand.TransferReady:
 				{
 					// Each entry is an image handle passed straight to SaveScannedImage, saved in
-					// transfer order.
+					// transfer order, all into one folder chosen for this transfer.
+					transferFolder = null;
 					ArrayList pics = tw.TransferPictures();
 					for(int i = 0;i < pics.Count;i++)
 					{
@@ -435,10 +437,11 @@ namespace BrileTor.TwainGui
 			{
 				albumPath = System.IO.Path.Combine(albumPath, folderName);
 				
-				// If the dated folder exists, "-1", "-2", ... are tried until a free name is
-				// found. This runs on every call, so with the option on each saved image gets a
-				// folder of its own.
-				if(System.IO.Directory.Exists(albumPath))
+				// The first page of a transfer picks the folder: if the dated folder exists, "-1",
+				// "-2", ... are tried until a free name is found. The transfer's other pages follow it.
+				if(transferFolder != null)
+					albumPath = transferFolder;
+				else if(System.IO.Directory.Exists(albumPath))
 				{
 					while (true)
 					{
@@ -451,6 +454,7 @@ namespace BrileTor.TwainGui
 						folderSeq++;
 					}
 				}
+				transferFolder = albumPath;
 			}
 			
 			if((albumPath != null) && (albumPath.Length > 0))

@@ -138,6 +138,31 @@ namespace BrileTor.Tests
             Directory.Delete(folder, true);
         }
 
+        /// The pages of one transfer, with the dated subfolder on, all go into one new folder.
+        [Fact]
+        public void ScanOfSeveralPagesIntoTheDatedSubfolderKeepsThePagesTogether()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "scans-" + Guid.NewGuid().ToString("N"));
+            BrileTor.PhotoBrowser.PhotoAlbumOptions opts = new BrileTor.PhotoBrowser.PhotoAlbumOptions();
+            opts.ScannerFilePath = folder;
+            opts.DateTimeSubfolderScanner = true;
+            using (BrileTor.TwainGui.PhotoTwainForm form = new BrileTor.TwainGui.PhotoTwainForm(opts))
+            {
+                form.Show();
+                BrileTor.TwainLib.Twain tw = (BrileTor.TwainLib.Twain)Get(form, "tw");
+                tw.Acquire();
+                IntPtr page = (IntPtr)tw.TransferPictures()[0];
+                // The stand-in hands over one page a transfer; the form saves a transfer's pages in turn.
+                Call(form, "SaveScannedImage", page);
+                Call(form, "SaveScannedImage", page);
+                tw.CloseSrc();
+            }
+            string[] made = Directory.GetDirectories(folder);
+            Assert.Single(made);
+            Assert.Equal(2, Directory.GetFiles(made[0]).Length);
+            Directory.Delete(folder, true);
+        }
+
         [Fact]
         public void PhotoSecureRefusesWithoutAKey()
         {
