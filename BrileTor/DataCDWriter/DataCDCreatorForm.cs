@@ -691,7 +691,7 @@ namespace BrileTor.DataCDWriter {
 
                 File.Copy(file.FullName, destFileName);
 
-                destFileName = System.IO.Path.Combine(rootPath, file.Name);
+                destFileName = System.IO.Path.Combine(destDirStr, file.Name);
                 BuildHashtable(backup, file.FullName, destFileName);
 
                 progressBar.Value++;

@@ -77,6 +77,36 @@ namespace BrileTor.Tests
             Directory.Delete(dest, true);
         }
 
+        /// A folder saved with its subfolders: the map names each file's copy in its subfolder.
+        [Fact]
+        public void SaveToAFolderMapsEachFileToItsCopyInItsSubfolder()
+        {
+            string src = Path.Combine(Path.GetTempPath(), "cd-copy-" + Guid.NewGuid().ToString("N"));
+            string dest = src + "-saved";
+            Directory.CreateDirectory(Path.Combine(src, "2005"));
+            Directory.CreateDirectory(dest);
+            File.WriteAllText(Path.Combine(src, "beach.jpg"), "beach");
+            File.WriteAllText(Path.Combine(src, "2005", "beach.jpg"), "beach 2005");
+
+            using (DataCDCreatorForm form = new DataCDCreatorForm())
+            {
+                ListViewItem item = new ListViewItem(Path.GetFileName(src));
+                item.Tag = src;
+                ((ListView)Get(form, "listViewFiles")).Items.Add(item);
+                Call(form, "CopyFiles", dest);
+            }
+
+            Hashtable map;
+            using (FileStream fs = File.OpenRead(Path.Combine(dest, "CDHashtable.data")))
+                map = (Hashtable)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(fs);
+            string copy = Path.Combine(dest, Path.GetFileName(src), "2005", "beach.jpg");
+            Assert.Equal("beach 2005", File.ReadAllText(copy));
+            Assert.Equal(copy, map[Path.Combine(src, "2005", "beach.jpg")]);
+            Assert.Equal(Path.Combine(dest, Path.GetFileName(src), "beach.jpg"), map[Path.Combine(src, "beach.jpg")]);
+            Directory.Delete(src, true);
+            Directory.Delete(dest, true);
+        }
+
         [Fact]
         public void PhoneLineDialsConnectsAndHangsUp()
         {
