@@ -641,6 +641,7 @@ namespace BrileTor.PhotoAlbumViewer
             {
                 fileLogger.Log(Level.Debug, "DocumentManager:SaveDocumentWorker - " + ex.ToString());
                 fileLogger.Log(Level.Exception, "DocumentManager:SaveDocumentWorker - Error");
+                ((PhotoAlbumForm)status).SaveFailed();
             }
             finally
             {

@@ -80,6 +80,14 @@ namespace BrileTor.PhotoAlbumViewer
 			isThreadRunning = false;
 		}	
 
+		// A save that failed is not reported as saved when the work ends.
+		private void DoSaveFailed()
+		{
+			bSaved = false;
+			bSavedAs = false;
+			MessageBox.Show("The file cannot be saved", "BrileTor", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+		}
+
 		private void UpdateStatusText()
 		{
 			// Integer math truncates, so Value 30 in a 0 to 60 range shows 50%. If Minimum equals

@@ -664,6 +664,11 @@ namespace BrileTor.PhotoAlbumViewer
             base.Invoke(new MethodInvoker(this.DoPreviewEnd));
         }
 
+        internal void SaveFailed()
+        {
+            base.Invoke(new MethodInvoker(this.DoSaveFailed));
+        }
+
         //Thread safe methods for updating forms created on the UI thread
         private void DoSetText(string text)
         {

@@ -101,11 +101,13 @@ namespace BrileTor.PhotoAlbumViewer
                     mainWin.SaveAs();
                     // The save runs on a worker that calls back to this thread; it is let end
                     // (its end clears isDirty) before the close goes on to dispose the document.
+                    // A save that did not happen keeps the window and its changes.
                     while (mainWin.bSavedAs)
                     {
                         Application.DoEvents();
                         System.Threading.Thread.Sleep(10);
                     }
+                    e.Cancel = panelPhotoViewer.Document.isDirty;
                 }
                 else if (result == DialogResult.Cancel)
                 {

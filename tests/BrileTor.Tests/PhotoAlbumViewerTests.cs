@@ -440,6 +440,51 @@ namespace BrileTor.Tests
             Close(form);
         }
 
+        /// A save the disk refuses (the album's folder is gone) says so and reports no save.
+        [Fact]
+        public void FileSaveThatFailsSaysSoAndReportsNoSave()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            string folder = Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Press("CommonDialog", "Save", Path.Combine(folder, "trip.Album"));
+            Menu(form, "menuItemFileSaveAs");
+            WaitFor(() => !(bool)Get(form, "bSavedAs"));
+            Directory.Delete(folder, true);
+            Menu(form, "menuItemImageInvert");
+            int reported = 0;
+            form.ImageSavedAs += delegate { reported++; };
+            form.ImageSaved += delegate { reported++; };
+            string asked = "";
+            PhotoAlbumTests.Answering(f => { asked += f.Text + ";"; f.DialogResult = DialogResult.Yes; }, () =>
+            {
+                Menu(form, "menuItemFileSave");
+                WaitFor(() => !(bool)Get(form, "bSaved") && !(bool)Get(form, "isThreadRunning"));
+            });
+            bool unsaved = view.Document.isDirty;
+            Close(form);
+            Assert.Equal("Save changes to file;BrileTor;", asked);
+            Assert.Equal(0, reported);
+            Assert.True(unsaved);
+        }
+
+        /// A changed album whose save at closing fails stays open, its changes kept.
+        [Fact]
+        public void ClosingAChangedAlbumWhoseSaveFailsKeepsTheWindow()
+        {
+            ZenteTixView view;
+            PhotoAlbumForm form = Open(out view);
+            Menu(form, "menuItemImageInvert");
+            string asked = "";
+            Press("CommonDialog", "Save", Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N"), "trip.Album"));
+            PhotoAlbumTests.Answering(f => { asked += f.Text + ";"; f.DialogResult = DialogResult.Yes; }, () => view.Close());
+            bool kept = !view.IsDisposed && view.Document.isDirty;
+            Close(form);
+            Assert.Equal("PhotoAlbum Viewer;BrileTor;", asked);
+            Assert.True(kept);
+        }
+
         /// A save whose work ends after its window was closed, with no window left, still ends
         /// the form's running work.
         [Fact]
@@ -453,8 +498,11 @@ namespace BrileTor.Tests
             Menu(form, "menuItemFileSaveAs");
             Menu(form, "menuItemFileClose");
             Assert.Empty(form.MdiChildren);
-            WaitFor(() => (bool)Get(form, "isThreadRunning"));    // the save's work has begun
-            WaitFor(() => !(bool)Get(form, "isThreadRunning"));
+            PhotoAlbumTests.Answering(f => f.Close(), () =>    // the save of a window closed under it fails, and says so
+            {
+                WaitFor(() => (bool)Get(form, "isThreadRunning"));    // the save's work has begun
+                WaitFor(() => !(bool)Get(form, "isThreadRunning"));
+            });
             Close(form);
         }
 
