@@ -1518,12 +1518,8 @@ namespace BrileTor.ApplicationConfiguration
 					readerSettings.XmlResolver = null;
 					ApplicationSettings appsettings = (ApplicationSettings) xs.Deserialize(XmlReader.Create(fs, readerSettings));
 
-					// Every property the file stores is copied; the temporary instance's dirty flag
-					// is not, so the setters' flag is put back afterwards.
-					m_BackColor = appsettings.BackColor;
-					m_WindowLocation = appsettings.WindowLocation;
-					m_DefaultDirectory = appsettings.DefaultDirectory;
-					m_MRUList = appsettings.MRUList;
+					// Every property the file stores is copied through its setter; the temporary
+					// instance's dirty flag is not, so the flag the setters raise is put back.
 					bool bChanged = m_AppSettingsChanged;
 					foreach(System.Reflection.PropertyInfo pi in typeof(ApplicationSettings).GetProperties())
 						if(pi.GetSetMethod() != null && pi.GetIndexParameters().Length == 0 && !pi.IsDefined(typeof(XmlIgnoreAttribute), false))

@@ -1028,10 +1028,10 @@ namespace BrileTor.PhotoBrowser
         public void PopulatePreview(int width, int height)
         {
             m_previewDirty = false;
-            Size size = PreviewSize(width, height);
 
             Image source = m_photo != null ? m_photo
                 : _tag.MediaType == MediaType.IMAGE ? Image.FromFile(_tag.FileName) : (Image)_tag.Thumnail;
+            Size size = PreviewSize(source, width, height);
             Bitmap thumbnail = (Bitmap)source.GetThumbnailImage(size.Width, size.Height, null, IntPtr.Zero);
             if (source != m_photo && source != _tag.Thumnail)
                 source.Dispose();
