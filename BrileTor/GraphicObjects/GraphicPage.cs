@@ -643,7 +643,7 @@ namespace BrileTor.GraphicObjects
 				for (int i=0; i<this.LayerList.Count; ++i)
 				{
 					GraphicLayer layer = (GraphicLayer)LayerList[i];
-					if (layer.IsActive && layer.LayerMode == LayerMode.RASTER)
+					if (layer.IsActive && layer.LayerMode == LayerMode.MASK)
 					{
 						return true;
 					}

@@ -757,6 +757,7 @@ namespace BrileTor.PhotoAlbumViewer
                             catch (Exception)
                             { }
                         }
+                        image.Dispose();
                     }
                          
                     else

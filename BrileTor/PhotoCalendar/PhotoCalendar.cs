@@ -1061,7 +1061,7 @@ namespace BrileTor.PhotoCalendar {
                 // for a real range the previous notes are saved and the box is cleared.
                 if ((start.Month == end.Month) && (start.Day == end.Day))
                 {
-                    if (richTextBoxPhotos.Text.Length > 0)
+                    if (richTextBoxPhotos.Text.Length > 0 || richTextBoxPhotos.Modified)
                     {
                         // save the previous notes first...
                         AddDailyNotes(richTextBoxPhotos.Text.ToString(), startDate);
@@ -1071,7 +1071,7 @@ namespace BrileTor.PhotoCalendar {
                     // Display daily notes 
                     richTextBoxPhotos.Text = GetDailyNotes(start);
                 }
-                else if (richTextBoxPhotos.Text.Length > 0)
+                else if (richTextBoxPhotos.Text.Length > 0 || richTextBoxPhotos.Modified)
                 {
                     AddDailyNotes(richTextBoxPhotos.Text.ToString(), startDate);
                     richTextBoxPhotos.Clear();
@@ -1428,15 +1428,17 @@ namespace BrileTor.PhotoCalendar {
             try
             {
                 string dateKey = dt.Year + "," + dt.Month + "," + dt.Day;
-                // Remove then Add is a plain overwrite; the same key never appears twice.
-                if (! dailyNotesTable.ContainsKey(dateKey))
+                // Remove then Add is a plain overwrite; the same key never appears twice. An empty
+                // note removes the day's note.
+                if (! dailyNotesTable.ContainsKey(dateKey) && notes.Length > 0)
                 {
                     dailyNotesTable.Add(dateKey, notes);
                 }
                 else
                 {
                     dailyNotesTable.Remove(dateKey);
-                    dailyNotesTable.Add(dateKey, notes);
+                    if (notes.Length > 0)
+                        dailyNotesTable.Add(dateKey, notes);
                 }
             }
             catch (Exception excpsrc)
@@ -1448,14 +1450,14 @@ namespace BrileTor.PhotoCalendar {
 
         /// <summary>
         /// The text box is stored under startDate, the day it was last loaded for, before the whole
-        /// table is written to the notes file. An empty box is not saved, so clearing a note's text
-        /// does not delete the stored note.
+        /// table is written to the notes file. An empty box is saved only when the user emptied it,
+        /// which deletes the stored note.
         /// </summary>
         public void SaveDailNotes()
         {
             try
             {
-                if (richTextBoxPhotos.Text.Length > 0)
+                if (richTextBoxPhotos.Text.Length > 0 || richTextBoxPhotos.Modified)
                 {
                     AddDailyNotes(richTextBoxPhotos.Text.ToString(), startDate);
                 }
@@ -1614,7 +1616,7 @@ namespace BrileTor.PhotoCalendar {
                 if ((startDate.Month == date.Month) && (startDate.Day == date.Day))
                     return;
             
-                if (richTextBoxPhotos.Text.Length > 0)
+                if (richTextBoxPhotos.Text.Length > 0 || richTextBoxPhotos.Modified)
                 {
                     // save the previous notes first...
                     AddDailyNotes(richTextBoxPhotos.Text.ToString(), startDate);

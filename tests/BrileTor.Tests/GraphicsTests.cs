@@ -249,6 +249,28 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void AnActiveLayerIsReportedByItsOwnMode()
+        {
+            var page = new GraphicPage(new RectangleF(0, 0, 200, 100));
+            var raster = new GraphicLayer();
+            var mask = new GraphicLayer();
+            raster.LayerMode = LayerMode.RASTER;
+            mask.LayerMode = LayerMode.MASK;
+            page.AddLayer(raster);
+            page.AddLayer(mask);
+
+            raster.IsActive = true;
+            mask.IsActive = false;
+            Assert.True(page.HasActiveRasterLayer());
+            Assert.False(page.HasActiveMaskLayer());
+
+            raster.IsActive = false;
+            mask.IsActive = true;
+            Assert.True(page.HasActiveMaskLayer());
+            Assert.False(page.HasActiveRasterLayer());
+        }
+
+        [Fact]
         public void ALayerInsertedBeforeAnotherLandsRightBeforeIt()
         {
             var page = new GraphicPage(new RectangleF(0, 0, 200, 100));

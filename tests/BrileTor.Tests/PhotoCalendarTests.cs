@@ -264,6 +264,36 @@ namespace BrileTor.Tests
         }
 
         [Fact]
+        public void EmptyingADaysNoteDeletesItButARangeKeepsItsFirstDaysNote()
+        {
+            using (CalendarView view = MonthView(2024, 3))
+            {
+                GridControl grid = Grid(view);
+                ArrayList boxes = new ArrayList();
+                FindAll<RichTextBox>(view, boxes);
+                RichTextBox notes = (RichTextBox)boxes[0];
+                view.DailyNotesHashtable["2024,3,5"] = "Dentist at nine";
+                view.DailyNotesHashtable["2024,3,6"] = "Lunch";
+                view.DailyNotesHashtable["2024,3,7"] = "Swim";
+                ClickDay(grid, new DateTime(2024, 3, 5));
+                notes.SelectAll();
+                notes.SelectedText = "";
+                ClickDay(grid, new DateTime(2024, 3, 6));
+                Assert.False(view.DailyNotesHashtable.ContainsKey("2024,3,5"));
+                Assert.Equal("Lunch", notes.Text);
+
+                notes.SelectAll();
+                notes.SelectedText = "";
+                view.SaveDailNotes();
+                Assert.False(view.DailyNotesHashtable.ContainsKey("2024,3,6"));
+
+                view.DateSelected(new DateTime(2024, 3, 7), new DateTime(2024, 3, 9));
+                view.SaveDailNotes();
+                Assert.Equal("Swim", view.DailyNotesHashtable["2024,3,7"]);
+            }
+        }
+
+        [Fact]
         public void DailyNotesFileHoldingOtherTypesIsRefused()
         {
             string file = Path.GetTempFileName();
